@@ -1,0 +1,10 @@
+namespace CabeceraUserControls
+{
+    /// <summary>
+    /// Internal, so only types in this assembly can implement it.
+    /// </summary>
+    internal interface IInitializeLanguage
+    {
+        void InitializeLanguage();
+    }
+}

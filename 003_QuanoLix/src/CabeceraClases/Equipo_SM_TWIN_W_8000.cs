@@ -1,0 +1,192 @@
+using System.Text;
+using System.Data;
+using QuanoLix;
+using QuanoLix.Classes;
+using QuanoLix.Sections;
+
+namespace CabeceraClases
+{
+    /// <summary>
+    /// Module model for the SM TWIN W 8000. It has the same sections and tab order as SM 8000, but
+    /// the ModuleType passed to each section differs.
+    /// </summary>
+    public class Equipo_SM_TWIN_W_8000 : EquipoVirtual, IToXmlBytes, IS11
+    {
+
+        public S09UiStatus uiStatus;
+        public S10Standard standard;
+        public S11RfOutput rfOutput;
+        public S12VideoAudio videoAudio;
+
+        readonly QuanoLix.ModuleTypes ModuleType = QuanoLix.ModuleTypes.SmTwinW8000;
+
+        private Equipo_SM_TWIN_W_8000(ModuleBase equipo) : base(equipo)
+        {
+        
+        }
+
+        /// <summary>
+        /// Sections that do not parse stay null and get no tab order.
+        /// </summary>
+        public static Equipo_SM_TWIN_W_8000 ParseEquipo(ModuleBase equipo)
+        {
+            var d = new Equipo_SM_TWIN_W_8000(equipo);
+                     
+            d.modSettings = S03ModSettings.Parse(equipo);
+
+            d.standard = S10Standard.Parse(equipo);
+            if (d.standard != null) d.standard.OrdenVisualizacionPestaña=1;
+             
+            d.rfOutput = S11RfOutput.Parse(equipo);
+            if (d.rfOutput != null) d.rfOutput.OrdenVisualizacionPestaña=2;
+
+            d.videoAudio = S12VideoAudio.Parse(equipo);
+            if (d.videoAudio != null) d.videoAudio.OrdenVisualizacionPestaña=3;
+
+            d.uiStatus = S09UiStatus.Parse(equipo);
+            if (d.uiStatus != null) d.uiStatus.OrdenVisualizacionPestaña = 4;
+                          
+            return d;
+        }
+        
+
+        /// <summary>
+        /// Only the RF output section receives the headend ModuleBase.
+        /// </summary>
+        public static Equipo_SM_TWIN_W_8000 ParseEquipo(ModuleBase equipo, ModuleBase equipoCabecera)
+        {
+            var d = new Equipo_SM_TWIN_W_8000(equipo);
+
+            d.modSettings = S03ModSettings.Parse(equipo);
+
+            d.standard = S10Standard.Parse(equipo);
+            if (d.standard != null) d.standard.OrdenVisualizacionPestaña = 1;
+
+            d.rfOutput = S11RfOutput.Parse(equipo,equipoCabecera);
+            if (d.rfOutput != null) d.rfOutput.OrdenVisualizacionPestaña = 2;
+
+            d.videoAudio = S12VideoAudio.Parse(equipo);
+            if (d.videoAudio != null) d.videoAudio.OrdenVisualizacionPestaña = 3;
+
+            d.uiStatus = S09UiStatus.Parse(equipo);
+            if (d.uiStatus != null) d.uiStatus.OrdenVisualizacionPestaña = 4;
+
+            return d;
+        }
+
+
+        //***********************************TO XML
+
+        private string ToXml()
+        {
+            // Standard, RF output and video/audio are dereferenced with no null check, so all
+            // three must have parsed.
+            var s = standard.ToXml();
+            var r = rfOutput.ToXml(ModuleType);
+            var v = videoAudio.ToXml(ModuleType);
+
+            // When nothing has changed, an empty string is returned instead of an empty <m></m>
+            // element.
+            if (s == "" && r == "" && v == "") return "";
+
+            var buffer = "<m>\r";
+
+            buffer += s;
+            buffer += r;
+            buffer += v;
+
+            buffer += "</m>\r";
+            return buffer;
+        }
+
+        public string ToXmlAllCurrentValues()
+        {
+            var s = standard.ToXmlAllCurrentValues();
+            var r = rfOutput.ToXmlAllCurrentValues(ModuleType);
+            var v = videoAudio.ToXmlAllCurrentValues(ModuleType);
+
+            if (s == "" && r == "" && v == "") return "";
+
+            var buffer = "<m>\r";
+
+            buffer += s;
+            buffer += r;
+            buffer += v;
+
+            buffer += "</m>\r";
+            return buffer;
+        }
+
+
+        /// <summary>
+        /// Optional sections are skipped when null. rfOutput is always written.
+        /// </summary>
+        public string ToXMLTodasLasSeccionesCompletas()
+        {
+            var buffer = "<m>\r";
+
+
+            buffer += cfg.ToXml();
+            buffer += modStatus.ToXmlComplete(ModuleType);
+            buffer += modSettings.ToXmlComplete(ModuleType);
+
+            if (uiStatus != null)
+                buffer += uiStatus.ToXmlComplete(ModuleType);
+            if (standard != null)
+                buffer += standard.ToXmlComplete();
+            buffer += rfOutput.ToXmlComplete(ModuleType);
+            if (videoAudio != null)
+                buffer += videoAudio.ToXmlComplete(ModuleType);
+
+            buffer += "</m>\r";
+            return buffer;
+        }
+
+        /// <summary>
+        /// Writes only cfg, status, settings and RF output.
+        /// </summary>
+        public string ToXMLSeccionesBasicas()
+        {
+            var buffer = "<m>\r";
+
+
+            buffer += cfg.ToXml();
+            buffer += modStatus.ToXmlComplete(ModuleType);
+            buffer += modSettings.ToXmlComplete(ModuleType);
+            buffer += rfOutput.ToXmlComplete(ModuleType);
+
+            buffer += "</m>\r";
+            return buffer;
+        }
+
+        public byte[] ToXmlBytes()
+        {
+
+            // An empty change set gives zero bytes.
+            return Encoding.UTF8.GetBytes(ToXml());
+        }
+
+        public byte[] ToXmlAllCurrentValuesBytes()
+        {
+
+            return Encoding.UTF8.GetBytes(ToXmlAllCurrentValues());
+        }
+
+        public byte[] ToXmlAllSectionsBytes()
+        {
+
+            return Encoding.UTF8.GetBytes(ToXMLTodasLasSeccionesCompletas());
+        }
+
+        public byte[] ToXmlBasicSectionsBytes()
+        {
+            return Encoding.UTF8.GetBytes(ToXMLSeccionesBasicas());
+        }
+
+
+        public S11RfOutput GetRfOutput()
+        {
+            return rfOutput;
+        }
+    }
+}
