@@ -33,7 +33,7 @@ namespace CabeceraClases
             equipo.Sections.Sort(ordenarSeccionPorNumeroSeccion);
             Equipo_Desconocido EquipoParseado = new Equipo_Desconocido(equipo);
 
-            EquipoParseado.modSettings = Sections.S03ModSettings.Parse(equipo);
+            EquipoParseado.modSettings = S03ModSettings.Parse(equipo);
             foreach (var s in equipo.Sections)
                 EquipoParseado.secciones.Add(s);
             // Tab keys start at 1, not 0: key i maps to secciones[i-1], so with three sections the

@@ -9,7 +9,7 @@ namespace CabeceraClases
     /// Headend module of type Fransat8000. It has the same sections and parsing as the D8000 class,
     /// but a different module type is passed to every serializer.
     /// </summary>
-    public class Equipo_FRANSAT_8000 : EquipoVirtual, IToXmlBytes, QuanoLix.Sections.IS11, QuanoLix.Sections.IS21, QuanoLix.Sections.IS23
+    public class Equipo_FRANSAT_8000 : EquipoVirtual, IToXmlBytes, IS11, IS21, IS23
     {
         public S08Extended extended;
         public S09UiStatus uiStatus;

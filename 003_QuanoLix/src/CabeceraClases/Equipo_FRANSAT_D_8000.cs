@@ -9,7 +9,7 @@ namespace CabeceraClases
     /// Headend module of type FransatD8000. Section fields are filled only by ParseEquipo, and any
     /// section the device lacks stays null, except outputServices_21.
     /// </summary>
-    public class Equipo_FRANSAT_D_8000 : EquipoVirtual, IToXmlBytes, QuanoLix.Sections.IS11, QuanoLix.Sections.IS21, QuanoLix.Sections.IS23
+    public class Equipo_FRANSAT_D_8000 : EquipoVirtual, IToXmlBytes, IS11, IS21, IS23
     {
         public S08Extended extended;
         public S09UiStatus uiStatus;

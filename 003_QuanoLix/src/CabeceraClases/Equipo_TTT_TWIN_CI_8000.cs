@@ -1,4 +1,6 @@
 using QuanoLix;
+using Sections = QuanoLix.Sections;
+using Classes = QuanoLix.Classes;
 
 namespace CabeceraClases
 {

@@ -126,7 +126,19 @@ namespace QuanoLix
         TttCi8000,
         TttTwin8000,
         TttTwinCi8000,
-        Unknown
+        Unknown,
+        FransatD21Dsb8000,
+        FransatD21IqSsb8000,
+        TwinS1820R09,
+        TwinS19Mod1820R09,
+        TwinS19Mod21fQam8000,
+        TwinS19Mod21fQpsk8000,
+        TwinS1830R09S1930R09,
+        TwinS19Mod1830R09S19Mod1930R09,
+        TwinS19Mod30fQamS19Mod30fQam,
+        TwinS19Mod30R09S19Mod30R09,
+        TwinS19Mod30R20,
+        TwinS19Mod30R209S20Mhz5
     }
 
     public enum ParameterTypes

@@ -56,7 +56,7 @@ namespace QuanoLix
             if (socket != null && socket.Connected)
                 ForzarDesconexion();
 
-            await InicializarSocket("203.0.113.10", PuertoCloud);
+            await InicializarSocket(IPCloud, PuertoCloud);
 
             return socket != null && socket.Connected;
         }

@@ -98,6 +98,11 @@ namespace QuanoLix
 
         public string IPRemota { get; set; }
 
+        /// <summary>
+        /// Address of the cloud relay that ConectarAlCloud connects to.
+        /// </summary>
+        public string IPCloud { get; set; } = "203.0.113.10";
+
         public string PuertoComSeleccionado { get; set; }
 
         public bool TrabajandoEnWindows10OSuperior { get; set; }

@@ -1,8 +1,7 @@
 using System;
 using System.Text;
 
-using QuanoLix.Constants;
-using QuanoLix.Interfaces;
+using static QuanoLix.Constants;
 using QuanoLix.Classes;
 
 namespace QuanoLix.Sections

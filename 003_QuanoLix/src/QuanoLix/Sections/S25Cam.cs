@@ -2,8 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Text;
 
-using QuanoLix.Constants;
-using QuanoLix.Interfaces;
+using static QuanoLix.Constants;
 using QuanoLix.Classes;
 
 namespace QuanoLix.Sections
