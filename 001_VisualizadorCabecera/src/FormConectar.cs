@@ -264,7 +264,7 @@ namespace VisualizadorCabecera
                 // logged, and the dialog stays open for another try.
                 tbContraseña.Text = String.Empty;
                 MessageBoxHelper.Show("Conectar_ErrorDeConexión");
-                VisualizadorCabecera.Utils.TraceLogger.SaveLog("", ex);    
+                global::VisualizadorCabecera.Utils.TraceLogger.SaveLog("", ex);    
             }
 
             panelLogin.Enabled = true;

@@ -4,7 +4,7 @@ using System.Net;
 using System.Timers;
 using System.Windows.Forms;
 using CabeceraUserControls.Utils;
-using QuanoLix.SerialManager;
+using static QuanoLix.SerialManager;
 using Newtonsoft.Json.Linq;
 using VisualizadorCabecera.Utils;
 using Timer = System.Timers.Timer;
@@ -301,28 +301,28 @@ namespace VisualizadorCabecera
             Dictionary<AtCommands, string> setParams = new Dictionary<AtCommands, string>();
 
             if (apn != this.Apn)
-                setParams.Add(AtCommands.SW_Apn, this.Apn);
+                setParams.Add(AtCommands.SetWanApn, this.Apn);
             if (username != this.Username)
-                setParams.Add(AtCommands.SW_Username, this.Username);
+                setParams.Add(AtCommands.SetWanUsername, this.Username);
             if (password != this.Password)
-                setParams.Add(AtCommands.SW_Password, this.Password);
+                setParams.Add(AtCommands.SetWanPassword, this.Password);
             if (simPin != this.SimPin)
-                setParams.Add(AtCommands.SW_SimPin, this.SimPin);
+                setParams.Add(AtCommands.SetWanSimPin, this.SimPin);
             if (updatePeriod != this.UpdatePeriod)
-                setParams.Add(AtCommands.SW_UploadPeriod, this.UpdatePeriod);
+                setParams.Add(AtCommands.SetDnsPeriod, this.UpdatePeriod);
             if (lanIp != this.LanIp)
-                setParams.Add(AtCommands.SW_LanIp, this.LanIp);
+                setParams.Add(AtCommands.SetLanBasicIp, this.LanIp);
             if (lanMask != this.LanMask)
-                setParams.Add(AtCommands.SW_LanMask, this.LanMask);
+                setParams.Add(AtCommands.SetLanBasicMask, this.LanMask);
             if (lanGateway != this.LanGateway)
-                setParams.Add(AtCommands.SW_LanGateway, this.LanGateway);
+                setParams.Add(AtCommands.SetLanBasicGateway, this.LanGateway);
             // A new name sends three commands together: the full identifier, a token holding only
             // the MAC, and the plain name.
             if (idStringName != this.IdStringName)
             {
-                setParams.Add(AtCommands.SW_IdString, this.IdString);
-                setParams.Add(AtCommands.SW_Token, "{'MAC':'" + Mac + "'}");
-                setParams.Add(AtCommands.SW_CncPlantName, this.IdStringName);
+                setParams.Add(AtCommands.SetCom5TcpClientIdString, this.IdString);
+                setParams.Add(AtCommands.SetTitanlinkKeyId, "{'MAC':'" + Mac + "'}");
+                setParams.Add(AtCommands.SetDnsId, this.IdStringName);
             }
                 
             // Solo se actualiza si hay algún cambio en los parámetros de 4G

@@ -332,7 +332,7 @@ namespace VisualizadorCabecera
         {
             // Nothing is queued while disconnected, and the previous queue and counter are left as
             // they were.
-            if (FormPrincipal.SerialManager.EstadoComunicaciones == SerialManager.OpcionesEstadoComunicaciones.Desconectado)
+            if (FormPrincipal.SerialManager.EstadoComunicaciones == SerialManager.OpcionesEstadoComunicaciones.SinComunicacion)
                 return;
 
             System.Globalization.CultureInfo actualC = Application.CurrentCulture;

@@ -21,22 +21,12 @@ namespace VisualizadorCabecera
     using CabeceraUserControls;
 	using CabeceraUserControls.Utils;
     using QuanoLix;
-    using QuanoLix.Constants;
-	using QuanoLix.Frames;
-	using QuanoLix.Modules;
-    using QuanoLix.Modules.Amplifiers;
-    using QuanoLix.Modules.MixerDecoders;
-    using QuanoLix.Modules.Observation;
-    using QuanoLix.Modules.Power;
-    using QuanoLix.Modules.Processors;
-    using QuanoLix.Modules.Repeaters;
+    using static QuanoLix.Constants;
 
 
     using Microsoft.Win32;
     using System.Threading.Tasks;
-    using CabeceraWebModel.Models;
     using System.Collections.Concurrent;
-    using Microsoft.AspNet.Identity.EntityFramework;
 
 	#endregion
 
@@ -67,7 +57,7 @@ namespace VisualizadorCabecera
             {
                 ThreadPool.QueueUserWorkItem(chequeoInicialLCNs, null);
             }
-            else if (chequearLCNs && SerialManager.EstadoConexion == ESTADOCONEXION.RemoteConnection)
+            else if (chequearLCNs && SerialManager.EstadoConexion == ESTADOCONEXION.ESTADO_CONEXION_ACTIVADA)
             {
                 chequearLecturasSeccion21();
                 if (hayLecturas21)
@@ -93,7 +83,7 @@ namespace VisualizadorCabecera
             {
                 ThreadPool.QueueUserWorkItem(chequeoInicialSIDs, null);
             }
-            else if (chequearIdEditables && SerialManager.EstadoConexion == ESTADOCONEXION.RemoteConnection)
+            else if (chequearIdEditables && SerialManager.EstadoConexion == ESTADOCONEXION.ESTADO_CONEXION_ACTIVADA)
             {
                 chequearLecturasSeccion21();
                 if (hayLecturas21)
@@ -251,6 +241,7 @@ namespace VisualizadorCabecera
 	        usuarioToolStripMenuItem.Visible = true;
 	        // The login credentials are sent only after the cloud link is up. On failure, the two
 	        // error texts are shown on a pool thread.
+	        SerialManager.IPCloud = Properties.Settings.Default.IpCloud;
 	        var conectado = await SerialManager.ConectarAlCloud();
 	        if (conectado)
 	            SerialManager.SendUserNameToCloud(e.UserName, e.PasswordHash);
@@ -274,26 +265,39 @@ namespace VisualizadorCabecera
 	        SerialManager.SendImeiToCloud(e);
 	    }
 
+	    /// <summary>
+	    /// Cerrar sesión: se olvida el usuario de la nube, se oculta el menú Usuario y se cierra la conexión.
+	    /// </summary>
+	    private void cerrarSesiónToolStripMenuItem_Click(object sender, EventArgs e)
+	    {
+	        formConectar?.LogOut();
+	        usuarioToolStripMenuItem.Visible = false;
+	        if (SerialManager.EstadoConexion == ESTADOCONEXION.ESTADO_CONEXION_ACTIVADA)
+	            tsbtDesconectar_Click(sender, e);
+	        else if (SerialManager.TipoConexion == SerialManager.TiposConexion.Cloud)
+	            SerialManager.ForzarDesconexion();
+	    }
+
 	    private async void conectar()
 	    {
 	        // Connecting is skipped while communications are in the SinOperar state.
-	        if (SerialManager.EstadoComunicaciones == SerialManager.OpcionesEstadoComunicaciones.SinOperar)
+	        if (SerialManager.EstadoComunicaciones == SerialManager.OpcionesEstadoComunicaciones.OCUPADO)
 	            return;
 
             ucTreeView1.Nodes.Clear();
             ucPanel1.ShowEmptyPanel();
 
-            var tipoConexion = SerialManager.TiposConexion.USB;
+            var tipoConexion = SerialManager.TiposConexion.Local;
 	        switch (Properties.Settings.Default.OpcionDeConexion)
 	        {
 	            case LocalUsbConnectionOption:
-	                tipoConexion = SerialManager.TiposConexion.USB;
+	                tipoConexion = SerialManager.TiposConexion.Local;
 	                break;
 	            case LocalLanConnectionOption:
-	                tipoConexion = SerialManager.TiposConexion.IP;
+	                tipoConexion = SerialManager.TiposConexion.Remota;
 	                break;
 	            case RemoteConnectionOption:
-	                tipoConexion = SerialManager.TiposConexion.REMOTA;
+	                tipoConexion = SerialManager.TiposConexion.Cloud;
 	                break;
 	        }
 
@@ -345,7 +349,7 @@ namespace VisualizadorCabecera
 	    {
             // No disconnect is attempted while communications are in the SinOperar state; the call
             // returns without any effect.
-            if (SerialManager.EstadoComunicaciones == SerialManager.OpcionesEstadoComunicaciones.SinOperar)
+            if (SerialManager.EstadoComunicaciones == SerialManager.OpcionesEstadoComunicaciones.OCUPADO)
             {
                 Debug.WriteLine("Comunicaciones ocupadas");
                 return;
@@ -388,7 +392,7 @@ namespace VisualizadorCabecera
 	    private void refrescar()
 	    {
 	        Debug.WriteLine("Refrescar");
-	        if (SerialManager.EstadoComunicaciones == SerialManager.OpcionesEstadoComunicaciones.SinOperar)
+	        if (SerialManager.EstadoComunicaciones == SerialManager.OpcionesEstadoComunicaciones.OCUPADO)
 	        {
 	            Debug.WriteLine("Comunicaciones ocupadas");
 	            return;
@@ -400,7 +404,7 @@ namespace VisualizadorCabecera
 	        // A refresh only makes sense on a remote connection. It clears the tree, panel and
 	        // module view, then asks the programmer for the headend view again and shows a wait
 	        // message while the data arrives.
-	        if (SerialManager.EstadoConexion == ESTADOCONEXION.RemoteConnection)
+	        if (SerialManager.EstadoConexion == ESTADOCONEXION.ESTADO_CONEXION_ACTIVADA)
 	        {
 	            ucTreeView1.Nodes.Clear();
 	            ucPanel1.ShowEmptyPanel();
@@ -466,7 +470,7 @@ namespace VisualizadorCabecera
             Debug.WriteLine("$$ Número de equipos: " + programmedModules.Count + " $$");
             pendienteRestaurarInstalacion = false;
             var stateInfo = new int[2];
-            stateInfo[0] = (int)FormMemorizarRecuperarInstalacion.MemorizarRecuperar.Restaurar;
+            stateInfo[0] = (int)FormMemorizarRecuperarInstalacion.MemorizarRecuperar.Recuperar;
             stateInfo[1] = programmedModules.Count;
             if (isHeadendProgrammed)
                 stateInfo[1]++;
@@ -544,7 +548,7 @@ namespace VisualizadorCabecera
             {
                 // A left click on the module that is already selected does not raise AfterSelect,
                 // so this path re-reads its parameters when the module view has been hidden.
-                if (!workingWithoutConnection && ((ucTreeNode)e.Node).NodeType == TreeNodeTypes.Node_Module && (ucTreeNode)e.Node == ucTreeView1.SelectedNode)
+                if (!workingWithoutConnection && ((ucTreeNode)e.Node).NodeType == TreeNodeTypes.Module && (ucTreeNode)e.Node == ucTreeView1.SelectedNode)
                 {
                     if (!ucEquipo1.Visible)
                     {
@@ -566,9 +570,9 @@ namespace VisualizadorCabecera
                     nodoContextMenu = (ucTreeNode)e.Node;
                     if (ucTreeView1.SelectedNode == e.Node)
                     {
-                        if (nodoContextMenu.NodeType == TreeNodeTypes.Node_Module)
+                        if (nodoContextMenu.NodeType == TreeNodeTypes.Module)
                             nodoContextMenu.ContextMenuStrip = contextMenuStripEquipo;
-                        else if (nodoContextMenu.NodeType == TreeNodeTypes.Node_Installation)
+                        else if (nodoContextMenu.NodeType == TreeNodeTypes.Installation)
                             nodoContextMenu.ContextMenuStrip = contextMenuStripInstalacion;
                     }
                 }
@@ -607,7 +611,7 @@ namespace VisualizadorCabecera
                 Console.WriteLine("\tFormPrincipal.monitorizacionEquipoActiva = False");
                 // Selection is blocked while communications are in the SinOperar state, so a
                 // module read never starts during another operation.
-                if (SerialManager.EstadoComunicaciones == SerialManager.OpcionesEstadoComunicaciones.SinOperar)
+                if (SerialManager.EstadoComunicaciones == SerialManager.OpcionesEstadoComunicaciones.OCUPADO)
                 {
                     e.Cancel = true;
                     return;
@@ -629,7 +633,7 @@ namespace VisualizadorCabecera
             Console.WriteLine("\tSelectedNode: " + node.Text);
             switch (node.NodeType)
             {
-                case TreeNodeTypes.Node_Module:
+                case TreeNodeTypes.Module:
                     // Offline, the module view is built from a virtual module, and its programmed
                     // mark comes from the programmedModules list.
                     if (workingWithoutConnection)
@@ -666,14 +670,14 @@ namespace VisualizadorCabecera
                     tslbEquipo.Text = node.RealModuleBase.Cfg.FrameNumber + "." + node.RealModuleBase.Cfg.PositionNumber + " " + node.RealModuleBase.Cfg.ModuleName;
                     ucPanel1.ShowModule(node.RealModuleBase.Cfg.PositionNumber, node.RealModuleBase.Cfg.FrameNumber);
                     break;
-                case TreeNodeTypes.Node_Frame:
+                case TreeNodeTypes.Frame:
                     tslbEquipo.Text = string.Empty;
                     ucEquipo1.Visible = false;
                     // The frame number is the second space-separated word of the node text, so
                     // "Frame 3" gives 3. A text without a number there throws.
                     ucPanel1.ShowFrame(Int32.Parse(node.Text.Split(' ')[1]));
                     break;
-                case TreeNodeTypes.Node_Installation:
+                case TreeNodeTypes.Installation:
                     tslbEquipo.Text = string.Empty;
                     ucEquipo1.Visible = false;
                     ucPanel1.ShowInstallation();

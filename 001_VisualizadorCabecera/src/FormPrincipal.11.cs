@@ -64,7 +64,7 @@ namespace VisualizadorCabecera
             }
             else
             {
-                if (SerialManager.EstadoConexion == ESTADOCONEXION.CONECTADO)
+                if (SerialManager.EstadoConexion == ESTADOCONEXION.ESTADO_CONEXION_ACTIVADA)
                 {
                     // The selected node is cast to ucTreeNode; any node put into the tree must be
                     // of that type or this cast throws.
@@ -74,7 +74,7 @@ namespace VisualizadorCabecera
                     {
                         switch (nodo.NodeType)
                         {
-                            case TreeNodeTypes.Headend:
+                            case TreeNodeTypes.Installation:
                                 abrirInstalaciónToolStripMenuItem.Enabled = false;
                                 cerrarInstalaciónToolStripMenuItem.Enabled = false;
                                 guardarInstalaciónBásicaToolStripMenuItem.Enabled = true;
@@ -99,7 +99,7 @@ namespace VisualizadorCabecera
                                 importarInstalaciónToolStripMenuItem.Enabled = false;
 
                                 break;
-                            case TreeNodeTypes.Equipment:
+                            case TreeNodeTypes.Module:
                                 abrirInstalaciónToolStripMenuItem.Enabled = false;
                                 cerrarInstalaciónToolStripMenuItem.Enabled = false;
                                 guardarInstalaciónBásicaToolStripMenuItem.Enabled = false;
@@ -212,7 +212,7 @@ namespace VisualizadorCabecera
         {
             switch (ucPanel1.State)
             {
-                case PanelStates.Cabecera:
+                case PanelStates.ShowingInstallation:
                     // Si el número de equipo es negativo es que se ha pulsado sobre el propio frame, si no es un equipo.
                     try
                     {
@@ -230,7 +230,7 @@ namespace VisualizadorCabecera
                         TraceLogger.SaveLog(String.Format("Exception en función ucPanel_EquipoPulsado(){0}{1}", Environment.NewLine, msg), ex);
                     }
                     break;
-                case PanelStates.Equipo:
+                case PanelStates.ShowingFrame:
                     // A negative module number means the frame itself was clicked, so there is no
                     // module to select in this state.
                     if (numeroEquipo < 0) return;
@@ -300,7 +300,7 @@ namespace VisualizadorCabecera
                         }
                     }
                     break;
-                case PanelStates.Carga:
+                case PanelStates.ShowingModule:
                     // puede pasar aquí porque se ha pulsado dos veces en un equipo, no hacer nada
                     break;
             }

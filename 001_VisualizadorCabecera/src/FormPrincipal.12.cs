@@ -315,7 +315,7 @@ namespace VisualizadorCabecera
         {
             // Does nothing when the link is down, unless monitoring is still on. In that case
             // monitoring is stopped first and the save is marked pending.
-            if (SerialManager.EstadoComunicaciones == SerialManager.OpcionesEstadoComunicaciones.Desconectado && !monitorizacionEquipoActiva)
+            if (SerialManager.EstadoComunicaciones == SerialManager.OpcionesEstadoComunicaciones.SinComunicacion && !monitorizacionEquipoActiva)
                 return;
 
             // Monitoring is stopped before saving so its status polling does not share the serial
@@ -332,7 +332,7 @@ namespace VisualizadorCabecera
 
         private void ucEquipo1_RestaurarEquipo (EquipoVirtual equipo)
         {
-            if (SerialManager.EstadoComunicaciones == SerialManager.OpcionesEstadoComunicaciones.Desconectado && !monitorizacionEquipoActiva)
+            if (SerialManager.EstadoComunicaciones == SerialManager.OpcionesEstadoComunicaciones.SinComunicacion && !monitorizacionEquipoActiva)
                 return;
 
             // Same order as saving: stop monitoring and mark the restore pending before it starts.
@@ -354,7 +354,7 @@ namespace VisualizadorCabecera
 
             // While disconnected, monitoring cannot be started. A stop is also ignored while a
             // save, restore or refresh of the module is pending.
-            if (SerialManager.EstadoComunicaciones == SerialManager.OpcionesEstadoComunicaciones.Desconectado)
+            if (SerialManager.EstadoComunicaciones == SerialManager.OpcionesEstadoComunicaciones.SinComunicacion)
             {
                 if (estado)
                     return;
@@ -382,7 +382,7 @@ namespace VisualizadorCabecera
                 // Monitoring polls section 50. The pending flag marks that a status answer is
                 // still awaited, which holds off refreshes until it arrives.
                 pendienteRecibirUIStatus = true;
-                lecturaParametros(frame, posicion, Constants.Sections.Section50, 2);                
+                lecturaParametros(frame, posicion, Constants.Sections.UiStatus, 2);                
             }
             else //desactivar
             {
@@ -404,7 +404,7 @@ namespace VisualizadorCabecera
             }
             else
             {
-                if (SerialManager.EstadoComunicaciones == SerialManager.OpcionesEstadoComunicaciones.Desconectado)
+                if (SerialManager.EstadoComunicaciones == SerialManager.OpcionesEstadoComunicaciones.SinComunicacion)
                 {
                     return;
                 }
@@ -418,7 +418,7 @@ namespace VisualizadorCabecera
                     byte frame = Convert.ToByte(nodoSeleccionado.RealModuleBase.Cfg.FrameNumber);
                     byte posicion = Convert.ToByte(nodoSeleccionado.RealModuleBase.Cfg.PositionNumber);
                     
-                    lecturaParametros(frame, posicion, Constants.Sections.Section50, 2);
+                    lecturaParametros(frame, posicion, Constants.Sections.UiStatus, 2);
                 }
             }
         }
@@ -456,7 +456,7 @@ namespace VisualizadorCabecera
                 byte posicion = Convert.ToByte(nodoSeleccionado.RealModuleBase.Cfg.PositionNumber);
 
                 // A refresh reads all sections, not only the status section.
-                Constants.Sections secToRead = Constants.Sections.SectionALL;
+                Constants.Sections secToRead = unchecked((Constants.Sections)(-1));
 
                 lecturaParametros(frame, posicion, secToRead, 2);               
             }
@@ -585,7 +585,7 @@ namespace VisualizadorCabecera
         {
             // Programming is refused while disconnected or while monitoring, so a write never
             // overlaps status polling.
-            if (SerialManager.EstadoComunicaciones == SerialManager.OpcionesEstadoComunicaciones.Desconectado || monitorizacionEquipoActiva)
+            if (SerialManager.EstadoComunicaciones == SerialManager.OpcionesEstadoComunicaciones.SinComunicacion || monitorizacionEquipoActiva)
                 return;
 
             ucTreeNode nodoSeleccionado = (ucTreeNode)ucTreeView1.SelectedNode;
@@ -611,7 +611,7 @@ namespace VisualizadorCabecera
 
         private void ucEquipo1_InitCIEvent (string xml)
         {
-            if (SerialManager.EstadoComunicaciones == SerialManager.OpcionesEstadoComunicaciones.Desconectado || monitorizacionEquipoActiva)
+            if (SerialManager.EstadoComunicaciones == SerialManager.OpcionesEstadoComunicaciones.SinComunicacion || monitorizacionEquipoActiva)
                 return;
 
             ucTreeNode nodoSeleccionado = (ucTreeNode)ucTreeView1.SelectedNode;
@@ -635,7 +635,7 @@ namespace VisualizadorCabecera
 
         private void ucEquipo1_InitTunerEvent (string xml)
         {
-            if (SerialManager.EstadoComunicaciones == SerialManager.OpcionesEstadoComunicaciones.Desconectado || monitorizacionEquipoActiva)
+            if (SerialManager.EstadoComunicaciones == SerialManager.OpcionesEstadoComunicaciones.SinComunicacion || monitorizacionEquipoActiva)
                 return;
 
             ucTreeNode nodoSeleccionado = (ucTreeNode)ucTreeView1.SelectedNode;
@@ -654,7 +654,7 @@ namespace VisualizadorCabecera
 
         private void ucEquipo1_ResetDeviceEvent (string xml)
         {
-            if (SerialManager.EstadoComunicaciones == SerialManager.OpcionesEstadoComunicaciones.Desconectado || monitorizacionEquipoActiva)
+            if (SerialManager.EstadoComunicaciones == SerialManager.OpcionesEstadoComunicaciones.SinComunicacion || monitorizacionEquipoActiva)
                 return;
 
             ucTreeNode nodoSeleccionado = (ucTreeNode)ucTreeView1.SelectedNode;

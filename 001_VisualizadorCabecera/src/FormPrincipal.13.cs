@@ -4,27 +4,6 @@ using System.Drawing;
 using System.Resources;
 using System.Windows.Forms;
 using CabeceraUserControls;
-using CommunicationManager;
-using CommunicationManager.Comunications;
-using CommunicationManager.Comunications.Device;
-using CommunicationManager.Comunications.Utils.DataModel;
-using Controllers;
-using Controllers.FirmwareUpgrade;
-using CsvHelper;
-using Galvaro.CNC.Cabecera.LPC.Resources;
-using FormsCabecera;
-using FormsCabecera.ResourcesAuxiliar;
-using Model;
-using NIModuleModel.Model;
-using NIModuleModel.NITableParser;
-using NIModuleModel.NITableParser.NI22TableParser;
-using NIModuleModel.NITableParser.NI361TableParser;
-using NIModuleModel.NITableParser.NI95TableParser;
-using Resources;
-using InstallationParserXZ = IniUtilsXZ.InstallationParser;
-using InstalationParserLSN = IniUtilsLSN.InstalationParser;
-using LanguageChangedEventArgs = CabeceraUserControls.Utils.LanguageChangedEventArgs;
-using RegistryManager = Utils.RegistryManager;
 
 
 namespace VisualizadorCabecera {
@@ -945,7 +924,7 @@ namespace VisualizadorCabecera {
 			this.ucPanel1.ModuleControl = null;
 			this.ucPanel1.Name = "ucPanel1";
 			this.ucPanel1.Size = new System.Drawing.Size(590, 623);
-			this.ucPanel1.State = CabeceraUserControls.PanelStates.PANEL_STATE_INSTALLATION;
+			this.ucPanel1.State = CabeceraUserControls.PanelStates.ShowingInstallation;
 			this.ucPanel1.TabIndex = 7;
 			this.ucPanel1.TabStop = false;
 			this.ucPanel1.Visible = false;

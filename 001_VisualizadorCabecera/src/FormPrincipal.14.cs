@@ -13,9 +13,6 @@ namespace VisualizadorCabecera
 {
     public partial class FormPrincipal : Form
     {
-        private FormEsperaReseteo formEsperaReseteo;
-        private uint previousExecutionState;
-
         private void SaveEnergyOptions()
         {
             // 0x80000001 is ES_CONTINUOUS | ES_SYSTEM_REQUIRED, keeping the system awake until the
@@ -75,13 +72,6 @@ namespace VisualizadorCabecera
         public static bool memorizacionRecuperacionActiva = false;
 
         #endregion
-
-        // Captura de mensajes del sistema (cambio de dispositivos, puertos, etc. )
-        //
-        private const int WM_DEVICECHANGE = 0x219;
-
-        // Watch for non-capture operation
-        private bool workingWithoutConnection = false;
 
         protected override void WndProc(ref Message m)
         {
@@ -143,7 +133,7 @@ namespace VisualizadorCabecera
                         // the check stays synchronous with this message.
                         thread.Start();
                         thread.Join();
-                        if (SerialManager.EstadoConexion == ESTADOCONEXION.CONECTADOREAL || SerialManager.EstadoConexion == ESTADOCONEXION.CONECTADOSIMULADO)
+                        if (SerialManager.EstadoConexion == ESTADOCONEXION.ESTADO_CONEXION_ACTIVADA || SerialManager.EstadoConexion == ESTADOCONEXION.CONECTADOSIMULADO)
                         {
                             // Await for MCU disconnection
                             //
@@ -153,16 +143,16 @@ namespace VisualizadorCabecera
                                 // En simulación no se pregunta.
                                 // Y si estuviese conectado en modo simulador no llegaría a estar aqui.
                                 //
-                                if (SerialManager.TipoConexion == SerialManager.TiposConexion.Real)
+                                if (SerialManager.TipoConexion == SerialManager.TiposConexion.Local)
                                 {
                                     // Only a real connection drops to HILOCORTADO, which is also
                                     // the state the reconnection branch waits for.
-                                    SerialManager.EstadoConexion = ESTADOCONEXION.HILOCORTADO;
+                                    SerialManager.EstadoConexion = ESTADOCONEXION.ESTADO_CONEXION_ERROR;
                                     SerialManagerConnectionStatusChanged();
                                 }
                             }
                         }
-                        else if (SerialManager.EstadoConexion == ESTADOCONEXION.HILOCORTADO)
+                        else if (SerialManager.EstadoConexion == ESTADOCONEXION.ESTADO_CONEXION_ERROR)
                         {
                             // Await for MCU reconnection
                             //

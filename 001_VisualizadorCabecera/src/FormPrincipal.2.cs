@@ -94,7 +94,7 @@ namespace VisualizadorCabecera
             cerrarSesiónToolStripMenuItem.Text = resources.GetString("MenuUsuario_CerrarSesion", culture);
 
             // ToolBar
-            if (SerialManager.EstadoConexion == ESTADOCONEXION.CONECTADO)
+            if (SerialManager.EstadoConexion == ESTADOCONEXION.ESTADO_CONEXION_ACTIVADA)
                 tslbEstadoConexion.ToolTipText = resources.GetString("Principal_Conectado", culture);
             else
                 tslbEstadoConexion.ToolTipText = resources.GetString("Principal_Desconectado", culture);
@@ -261,7 +261,7 @@ namespace VisualizadorCabecera
             // Desconectamos.
             if (Headend != null)
             {
-                if (SerialManager.EstadoConexion == ESTADOCONEXION.CONECTADO)
+                if (SerialManager.EstadoConexion == ESTADOCONEXION.ESTADO_CONEXION_ACTIVADA)
                 {
                     SerialManager.Desconectar();
                     // This blocks the calling thread for 200 ms; FreeResourcesAsync waits without
@@ -284,7 +284,7 @@ namespace VisualizadorCabecera
             {
                 // A disconnect is only sent while connected; the 200 ms pause gives it time to go
                 // out before the manager is disposed.
-                if (SerialManager.EstadoConexion == ESTADOCONEXION.CONECTADO)
+                if (SerialManager.EstadoConexion == ESTADOCONEXION.ESTADO_CONEXION_ACTIVADA)
                 {
                     SerialManager.Desconectar();
                     // Task.Delay keeps the UI thread free during the pause, unlike Thread.Sleep in
@@ -538,11 +538,11 @@ namespace VisualizadorCabecera
             string errorMessage;
             switch (e)
             {
-                case QuanoLix.Constants.RAZON_NO_SE_PUEDE_CONECTAR.USUARIO_INVALIDO:
+                case QuanoLix.Constants.RAZON_NO_SE_PUEDE_CONECTAR.USUARIO_DESCONOCIDO:
                     errorTitle = VisualizadorCabecera.ConexionCloud_NoSePuedeConectarNube;
                     errorMessage = VisualizadorCabecera.ConexionCloud_UsuarioDesconocido;
                     break;
-                case QuanoLix.Constants.RAZON_NO_SE_PUEDE_CONECTAR.INSTALACION_OCUPADA:
+                case QuanoLix.Constants.RAZON_NO_SE_PUEDE_CONECTAR.CHEQUEO_EN_CURSO:
                     errorTitle = VisualizadorCabecera.ConexionCloud_NoSePuedeConectarInstalacion;
                     errorMessage = VisualizadorCabecera.ConexionCloud_ChequeoEnCurso;
                     break;
@@ -550,7 +550,7 @@ namespace VisualizadorCabecera
                     errorTitle = VisualizadorCabecera.ConexionCloud_NoSePuedeConectarInstalacion;
                     errorMessage = VisualizadorCabecera.ConexionCloud_SirviendoAOtroUsuario;
                     break;
-                case QuanoLix.Constants.RAZON_NO_SE_PUEDE_CONECTAR.INSTALACION_INALCANZABLE:
+                case QuanoLix.Constants.RAZON_NO_SE_PUEDE_CONECTAR.INALCANZABLE:
                     errorTitle = VisualizadorCabecera.ConexionCloud_NoSePuedeConectarInstalacion;
                     errorMessage = VisualizadorCabecera.ConexionCloud_InstalacionInalcanzable;
                     break;
@@ -590,7 +590,7 @@ namespace VisualizadorCabecera
                 // Buttons, cursor and status text are reset only when the recovered module is the
                 // one currently selected.
                 if (selectedNode != null &&
-                    selectedNode.NodeType == TreeNodeTypes.MODULE &&
+                    selectedNode.NodeType == TreeNodeTypes.Module &&
                     selectedNode.FrameNumber == address.Frame && selectedNode.PositionNumber == address.Position)
                 {
                     ucEquipo1.InitializeAcceptCancelButtons();
@@ -599,7 +599,7 @@ namespace VisualizadorCabecera
                     UpdateStatusBarInformation(VisualizadorCabecera.Principal_Info_RestauracionFinal);
                 }
 
-                Constants.Sections sections = Constants.Sections.ALL;
+                Constants.Sections sections = unchecked((Constants.Sections)(-1));
                 // After recovery all sections of the module are read back so the view shows the
                 // restored values.
                 lecturaParametros(address.Frame, address.Position, sections, 2);

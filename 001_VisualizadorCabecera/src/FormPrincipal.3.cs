@@ -9,7 +9,7 @@ using System.IO.Ports;
 using VisualizadorCabecera.Utils;
 using QuanoLix;
 using QuanoLix.Classes;
-using QuanoLix.Constants;
+using static QuanoLix.Constants;
 using QuanoLix.Sections;
 
 using CabeceraUserControls;
@@ -87,7 +87,7 @@ namespace VisualizadorCabecera
                                     FormCanalesSalida.ProgramacionesRealizadas++;
 
                                     // Vuelve a leer los valores en caso de CH OUT o NIT
-                                    Sections section = Sections.ChOutputs;
+                                    Sections section = Sections.RfOutput;
                                     // Programming channel outputs or NIT is followed by a read of
                                     // the same section, so the window shows what the module really
                                     // stored, not what was sent.
@@ -100,7 +100,7 @@ namespace VisualizadorCabecera
                                     nitTablesWindow.ProgramacionesRealizadas++;
 
                                     // Vuelve a leer los valores en caso de CH OUT o NIT
-                                    Sections section = Sections.Nit;
+                                    Sections section = Sections.PsiEdit;
                                     lecturaParametros(lastProgrammedAddress.Frame, lastProgrammedAddress.Position, section, 2);
                                 }
                                 else if (IsEqOlOutLevelWindowActive) {

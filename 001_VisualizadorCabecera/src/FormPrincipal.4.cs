@@ -56,83 +56,83 @@ namespace VisualizadorCabecera
 
                 switch ((COMANDOS)datos[0])
                 {
-                    case COMANDOS.UPDATE:
+                    case COMANDOS.UPDATE_SERIE:
                         Constants.ERROR_UPDATE error_update = (Constants.ERROR_UPDATE)datos[1];
                         errorname = Enum.GetName(typeof(Constants.ERROR_UPDATE), error_update);
                         errortype = "ERROR_UPDATE_";
                         break;
 
-                    case COMANDOS.PRESENT:
+                    case COMANDOS.PRESENTACION_SERIE:
                         Constants.ERROR_PRESENT error_present = (Constants.ERROR_PRESENT)datos[1];
                         errorname = Enum.GetName(typeof(Constants.ERROR_PRESENT), error_present);
                         errortype = "ERROR_PRESENT_";
                         break;
 
-                    case COMANDOS.LECTURA:
+                    case COMANDOS.LECTURA_PARAMETROS_SERIE:
                         Constants.ERROR_LECTURA error_lectura = (Constants.ERROR_LECTURA)datos[1];
                         errorname = Enum.GetName(typeof(Constants.ERROR_LECTURA), error_lectura);
                         errortype = "ERROR_LECTURA_";
                         break;
 
-                    case COMANDOS.PROGRAM:
+                    case COMANDOS.PROGRAMACION_PARAMETROS_SERIE:
                         Constants.ERROR_PROGRAM error_program = (Constants.ERROR_PROGRAM)datos[1];
                         errorname = Enum.GetName(typeof(Constants.ERROR_PROGRAM), error_program);
                         errortype = "ERROR_PROGRAM_";
                         break;
 
-                    case COMANDOS.MEMORIZAR:
+                    case COMANDOS.MEMORIZACION_CONFIGURACION_SERIE:
                         Constants.ERROR_MEM error_mem = (Constants.ERROR_MEM)datos[1];
                         errorname = Enum.GetName(typeof(Constants.ERROR_MEM), error_mem);
                         errortype = "ERROR_MEM_";
                         break;
 
-                    case COMANDOS.RESTAURAR:
+                    case COMANDOS.RESTAURACION_CONFIGURACION_SERIE:
                         Constants.ERROR_REST error_rest = (Constants.ERROR_REST)datos[1];
                         errorname = Enum.GetName(typeof(Constants.ERROR_REST), error_rest);
                         errortype = "ERROR_REST_";
                         break;
 
-                    case COMANDOS.LECT_PARAM_GLOB:
+                    case COMANDOS.LECTURA_PARAMETROS_GLOBALES_SERIE:
                         Constants.ERROR_LECT_PARAM_GLOB error_lect_prgm = (Constants.ERROR_LECT_PARAM_GLOB)datos[1];
                         errorname = Enum.GetName(typeof(Constants.ERROR_LECT_PARAM_GLOB), error_lect_prgm);
                         errortype = "ERROR_LECT_PARAM_GLOB_";
                         break;
 
-                    case COMANDOS.PROG_PARAM_GLOB:
+                    case COMANDOS.CONFIG_PARAMETROS_GLOBALES_SERIE:
                         Constants.ERROR_PROG_PARAM_GLOB error_prog_prgm = (Constants.ERROR_PROG_PARAM_GLOB)datos[1];
                         errorname = Enum.GetName(typeof(Constants.ERROR_PROG_PARAM_GLOB), error_prog_prgm);
                         errortype = "ERROR_PROG_PARAM_GLOB_";
                         break;
 
-                    case COMANDOS.MEMORIZAR_GLOB:
+                    case COMANDOS.MEMORIZACION_PARAM_GLOBALES_SERIE:
                         Constants.ERROR_MEM_GLOB error_mem_glob = (Constants.ERROR_MEM_GLOB)datos[1];
                         errorname = Enum.GetName(typeof(Constants.ERROR_MEM_GLOB), error_mem_glob);
                         errortype = "ERROR_MEM_GLOB_";
                         break;
 
-                    case COMANDOS.RESTAURAR_GLOB:
+                    case COMANDOS.RESTAURACION_PARAM_GLOBALES_SERIE:
                         Constants.ERROR_REST_GLOB error_rest_glob = (Constants.ERROR_REST_GLOB)datos[1];
                         errorname = Enum.GetName(typeof(Constants.ERROR_REST_GLOB), error_rest_glob);
                         errortype = "ERROR_REST_GLOB_";
                         break;
 
-                    case COMANDOS.READ_LOG:
+                    case COMANDOS.READ_LOG_INFO_SERIE:
                         Constants.ERROR_READ_LOG error_read_log = (Constants.ERROR_READ_LOG)datos[1];
                         errorname = Enum.GetName(typeof(Constants.ERROR_READ_LOG), error_read_log);
                         errortype = "ERROR_READ_LOG_";
                         break;
 
-                    case COMANDOS.ERASE_LOG:
+                    case COMANDOS.ERASE_LOG_INFO_SERIE:
                         Constants.ERROR_ERASE_LOG error_erase_log = (Constants.ERROR_ERASE_LOG)datos[1];
                         errorname = Enum.GetName(typeof(Constants.ERROR_ERASE_LOG), error_erase_log);
                         errortype = "ERROR_ERASE_LOG_";
                         break;
-                    case COMANDOS.READ_ALARM:
+                    case COMANDOS.READ_ALARM_INFO_SERIE:
                         Constants.ERROR_READ_ALARM error_read_alarm = (Constants.ERROR_READ_ALARM)datos[1];
                         errorname = Enum.GetName(typeof(Constants.ERROR_READ_ALARM), error_read_alarm);
                         errortype = "ERROR_READ_ALARM_";
                         break;
-                    case COMANDOS.ERASE_ALARM:
+                    case COMANDOS.ERASE_ALARM_INFO_SERIE:
                         Constants.ERROR_ERASE_ALARM error_erase_alarm = (Constants.ERROR_ERASE_ALARM)datos[1];
                         errorname = Enum.GetName(typeof(Constants.ERROR_ERASE_ALARM), error_erase_alarm);
                         errortype = "ERROR_ERASE_ALARM_";
@@ -171,7 +171,7 @@ namespace VisualizadorCabecera
 
                 // Nodes of absent equipment are drawn in a different colour. Any known type marks
                 // the module as present, and a NOTHING_OR_UNKNOWN module keeps the colour it had.
-                if (moduleBase.Cfg.ModuleType != ModuleTypes.NOTHING_OR_UNKNOWN)
+                if (moduleBase.Cfg.ModuleType != ModuleTypes.Unknown)
                     nodoEquipo.ForeColor = Color.Black;
                 #endregion
 
@@ -382,8 +382,8 @@ namespace VisualizadorCabecera
                     foreach (ModuleBase modul in ModuleList)
                     {
                         if (modul.Cfg.ModuleType == ModuleTypes.MCU_0xCF ||
-                            modul.Cfg.ModuleType == ModuleTypes.McuBead ||
-                            modul.Cfg.ModuleType == ModuleTypes.McuMagnum)
+                            modul.Cfg.ModuleType == ModuleTypes.Mcu8000 ||
+                            modul.Cfg.ModuleType == ModuleTypes.McuEth8000)
                         {
                             McuIsPresent = true;
                             break;
@@ -419,7 +419,7 @@ namespace VisualizadorCabecera
         {
             // The channel check is pushed to the equipment view only while the headend
             // configuration node is selected.
-            if (((ucTreeNode)ucTreeView1.SelectedNode).NodeType == TreeNodeTypes.CONFIGURACION_CABECERA)
+            if (((ucTreeNode)ucTreeView1.SelectedNode).NodeType == TreeNodeTypes.Installation)
                 ucEquipo1.UpdateChannelCheck(Headend.ConfiguracionCabecera.Datos.ChannelCheck);
         }
         #endregion
@@ -436,8 +436,8 @@ namespace VisualizadorCabecera
             {
                 if (module.Cfg.ModuleType != ModuleTypes.AMPLI_ANALOGICO
                     && module.Cfg.ModuleType != ModuleTypes.AMPLI_ELECTRONICO
-                    && module.Cfg.ModuleType != ModuleTypes.McuBead
-                    && module.Cfg.ModuleType != ModuleTypes.McuMagnum
+                    && module.Cfg.ModuleType != ModuleTypes.Mcu8000
+                    && module.Cfg.ModuleType != ModuleTypes.McuEth8000
                     && module.Cfg.ModuleType != ModuleTypes.MCU_0xCF
                     && module.Cfg.ModuleType != ModuleTypes.MY_CA
                     && module.Cfg.ModuleType != ModuleTypes.OUTPUT_ANALOG_ENCODER)
@@ -464,8 +464,8 @@ namespace VisualizadorCabecera
                 {
                     if (module.Cfg.ModuleType != ModuleTypes.AMPLI_ANALOGICO
                         && module.Cfg.ModuleType != ModuleTypes.AMPLI_ELECTRONICO
-                        && module.Cfg.ModuleType != ModuleTypes.McuBead
-                        && module.Cfg.ModuleType != ModuleTypes.McuMagnum
+                        && module.Cfg.ModuleType != ModuleTypes.Mcu8000
+                        && module.Cfg.ModuleType != ModuleTypes.McuEth8000
                         && module.Cfg.ModuleType != ModuleTypes.MCU_0xCF
                         && module.Cfg.ModuleType != ModuleTypes.MY_CA
                         && module.Cfg.ModuleType != ModuleTypes.OUTPUT_ANALOG_ENCODER)
@@ -579,7 +579,7 @@ namespace VisualizadorCabecera
             {
                 byte bastidor = listaLecturasS21Bastidores[numeroLecturasS21Realizadas];
                 byte posicion = listaLecturasS21Posiciones[numeroLecturasS21Realizadas];
-                QuanoLix.Constants.Sections seccion = Constants.Sections.S21;
+                QuanoLix.Constants.Sections seccion = Constants.Sections.OutputServices;
                 lecturaParametros(bastidor, posicion, seccion, 2);
 
             }

@@ -13,13 +13,11 @@ using System.Windows.Forms;
 using CabeceraClases;
 using CabeceraUserControls;
 using CabeceraUserControls.Utils;
-using CabeceraWebModel;
 using QuanoLix;
 using QuanoLix.Sections;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 using VisualizadorCabecera.Utils;
-using VisualizadorCabecera.Web;
 
 namespace VisualizadorCabecera
 {
@@ -324,7 +322,7 @@ namespace VisualizadorCabecera
 				ucTreeNode nodoAux = (ucTreeNode)ucTreeView1.SelectedNode;
 				// The buttons, cursor and status text are reset only if the saved unit is still
 				// the one selected in the tree.
-				if (nodoAux != null && nodoAux.NodeType == TreeNodeTypes.MODULE
+				if (nodoAux != null && nodoAux.NodeType == TreeNodeTypes.Module
 					&& nodoAux.FrameNumber == lastMemorizationAux.Frame
 					&& nodoAux.PositionNumber == lastMemorizationAux.Position)
 				{

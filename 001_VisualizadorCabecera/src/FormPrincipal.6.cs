@@ -1,15 +1,8 @@
 using CabeceraClases;
-using CabeceraSHEquipos;
-using CabeceraSHInformacion;
-using CabeceraSHParametros;
 using CabeceraUserControls;
-using CabeceraWebModel;
-using CabeceraWebModel.Models;
 using QuanoLix;
 using QuanoLix.Classes;
-using QuanoLix.Exceptions;
 using QuanoLix.Sections;
-using QuanoLix.Utils;
 using System;
 using System.IO;
 using System.Threading;
@@ -139,7 +132,7 @@ namespace VisualizadorCabecera
                                         if (modStatus != null)
                                         {
                                             ucTreeView1.UpdateLed(lastReadAddress, modStatus.Leds);
-                                            if (ucPanel1.State == PanelStates.Module_SMVA)
+                                            if (ucPanel1.State == PanelStates.ShowingModule)
                                                 ucPanel1.ModuleControl.UpdateLed(lastReadAddress.Frame, lastReadAddress.Position, modStatus.Leds);
                                         }
                                     }
@@ -346,130 +339,127 @@ namespace VisualizadorCabecera
                                         // unknown-module parser.
                                         switch (ucTreeNodeActual.RealModuleBase.Cfg.ModuleType)
                                         {
-                                            case ModuleTypes.ACM_8000:
+                                            case ModuleTypes.Acm8000:
                                                 equipoParseadoVirtual = Equipo_ACM_8000.ParseEquipo(modulo, ucTreeNodeActual.RealModuleBase);
                                                 break;
-                                            case ModuleTypes.CIF_8000:
+                                            case ModuleTypes.Cif8000:
                                                 equipoParseadoVirtual = Equipo_CIF_8000.ParseEquipo(modulo, ucTreeNodeActual.RealModuleBase);
                                                 break;
-                                            case ModuleTypes.CIF_TWIN_8000:
+                                            case ModuleTypes.CifTwin8000:
                                                 equipoParseadoVirtual = Equipo_CIF_TWIN_8000.ParseEquipo(modulo, ucTreeNodeActual.RealModuleBase);
                                                 break;
-                                            case ModuleTypes.DMT_8000:
+                                            case ModuleTypes.Dmt8000:
                                                 equipoParseadoVirtual = Equipo_DMT_8000.ParseEquipo(modulo, ucTreeNodeActual.RealModuleBase);
                                                 break;
-                                            case ModuleTypes.ECU_8000:
+                                            case ModuleTypes.Ecu8000:
                                                 equipoParseadoVirtual = Equipo_ECU_8000.ParseEquipo(modulo);
                                                 break;
-                                            case ModuleTypes.FRANSAT_8000:
+                                            case ModuleTypes.Fransat8000:
                                                 equipoParseadoVirtual = Equipo_FRANSAT_8000.ParseEquipo(modulo, ucTreeNodeActual.RealModuleBase);
                                                 break;
-                                            case ModuleTypes.FRANSAT_D_8000:
+                                            case ModuleTypes.FransatD8000:
                                                 equipoParseadoVirtual = Equipo_FRANSAT_D_8000.ParseEquipo(modulo, ucTreeNodeActual.RealModuleBase);
                                                 break;
-                                            case ModuleTypes.ISO_TWIN_8000:
+                                            case ModuleTypes.IsoTwin8000:
                                                 equipoParseadoVirtual = Equipo_ISO_TWIN_8000.ParseEquipo(modulo, ucTreeNodeActual.RealModuleBase);
                                                 break;
-                                            case ModuleTypes.LPU_ETH_8000:
+                                            case ModuleTypes.LpuEth8000:
                                                 equipoParseadoVirtual = Equipo_LPU_ETH_8000.ParseEquipo(modulo);
                                                 break;
-                                            case ModuleTypes.MCU_8000:
+                                            case ModuleTypes.Mcu8000:
                                                 equipoParseadoVirtual = Equipo_MCU_8000.ParseEquipo(modulo);
                                                 break;
-                                            case ModuleTypes.MCU_ETH_8000:
+                                            case ModuleTypes.McuEth8000:
                                                 equipoParseadoVirtual = Equipo_MCU_ETH_8000.ParseEquipo(modulo);
                                                 break;
-                                            case ModuleTypes.SAC_EqOL_8000:
+                                            case ModuleTypes.SacEqOl8000:
                                                 equipoParseadoVirtual = Equipo_SAC_EqOL_8000.ParseEquipo(modulo);
                                                 break;
-                                            case ModuleTypes.SCT_8000:
+                                            case ModuleTypes.Sct8000:
                                                 equipoParseadoVirtual = Equipo_SCT_8000.ParseEquipo(modulo, ucTreeNodeActual.RealModuleBase);
                                                 break;
-                                            case ModuleTypes.SCT_CI_8000:
+                                            case ModuleTypes.SctCi8000:
                                                 equipoParseadoVirtual = Equipo_SCT_CI_8000.ParseEquipo(modulo, ucTreeNodeActual.RealModuleBase);
                                                 break;
-                                            case ModuleTypes.SCT_NIT_8000:
+                                            case ModuleTypes.SctNit8000:
                                                 equipoParseadoVirtual = Equipo_SCT_NIT_8000.ParseEquipo(modulo, ucTreeNodeActual.RealModuleBase);
                                                 break;
-                                            case ModuleTypes.SCT_TWIN_8000:
+                                            case ModuleTypes.SctTwin8000:
                                                 equipoParseadoVirtual = Equipo_SCT_TWIN_8000.ParseEquipo(modulo, ucTreeNodeActual.RealModuleBase);
                                                 break;
-                                            case ModuleTypes.SCT_TWIN_CI_8000:
+                                            case ModuleTypes.SctTwinCi8000:
                                                 equipoParseadoVirtual = Equipo_SCT_TWIN_CI_8000.ParseEquipo(modulo, ucTreeNodeActual.RealModuleBase);
                                                 break;
-                                            case ModuleTypes.SDM_8000:
+                                            case ModuleTypes.Sdm8000:
                                                 equipoParseadoVirtual = Equipo_SDM_8000.ParseEquipo(modulo, ucTreeNodeActual.RealModuleBase);
                                                 break;
-                                            case ModuleTypes.SDM_CI_8000:
+                                            case ModuleTypes.SdmCi8000:
                                                 equipoParseadoVirtual = Equipo_SDM_CI_8000.ParseEquipo(modulo, ucTreeNodeActual.RealModuleBase);
                                                 break;
-                                            case ModuleTypes.SDM_MG_8000:
+                                            case ModuleTypes.SdmMg8000:
                                                 equipoParseadoVirtual = Equipo_SDM_MG_8000.ParseEquipo(modulo, ucTreeNodeActual.RealModuleBase);
                                                 break;
-                                            case ModuleTypes.SHA_EqOL_8000:
+                                            case ModuleTypes.ShaEqOl8000:
                                                 equipoParseadoVirtual = Equipo_SHA_EqOL_8000.ParseEquipo(modulo);
                                                 break;
-                                            case ModuleTypes.SM_8000:
+                                            case ModuleTypes.Sm8000:
                                                 equipoParseadoVirtual = Equipo_SM_8000.ParseEquipo(modulo, ucTreeNodeActual.RealModuleBase);
                                                 break;
-                                            case ModuleTypes.SM_SG_8000:
+                                            case ModuleTypes.SmSg8000:
                                                 equipoParseadoVirtual = Equipo_SM_SG_8000.ParseEquipo(modulo, ucTreeNodeActual.RealModuleBase);
                                                 break;
-                                            case ModuleTypes.SM_SG_ST_8000:
+                                            case ModuleTypes.SmSgSt8000:
                                                 equipoParseadoVirtual = Equipo_SM_SG_ST_8000.ParseEquipo(modulo, ucTreeNodeActual.RealModuleBase);
                                                 break;
-                                            case ModuleTypes.SM_SG_W_8000:
+                                            case ModuleTypes.SmSgW8000:
                                                 equipoParseadoVirtual = Equipo_SM_SG_W_8000.ParseEquipo(modulo, ucTreeNodeActual.RealModuleBase);
                                                 break;
-                                            case ModuleTypes.SM_ST_8000:
+                                            case ModuleTypes.SmSt8000:
                                                 equipoParseadoVirtual = Equipo_SM_ST_8000.ParseEquipo(modulo, ucTreeNodeActual.RealModuleBase);
                                                 break;
-                                            case ModuleTypes.SM_TWIN_8000:
+                                            case ModuleTypes.SmTwin8000:
                                                 equipoParseadoVirtual = Equipo_SM_TWIN_8000.ParseEquipo(modulo, ucTreeNodeActual.RealModuleBase);
                                                 break;
-                                            case ModuleTypes.SM_TWIN_ST_8000:
+                                            case ModuleTypes.SmTwinSt8000:
                                                 equipoParseadoVirtual = Equipo_SM_TWIN_ST_8000.ParseEquipo(modulo, ucTreeNodeActual.RealModuleBase);
                                                 break;
-                                            case ModuleTypes.SM_TWIN_W_8000:
+                                            case ModuleTypes.SmTwinW8000:
                                                 equipoParseadoVirtual = Equipo_SM_TWIN_W_8000.ParseEquipo(modulo, ucTreeNodeActual.RealModuleBase);
                                                 break;
-                                            case ModuleTypes.STT_8000:
+                                            case ModuleTypes.Stt8000:
                                                 equipoParseadoVirtual = Equipo_STT_8000.ParseEquipo(modulo, ucTreeNodeActual.RealModuleBase);
                                                 break;
-                                            case ModuleTypes.STT_CI_8000:
+                                            case ModuleTypes.SttCi8000:
                                                 equipoParseadoVirtual = Equipo_STT_CI_8000.ParseEquipo(modulo, ucTreeNodeActual.RealModuleBase);
                                                 break;
-                                            case ModuleTypes.STT_TWIN_8000:
+                                            case ModuleTypes.SttTwin8000:
                                                 equipoParseadoVirtual = Equipo_STT_TWIN_8000.ParseEquipo(modulo, ucTreeNodeActual.RealModuleBase);
                                                 break;
-                                            case ModuleTypes.STT_TWIN_CI_8000:
+                                            case ModuleTypes.SttTwinCi8000:
                                                 equipoParseadoVirtual = Equipo_STT_TWIN_CI_8000.ParseEquipo(modulo, ucTreeNodeActual.RealModuleBase);
                                                 break;
-                                            case ModuleTypes.STT_TWIN_MS_8000:
+                                            case ModuleTypes.SttTwinMs8000:
                                                 equipoParseadoVirtual = Equipo_STT_TWIN_MS_8000.ParseEquipo(modulo, ucTreeNodeActual.RealModuleBase);
                                                 break;
-                                            case ModuleTypes.TCT_8000:
+                                            case ModuleTypes.Tct8000:
                                                 equipoParseadoVirtual = Equipo_TCT_8000.ParseEquipo(modulo, ucTreeNodeActual.RealModuleBase);
                                                 break;
-                                            case ModuleTypes.TCT_CI_8000:
+                                            case ModuleTypes.TctCi8000:
                                                 equipoParseadoVirtual = Equipo_TCT_CI_8000.ParseEquipo(modulo, ucTreeNodeActual.RealModuleBase);
                                                 break;
-                                            case ModuleTypes.TDM_8000:
+                                            case ModuleTypes.Tdm8000:
                                                 equipoParseadoVirtual = Equipo_TDM_8000.ParseEquipo(modulo, ucTreeNodeActual.RealModuleBase);
                                                 break;
-                                            case ModuleTypes.TDMA_8000:
-                                                equipoParseadoVirtual = Equipo_TDM_8000.ParseEquipo(modulo, ucTreeNodeActual.RealModuleBase);
-                                                break;
-                                            case ModuleTypes.TTT_8000:
+                                            case ModuleTypes.Ttt8000:
                                                 equipoParseadoVirtual = Equipo_TTT_8000.ParseEquipo(modulo, ucTreeNodeActual.RealModuleBase);
                                                 break;
-                                            case ModuleTypes.TTT_CI_8000:
+                                            case ModuleTypes.TttCi8000:
                                                 equipoParseadoVirtual = Equipo_TTT_CI_8000.ParseEquipo(modulo, ucTreeNodeActual.RealModuleBase);
                                                 break;
-                                            case ModuleTypes.TTT_TWIN_8000:
+                                            case ModuleTypes.TttTwin8000:
                                                 equipoParseadoVirtual = Equipo_TTT_TWIN_8000.ParseEquipo(modulo, ucTreeNodeActual.RealModuleBase);
                                                 break;
-                                            case ModuleTypes.TTT_TWIN_CI_8000:
+                                            case ModuleTypes.TttTwinCi8000:
                                                 equipoParseadoVirtual = Equipo_TTT_TWIN_CI_8000.ParseEquipo(modulo, ucTreeNodeActual.RealModuleBase);
                                                 break;
                                             default:
@@ -489,7 +479,7 @@ namespace VisualizadorCabecera
 
                                         // A node shown for a module that had not been identified
                                         // gets black text once a known type arrives.
-                                        if (modulo.Cfg.ModuleType != ModuleTypes.Desconocido)
+                                        if (modulo.Cfg.ModuleType != ModuleTypes.Unknown)
                                             ucTreeNodeActual.ForeColor = System.Drawing.Color.Black;
 
                                         // With actualizarDatos set, the tabs are updated in place.

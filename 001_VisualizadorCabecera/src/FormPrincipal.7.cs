@@ -1,18 +1,11 @@
 using CabeceraClases;
-using CabeceraModel;
 using CabeceraUserControls;
-using CabeceraWebModel;
-using CabeceraWebModel.Models;
 using QuanoLix;
 using QuanoLix.Classes;
-using QuanoLix.Constants;
+using static QuanoLix.Constants;
 using QuanoLix.Sections;
-using QuanoLix.Sections.EquipoOl;
-using Microsoft.AspNet.Identity;
 using Newtonsoft.Json;
 using System;
-using System.ComponentModel.DataAnnotations;
-using System.Data.Entity.Infrastructure;
 using System.Diagnostics;
 using System.Drawing;
 using System.IO;
@@ -43,137 +36,128 @@ namespace VisualizadorCabecera
             // for the types whose parser only takes equipoBase.
             switch (equipoReal.Cfg.ModuleType)
             {
-                case ModuleTypes.ACM_8000_REAL:
+                case ModuleTypes.Acm8000:
                     equipoVirtual = Equipo_ACM_8000.ParseEquipo(equipoBase, equipoReal);
                     break;
-                case ModuleTypes.CIF_8064_REAL:
+                case ModuleTypes.Cif8000:
                     equipoVirtual = Equipo_CIF_8000.ParseEquipo(equipoBase, equipoReal);
                     break;
-                case ModuleTypes.CIF_TWIN_8064_REAL:
+                case ModuleTypes.CifTwin8000:
                     equipoVirtual = Equipo_CIF_TWIN_8000.ParseEquipo(equipoBase, equipoReal);
                     break;
-                case ModuleTypes.DMT_8000_REAL:
+                case ModuleTypes.Dmt8000:
                     equipoVirtual = Equipo_DMT_8000.ParseEquipo(equipoBase, equipoReal);
                     break;
-                case ModuleTypes.ECU_8000_REAL:
+                case ModuleTypes.Ecu8000:
                     // ECU, LPU, MCU, MCU_ETH, SAC and SHA parsers take only equipoBase; any data
                     // they need from the real module is not passed.
                     equipoVirtual = Equipo_ECU_8000.ParseEquipo(equipoBase);
                     break;
-                case ModuleTypes.FRANSAT_8064_REAL:
+                case ModuleTypes.Fransat8000:
                     equipoVirtual = Equipo_FRANSAT_8000.ParseEquipo(equipoBase, equipoReal);
                     break;
-                case ModuleTypes.FRANSAT_D_8064_REAL:
+                case ModuleTypes.FransatD8000:
                     equipoVirtual = Equipo_FRANSAT_D_8000.ParseEquipo(equipoBase, equipoReal);
                     break;
-                case ModuleTypes.ISO_TWIN_8000_REAL:
+                case ModuleTypes.IsoTwin8000:
                     equipoVirtual = Equipo_ISO_TWIN_8000.ParseEquipo(equipoBase, equipoReal);
                     break;
-                case ModuleTypes.LPU_ETH_8000_REAL:
+                case ModuleTypes.LpuEth8000:
                     equipoVirtual = Equipo_LPU_ETH_8000.ParseEquipo(equipoBase);
                     break;
-                case ModuleTypes.MCU_8000_REAL:
+                case ModuleTypes.Mcu8000:
                     equipoVirtual = Equipo_MCU_8000.ParseEquipo(equipoBase);
                     break;
-                case ModuleTypes.MCU_ETH_8000_REAL:
+                case ModuleTypes.McuEth8000:
                     equipoVirtual = Equipo_MCU_ETH_8000.ParseEquipo(equipoBase);
                     break;
-                case ModuleTypes.SAC_EqOL_8000_REAL:
+                case ModuleTypes.SacEqOl8000:
                     equipoVirtual = Equipo_SAC_EqOL_8000.ParseEquipo(equipoBase);
                     break;
-                case ModuleTypes.SCT_8064_REAL:
+                case ModuleTypes.Sct8000:
                     equipoVirtual = Equipo_SCT_8000.ParseEquipo(equipoBase, equipoReal);
                     break;
                 // A few cases are written with the global:: qualified name; they name members of
                 // the same ModuleTypes enum as the other cases.
-                case global::QuanoLix.ModuleTypes.SCT_CI_8091:
+                case global::QuanoLix.ModuleTypes.SctCi8000:
                     equipoVirtual = Equipo_SCT_CI_8000.ParseEquipo(equipoBase, equipoReal);
                     break;
-                case ModuleTypes.SCT_NIT_8000_REAL:
+                case ModuleTypes.SctNit8000:
                     equipoVirtual = Equipo_SCT_NIT_8000.ParseEquipo(equipoBase, equipoReal);
                     break;
-                case ModuleTypes.SCT_TWIN_8000_REAL:
+                case ModuleTypes.SctTwin8000:
                     equipoVirtual = Equipo_SCT_TWIN_8000.ParseEquipo(equipoBase, equipoReal);
                     break;
-                case ModuleTypes.SCT_TWIN_CI_8000_REAL:
+                case ModuleTypes.SctTwinCi8000:
                     equipoVirtual = Equipo_SCT_TWIN_CI_8000.ParseEquipo(equipoBase, equipoReal);
                     break;
-                case ModuleTypes.SDM_8000_REAL:
+                case ModuleTypes.Sdm8000:
                     equipoVirtual = Equipo_SDM_8000.ParseEquipo(equipoBase, equipoReal);
                     break;
-                case global::QuanoLix.ModuleTypes.SDM_CI_8096:
+                case global::QuanoLix.ModuleTypes.SdmCi8000:
                     equipoVirtual = Equipo_SDM_CI_8000.ParseEquipo(equipoBase, equipoReal);
                     break;
-                case ModuleTypes.SDM_MG_8000_REAL:
+                case ModuleTypes.SdmMg8000:
                     equipoVirtual = Equipo_SDM_MG_8000.ParseEquipo(equipoBase, equipoReal);
                     break;
-                case ModuleTypes.SHA_EqOL_8000_REAL:
+                case ModuleTypes.ShaEqOl8000:
                     equipoVirtual = Equipo_SHA_EqOL_8000.ParseEquipo(equipoBase);
                     break;
-                case ModuleTypes.SM_8000_REAL:
+                case ModuleTypes.Sm8000:
                     equipoVirtual = Equipo_SM_8000.ParseEquipo(equipoBase, equipoReal);
                     break;
-                case ModuleTypes.SM_SG_8000_REAL:
+                case ModuleTypes.SmSg8000:
                     equipoVirtual = Equipo_SM_SG_8000.ParseEquipo(equipoBase, equipoReal);
                     break;
-                case ModuleTypes.SM_SG_ST_8000_REAL:
+                case ModuleTypes.SmSgSt8000:
                     equipoVirtual = Equipo_SM_SG_ST_8000.ParseEquipo(equipoBase, equipoReal);
                     break;
-                case ModuleTypes.SM_SG_W_8000_REAL:
+                case ModuleTypes.SmSgW8000:
                     equipoVirtual = Equipo_SM_SG_W_8000.ParseEquipo(equipoBase, equipoReal);
                     break;
-                case ModuleTypes.SM_ST_8000_REAL:
+                case ModuleTypes.SmSt8000:
                     equipoVirtual = Equipo_SM_ST_8000.ParseEquipo(equipoBase, equipoReal);
                     break;
-                case ModuleTypes.SM_TWIN_8000_REAL:
+                case ModuleTypes.SmTwin8000:
                     equipoVirtual = Equipo_SM_TWIN_8000.ParseEquipo(equipoBase, equipoReal);
                     break;
-                case ModuleTypes.SM_TWIN_ST_8000_REAL:
+                case ModuleTypes.SmTwinSt8000:
                     equipoVirtual = Equipo_SM_TWIN_ST_8000.ParseEquipo(equipoBase, equipoReal);
                     break;
-                case ModuleTypes.SM_TWIN_W_8000_REAL:
+                case ModuleTypes.SmTwinW8000:
                     equipoVirtual = Equipo_SM_TWIN_W_8000.ParseEquipo(equipoBase, equipoReal);
                     break;
-                case ModuleTypes.STT_8000_REAL:
+                case ModuleTypes.Stt8000:
                     equipoVirtual = Equipo_STT_8000.ParseEquipo(equipoBase, equipoReal);
                     break;
-                case global::QuanoLix.ModuleTypes.STT_CI_8095:
+                case global::QuanoLix.ModuleTypes.SttCi8000:
                     equipoVirtual = Equipo_STT_CI_8000.ParseEquipo(equipoBase, equipoReal);
                     break;
-                case ModuleTypes.STT_TWIN_8000_REAL:
+                case ModuleTypes.SttTwin8000:
                     equipoVirtual = Equipo_STT_TWIN_8000.ParseEquipo(equipoBase, equipoReal);
                     break;
-                case global::QuanoLix.ModuleTypes.STT_TWIN_CI_8099:
+                case global::QuanoLix.ModuleTypes.SttTwinCi8000:
                     equipoVirtual = Equipo_STT_TWIN_CI_8000.ParseEquipo(equipoBase, equipoReal);
                     break;
-                case ModuleTypes.STT_TWIN_MS_8000_REAL:
+                case ModuleTypes.SttTwinMs8000:
                     equipoVirtual = Equipo_STT_TWIN_MS_8000.ParseEquipo(equipoBase, equipoReal);
                     break;
                 // The 8667 SCT variant shares the 8064 SCT parser, and SCT_CI_8671 shares the CI
                 // parser used for SCT_CI_8091.
-                case ModuleTypes.SCT_8667_REAL:
-                    equipoVirtual = Equipo_SCT_8000.ParseEquipo(equipoBase, equipoReal);
-                    break;
-                case ModuleTypes.SCT_CI_8671:
-                    equipoVirtual = Equipo_SCT_CI_8000.ParseEquipo(equipoBase, equipoReal);
-                    break;
-                case ModuleTypes.TDM_8000_REAL:
+                case ModuleTypes.Tdm8000:
                     equipoVirtual = Equipo_TDM_8000.ParseEquipo(equipoBase, equipoReal);
                     break;
                 // Both TDM variants share one parser.
-                case ModuleTypes.TDM_860X_REAL:
-                    equipoVirtual = Equipo_TDM_8000.ParseEquipo(equipoBase, equipoReal);
-                    break;
-                case ModuleTypes.TTT_8000_REAL:
+                case ModuleTypes.Ttt8000:
                     equipoVirtual = Equipo_TTT_8000.ParseEquipo(equipoBase, equipoReal);
                     break;
-                case ModuleTypes.TTT_CI_8000_REAL:
+                case ModuleTypes.TttCi8000:
                     equipoVirtual = Equipo_TTT_CI_8000.ParseEquipo(equipoBase, equipoReal);
                     break;
-                case ModuleTypes.TTT_TWIN_8000_REAL:
+                case ModuleTypes.TttTwin8000:
                     equipoVirtual = Equipo_TTT_TWIN_8000.ParseEquipo(equipoBase, equipoReal);
                     break;
-                case ModuleTypes.TTT_TWIN_CI_8000_REAL:
+                case ModuleTypes.TttTwinCi8000:
                     equipoVirtual = Equipo_TTT_TWIN_CI_8000.ParseEquipo(equipoBase, equipoReal);
                     break;
                 default:
@@ -219,10 +203,10 @@ namespace VisualizadorCabecera
             // the coordinates and decides what to do with them.
             switch (ucPanel1.State)
             {
-                case PanelStates.Module:
+                case PanelStates.ShowingModule:
                     ucPanel1.ModuleControl.UpdateLed((byte)bastidor, (byte)posicion, s.Leds);
                     break;
-                case PanelStates.Frame:
+                case PanelStates.ShowingFrame:
                     // In Frame view only the frame on screen is updated; LED changes for other
                     // frames are dropped.
                     if (ucPanel1.FrameControl.FrameNumber == bastidor)
@@ -242,7 +226,7 @@ namespace VisualizadorCabecera
                         }
                     }
                     break;
-                case PanelStates.Installation:
+                case PanelStates.ShowingInstallation:
                     ucFrame ucFrameBastidor = null;
 
                     foreach (Control controlBastidor in ucPanel1.InstallationControl.Controls)
@@ -304,18 +288,18 @@ namespace VisualizadorCabecera
 
                     // The tooltip shows "disconnected" for every state except Conectado, including
                     // Conectando and Desactivado.
-                    if (SerialManager.EstadoConexion == ESTADOCONEXION.Conectado)
+                    if (SerialManager.EstadoConexion == ESTADOCONEXION.ESTADO_CONEXION_ACTIVADA)
                         tslbEstadoConexion.ToolTipText = rm.GetString("Principal_Conectado", cultureInfo);
                     else
                         tslbEstadoConexion.ToolTipText = rm.GetString("Principal_Desconectado", cultureInfo);
 
-                    if (SerialManager.EstadoConexion == ESTADOCONEXION.Conectando)
+                    if (SerialManager.EstadoConexion == ESTADOCONEXION.ESTADO_CONECTANDO)
                     {
                         System.Diagnostics.Debug.WriteLine("$$ >> CONECTANDO << $$");
                         tslbEstadoConexion.Image = imgConectando;
                     }
 
-                    if (SerialManager.EstadoConexion == ESTADOCONEXION.Conectado)
+                    if (SerialManager.EstadoConexion == ESTADOCONEXION.ESTADO_CONEXION_ACTIVADA)
                     {
                         System.Diagnostics.Debug.WriteLine("$$ >> CONEXIÓN ACTIVADA << $$");
 
@@ -338,7 +322,7 @@ namespace VisualizadorCabecera
                         SerialManager.Presentar();
                     }
 
-                    if (SerialManager.EstadoConexion == ESTADOCONEXION.Desconectado)
+                    if (SerialManager.EstadoConexion == ESTADOCONEXION.ESTADO_CONEXION_DESACTIVADA)
                     {
                         System.Diagnostics.Debug.WriteLine("$$ >> CONEXIÓN DESACTIVADA << $$");
 
@@ -367,7 +351,7 @@ namespace VisualizadorCabecera
                         GC.Collect();
                     }
 
-                    if (SerialManager.EstadoConexion == ESTADOCONEXION.Desactivado)
+                    if (SerialManager.EstadoConexion == ESTADOCONEXION.ESTADO_CONEXION_DESACTIVADA)
                     {
                         tslbEstadoConexion.Image = imgDesconectado;
                     }
@@ -768,7 +752,7 @@ namespace VisualizadorCabecera
                     installationDataWindow.ActualizarInformacion(actualizarInformacion);
 
                     //Sólo leemos la parte que ha cambiado, en este caso, los parámetros generales de la cabecera.
-                    HeadendSections headendSections = HeadendSections.GeneralHeadendConfiguration;
+                    HeadendSections headendSections = HeadendSections.DATOS;
 
                     lecturaParametrosGlobales(headendSections, 2);
                 }
@@ -785,7 +769,7 @@ namespace VisualizadorCabecera
 
                     Debug.WriteLine("En serialManager_ProgramacionParametrosGlobalesChangedEvent()");
                     //Sólo leemos la parte que ha cambiado, en este caso, las tablas NIT.
-                    HeadendSections headendSections = HeadendSections.NitTables;
+                    HeadendSections headendSections = HeadendSections.TABLAS_NIT_DVB_T | HeadendSections.TABLAS_NIT_DVB_C;
 
                     lecturaParametrosGlobales(headendSections, 2);
                 }
@@ -799,7 +783,7 @@ namespace VisualizadorCabecera
                 else if (programmingInstallationWindow != null && programmingInstallationWindow.Visible)
                 {
                     //Como dejamos de programar, leo en la cabecera todos los parámetros de nuevo para así actualizar en el visualizador también todos los datos.
-                    HeadendSections headendSections = HeadendSections.All;
+                    HeadendSections headendSections = HeadendSections.DATOS | HeadendSections.STANDARD_ANALOGICO | HeadendSections.TABLAS_NIT_DVB_T | HeadendSections.TABLAS_NIT_DVB_C | HeadendSections.EQOL | HeadendSections.ALARMAS;
 
                     lecturaParametrosGlobales(headendSections, 2);
                 }
@@ -862,7 +846,7 @@ namespace VisualizadorCabecera
                 if (formMemorizarRecuperarInstalacion != null && formMemorizarRecuperarInstalacion.Visible)
                 {
                     //Leemos los parámetros globales para actualizar en el visualizador de cabecera todos los parámetros.
-                    HeadendSections headendSections = HeadendSections.All;
+                    HeadendSections headendSections = HeadendSections.DATOS | HeadendSections.STANDARD_ANALOGICO | HeadendSections.TABLAS_NIT_DVB_T | HeadendSections.TABLAS_NIT_DVB_C | HeadendSections.EQOL | HeadendSections.ALARMAS;
 
                     lecturaParametrosGlobales(headendSections, 2);
                 }
@@ -893,7 +877,7 @@ namespace VisualizadorCabecera
 
                     Debug.WriteLine("En serialManager_GeneracionTablaGlobalNITChangedEvent()");
 
-                    HeadendSections headendSections = HeadendSections.NitTables;
+                    HeadendSections headendSections = HeadendSections.TABLAS_NIT_DVB_T | HeadendSections.TABLAS_NIT_DVB_C;
 
                     lecturaParametrosGlobales(headendSections, 2);
                 }
@@ -925,11 +909,11 @@ namespace VisualizadorCabecera
                     //Obtenemos el TreeNode seleccionado del TreeView de Equipo.
                     ucTreeNode eq1 = (ucTreeNode)ucTreeView1.SelectedNode;
 
-                    if (eq1.NodeType == TreeNodeTypes.Instalado
-                        && (eq1.RealModuleBase.Cfg.ModuleType == ModuleTypes.SM_8000_REAL || eq1.RealModuleBase.Cfg.ModuleType == ModuleTypes.SM_ST_8000_REAL
-                            || eq1.RealModuleBase.Cfg.ModuleType == ModuleTypes.SM_TWIN_8000_REAL || eq1.RealModuleBase.Cfg.ModuleType == ModuleTypes.SM_TWIN_ST_8000_REAL
-                            || eq1.RealModuleBase.Cfg.ModuleType == ModuleTypes.SM_TWIN_W_8000_REAL || eq1.RealModuleBase.Cfg.ModuleType == ModuleTypes.SM_SG_8000_REAL
-                            || eq1.RealModuleBase.Cfg.ModuleType == ModuleTypes.SM_SG_ST_8000_REAL || eq1.RealModuleBase.Cfg.ModuleType == ModuleTypes.SM_SG_W_8000_REAL))
+                    if (eq1.NodeType == TreeNodeTypes.Module
+                        && (eq1.RealModuleBase.Cfg.ModuleType == ModuleTypes.Sm8000 || eq1.RealModuleBase.Cfg.ModuleType == ModuleTypes.SmSt8000
+                            || eq1.RealModuleBase.Cfg.ModuleType == ModuleTypes.SmTwin8000 || eq1.RealModuleBase.Cfg.ModuleType == ModuleTypes.SmTwinSt8000
+                            || eq1.RealModuleBase.Cfg.ModuleType == ModuleTypes.SmTwinW8000 || eq1.RealModuleBase.Cfg.ModuleType == ModuleTypes.SmSg8000
+                            || eq1.RealModuleBase.Cfg.ModuleType == ModuleTypes.SmSgSt8000 || eq1.RealModuleBase.Cfg.ModuleType == ModuleTypes.SmSgW8000))
                     {
                         // These flags tell the read handler the read comes from a standard update,
                         // so the view data is refreshed.
@@ -941,7 +925,7 @@ namespace VisualizadorCabecera
                         byte bastidor = Convert.ToByte(eq1.RealModuleBase.Cfg.FrameNumber);
                         byte posicion = Convert.ToByte(eq1.RealModuleBase.Cfg.PositionNumber);
 
-                        Sections sectionParameters = Sections.All;
+                        Sections sectionParameters = unchecked((Sections)(-1));
 
                         lecturaParametros(bastidor, posicion, sectionParameters, 2);
                     }

@@ -9,14 +9,10 @@ using System.Text;
 using System.Threading;
 using System.Windows.Forms;
 using CabeceraClases;
-using CabeceraWebModel.Utils;
 using QuanoLix;
 using QuanoLix.Classes;
-using QuanoLix.Utils;
-using VisualizadorCabecera.Classes;
 using VisualizadorCabecera.Properties;
 using CabeceraUserControls;
-using CabeceraUserControls.BasicData;
 using CabeceraUserControls.Utils;
 using VisualizadorCabecera.Utils;
 using Settings = VisualizadorCabecera.Properties.Settings;
@@ -48,7 +44,7 @@ namespace VisualizadorCabecera
                 // Removing the address lets the module count as unprogrammed again after its
                 // reset. The full parameter read below then refreshes every section.
                 if (programmedModules.Contains(direccionAEnviar)) programmedModules.Remove(direccionAEnviar);
-                var seccion = Constants.Sections.All;
+                var seccion = unchecked((Constants.Sections)(-1));
 
                 lecturaParametros(direccionAEnviar.Frame, direccionAEnviar.Position, seccion);
             }
@@ -62,7 +58,7 @@ namespace VisualizadorCabecera
                 // The state goes back to the headend-level connection before the interface is
                 // cleared, so anything that reads EstadoConexion during clearing sees the
                 // post-reset state.
-                SerialManager.EstadoConexion = ESTADOCONEXION.CONECTADOCABECERA;
+                SerialManager.EstadoConexion = ESTADOCONEXION.ESTADO_CONEXION_ACTIVADA;
                 limpiarInterface();
                 // The wait is shown from a pool thread so this UI-thread handler returns straight
                 // away. The number is handed to mostrarEsperaReset as its state object.
@@ -160,7 +156,7 @@ namespace VisualizadorCabecera
                 // issued for it, rolls the current tab back. A timeout elsewhere leaves the
                 // panel's edits alone. lastProcess is then set to -1 so the same rollback cannot
                 // fire twice.
-                if (lastProcess == 117 && nodoSeleccionado.NodeType == TreeNodeTypes.Modulo
+                if (lastProcess == 117 && nodoSeleccionado.NodeType == TreeNodeTypes.Module
                     && nodoSeleccionado.RealModuleBase.Cfg.FrameNumber == lastProcessAddress.Frame
                     && nodoSeleccionado.RealModuleBase.Cfg.PositionNumber == lastProcessAddress.Position)
                 {
@@ -202,7 +198,7 @@ namespace VisualizadorCabecera
                 // Same rollback rule as in the timeout handler. It runs before the error branches
                 // below, so the tab is restored even when a later branch moves the selection away
                 // from this module.
-                if (lastProcess == 117 && nodoAInicio.NodeType == TreeNodeTypes.Modulo
+                if (lastProcess == 117 && nodoAInicio.NodeType == TreeNodeTypes.Module
                     && nodoAInicio.RealModuleBase.Cfg.FrameNumber == lastProcessAddress.Frame
                     && nodoAInicio.RealModuleBase.Cfg.PositionNumber == lastProcessAddress.Position)
                 {
@@ -222,7 +218,7 @@ namespace VisualizadorCabecera
 
                     // If the missing module is the one selected, selection moves to the root node
                     // so the panel no longer shows a module the tree has just marked absent.
-                    if (nodoAInicio.NodeType == TreeNodeTypes.Modulo
+                    if (nodoAInicio.NodeType == TreeNodeTypes.Module
                         && nodoAInicio.RealModuleBase.Cfg.FrameNumber == lastProcessAddress.Frame
                         && nodoAInicio.RealModuleBase.Cfg.PositionNumber == lastProcessAddress.Position)
                         ucTreeView1.SelectedNode = ucTreeView1.Nodes[0];
@@ -249,7 +245,7 @@ namespace VisualizadorCabecera
                     {
                         Debug.WriteLine("En serialManager_MCUErrorEvent()");
 
-                        var headendSection = Constants.HeadendSections.Nit;
+                        var headendSection = Constants.HeadendSections.TABLAS_NIT_DVB_T | Constants.HeadendSections.TABLAS_NIT_DVB_C;
                         lecturaParametrosGlobales(headendSection);
                     }
                     else if (e.Command == 114)
@@ -268,7 +264,7 @@ namespace VisualizadorCabecera
                         nitTablesWindow.ProgramacionesRealizadas++;
                         var frame = lastProgrammedAddress.Frame;
                         var position = lastProgrammedAddress.Position;
-                        var seccion = Constants.Sections.Nit;
+                        var seccion = Constants.Sections.PsiEdit;
                         lecturaParametros(frame, position, seccion);
                     }
                     else if (e.Command == 82)
@@ -740,7 +736,7 @@ namespace VisualizadorCabecera
 
             // A file can be opened only while disconnected, so loaded data cannot be mixed with
             // data from a live headend.
-            if (SerialManager.EstadoConexion == ESTADOCONEXION.CONECTADOCABECERA || SerialManager.EstadoConexion == ESTADOCONEXION.CONECTADOEQUIPO)
+            if (SerialManager.EstadoConexion == ESTADOCONEXION.ESTADO_CONEXION_ACTIVADA || SerialManager.EstadoConexion == ESTADOCONEXION.CONECTADOEQUIPO)
             {
                 /* idioma */
                 MessageBoxHelper.Show("Principal_PrimeroDesconectar", "General_Atencion", MessageBoxButtons.OK, MessageBoxIcon.Warning);

@@ -197,7 +197,7 @@ namespace VisualizadorCabecera
 
             var nodo = (ucTreeNode)ucTreeView1.SelectedNode;
 
-            if (nodo.NodeType != TreeNodeTypes.Equipo)
+            if (nodo.NodeType != TreeNodeTypes.Module)
             {
                 MessageBoxHelper.Show(
                     "Principal_NodoNoEquipo",

@@ -10,28 +10,13 @@ using System.Threading;
 using System.Windows.Forms;
 using System.Xml.Serialization;
 using CabeceraClases;
-using CabeceraUserControls.Communications;
-using CabeceraUserControls.Remote.Classes.Web;
-using CabeceraUserControls.SQLAzure.DAO;
 using CabeceraUserControls.Utils;
-using CabeceraWebModel;
 using QuanoLix;
 using QuanoLix.Classes;
 using CabeceraUserControls;
-using QuanoLix.Constants;
+using static QuanoLix.Constants;
 using QuanoLix.Sections;
-using LpuCabeceraRemote.Comunicaciones;
-using LpuCabeceraRemote.Services;
-using LpuCabeceraRemote.Services.Models;
 using System.Linq;
-using CabeceraSQLAzureModel;
-using CabeceraUserControls.Enumeraciones;
-using CabeceraUserControls.Exceptions;
-using CabeceraUserControls.Remote.Classes.Web.Models;
-using CabeceraUserControls.Utils.Intercambio;
-using CabeceraUserControls.ViewBag;
-using CabeceraWebModel.PayloadResponses;
-using CabeceraWebModel.Response;
 
 namespace VisualizadorCabecera
 {
@@ -480,7 +465,7 @@ namespace VisualizadorCabecera
             Console.WriteLine("FormPrincipal.previoSeleccionNodo()");
             ucTreeNode nodo = (ucTreeNode)this.ucTreeView1.SelectedNode;
 
-            if (nodo != null && nodo.NodeType == TreeNodeTypes.HardwareModule)
+            if (nodo != null && nodo.NodeType == TreeNodeTypes.Module)
             {
                 Console.WriteLine("\tnodo.TipoNodo == " + nodo.NodeType.ToString() + "!!!!!!!!!!!");
                 // comprueba si lo estamos saldiendo lo tenemos programado
@@ -532,9 +517,9 @@ namespace VisualizadorCabecera
         /// </summary>
         private void formDatosInstalación_LecturaParametrosGlobalesEvent()
         {
-            if (SerialManager.EstadoComunicaciones == SerialManager.OpcionesEstadoComunicaciones.Online)
+            if (SerialManager.EstadoComunicaciones == SerialManager.OpcionesEstadoComunicaciones.LIBRE)
             {
-                HeadendSections secciones = HeadendSections.SL_InstallationData | HeadendSections.SL_Standard;
+                HeadendSections secciones = HeadendSections.DATOS | HeadendSections.STANDARD_ANALOGICO;
                 lecturaParametrosGlobales(secciones, 2);
             }
         }
@@ -545,7 +530,7 @@ namespace VisualizadorCabecera
         /// <param name="xml">Parámetros relacionados con los datos de instalación en string XML</param>
         private void formDatosInstalación_ProgramarParametrosGlobalesEvent(string xml)
         {
-            if (SerialManager.EstadoComunicaciones == SerialManager.OpcionesEstadoComunicaciones.Online)
+            if (SerialManager.EstadoComunicaciones == SerialManager.OpcionesEstadoComunicaciones.LIBRE)
             {
                 CultureInfo ci = Application.CurrentCulture;
                 ResourceManager rm = new ResourceManager("VisualizadorCabecera.VisualizadorCabecera", Assembly.GetExecutingAssembly());
@@ -591,7 +576,7 @@ namespace VisualizadorCabecera
 
         private void formDatosInstalación_ProgramarParametroStandardEnEquiposEvent(string standard)
         {
-            if (SerialManager.EstadoComunicaciones == SerialManager.OpcionesEstadoComunicaciones.Online)
+            if (SerialManager.EstadoComunicaciones == SerialManager.OpcionesEstadoComunicaciones.LIBRE)
             {
                 SerialManager.OnChequearStandardAnalogico();
             }
@@ -694,7 +679,7 @@ namespace VisualizadorCabecera
                 byte bastidor = listaLecturasS11Bastidores[numeroLecturasS11Realizadas];
                 byte posicion = listaLecturasS11Posiciones[numeroLecturasS11Realizadas];
 
-                Sections seccion = Sections.L_ListaCanales;
+                Sections seccion = Sections.RfOutput;
 
                 lecturaParametros(bastidor, posicion, seccion, 2);
             }
@@ -880,7 +865,7 @@ namespace VisualizadorCabecera
 
             // The connection is marked as disconnected before the interface is cleared, so the
             // restart is not read as a lost link.
-            SerialManager.EstadoConexion = ESTADOCONEXION.DESCONECTADO;
+            SerialManager.EstadoConexion = ESTADOCONEXION.ESTADO_CONEXION_DESACTIVADA;
 
             limpiarInterface();
 
@@ -904,8 +889,8 @@ namespace VisualizadorCabecera
                 formEsperaReseteo = new FormEsperaReseteo((int)stateInfo);
                 formEsperaReseteo.ResetearMCU = resetear;
 
-                formEsperaReseteo.EsConexionRemota = ((SerialManager.TipoConexion == SerialManager.TiposConexion.TelefonoRemoto) ||
-                    (SerialManager.TipoConexion == SerialManager.TiposConexion.EthernetRemoto));
+                formEsperaReseteo.EsConexionRemota = ((SerialManager.TipoConexion == SerialManager.TiposConexion.Cloud) ||
+                    (SerialManager.TipoConexion == SerialManager.TiposConexion.Remota));
 
                 formEsperaReseteo.ShowDialog();
 

@@ -7,14 +7,11 @@ using System.Text;
 using System.Globalization;
 using System.Windows.Forms;
 using CabeceraClases;
-using CabeceraClases.ExceptionClasses;
 using CabeceraUserControls;
 using QuanoLix;
 using System.Media;
 using System.Timers;
 using System.Management;
-using Configuracion;
-using CabeceraUserControls.Helpers;
 using System.Net.NetworkInformation;
 
 namespace VisualizadorCabecera
@@ -213,7 +210,6 @@ namespace VisualizadorCabecera
         private System.Drawing.Image imgConectando;
 
         // Delegados y manejadores de eventos
-        public delegate void FirmwareUpdateModuleChangedDelegate(string hwRevision, byte modAddrClass, byte modAddrRack, byte modAddrModulePosition);
 
         /// <summary>
         /// These events are static, so they outlive any single form instance. A handler that

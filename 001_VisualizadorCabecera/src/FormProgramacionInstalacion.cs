@@ -101,7 +101,7 @@ namespace VisualizadorCabecera
             System.Resources.ResourceManager resources = new ResourceManager("VisualizadorCabecera.VisualizadorCabecera", Assembly.GetExecutingAssembly());
 
             // Comprobamos si las comunicaciones están ocupadas
-            if (FormPrincipal.SerialManager.EstadoComunicaciones == SerialManager.OpcionesEstadoComunicaciones.OCUPADAS)
+            if (FormPrincipal.SerialManager.EstadoComunicaciones == SerialManager.OpcionesEstadoComunicaciones.OCUPADO)
             {
                 tbInfo.Text = resources.GetString("Principal_ComunicacionesOcupadas", ci);
                 // The form has no control box, so this button is the only way to close it, and it

@@ -799,12 +799,12 @@ namespace VisualizadorCabecera
                 if (tabControl1.SelectedTab.Text == "DVB-T")
                 {
                     mostrarMensajeGenerarTabla = chequearNITsDVBT();
-                    tablaAGenerar = TablasNIT.NITOtherMuxDVBT;
+                    tablaAGenerar = TablasNIT.DVB_T;
                 }
                 else
                 {
                     mostrarMensajeGenerarTabla = chequearNITsDVBC();
-                    tablaAGenerar = TablasNIT.NITOtherMuxDVBC;
+                    tablaAGenerar = TablasNIT.DVB_C;
                 }
                 //Si tiene que salir el popup
                 if (mostrarMensajeGenerarTabla)

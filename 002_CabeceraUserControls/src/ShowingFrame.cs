@@ -1,4 +1,3 @@
-using QuanoLix.Library;
 
 namespace CabeceraUserControls
 {

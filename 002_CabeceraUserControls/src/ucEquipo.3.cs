@@ -3,8 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
 using QuanoLix;
-using QuanoLix.Fagor8000.Requests;
-using QuanoLix.Fagor8000;
 using CabeceraClases;
 using CabeceraUserControls;
 using CabeceraUserControls.Utils;
@@ -59,7 +57,7 @@ namespace CabeceraUserControls
             // for most types, so it has to survive LeaveOnlyBasicTabs.
             switch (moduleType)
             {
-                case ModuleTypes.ACM:
+                case ModuleTypes.Acm8000:
                     Equipo_ACM_8000 acmModule = (Equipo_ACM_8000)virtualModule;
 
                     // The ACM tabs are trimmed only if working offline and outputServices_s23 is
@@ -78,7 +76,7 @@ namespace CabeceraUserControls
                     RfOutputControl.InitializeValues(acmModule.rfOutput);
                     break;
 
-                case ModuleTypes.CIF:
+                case ModuleTypes.Cif8000:
                     Equipo_CIF_8000 cifModule = (Equipo_CIF_8000)virtualModule;
 
                     // For CIF the offline test rests on rfInput alone, so a stored input block is
@@ -95,7 +93,7 @@ namespace CabeceraUserControls
 
                     break;
 
-                case ModuleTypes.CIF_TWIN:
+                case ModuleTypes.CifTwin8000:
                     Equipo_CIF_TWIN_8000 twinModule = (Equipo_CIF_TWIN_8000)virtualModule;
 
                     if (workingWithoutConnection && twinModule.rfInput == null)
@@ -116,7 +114,7 @@ namespace CabeceraUserControls
                     AddUnknownModuleTabs((Equipo_Desconocido)virtualModule);
                     break;
 
-                case ModuleTypes.DMT:
+                case ModuleTypes.Dmt8000:
                     Equipo_DMT_8000 dmtModule = (Equipo_DMT_8000)virtualModule;
 
                     if (workingWithoutConnection && dmtModule.outputServices_s23 == null)
@@ -133,7 +131,7 @@ namespace CabeceraUserControls
 
                     break;
 
-                case ModuleTypes.ECU:
+                case ModuleTypes.Ecu8000:
                     Equipo_ECU_8000 ecuModule = (Equipo_ECU_8000)virtualModule;
 
                     // The ECU offline branch drops only the first tab page, by index, rather than
@@ -146,7 +144,7 @@ namespace CabeceraUserControls
 
                     break;
 
-                case ModuleTypes.FRANSAT:
+                case ModuleTypes.Fransat8000:
                     Equipo_FRANSAT_8000 fransatModule = (Equipo_FRANSAT_8000)virtualModule;
 
                     // FRANSAT is trimmed only when both outputServices_s23 and satInput are null;
@@ -184,7 +182,7 @@ namespace CabeceraUserControls
                     RfOutputControl.InitializeValues(fransatModule.rfOutput);
                     break;
 
-                case ModuleTypes.FRANSAT_D:
+                case ModuleTypes.FransatD8000:
                     Equipo_FRANSAT_D_8000 fransatDModule = (Equipo_FRANSAT_D_8000)virtualModule;
 
                     if (workingWithoutConnection && fransatDModule.outputServices_s23 == null && fransatDModule.satInput == null)
@@ -215,7 +213,7 @@ namespace CabeceraUserControls
                     RfOutputControl.InitializeValues(fransatDModule.rfOutput);
                     break;
 
-                case ModuleTypes.ISO_TWIN:
+                case ModuleTypes.IsoTwin8000:
                     Equipo_ISO_TWIN_8000 isoTwinModule = (Equipo_ISO_TWIN_8000)virtualModule;
 
                     // ISO_TWIN, LPU_ETH and MCU_ETH have no offline data test: without a
@@ -233,7 +231,7 @@ namespace CabeceraUserControls
                     break;
 
                 
-                case ModuleTypes.LPU_ETH:
+                case ModuleTypes.LpuEth8000:
                     Equipo_LPU_ETH_8000 lpuModule = (Equipo_LPU_ETH_8000)virtualModule;
 
                     if (workingWithoutConnection)
@@ -246,7 +244,7 @@ namespace CabeceraUserControls
 
                     break;
 
-                case ModuleTypes.MCU:
+                case ModuleTypes.Mcu8000:
                     Equipo_MCU_8000 mcuModule = (Equipo_MCU_8000)virtualModule;
 
                     // MCU uses the same by-index removal as ECU; the tab at index 0 must be the
@@ -258,7 +256,7 @@ namespace CabeceraUserControls
 
                     break;
 
-                case ModuleTypes.MCU_ETH:
+                case ModuleTypes.McuEth8000:
                     Equipo_MCU_ETH_8000 mcuEthModule = (Equipo_MCU_ETH_8000)virtualModule;
 
                     if (workingWithoutConnection)
@@ -271,7 +269,7 @@ namespace CabeceraUserControls
 
                     break;
 
-                case ModuleTypes.SAC_EqOL:
+                case ModuleTypes.SacEqOl8000:
                     Equipo_SAC_EqOL_8000 sacModule = (Equipo_SAC_EqOL_8000)virtualModule;
 
                     // Both amplifier types are trimmed offline only when amplifier data is
@@ -286,7 +284,7 @@ namespace CabeceraUserControls
 
                     break;
 
-                case ModuleTypes.SCT:
+                case ModuleTypes.Sct8000:
                     Equipo_SCT_8000 sctModule = (Equipo_SCT_8000)virtualModule;
 
                     // SCT and SCT_CI test dvbCOutput and satInput instead of outputServices_s23,
@@ -310,7 +308,7 @@ namespace CabeceraUserControls
                     RfOutputControl.InitializeValues(sctModule.rfOutput);
                     break;
 
-                case ModuleTypes.SCT_CI:
+                case ModuleTypes.SctCi8000:
                     Equipo_SCT_CI_8000 sctciModule = (Equipo_SCT_CI_8000)virtualModule;
 
                     if (workingWithoutConnection && sctciModule.dvbCOutput == null && sctciModule.satInput == null)
@@ -336,13 +334,13 @@ namespace CabeceraUserControls
                     RfOutputControl.InitializeValues(sctciModule.rfOutput);
                     break;
 
-                // SCT_CIMSG fills no tabs here; the panel shows whatever AddTabs produced, and the
+                // SctCiMsg8000 fills no tabs here; the panel shows whatever AddTabs produced, and the
                 // no-data label below depends only on that tab count.
-                case ModuleTypes.SCT_CIMSG:
+                case ModuleTypes.SctCiMsg8000:
 
                     break;
 
-                case ModuleTypes.SCT_TWIN:
+                case ModuleTypes.SctTwin8000:
                     Equipo_SCT_TWIN_8000 twinSctModule = (Equipo_SCT_TWIN_8000)virtualModule;
 
                     if (workingWithoutConnection && twinSctModule.outputServices_s23 == null && twinSctModule.satInput == null)
@@ -364,7 +362,7 @@ namespace CabeceraUserControls
                     RfOutputControl.InitializeValues(twinSctModule.rfOutput);
                     break;
 
-                case ModuleTypes.SCT_TWIN_CI:
+                case ModuleTypes.SctTwinCi8000:
                     Equipo_SCT_TWIN_CI_8000 twinSctciModule = (Equipo_SCT_TWIN_CI_8000)virtualModule;
 
                     if (workingWithoutConnection && twinSctciModule.outputServices_s23 == null && twinSctciModule.satInput == null)
@@ -390,7 +388,7 @@ namespace CabeceraUserControls
                     RfOutputControl.InitializeValues(twinSctciModule.rfOutput);
                     break;
 
-                case ModuleTypes.SDM:
+                case ModuleTypes.Sdm8000:
                     Equipo_SDM_8000 sdmModule = (Equipo_SDM_8000)virtualModule;
 
                     // SDM types drop to the basic tabs only when standard, satInput and services
@@ -408,7 +406,7 @@ namespace CabeceraUserControls
                     RfOutputControl.InitializeValues(sdmModule.rfOutput);
                     break;
 
-                case ModuleTypes.SDM_CI:
+                case ModuleTypes.SdmCi8000:
                     Equipo_SDM_CI_8000 sdmCiModule = (Equipo_SDM_CI_8000)virtualModule;
 
                     if (workingWithoutConnection && sdmCiModule.standard == null && sdmCiModule.satInput == null && sdmCiModule.services == null)
@@ -424,7 +422,7 @@ namespace CabeceraUserControls
                     RfOutputControl.InitializeValues(sdmCiModule.rfOutput);
                     break;
 
-                case ModuleTypes.SDM_MG:
+                case ModuleTypes.SdmMg8000:
                     Equipo_SDM_MG_8000 sdmMgModule = (Equipo_SDM_MG_8000)virtualModule;
 
                     if (workingWithoutConnection && sdmMgModule.standard == null && sdmMgModule.satInput == null && sdmMgModule.services == null)
@@ -440,7 +438,7 @@ namespace CabeceraUserControls
                     RfOutputControl.InitializeValues(sdmMgModule.rfOutput);
                     break;
 
-                case ModuleTypes.SHA_EqOL:
+                case ModuleTypes.ShaEqOl8000:
                     Equipo_SHA_EqOL_8000 shaModule = (Equipo_SHA_EqOL_8000)virtualModule;
 
                     if (workingWithoutConnection && shaModule.amplifier == null)
@@ -453,7 +451,7 @@ namespace CabeceraUserControls
 
                     break;
 
-                case ModuleTypes.SM:
+                case ModuleTypes.Sm8000:
                     Equipo_SM_8000 smModule = (Equipo_SM_8000)virtualModule;
 
                     // All SM variants share one rule: trimmed offline only when both standard and
@@ -470,7 +468,7 @@ namespace CabeceraUserControls
                     RfOutputControl.InitializeValues(smModule.rfOutput);
                     break;
 
-                case ModuleTypes.SM_SG:
+                case ModuleTypes.SmSg8000:
                     Equipo_SM_SG_8000 smSgModule = (Equipo_SM_SG_8000)virtualModule;
 
                     if (workingWithoutConnection && smSgModule.standard == null && smSgModule.videoAudio == null)
@@ -485,7 +483,7 @@ namespace CabeceraUserControls
                     RfOutputControl.InitializeValues(smSgModule.rfOutput);
                     break;
 
-                case ModuleTypes.SM_SG_ST:
+                case ModuleTypes.SmSgSt8000:
                     Equipo_SM_SG_ST_8000 smSgStModule = (Equipo_SM_SG_ST_8000)virtualModule;
 
                     if (workingWithoutConnection && smSgStModule.standard == null && smSgStModule.videoAudio == null)
@@ -501,7 +499,7 @@ namespace CabeceraUserControls
                     break;
 
                 
-                case ModuleTypes.SM_SG_W:
+                case ModuleTypes.SmSgW8000:
                     Equipo_SM_SG_W_8000 smSgWModule = (Equipo_SM_SG_W_8000)virtualModule;
 
                     if (workingWithoutConnection && smSgWModule.standard == null && smSgWModule.videoAudio == null)
@@ -516,7 +514,7 @@ namespace CabeceraUserControls
                     RfOutputControl.InitializeValues(smSgWModule.rfOutput);
                     break;
 
-                case ModuleTypes.SM_ST:
+                case ModuleTypes.SmSt8000:
                     Equipo_SM_ST_8000 smStModule = (Equipo_SM_ST_8000)virtualModule;
 
                     if (workingWithoutConnection && smStModule.standard == null && smStModule.videoAudio == null)
@@ -532,7 +530,7 @@ namespace CabeceraUserControls
 
                     break;
 
-                case ModuleTypes.SM_TWIN:
+                case ModuleTypes.SmTwin8000:
                     Equipo_SM_TWIN_8000 smTwinModule = (Equipo_SM_TWIN_8000)virtualModule;
 
                     if (workingWithoutConnection && smTwinModule.standard == null && smTwinModule.videoAudio == null)
@@ -547,7 +545,7 @@ namespace CabeceraUserControls
                     RfOutputControl.InitializeValues(smTwinModule.rfOutput);
                     break;
 
-                case ModuleTypes.SM_TWIN_ST:
+                case ModuleTypes.SmTwinSt8000:
                     Equipo_SM_TWIN_ST_8000 smTwinStModule = (Equipo_SM_TWIN_ST_8000)virtualModule;
 
                     if (workingWithoutConnection && smTwinStModule.standard == null && smTwinStModule.videoAudio == null)
@@ -562,7 +560,7 @@ namespace CabeceraUserControls
                     RfOutputControl.InitializeValues(smTwinStModule.rfOutput);
                     break;
                 
-                case ModuleTypes.SM_TWIN_W:
+                case ModuleTypes.SmTwinW8000:
                     Equipo_SM_TWIN_W_8000 smTwinWModule = (Equipo_SM_TWIN_W_8000)virtualModule;
 
                     if (workingWithoutConnection && smTwinWModule.standard == null && smTwinWModule.videoAudio == null)
@@ -577,7 +575,7 @@ namespace CabeceraUserControls
                     RfOutputControl.InitializeValues(smTwinWModule.rfOutput);
                     break;
 
-                case ModuleTypes.STT:
+                case ModuleTypes.Stt8000:
                     Equipo_STT_8000 sttModule = (Equipo_STT_8000)virtualModule;
 
                     if (workingWithoutConnection && sttModule.outputServices_s23 == null && sttModule.satInput == null)
@@ -599,7 +597,7 @@ namespace CabeceraUserControls
                     RfOutputControl.InitializeValues(sttModule.rfOutput);
                     break;
 
-                case ModuleTypes.STT_CI:
+                case ModuleTypes.SttCi8000:
                     Equipo_STT_CI_8000 sttciModule = (Equipo_STT_CI_8000)virtualModule;
 
                     if (workingWithoutConnection && sttciModule.outputServices_s23 == null && sttciModule.satInput == null)
@@ -625,7 +623,7 @@ namespace CabeceraUserControls
                     RfOutputControl.InitializeValues(sttciModule.rfOutput);
                     break;
 
-                case ModuleTypes.STT_TWIN:
+                case ModuleTypes.SttTwin8000:
                     Equipo_STT_TWIN_8000 twinSttModule = (Equipo_STT_TWIN_8000)virtualModule;
 
                     if (workingWithoutConnection && twinSttModule.outputServices_s23 == null && twinSttModule.satInput == null)
@@ -647,7 +645,7 @@ namespace CabeceraUserControls
                     RfOutputControl.InitializeValues(twinSttModule.rfOutput);
                     break;
 
-                case ModuleTypes.STT_TWIN_CI:
+                case ModuleTypes.SttTwinCi8000:
                     Equipo_STT_TWIN_CI_8000 twinSttciModule = (Equipo_STT_TWIN_CI_8000)virtualModule;
 
                     if (workingWithoutConnection && twinSttciModule.outputServices_s23 == null && twinSttciModule.satInput == null)
@@ -681,7 +679,7 @@ namespace CabeceraUserControls
                     RfOutputControl.InitializeValues(twinSttciModule.rfOutput);
                     break;
 
-                case ModuleTypes.STT_TWIN_MS:
+                case ModuleTypes.SttTwinMs8000:
                     Equipo_STT_TWIN_MS_8000 twinSttMsModule = (Equipo_STT_TWIN_MS_8000)virtualModule;
 
                     if (workingWithoutConnection && twinSttMsModule.outputServices_s23 == null && twinSttMsModule.satInput == null)
@@ -703,7 +701,7 @@ namespace CabeceraUserControls
                     RfOutputControl.InitializeValues(twinSttMsModule.rfOutput);
                     break;
 
-                case ModuleTypes.TCT:
+                case ModuleTypes.Tct8000:
                     Equipo_TCT_8000 tctModule = (Equipo_TCT_8000)virtualModule;
 
                     // TCT types test dvbCOutput and dvbTInput; the output services blocks are not
@@ -722,7 +720,7 @@ namespace CabeceraUserControls
                     RfOutputControl.InitializeValues(tctModule.rfOutput);
                     break;
 
-                case ModuleTypes.TCT_CI:
+                case ModuleTypes.TctCi8000:
                     Equipo_TCT_CI_8000 tctciModule = (Equipo_TCT_CI_8000)virtualModule;
 
                     if (workingWithoutConnection && tctciModule.dvbCOutput == null && tctciModule.dvbTInput == null)
@@ -743,7 +741,7 @@ namespace CabeceraUserControls
                     RfOutputControl.InitializeValues(tctciModule.rfOutput);
                     break;
 
-                case ModuleTypes.TDM:
+                case ModuleTypes.Tdm8000:
                     Equipo_TDM_8000 tdmModule = (Equipo_TDM_8000)virtualModule;
 
                     if (workingWithoutConnection && tdmModule.standard == null && tdmModule.services == null)
@@ -758,7 +756,7 @@ namespace CabeceraUserControls
                     RfOutputControl.InitializeValues(tdmModule.rfOutput);
                     break;
 
-                case ModuleTypes.TDM_CI:
+                case ModuleTypes.TdmCi8000:
                     Equipo_TDM_CI_8000 tdmciModule = (Equipo_TDM_CI_8000)virtualModule;
 
                     if (workingWithoutConnection && tdmciModule.standard == null && tdmciModule.services == null)
@@ -773,7 +771,7 @@ namespace CabeceraUserControls
                     RfOutputControl.InitializeValues(tdmciModule.rfOutput);
                     break;
 
-                case ModuleTypes.TTT:
+                case ModuleTypes.Ttt8000:
                     Equipo_TTT_8000 tttModule = (Equipo_TTT_8000)virtualModule;
 
                     if (workingWithoutConnection && tttModule.outputServices_s23 == null && tttModule.dvbTInput == null)
@@ -790,7 +788,7 @@ namespace CabeceraUserControls
                     RfOutputControl.InitializeValues(tttModule.rfOutput);
                     break;
 
-                case ModuleTypes.TTT_CI:
+                case ModuleTypes.TttCi8000:
                     Equipo_TTT_CI_8000 tttciModule = (Equipo_TTT_CI_8000)virtualModule;
 
                     // The CI terrestrial variants test dvbTOutput rather than dvbTInput, unlike
@@ -814,7 +812,7 @@ namespace CabeceraUserControls
                     RfOutputControl.InitializeValues(tttciModule.rfOutput);
                     break;
 
-                case ModuleTypes.TTT_TWIN:
+                case ModuleTypes.TttTwin8000:
                     Equipo_TTT_TWIN_8000 tttTwinModule = (Equipo_TTT_TWIN_8000)virtualModule;
 
                     if (workingWithoutConnection && tttTwinModule.outputServices_s23 == null && tttTwinModule.dvbTInput == null)
@@ -831,7 +829,7 @@ namespace CabeceraUserControls
                     RfOutputControl.InitializeValues(tttTwinModule.rfOutput);
                     break;
 
-                case ModuleTypes.TTT_TWIN_CI:
+                case ModuleTypes.TttTwinCi8000:
                     Equipo_TTT_TWIN_CI_8000 tttTwinCiModule = (Equipo_TTT_TWIN_CI_8000)virtualModule;
 
                     if (workingWithoutConnection && tttTwinCiModule.outputServices_s23 == null && tttTwinCiModule.dvbTOutput == null)

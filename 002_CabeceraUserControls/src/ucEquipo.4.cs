@@ -1,7 +1,7 @@
 namespace CabeceraUserControls
 {
     using CabeceraClases;
-    using CabeceraUserControls.Utils;
+    using global::CabeceraUserControls.Utils;
     using QuanoLix;
     using System.Collections.Generic;
     using System.Diagnostics.CodeAnalysis;

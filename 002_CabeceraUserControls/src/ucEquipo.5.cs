@@ -1,5 +1,4 @@
 using CabeceraClases;
-using CabeceraUserControls.ucStdControls;
 using QuanoLix;
 using System;
 using System.Collections.Generic;
@@ -37,7 +36,7 @@ namespace CabeceraUserControls
 
                     switch (moduleType)
                     {
-                        case ModuleTypes.ACM_8000:
+                        case ModuleTypes.Acm8000:
                             Equipo_ACM_8000 equipoAcm8000 = (Equipo_ACM_8000) EquipoVirtual;
                             foreach (QuanoLix.SectionBase section in mb.Sections)
                                 switch (section.Number)
@@ -80,7 +79,7 @@ namespace CabeceraUserControls
                             EquipoVirtual = equipoAcm8000;
                             break;
 
-                        case ModuleTypes.CIF_8000:
+                        case ModuleTypes.Cif8000:
                             Equipo_CIF_8000 equipocif8000 = (Equipo_CIF_8000)EquipoVirtual;
                             foreach (QuanoLix.SectionBase section in mb.Sections)
                                 switch (section.Number)
@@ -111,7 +110,7 @@ namespace CabeceraUserControls
                             EquipoVirtual = equipocif8000;
                             break;
 
-                        case ModuleTypes.UNKNOWN_UC:
+                        case ModuleTypes.Unknown:
                             Equipo_Desconocido equipoDesconocido = (Equipo_Desconocido)EquipoVirtual;
                             foreach (QuanoLix.SectionBase section in mb.Sections)
                             {
@@ -138,19 +137,19 @@ namespace CabeceraUserControls
                                                     case ValueTypes.Button:
                                                         ((ucpgBoton)tempUc.Controls[i]).Value = section.Parameters[i].BooleanValue;
                                                         break;
-                                                    case ValueTypes.TextString:
+                                                    case ValueTypes.Text:
                                                         ((ucpgTexto)tempUc.Controls[i]).Value = section.Parameters[i].TextValue;
                                                         break;
-                                                    case ValueTypes.Options:
+                                                    case ValueTypes.List:
                                                         ((ucpgListaTexto)tempUc.Controls[i]).Value = section.Parameters[i].TextValue;
                                                         break;
                                                     case ValueTypes.Integer:
                                                         ((ucpgEnteroAcotado)tempUc.Controls[i]).Value = section.Parameters[i].IntegerValue;
                                                         break;
-                                                    case ValueTypes.Float:
+                                                    case ValueTypes.Decimal:
                                                         ((ucpgDecimalAcotado)tempUc.Controls[i]).Value = section.Parameters[i].DecimalValue;
                                                         break;
-                                                    case ValueTypes.Group:
+                                                    case ValueTypes.ParameterGroup:
                                                         tempUc.UpdateLimits(section.Parameters[i]);
                                                         ((ucpgGrupoDeParametros)tempUc.Controls[i]).Options = section.Parameters[i].ParameterGroupOptions;
                                                         break;
@@ -168,7 +167,7 @@ namespace CabeceraUserControls
                             }
                             break;
 
-                        case ModuleTypes.DMT_8000:
+                        case ModuleTypes.Dmt8000:
                             Equipo_DMT_8000 equipoDmt8000 = (Equipo_DMT_8000) EquipoVirtual;
                             foreach (QuanoLix.SectionBase section in mb.Sections)
                                 switch (section.Number)
@@ -212,7 +211,7 @@ namespace CabeceraUserControls
                             EquipoVirtual = equipoDmt8000;
                             break;
 
-                        case ModuleTypes.ECU_8000:
+                        case ModuleTypes.Ecu8000:
                             Equipo_ECU_8000 equipoEcu8000 = (Equipo_ECU_8000) EquipoVirtual;
                             foreach (QuanoLix.SectionBase section in mb.Sections)
                                 switch (section.Number)
@@ -228,7 +227,7 @@ namespace CabeceraUserControls
                             EquipoVirtual = equipoEcu8000;
                             break;
 
-                        case ModuleTypes.FRANSAT_8000:
+                        case ModuleTypes.Fransat8000:
                             Equipo_FRANSAT_8000 equipoFransat8000 = (Equipo_FRANSAT_8000) EquipoVirtual;
                             foreach (QuanoLix.SectionBase section in mb.Sections)
                                 switch (section.Number)
@@ -298,7 +297,7 @@ namespace CabeceraUserControls
                             EquipoVirtual = equipoFransat8000;
                             break;
 
-                        case ModuleTypes.FRANSAT_D_8000:
+                        case ModuleTypes.FransatD8000:
                             Equipo_FRANSAT_D_8000 equipoFransatD8000 = (Equipo_FRANSAT_D_8000)EquipoVirtual;
                             ucSATInput satInputD8000 = SatInputControl;
                             foreach (QuanoLix.SectionBase section in mb.Sections)
@@ -384,7 +383,7 @@ namespace CabeceraUserControls
                             EquipoVirtual = equipoFransatD8000;
                             break;
 
-                        case ModuleTypes.LPU_ETH_8000:
+                        case ModuleTypes.LpuEth8000:
                             Equipo_LPU_ETH_8000 equipoLpuEth8000 = (Equipo_LPU_ETH_8000)EquipoVirtual;
                             foreach (QuanoLix.SectionBase section in mb.Sections)
                                 switch (section.Number)
@@ -409,7 +408,7 @@ namespace CabeceraUserControls
                             EquipoVirtual = equipoLpuEth8000;
                             break;
 
-                        case ModuleTypes.MCU_8000:
+                        case ModuleTypes.Mcu8000:
                             Equipo_MCU_8000 equipoMcu8000 = (Equipo_MCU_8000)EquipoVirtual;
                             foreach (QuanoLix.SectionBase section in mb.Sections)
                                 switch (section.Number)
@@ -425,7 +424,7 @@ namespace CabeceraUserControls
                             EquipoVirtual = equipoMcu8000;
                             break;
 
-                        case ModuleTypes.MCU_ETH_8000:
+                        case ModuleTypes.McuEth8000:
                             Equipo_MCU_ETH_8000 equipoMcuEth8000 = (Equipo_MCU_ETH_8000)EquipoVirtual;
                             foreach (QuanoLix.SectionBase section in mb.Sections)
                                 switch (section.Number)
@@ -450,7 +449,7 @@ namespace CabeceraUserControls
                             EquipoVirtual = equipoMcuEth8000;
                             break;
 
-                        case ModuleTypes.SAC_EqOL_8000:
+                        case ModuleTypes.SacEqOl8000:
                             Equipo_SAC_EqOL_8000 equipoSac_Eqol8000 = (Equipo_SAC_EqOL_8000)EquipoVirtual;
                             foreach (QuanoLix.SectionBase section in mb.Sections)
                                 switch (section.Number)
@@ -471,7 +470,7 @@ namespace CabeceraUserControls
                             EquipoVirtual = equipoSac_Eqol8000;
                             break;
 
-                        case ModuleTypes.SCT_8000:
+                        case ModuleTypes.Sct8000:
                             Equipo_SCT_8000 equipoScT8000 = (Equipo_SCT_8000) EquipoVirtual;
                             foreach (QuanoLix.SectionBase section in mb.Sections)
                                 switch (section.Number)
@@ -527,7 +526,7 @@ namespace CabeceraUserControls
                             EquipoVirtual = equipoScT8000;
                             break;
 
-                        case ModuleTypes.SCT_CI_8000:
+                        case ModuleTypes.SctCi8000:
                             Equipo_SCT_CI_8000 equipoScTCi8000 = (Equipo_SCT_CI_8000)EquipoVirtual;
                             foreach (QuanoLix.SectionBase section in mb.Sections)
                                 switch (section.Number)
@@ -589,7 +588,7 @@ namespace CabeceraUserControls
                             EquipoVirtual = equipoScTCi8000;
                             break;
 
-                        case ModuleTypes.SCT_TWIN_8000:
+                        case ModuleTypes.SctTwin8000:
                             Equipo_SCT_TWIN_8000 equipoScTTwin8000 = (Equipo_SCT_TWIN_8000) EquipoVirtual;
                             ucSATInput satInputScTTwin8000 = SatInputControl;
                             foreach (QuanoLix.SectionBase section in mb.Sections)
@@ -661,7 +660,7 @@ namespace CabeceraUserControls
                             EquipoVirtual = equipoScTTwin8000;
                             break;
 
-                        case ModuleTypes.SCT_TWIN_CI_8000:
+                        case ModuleTypes.SctTwinCi8000:
                             Equipo_SCT_TWIN_CI_8000 equipoScTTwinCi8000 = (Equipo_SCT_TWIN_CI_8000)EquipoVirtual;
                             ucSATInput satInputScTTwinCi8000 = SatInputControl;
                             foreach (QuanoLix.SectionBase section in mb.Sections)
@@ -739,7 +738,7 @@ namespace CabeceraUserControls
                             EquipoVirtual = equipoScTTwinCi8000;
                             break;
 
-                        case ModuleTypes.SHA_EqOL_8000:
+                        case ModuleTypes.ShaEqOl8000:
                             Equipo_SHA_EqOL_8000 equipoSha_Eqol8000 = (Equipo_SHA_EqOL_8000)EquipoVirtual;
                             foreach (QuanoLix.SectionBase section in mb.Sections)
                                 switch (section.Number)
@@ -760,7 +759,7 @@ namespace CabeceraUserControls
                             EquipoVirtual = equipoSha_Eqol8000;
                             break;
 
-                        case ModuleTypes.SM_8000:
+                        case ModuleTypes.Sm8000:
                             Equipo_SM_8000 equipoSM8000 = (Equipo_SM_8000)EquipoVirtual;
                             foreach (QuanoLix.SectionBase section in mb.Sections)
                                 switch (section.Number)
@@ -794,7 +793,7 @@ namespace CabeceraUserControls
                             EquipoVirtual = equipoSM8000;
                             break;
 
-                        case ModuleTypes.SM_SG_8000:
+                        case ModuleTypes.SmSg8000:
                         Equipo_SM_SG_8000 equipoSM_SG8000 = (Equipo_SM_SG_8000)EquipoVirtual;
                         foreach (QuanoLix.SectionBase section in mb.Sections)
                             switch (section.Number)
@@ -828,7 +827,7 @@ namespace CabeceraUserControls
                             EquipoVirtual = equipoSM_SG8000;
                             break;
 
-                        case ModuleTypes.SM_SG_ST_8000:
+                        case ModuleTypes.SmSgSt8000:
                             Equipo_SM_SG_ST_8000 equipoSM_SGst8000 = (Equipo_SM_SG_ST_8000)EquipoVirtual;
                             foreach (QuanoLix.SectionBase section in mb.Sections)
                                 switch (section.Number)
@@ -862,7 +861,7 @@ namespace CabeceraUserControls
                             EquipoVirtual = equipoSM_SGst8000;
                             break;
 
-                        case ModuleTypes.SM_SG_W_8000:
+                        case ModuleTypes.SmSgW8000:
                             Equipo_SM_SG_W_8000 equipoSM_SG_W8000 = (Equipo_SM_SG_W_8000)EquipoVirtual;
                             foreach (QuanoLix.SectionBase section in mb.Sections)
                                 switch (section.Number)
@@ -896,7 +895,7 @@ namespace CabeceraUserControls
                             EquipoVirtual = equipoSM_SG_W8000;
                             break;
 
-                        case ModuleTypes.SM_ST_8000:
+                        case ModuleTypes.SmSt8000:
                             Equipo_SM_ST_8000 equipoSM_ST8000 = (Equipo_SM_ST_8000)EquipoVirtual;
                             foreach (QuanoLix.SectionBase section in mb.Sections)
                                 switch (section.Number)
@@ -930,7 +929,7 @@ namespace CabeceraUserControls
                             EquipoVirtual = equipoSM_ST8000;
                             break;
 
-                        case ModuleTypes.SM_TWIN_8000:
+                        case ModuleTypes.SmTwin8000:
                             Equipo_SM_TWIN_8000 equipoSM_TWIN8000 = (Equipo_SM_TWIN_8000)EquipoVirtual;
                             foreach (QuanoLix.SectionBase section in mb.Sections)
                                 switch (section.Number)
@@ -964,7 +963,7 @@ namespace CabeceraUserControls
                             EquipoVirtual = equipoSM_TWIN8000;
                             break;
 
-                        case ModuleTypes.SM_TWIN_ST_8000:
+                        case ModuleTypes.SmTwinSt8000:
                             Equipo_SM_TWIN_ST_8000 equipoSM_TWINst8000 = (Equipo_SM_TWIN_ST_8000)EquipoVirtual;
                             foreach (QuanoLix.SectionBase section in mb.Sections)
                                 switch (section.Number)
@@ -998,7 +997,7 @@ namespace CabeceraUserControls
                             EquipoVirtual = equipoSM_TWINst8000;
                             break;
 
-                        case ModuleTypes.SM_TWIN_W_8000:
+                        case ModuleTypes.SmTwinW8000:
                             Equipo_SM_TWIN_W_8000 equipoSM_TWINw8000 = (Equipo_SM_TWIN_W_8000)EquipoVirtual;
                             foreach (QuanoLix.SectionBase section in mb.Sections)
                                 switch (section.Number)
@@ -1032,7 +1031,7 @@ namespace CabeceraUserControls
                             EquipoVirtual = equipoSM_TWINw8000;
                             break;
 
-                        case ModuleTypes.STT_8000:
+                        case ModuleTypes.Stt8000:
                             Equipo_STT_8000 equipoStt8000 = (Equipo_STT_8000) EquipoVirtual;
                             foreach (QuanoLix.SectionBase section in mb.Sections)
                                 switch (section.Number)
@@ -1088,7 +1087,7 @@ namespace CabeceraUserControls
                             EquipoVirtual = equipoStt8000;
                             break;
 
-                        case ModuleTypes.STT_CI_8000:
+                        case ModuleTypes.SttCi8000:
                             Equipo_STT_CI_8000 equipoSttCi8000 = (Equipo_STT_CI_8000)EquipoVirtual;
                             foreach (QuanoLix.SectionBase section in mb.Sections)
                                 switch (section.Number)
@@ -1150,7 +1149,7 @@ namespace CabeceraUserControls
                             EquipoVirtual = equipoSttCi8000;
                             break;
 
-                        case ModuleTypes.STT_TWIN_8000:
+                        case ModuleTypes.SttTwin8000:
                             Equipo_STT_TWIN_8000 equipoSttTwin8000 = (Equipo_STT_TWIN_8000) EquipoVirtual;
                             ucSATInput satInputSttTwin8000 = SatInputControl;
                             foreach (QuanoLix.SectionBase section in mb.Sections)
@@ -1222,7 +1221,7 @@ namespace CabeceraUserControls
                             EquipoVirtual = equipoSttTwin8000;
                             break;
 
-                        case ModuleTypes.STT_TWIN_CI_8000:
+                        case ModuleTypes.SttTwinCi8000:
                             Equipo_STT_TWIN_CI_8000 equipoSttTwinCi8000 = (Equipo_STT_TWIN_CI_8000)EquipoVirtual;
                             ucSATInput satInputSttTwinCi8000 = SatInputControl;
                             foreach (QuanoLix.SectionBase section in mb.Sections)
@@ -1306,7 +1305,7 @@ namespace CabeceraUserControls
                             EquipoVirtual = equipoSttTwinCi8000;
                             break;
 
-                        case ModuleTypes.STT_TWIN_MS_8000:
+                        case ModuleTypes.SttTwinMs8000:
                             Equipo_STT_TWIN_MS_8000 equipoSttTwinMs8000 = (Equipo_STT_TWIN_MS_8000)EquipoVirtual;
                             ucSATInput satInputSttMsCi8000 = SatInputControl;
                             foreach (QuanoLix.SectionBase section in mb.Sections)
@@ -1377,7 +1376,7 @@ namespace CabeceraUserControls
                             EquipoVirtual = equipoSttTwinMs8000;
                             break;
 
-                        case ModuleTypes.TCT_8000:
+                        case ModuleTypes.Tct8000:
                             Equipo_TCT_8000 equipoTct8000 = (Equipo_TCT_8000)EquipoVirtual;
                             foreach (QuanoLix.SectionBase section in mb.Sections)
                                 switch (section.Number)
@@ -1427,7 +1426,7 @@ namespace CabeceraUserControls
                             EquipoVirtual = equipoTct8000;
                             break;
 
-                        case ModuleTypes.TCT_CI_8000:
+                        case ModuleTypes.TctCi8000:
                             Equipo_TCT_CI_8000 equipoTctCi8000 = (Equipo_TCT_CI_8000)EquipoVirtual;
                             foreach (QuanoLix.SectionBase section in mb.Sections)
                                 switch (section.Number)
@@ -1483,7 +1482,7 @@ namespace CabeceraUserControls
                             EquipoVirtual = equipoTctCi8000;
                             break;
 
-                        case ModuleTypes.TTT_8000:
+                        case ModuleTypes.Ttt8000:
                             Equipo_TTT_8000 equipoTtt8000 = (Equipo_TTT_8000)EquipoVirtual;
                             foreach (QuanoLix.SectionBase section in mb.Sections)
                                 switch (section.Number)
@@ -1533,7 +1532,7 @@ namespace CabeceraUserControls
                             EquipoVirtual = equipoTtt8000;
                             break;
 
-                        case ModuleTypes.TTT_CI_8000:
+                        case ModuleTypes.TttCi8000:
                             Equipo_TTT_CI_8000 equipoTttCi8000 = (Equipo_TTT_CI_8000)EquipoVirtual;
                             foreach (QuanoLix.SectionBase section in mb.Sections)
                                 switch (section.Number)
@@ -1589,7 +1588,7 @@ namespace CabeceraUserControls
                             EquipoVirtual = equipoTttCi8000;
                             break;
 
-                        case ModuleTypes.TTT_TWIN_8000:
+                        case ModuleTypes.TttTwin8000:
                             Equipo_TTT_TWIN_8000 equipoTttTwin8000 = (Equipo_TTT_TWIN_8000)EquipoVirtual;
                             foreach (QuanoLix.SectionBase section in mb.Sections)
                                 switch (section.Number)
@@ -1666,7 +1665,7 @@ namespace CabeceraUserControls
                             EquipoVirtual = equipoTttTwin8000;
                             break;
 
-                        case ModuleTypes.TTT_TWIN_CI_8000:
+                        case ModuleTypes.TttTwinCi8000:
                             Equipo_TTT_TWIN_CI_8000 equipoTttTwinCi8000 = (Equipo_TTT_TWIN_CI_8000)EquipoVirtual;
                             foreach (QuanoLix.SectionBase section in mb.Sections)
                                 switch (section.Number)

@@ -23,7 +23,7 @@ namespace CabeceraUserControls
             // does nothing for them.
             switch (moduleType)
             {
-                case ModuleTypes.ACM_8000:
+                case ModuleTypes.Acm8000:
                     Equipo_ACM_8000 equipoACM8000 = (Equipo_ACM_8000)EquipoVirtual;
                     ucPSIEdit psiEdit = PsiEditControl;
                     ucOUTPUT_SERVICES outputServices = OutputServicesSingleControl;
@@ -76,21 +76,21 @@ namespace CabeceraUserControls
                     // EquipoVirtual is what gets passed to ProgramModuleCommanded below.
                     EquipoVirtual = equipoACM8000;
                     break;
-                case ModuleTypes.CIF_8000:
+                case ModuleTypes.Cif8000:
                     Equipo_CIF_8000 equipoCIF8000 = (Equipo_CIF_8000)EquipoVirtual;
                     equipoCIF8000.rfOutput.SetProgramValues(equipoCIF8000.cfg.Type, RfOutputControl.GetProgramValues());
                     equipoCIF8000.rfInput.SetProgramValues(equipoCIF8000.cfg.Type, RfInputControl.GetProgramValues());
                     DVBsectionCommand = equipoCIF8000.ToXmlBytes();
                     EquipoVirtual = equipoCIF8000;
                     break;
-                case ModuleTypes.CIF_TWIN_8000:
+                case ModuleTypes.CifTwin8000:
                     Equipo_CIF_TWIN_8000 equipoCIFTWIN8000 = (Equipo_CIF_TWIN_8000)EquipoVirtual;
                     equipoCIFTWIN8000.rfOutput.SetProgramValues(equipoCIFTWIN8000.cfg.Type, RfOutputControl.GetProgramValues());
                     equipoCIFTWIN8000.rfInput.SetProgramValues(equipoCIFTWIN8000.cfg.Type, RfInputControl.GetProgramValues());
                     DVBsectionCommand = equipoCIFTWIN8000.ToXmlBytes();
                     EquipoVirtual = equipoCIFTWIN8000;
                     break;
-                case ModuleTypes.DESCONOCIDO:
+                case ModuleTypes.Unknown:
                     // For this module type the selected tab's first control must be a
                     // ucSeccionDesconocida. Any other control there makes this cast throw.
                     ucSeccionDesconocida ucSD = ((ucSeccionDesconocida)tabControl.SelectedTab.Controls[0]);
@@ -124,29 +124,29 @@ namespace CabeceraUserControls
                                     // throws InvalidCastException.
                                     switch (secc.Parameters[i].ValueType)
                                     {
-                                        case ValueTypes.BOOLEAN:
+                                        case ValueTypes.Boolean:
                                             secc.Parameters[i].BooleanValue = ((ucpgBooleano)ucSD.Controls[i]).Value;
                                             break;
-                                        case ValueTypes.BUTTON:
+                                        case ValueTypes.Button:
                                             // A BUTTON parameter is stored through BooleanValue,
                                             // the same as BOOLEAN.
                                             secc.Parameters[i].BooleanValue = ((ucpgBoton)ucSD.Controls[i]).Value;
                                             break;
-                                        case ValueTypes.STRING:
+                                        case ValueTypes.Text:
                                             secc.Parameters[i].TextValue = ((ucpgTexto)ucSD.Controls[i]).Value;
                                             break;
-                                        case ValueTypes.STRING_LIST:
+                                        case ValueTypes.List:
                                             secc.Parameters[i].TextValue = ((ucpgListaTexto)ucSD.Controls[i]).Value;
                                             break;
-                                        case ValueTypes.INT:
+                                        case ValueTypes.Integer:
                                             secc.Parameters[i].IntegerValue = ((ucpgEnteroAcotado)ucSD.Controls[i]).Value;
                                             break;
-                                        case ValueTypes.DEC:
+                                        case ValueTypes.Decimal:
                                             secc.Parameters[i].DecimalValue = ((ucpgDecimalAcotado)ucSD.Controls[i]).Value;
                                             break;
                                         // Value types not listed in this switch are left
                                         // unchanged.
-                                        case ValueTypes.GROUP:
+                                        case ValueTypes.ParameterGroup:
                                             ucpgGrupoDeParametros ucGrp = ((ucpgGrupoDeParametros)ucSD.Controls[i]);
                                             Parameter param = secc.Parameters[i];
                                             // The loop is bounded by the control's Options count.
@@ -159,25 +159,25 @@ namespace CabeceraUserControls
                                                 {
                                                     switch (pl[k].ValueType)
                                                     {
-                                                        case ValueTypes.BOOLEAN:
+                                                        case ValueTypes.Boolean:
                                                             // Option j's editors sit in child j + 1 of the group
                                                             // control, because child 0 is not an option panel.
                                                             // For example, option 0 is read from Controls[1].
                                                             pl[k].BooleanValue = ((ucpgBooleano)ucGrp.Controls[j + 1].Controls[k]).Value;
                                                             break;
-                                                        case ValueTypes.BUTTON:
+                                                        case ValueTypes.Button:
                                                             pl[k].BooleanValue = ((ucpgBoton)ucGrp.Controls[j + 1].Controls[k]).Value;
                                                             break;
-                                                        case ValueTypes.STRING:
+                                                        case ValueTypes.Text:
                                                             pl[k].TextValue = ((ucpgTexto)ucGrp.Controls[j + 1].Controls[k]).Value;
                                                             break;
-                                                        case ValueTypes.STRING_LIST:
+                                                        case ValueTypes.List:
                                                             pl[k].TextValue = ((ucpgListaTexto)ucGrp.Controls[j + 1].Controls[k]).Value;
                                                             break;
-                                                        case ValueTypes.INT:
+                                                        case ValueTypes.Integer:
                                                             pl[k].IntegerValue = ((ucpgEnteroAcotado)ucGrp.Controls[j + 1].Controls[k]).Value;
                                                             break;
-                                                        case ValueTypes.DEC:
+                                                        case ValueTypes.Decimal:
                                                             pl[k].DecimalValue = ((ucpgDecimalAcotado)ucGrp.Controls[j + 1].Controls[k]).Value;
                                                             break;
                                                     }
@@ -190,7 +190,7 @@ namespace CabeceraUserControls
                         }
                     }
                     break;
-                case ModuleTypes.DMT_8000:
+                case ModuleTypes.Dmt8000:
                     Equipo_DMT_8000 equipoDMT8000 = (Equipo_DMT_8000)EquipoVirtual;
                     ucPSIEdit psiEditDMT8000 = PsiEditControl;
                     ucOUTPUT_SERVICES outputServicesDMT8000 = OutputServicesSingleControl;
@@ -221,7 +221,7 @@ namespace CabeceraUserControls
                     DVBsectionCommand = equipoDMT8000.ToXmlBytes();
                     EquipoVirtual = equipoDMT8000;
                     break;
-                case ModuleTypes.FRANSAT_8000:
+                case ModuleTypes.Fransat8000:
                     Equipo_FRANSAT_8000 equipoFRANSAT8000 = (Equipo_FRANSAT_8000)EquipoVirtual;
                     ucPSIEdit psiEditFRANSAT8000 = PsiEditControl;
                     ucOUTPUT_SERVICES outputServicesFRANSAT8000 = OutputServicesSingleControl;
@@ -272,7 +272,7 @@ namespace CabeceraUserControls
                     DVBsectionCommand = equipoFRANSAT8000.ToXmlBytes();
                     EquipoVirtual = equipoFRANSAT8000;
                     break;
-                case ModuleTypes.FRANSAT_D_8000:
+                case ModuleTypes.FransatD8000:
                     Equipo_FRANSAT_D_8000 equipoFRANSATD8000 = (Equipo_FRANSAT_D_8000)EquipoVirtual;
                     ucPSIEdit psiEditFRANSATD8000 = PsiEditControl;
                     // Twin modules use the twin output services control for both the checks and
@@ -316,13 +316,13 @@ namespace CabeceraUserControls
                     DVBsectionCommand = equipoFRANSATD8000.ToXmlBytes();
                     EquipoVirtual = equipoFRANSATD8000;
                     break;
-                case ModuleTypes.ISO_TWIN_8000:
+                case ModuleTypes.IsoTwin8000:
                     Equipo_ISO_TWIN_8000 equipoISOTWIN8000 = (Equipo_ISO_TWIN_8000)EquipoVirtual;
                     equipoISOTWIN8000.rfOutput.SetProgramValues(equipoISOTWIN8000.cfg.Type, RfOutputControl.GetProgramValues());
                     DVBsectionCommand = equipoISOTWIN8000.ToXmlBytes();
                     EquipoVirtual = equipoISOTWIN8000;
                     break;
-                case ModuleTypes.LPU_ETH_8000:
+                case ModuleTypes.LpuEth8000:
                     Equipo_LPU_ETH_8000 equipoLPU_ETH_8000 = (Equipo_LPU_ETH_8000)EquipoVirtual;
                     equipoLPU_ETH_8000.lan.SetProgramValues(LanControl.GetProgramValues());
                     DVBsectionCommand = equipoLPU_ETH_8000.ToXmlBytes();
@@ -330,21 +330,21 @@ namespace CabeceraUserControls
                     break;
                 // No section is built for this module type. The command stays null, so nothing is
                 // sent and the buttons remain enabled.
-                case ModuleTypes.MPU_8000:
+                case ModuleTypes.Mpu8000:
                     break;
-                case ModuleTypes.MCU_ETH_8000:
+                case ModuleTypes.McuEth8000:
                     Equipo_MCU_ETH_8000 equipoMCU_ETH_8000 = (Equipo_MCU_ETH_8000)EquipoVirtual;
                     equipoMCU_ETH_8000.lan.SetProgramValues(LanControl.GetProgramValues());
                     DVBsectionCommand = equipoMCU_ETH_8000.ToXmlBytes();
                     EquipoVirtual = equipoMCU_ETH_8000;
                     break;
-                case ModuleTypes.SAC_EqOL_8000:
+                case ModuleTypes.SacEqOl8000:
                     Equipo_SAC_EqOL_8000 equipoSAC_EqOL_8000 = (Equipo_SAC_EqOL_8000)EquipoVirtual;
                     equipoSAC_EqOL_8000.amplifier.SetProgramValues(AmplifierControl.GetProgramValues());
                     DVBsectionCommand = equipoSAC_EqOL_8000.ToXmlBytes();
                     EquipoVirtual = equipoSAC_EqOL_8000;
                     break;
-                case ModuleTypes.SCT_8000:
+                case ModuleTypes.Sct8000:
                     Equipo_SCT_8000 equipoSCT8000 = (Equipo_SCT_8000)EquipoVirtual;
                     ucPSIEdit psiEditSCT8000 = PsiEditControl;
                     ucOUTPUT_SERVICES outputServicesSCT8000 = OutputServicesSingleControl;
@@ -375,7 +375,7 @@ namespace CabeceraUserControls
                     DVBsectionCommand = equipoSCT8000.ToXmlBytes();
                     EquipoVirtual = equipoSCT8000;
                     break;
-                case ModuleTypes.SCT_CI_8000:
+                case ModuleTypes.SctCi8000:
                     Equipo_SCT_CI_8000 equipoSCTCI8000 = (Equipo_SCT_CI_8000)EquipoVirtual;
                     ucPSIEdit psiEditSCTCI8000 = PsiEditControl;
                     ucOUTPUT_SERVICES outputServicesSCTCI8000 = OutputServicesSingleControl;
@@ -406,11 +406,11 @@ namespace CabeceraUserControls
                     DVBsectionCommand = equipoSCTCI8000.ToXmlBytes();
                     EquipoVirtual = equipoSCTCI8000;
                     break;
-                // Like MPU_8000, this module type produces no command and leaves the buttons
+                // Like Mpu8000, this module type produces no command and leaves the buttons
                 // enabled.
-                case ModuleTypes.SCT_LIGHT_8000:
+                case ModuleTypes.SctLight8000:
                     break;
-                case ModuleTypes.SCT_TWIN_8000:
+                case ModuleTypes.SctTwin8000:
                     Equipo_SCT_TWIN_8000 equipoSCTTWIN8000 = (Equipo_SCT_TWIN_8000)EquipoVirtual;
                     ucPSIEdit psiEditSCTTWIN8000 = PsiEditControl;
                     ucOutputServices outputServicesSCTTWIN8000 = OutputServicesTwinControl;
@@ -441,7 +441,7 @@ namespace CabeceraUserControls
                     DVBsectionCommand = equipoSCTTWIN8000.ToXmlBytes();
                     EquipoVirtual = equipoSCTTWIN8000;
                     break;
-                case ModuleTypes.SCT_TWIN_CI_8000:
+                case ModuleTypes.SctTwinCi8000:
                     Equipo_SCT_TWIN_CI_8000 equipoSCTTWINCI8000 = (Equipo_SCT_TWIN_CI_8000)EquipoVirtual;
                     ucPSIEdit psiEditSCTTWINCI8000 = PsiEditControl;
                     ucOutputServices outputServicesSCTTWINCI8000 = OutputServicesTwinControl;
@@ -473,7 +473,7 @@ namespace CabeceraUserControls
                     DVBsectionCommand = equipoSCTTWINCI8000.ToXmlBytes();
                     EquipoVirtual = equipoSCTTWINCI8000;
                     break;
-                case ModuleTypes.SDM_8000:
+                case ModuleTypes.Sdm8000:
                     Equipo_SDM_8000 equipoSDM8000 = (Equipo_SDM_8000)EquipoVirtual;
                     equipoSDM8000.standard.SetProgramValues(StandardControl.GetProgramValues());
                     equipoSDM8000.rfOutput.SetProgramValues(equipoSDM8000.cfg.Type, RfOutputControl.GetProgramValues());
@@ -488,7 +488,7 @@ namespace CabeceraUserControls
                     DVBsectionCommand = equipoSDM8000.ToXmlBytes();
                     EquipoVirtual = equipoSDM8000;
                     break;
-                case ModuleTypes.SDM_CI_8000:
+                case ModuleTypes.SdmCi8000:
                     Equipo_SDM_CI_8000 equipoSDMCI8000 = (Equipo_SDM_CI_8000)EquipoVirtual;
                     equipoSDMCI8000.standard.SetProgramValues(StandardControl.GetProgramValues());
                     equipoSDMCI8000.rfOutput.SetProgramValues(equipoSDMCI8000.cfg.Type, RfOutputControl.GetProgramValues());
@@ -499,7 +499,7 @@ namespace CabeceraUserControls
                     DVBsectionCommand = equipoSDMCI8000.ToXmlBytes();
                     EquipoVirtual = equipoSDMCI8000;
                     break;
-                case ModuleTypes.SDM_MG_8000:
+                case ModuleTypes.SdmMg8000:
                     Equipo_SDM_MG_8000 equipoSDMMG8000 = (Equipo_SDM_MG_8000)EquipoVirtual;
                     equipoSDMMG8000.standard.SetProgramValues(StandardControl.GetProgramValues());
                     equipoSDMMG8000.rfOutput.SetProgramValues(equipoSDMMG8000.cfg.Type, RfOutputControl.GetProgramValues());
@@ -510,13 +510,13 @@ namespace CabeceraUserControls
                     DVBsectionCommand = equipoSDMMG8000.ToXmlBytes();
                     EquipoVirtual = equipoSDMMG8000;
                     break;
-                case ModuleTypes.SHA_EqOL_8000:
+                case ModuleTypes.ShaEqOl8000:
                     Equipo_SHA_EqOL_8000 equipoSHA_EqOL_8000 = (Equipo_SHA_EqOL_8000)EquipoVirtual;
                     equipoSHA_EqOL_8000.amplifier.SetProgramValues(AmplifierControl.GetProgramValues());
                     DVBsectionCommand = equipoSHA_EqOL_8000.ToXmlBytes();
                     EquipoVirtual = equipoSHA_EqOL_8000;
                     break;
-                case ModuleTypes.SM_8000:
+                case ModuleTypes.Sm8000:
                     Equipo_SM_8000 equipoSM8000 = (Equipo_SM_8000)EquipoVirtual;
                     equipoSM8000.standard.SetProgramValues(StandardControl.GetProgramValues());
                     equipoSM8000.rfOutput.SetProgramValues(equipoSM8000.cfg.Type, RfOutputControl.GetProgramValues());
@@ -524,7 +524,7 @@ namespace CabeceraUserControls
                     DVBsectionCommand = equipoSM8000.ToXmlBytes();
                     EquipoVirtual = equipoSM8000;
                     break;
-                case ModuleTypes.SM_SG_8000:
+                case ModuleTypes.SmSg8000:
                     Equipo_SM_SG_8000 equipoSMSG8000 = (Equipo_SM_SG_8000)EquipoVirtual;
                     equipoSMSG8000.standard.SetProgramValues(StandardControl.GetProgramValues());
                     equipoSMSG8000.rfOutput.SetProgramValues(equipoSMSG8000.cfg.Type, RfOutputControl.GetProgramValues());
@@ -532,7 +532,7 @@ namespace CabeceraUserControls
                     DVBsectionCommand = equipoSMSG8000.ToXmlBytes();
                     EquipoVirtual = equipoSMSG8000;
                     break;
-                case ModuleTypes.SM_SG_ST_8000:
+                case ModuleTypes.SmSgSt8000:
                     Equipo_SM_SG_ST_8000 equipoSMSGST8000 = (Equipo_SM_SG_ST_8000)EquipoVirtual;
                     equipoSMSGST8000.standard.SetProgramValues(StandardControl.GetProgramValues());
                     equipoSMSGST8000.rfOutput.SetProgramValues(equipoSMSGST8000.cfg.Type, RfOutputControl.GetProgramValues());
@@ -540,7 +540,7 @@ namespace CabeceraUserControls
                     DVBsectionCommand = equipoSMSGST8000.ToXmlBytes();
                     EquipoVirtual = equipoSMSGST8000;
                     break;
-                case ModuleTypes.SM_SG_W_8000:
+                case ModuleTypes.SmSgW8000:
                     Equipo_SM_SG_W_8000 equipoSMSGW8000 = (Equipo_SM_SG_W_8000)EquipoVirtual;
                     equipoSMSGW8000.standard.SetProgramValues(StandardControl.GetProgramValues());
                     equipoSMSGW8000.rfOutput.SetProgramValues(equipoSMSGW8000.cfg.Type, RfOutputControl.GetProgramValues());
@@ -548,7 +548,7 @@ namespace CabeceraUserControls
                     DVBsectionCommand = equipoSMSGW8000.ToXmlBytes();
                     EquipoVirtual = equipoSMSGW8000;
                     break;
-                case ModuleTypes.SM_ST_8000:
+                case ModuleTypes.SmSt8000:
                     Equipo_SM_ST_8000 equipoSMST8000 = (Equipo_SM_ST_8000)EquipoVirtual;
                     equipoSMST8000.standard.SetProgramValues(StandardControl.GetProgramValues());
                     equipoSMST8000.rfOutput.SetProgramValues(equipoSMST8000.cfg.Type, RfOutputControl.GetProgramValues());
@@ -556,7 +556,7 @@ namespace CabeceraUserControls
                     DVBsectionCommand = equipoSMST8000.ToXmlBytes();
                     EquipoVirtual = equipoSMST8000;
                     break;
-                case ModuleTypes.SM_TWIN_8000:
+                case ModuleTypes.SmTwin8000:
                     Equipo_SM_TWIN_8000 equipoSMTWIN8000 = (Equipo_SM_TWIN_8000)EquipoVirtual;
                     equipoSMTWIN8000.standard.SetProgramValues(StandardControl.GetProgramValues());
                     equipoSMTWIN8000.rfOutput.SetProgramValues(equipoSMTWIN8000.cfg.Type, RfOutputControl.GetProgramValues());
@@ -564,7 +564,7 @@ namespace CabeceraUserControls
                     DVBsectionCommand = equipoSMTWIN8000.ToXmlBytes();
                     EquipoVirtual = equipoSMTWIN8000;
                     break;
-                case ModuleTypes.SM_TWIN_ST_8000:
+                case ModuleTypes.SmTwinSt8000:
                     Equipo_SM_TWIN_ST_8000 equipoSMTWINST8000 = (Equipo_SM_TWIN_ST_8000)EquipoVirtual;
                     equipoSMTWINST8000.standard.SetProgramValues(StandardControl.GetProgramValues());
                     equipoSMTWINST8000.rfOutput.SetProgramValues(equipoSMTWINST8000.cfg.Type, RfOutputControl.GetProgramValues());
@@ -572,7 +572,7 @@ namespace CabeceraUserControls
                     DVBsectionCommand = equipoSMTWINST8000.ToXmlBytes();
                     EquipoVirtual = equipoSMTWINST8000;
                     break;
-                case ModuleTypes.SM_TWIN_W_8000:
+                case ModuleTypes.SmTwinW8000:
                     Equipo_SM_TWIN_W_8000 equipoSMTWINW8000 = (Equipo_SM_TWIN_W_8000)EquipoVirtual;
                     equipoSMTWINW8000.standard.SetProgramValues(StandardControl.GetProgramValues());
                     equipoSMTWINW8000.rfOutput.SetProgramValues(equipoSMTWINW8000.cfg.Type, RfOutputControl.GetProgramValues());
@@ -580,7 +580,7 @@ namespace CabeceraUserControls
                     DVBsectionCommand = equipoSMTWINW8000.ToXmlBytes();
                     EquipoVirtual = equipoSMTWINW8000;
                     break;
-                case ModuleTypes.STT_8000:
+                case ModuleTypes.Stt8000:
                     Equipo_STT_8000 equipoSTT8000 = (Equipo_STT_8000)EquipoVirtual;
                     ucPSIEdit psiEditSTT8000 = PsiEditControl;
                     ucOUTPUT_SERVICES outputServicesSTT8000 = OutputServicesSingleControl;
@@ -611,7 +611,7 @@ namespace CabeceraUserControls
                     DVBsectionCommand = equipoSTT8000.ToXmlBytes();
                     EquipoVirtual = equipoSTT8000;
                     break;
-                case ModuleTypes.STT_CI_8000:
+                case ModuleTypes.SttCi8000:
                     Equipo_STT_CI_8000 equipoSTTCI8000 = (Equipo_STT_CI_8000)EquipoVirtual;
                     ucPSIEdit psiEditSTTCI8000 = PsiEditControl;
                     ucOUTPUT_SERVICES outputServicesSTTCI8000 = OutputServicesSingleControl;
@@ -642,7 +642,7 @@ namespace CabeceraUserControls
                     DVBsectionCommand = equipoSTTCI8000.ToXmlBytes();
                     EquipoVirtual = equipoSTTCI8000;
                     break;
-                case ModuleTypes.STT_TWIN_8000:
+                case ModuleTypes.SttTwin8000:
                     Equipo_STT_TWIN_8000 equipoSTTTWIN8000 = (Equipo_STT_TWIN_8000)EquipoVirtual;
                     ucPSIEdit psiEditSTTTWIN8000 = PsiEditControl;
                     ucOutputServices outputServicesSTTTWIN8000 = OutputServicesTwinControl;
@@ -673,7 +673,7 @@ namespace CabeceraUserControls
                     DVBsectionCommand = equipoSTTTWIN8000.ToXmlBytes();
                     EquipoVirtual = equipoSTTTWIN8000;
                     break;
-                case ModuleTypes.STT_TWIN_CI_8000:
+                case ModuleTypes.SttTwinCi8000:
                     Equipo_STT_TWIN_CI_8000 equipoSTTTWINCI8000 = (Equipo_STT_TWIN_CI_8000)EquipoVirtual;
                     ucPSIEdit psiEditSTTTWINCI8000 = PsiEditControl;
                     ucOutputServices outputServicesSTTTWINCI8000 = OutputServicesTwinControl;
@@ -708,7 +708,7 @@ namespace CabeceraUserControls
                     DVBsectionCommand = equipoSTTTWINCI8000.ToXmlBytes();
                     EquipoVirtual = equipoSTTTWINCI8000;
                     break;
-                case ModuleTypes.STT_TWIN_MS_8000:
+                case ModuleTypes.SttTwinMs8000:
                     Equipo_STT_TWIN_MS_8000 equipoSTTTWINMS8000 = (Equipo_STT_TWIN_MS_8000)EquipoVirtual;
                     ucPSIEdit psiEditSTTTWINMS8000 = PsiEditControl;
                     ucOutputServices outputServicesSTTTWINMS8000 = OutputServicesTwinControl;
@@ -739,7 +739,7 @@ namespace CabeceraUserControls
                     DVBsectionCommand = equipoSTTTWINMS8000.ToXmlBytes();
                     EquipoVirtual = equipoSTTTWINMS8000;
                     break;
-                case ModuleTypes.TCT_8000:
+                case ModuleTypes.Tct8000:
                     Equipo_TCT_8000 equipoTCT8000 = (Equipo_TCT_8000)EquipoVirtual;
                     ucPSIEdit psiEditTCT8000 = PsiEditControl;
                     ucOUTPUT_SERVICES outputServicesTCT8000 = OutputServicesSingleControl;
@@ -769,7 +769,7 @@ namespace CabeceraUserControls
                     DVBsectionCommand = equipoTCT8000.ToXmlBytes();
                     EquipoVirtual = equipoTCT8000;
                     break;
-                case ModuleTypes.TCT_CI_8000:
+                case ModuleTypes.TctCi8000:
                     Equipo_TCT_CI_8000 equipoTCTCI8000 = (Equipo_TCT_CI_8000)EquipoVirtual;
                     ucPSIEdit psiEditTCTCI8000 = PsiEditControl;
                     ucOUTPUT_SERVICES outputServicesTCTCI8000 = OutputServicesSingleControl;
@@ -799,7 +799,7 @@ namespace CabeceraUserControls
                     DVBsectionCommand = equipoTCTCI8000.ToXmlBytes();
                     EquipoVirtual = equipoTCTCI8000;
                     break;
-                case ModuleTypes.TDM_8000:
+                case ModuleTypes.Tdm8000:
                     Equipo_TDM_8000 equipoTDM8000 = (Equipo_TDM_8000)EquipoVirtual;
                     equipoTDM8000.standard.SetProgramValues(StandardControl.GetProgramValues());
                     equipoTDM8000.rfOutput.SetProgramValues(equipoTDM8000.cfg.Type, RfOutputControl.GetProgramValues());
@@ -809,7 +809,7 @@ namespace CabeceraUserControls
                     DVBsectionCommand = equipoTDM8000.ToXmlBytes();
                     EquipoVirtual = equipoTDM8000;
                     break;
-                case ModuleTypes.TDM_CI_8000:
+                case ModuleTypes.TdmCi8000:
                     Equipo_TDM_CI_8000 equipoTDMCI8000 = (Equipo_TDM_CI_8000)EquipoVirtual;
                     equipoTDMCI8000.standard.SetProgramValues(StandardControl.GetProgramValues());
                     equipoTDMCI8000.rfOutput.SetProgramValues(equipoTDMCI8000.cfg.Type, RfOutputControl.GetProgramValues());
@@ -819,7 +819,7 @@ namespace CabeceraUserControls
                     DVBsectionCommand = equipoTDMCI8000.ToXmlBytes();
                     EquipoVirtual = equipoTDMCI8000;
                     break;
-                case ModuleTypes.TTT_8000:
+                case ModuleTypes.Ttt8000:
                     Equipo_TTT_8000 equipoTTT8000 = (Equipo_TTT_8000)EquipoVirtual;
                     ucPSIEdit psiEditTTT8000 = PsiEditControl;
                     ucOUTPUT_SERVICES outputServicesTTT8000 = OutputServicesSingleControl;
@@ -849,7 +849,7 @@ namespace CabeceraUserControls
                     DVBsectionCommand = equipoTTT8000.ToXmlBytes();
                     EquipoVirtual = equipoTTT8000;
                     break;
-                case ModuleTypes.TTT_CI_8000:
+                case ModuleTypes.TttCi8000:
                     Equipo_TTT_CI_8000 equipoTTTCI8000 = (Equipo_TTT_CI_8000)EquipoVirtual;
                     ucPSIEdit psiEditTTTCI8000 = PsiEditControl;
                     ucOUTPUT_SERVICES outputServicesTTTCI8000 = OutputServicesSingleControl;
@@ -879,7 +879,7 @@ namespace CabeceraUserControls
                     DVBsectionCommand = equipoTTTCI8000.ToXmlBytes();
                     EquipoVirtual = equipoTTTCI8000;
                     break;
-                case ModuleTypes.TTT_TWIN_8000:
+                case ModuleTypes.TttTwin8000:
                     Equipo_TTT_TWIN_8000 equipoTTTTWIN8000 = (Equipo_TTT_TWIN_8000)EquipoVirtual;
                     ucPSIEdit psiEditTTTTWIN8000 = PsiEditControl;
                     ucOutputServices outputServicesTTTTWIN8000 = OutputServicesTwinControl;
@@ -909,7 +909,7 @@ namespace CabeceraUserControls
                     DVBsectionCommand = equipoTTTTWIN8000.ToXmlBytes();
                     EquipoVirtual = equipoTTTTWIN8000;
                     break;
-                case ModuleTypes.TTT_TWIN_CI_8000:
+                case ModuleTypes.TttTwinCi8000:
                     Equipo_TTT_TWIN_CI_8000 equipoTTTTWINCI8000 = (Equipo_TTT_TWIN_CI_8000)EquipoVirtual;
                     ucPSIEdit psiEditTTTTWINCI8000 = PsiEditControl;
                     ucOutputServices outputServicesTTTTWINCI8000 = OutputServicesTwinControl;

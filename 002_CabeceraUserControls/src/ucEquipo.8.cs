@@ -5,7 +5,7 @@ using System.Text;
 using System.Windows.Forms;
 using QuanoLix;
 using QuanoLix.Classes;
-using QuanoLix.SerialManager;
+using static QuanoLix.SerialManager;
 
 using CabeceraUserControls.Utils;
 using CabeceraClases;
@@ -134,49 +134,49 @@ namespace CabeceraUserControls
                 return;
             switch (moduleType)
             {
-                case ModuleTypes.SCT_8000:
+                case ModuleTypes.Sct8000:
                     Equipo_SCT_8000 A = (Equipo_SCT_8000)EquipoVirtual;
                     A.satInput.AutoMode = true;
                     A.satInput.AutoModeCopy = false;
                     EquipoVirtual = A;
                     break;
-                case ModuleTypes.SCT_CI_8000:
+                case ModuleTypes.SctCi8000:
                     Equipo_SCT_CI_8000 B = (Equipo_SCT_CI_8000)EquipoVirtual;
                     B.satInput.AutoMode = true;
                     B.satInput.AutoModeCopy = false;
                     EquipoVirtual = B;
                     break;
-                case ModuleTypes.TCT_8000:
+                case ModuleTypes.Tct8000:
                     Equipo_TCT_8000 I = (Equipo_TCT_8000)EquipoVirtual;
                     I.dvbTInput.AutoMode = true;
                     I.dvbTInput.AutoModeCopy = false;
                     EquipoVirtual = I;
                     break;
-                case ModuleTypes.TCT_CI_8000:
+                case ModuleTypes.TctCi8000:
                     Equipo_TCT_CI_8000 J = (Equipo_TCT_CI_8000)EquipoVirtual;
                     J.dvbTInput.AutoMode = true;
                     J.dvbTInput.AutoModeCopy = false;
                     EquipoVirtual = J;
                     break;
-                case ModuleTypes.TTT_8000:
+                case ModuleTypes.Ttt8000:
                     Equipo_TTT_8000 O = (Equipo_TTT_8000)EquipoVirtual;
                     O.dvbTInput.AutoMode = true;
                     O.dvbTInput.AutoModeCopy = false;
                     EquipoVirtual = O;
                     break;
-                case ModuleTypes.TTT_CI_8000:
+                case ModuleTypes.TttCi8000:
                     Equipo_TTT_CI_8000 P = (Equipo_TTT_CI_8000)EquipoVirtual;
                     P.dvbTInput.AutoMode = true;
                     P.dvbTInput.AutoModeCopy = false;
                     EquipoVirtual = P;
                     break;
-                case ModuleTypes.TTT_TWIN_8000:
+                case ModuleTypes.TttTwin8000:
                     Equipo_TTT_TWIN_8000 Q = (Equipo_TTT_TWIN_8000)EquipoVirtual;
                     Q.dvbTInput.AutoMode = true;
                     Q.dvbTInput.AutoModeCopy = false;
                     EquipoVirtual = Q;
                     break;
-                case ModuleTypes.TTT_TWIN_CI_8000:
+                case ModuleTypes.TttTwinCi8000:
                 // Any module type not listed falls into this case. The cast throws
                 // InvalidCastException unless EquipoVirtual really is an Equipo_TTT_TWIN_CI_8000.
                 default:
@@ -195,13 +195,13 @@ namespace CabeceraUserControls
                 return;
             switch (moduleType)
             {
-                case ModuleTypes.TTT_TWIN_8000:
+                case ModuleTypes.TttTwin8000:
                     Equipo_TTT_TWIN_8000 I = (Equipo_TTT_TWIN_8000)EquipoVirtual;
                     I.dvbTInput.InitTuner1 = true;
                     I.dvbTInput.InitTuner1Copy = false;
                     EquipoVirtual = I;
                     break;
-                case ModuleTypes.TTT_TWIN_CI_8000:
+                case ModuleTypes.TttTwinCi8000:
                 // Any module type other than TTT_TWIN_8000 is cast to Equipo_TTT_TWIN_CI_8000, and
                 // the cast throws if the object is of another type.
                 default:
@@ -220,13 +220,13 @@ namespace CabeceraUserControls
                 return;
             switch (moduleType)
             {
-                case ModuleTypes.TTT_TWIN_8000:
+                case ModuleTypes.TttTwin8000:
                     Equipo_TTT_TWIN_8000 I = (Equipo_TTT_TWIN_8000)EquipoVirtual;
                     I.dvbTInput.InitTuner2 = true;
                     I.dvbTInput.InitTuner2Copy = false;
                     EquipoVirtual = I;
                     break;
-                case ModuleTypes.TTT_TWIN_CI_8000:
+                case ModuleTypes.TttTwinCi8000:
                 // Same precondition as InitTuner1: only the two TTT twin module types are valid
                 // here.
                 default:
@@ -247,85 +247,85 @@ namespace CabeceraUserControls
             // ProgramButtonClick below still runs.
             switch (moduleType)
             {
-                case ModuleTypes.SDM_8000:
+                case ModuleTypes.Sdm8000:
                     Equipo_SDM_8000 E = (Equipo_SDM_8000)EquipoVirtual;
                     E.satInput.InitTuner = true;
                     E.satInput.InitTunerCopy = false;
                     EquipoVirtual = E;
                     break;
-                case ModuleTypes.SDM_CI_8000:
+                case ModuleTypes.SdmCi8000:
                     Equipo_SDM_CI_8000 F = (Equipo_SDM_CI_8000)EquipoVirtual;
                     F.satInput.InitTuner = true;
                     F.satInput.InitTunerCopy = false;
                     EquipoVirtual = F;
                     break;
-                case ModuleTypes.SDM_MG_8000:
+                case ModuleTypes.SdmMg8000:
                     Equipo_SDM_MG_8000 G = (Equipo_SDM_MG_8000)EquipoVirtual;
                     G.satInput.InitTuner = true;
                     G.satInput.InitTunerCopy = false;
                     EquipoVirtual = G;
                     break;
-                case ModuleTypes.SCT_8000:
+                case ModuleTypes.Sct8000:
                     Equipo_SCT_8000 A = (Equipo_SCT_8000)EquipoVirtual;
                     A.satInput.InitTuner = true;
                     A.satInput.InitTunerCopy = false;
                     EquipoVirtual = A;
                     break;
-                case ModuleTypes.SCT_CI_8000:
+                case ModuleTypes.SctCi8000:
                     Equipo_SCT_CI_8000 B = (Equipo_SCT_CI_8000)EquipoVirtual;
                     B.satInput.InitTuner = true;
                     B.satInput.InitTunerCopy = false;
                     EquipoVirtual = B;
                     break;
-                case ModuleTypes.SCT_TWIN_8000:
+                case ModuleTypes.SctTwin8000:
                     Equipo_SCT_TWIN_8000 C = (Equipo_SCT_TWIN_8000)EquipoVirtual;
                     C.satInput.InitTuner = true;
                     C.satInput.InitTunerCopy = false;
                     EquipoVirtual = C;
                     break;
-                case ModuleTypes.SCT_TWIN_CI_8000:
+                case ModuleTypes.SctTwinCi8000:
                     Equipo_SCT_TWIN_CI_8000 D = (Equipo_SCT_TWIN_CI_8000)EquipoVirtual;
                     D.satInput.InitTuner = true;
                     D.satInput.InitTunerCopy = false;
                     EquipoVirtual = D;
                     break;
-                case ModuleTypes.STT_8000:
+                case ModuleTypes.Stt8000:
                     Equipo_STT_8000 K = (Equipo_STT_8000)EquipoVirtual;
                     K.satInput.InitTuner = true;
                     K.satInput.InitTunerCopy = false;
                     EquipoVirtual = K;
                     break;
-                case ModuleTypes.STT_CI_8000:
+                case ModuleTypes.SttCi8000:
                     Equipo_STT_CI_8000 L = (Equipo_STT_CI_8000)EquipoVirtual;
                     L.satInput.InitTuner = true;
                     L.satInput.InitTunerCopy = false;
                     EquipoVirtual = L;
                     break;
-                case ModuleTypes.STT_TWIN_8000:
+                case ModuleTypes.SttTwin8000:
                     Equipo_STT_TWIN_8000 M = (Equipo_STT_TWIN_8000)EquipoVirtual;
                     M.satInput.InitTuner = true;
                     M.satInput.InitTunerCopy = false;
                     EquipoVirtual = M;
                     break;
-                case ModuleTypes.STT_TWIN_CI_8000:
+                case ModuleTypes.SttTwinCi8000:
                     Equipo_STT_TWIN_CI_8000 N = (Equipo_STT_TWIN_CI_8000)EquipoVirtual;
                     N.satInput.InitTuner = true;
                     N.satInput.InitTunerCopy = false;
                     EquipoVirtual = N;
                     break;
-                case ModuleTypes.STT_TWIN_MS_8000:
+                case ModuleTypes.SttTwinMs8000:
                     Equipo_STT_TWIN_MS_8000 H = (Equipo_STT_TWIN_MS_8000)EquipoVirtual;
                     H.satInput.InitTuner = true;
                     H.satInput.InitTunerCopy = false;
                     EquipoVirtual = H;
                     break;
-                case ModuleTypes.FRANSAT_8000:
+                case ModuleTypes.Fransat8000:
                     Equipo_FRANSAT_8000 V = (Equipo_FRANSAT_8000)EquipoVirtual;
                     V.satInput.InitTuner = true;
                     V.satInput.InitTunerCopy = false;
                     EquipoVirtual = V;
                     break;
-                case ModuleTypes.FRANSAT_D_8000:
+                case ModuleTypes.FransatD8000:
                     Equipo_FRANSAT_D_8000 W = (Equipo_FRANSAT_D_8000)EquipoVirtual;
                     W.satInput.InitTuner = true;
                     W.satInput.InitTunerCopy = false;
@@ -343,37 +343,37 @@ namespace CabeceraUserControls
             // through unchanged to ProgramButtonClick.
             switch (moduleType)
             {
-                case ModuleTypes.FRANSAT_D_8000:
+                case ModuleTypes.FransatD8000:
                     Equipo_FRANSAT_D_8000 A = (Equipo_FRANSAT_D_8000)EquipoVirtual;
                     A.satInput.InitTuner2 = true;
                     A.satInput.InitTuner2Copy = false;
                     EquipoVirtual = A;
                     break;
-                case ModuleTypes.SCT_TWIN_8000:
+                case ModuleTypes.SctTwin8000:
                     Equipo_SCT_TWIN_8000 B = (Equipo_SCT_TWIN_8000)EquipoVirtual;
                     B.satInput.InitTuner2 = true;
                     B.satInput.InitTuner2Copy = false;
                     EquipoVirtual = B;
                     break;
-                case ModuleTypes.SCT_TWIN_CI_8000:
+                case ModuleTypes.SctTwinCi8000:
                     Equipo_SCT_TWIN_CI_8000 C = (Equipo_SCT_TWIN_CI_8000)EquipoVirtual;
                     C.satInput.InitTuner2 = true;
                     C.satInput.InitTuner2Copy = false;
                     EquipoVirtual = C;
                     break;
-                case ModuleTypes.STT_TWIN_8000:
+                case ModuleTypes.SttTwin8000:
                     Equipo_STT_TWIN_8000 D = (Equipo_STT_TWIN_8000)EquipoVirtual;
                     D.satInput.InitTuner2 = true;
                     D.satInput.InitTuner2Copy = false;
                     EquipoVirtual = D;
                     break;
-                case ModuleTypes.STT_TWIN_CI_8000:
+                case ModuleTypes.SttTwinCi8000:
                     Equipo_STT_TWIN_CI_8000 E = (Equipo_STT_TWIN_CI_8000)EquipoVirtual;
                     E.satInput.InitTuner2 = true;
                     E.satInput.InitTuner2Copy = false;
                     EquipoVirtual = E;
                     break;
-                case ModuleTypes.STT_TWIN_MS_8000:
+                case ModuleTypes.SttTwinMs8000:
                     Equipo_STT_TWIN_MS_8000 F = (Equipo_STT_TWIN_MS_8000)EquipoVirtual;
                     F.satInput.InitTuner2 = true;
                     F.satInput.InitTuner2Copy = false;
@@ -513,7 +513,7 @@ namespace CabeceraUserControls
 			if (tabPage == null)
 				return;
 
-			if (moduleType == ModuleTypes.FRANSAT_8000 || moduleType == ModuleTypes.FRANSAT_D_8000)
+			if (moduleType == ModuleTypes.Fransat8000 || moduleType == ModuleTypes.FransatD8000)
 			{
 				if (tabPage.Controls[0] is ucFransatMux)
 					programButton.Enabled = true;
@@ -547,21 +547,21 @@ namespace CabeceraUserControls
             bool cancel = false;
             switch (moduletype)
             {
-                case ModuleTypes.AGC_8000:
-                case ModuleTypes.AGC_H_8000:
-                case ModuleTypes.FRANSAT_D_8000:
-                case ModuleTypes.SCT_8000:
-                case ModuleTypes.SCT_CI_8000:
-                case ModuleTypes.SCT_TWIN_8000:
-                case ModuleTypes.SCT_TWIN_CI_8000:
-                case ModuleTypes.TCT_8000:
-                case ModuleTypes.TCT_CI_8000:
-                case ModuleTypes.TTT_8000:
-                case ModuleTypes.TTT_TWIN_8000:
-                case ModuleTypes.STT_8000:
-                case ModuleTypes.STT_TWIN_8000:
-                case ModuleTypes.STT_TWIN_CI_8000:
-                case ModuleTypes.STT_TWIN_MS_8000:
+                case ModuleTypes.Agc8000:
+                case ModuleTypes.AgcH8000:
+                case ModuleTypes.FransatD8000:
+                case ModuleTypes.Sct8000:
+                case ModuleTypes.SctCi8000:
+                case ModuleTypes.SctTwin8000:
+                case ModuleTypes.SctTwinCi8000:
+                case ModuleTypes.Tct8000:
+                case ModuleTypes.TctCi8000:
+                case ModuleTypes.Ttt8000:
+                case ModuleTypes.TttTwin8000:
+                case ModuleTypes.Stt8000:
+                case ModuleTypes.SttTwin8000:
+                case ModuleTypes.SttTwinCi8000:
+                case ModuleTypes.SttTwinMs8000:
                     // With a global NIT, LOCAL mode needs only TsId. Without one, NetworkName,
                     // NetworkId and TsId must all be set.
                     if (s23Control.GlobalNit)
@@ -579,10 +579,10 @@ namespace CabeceraUserControls
 						}
                     }
                     break;
-				case ModuleTypes.FRANSAT_8000:
-				case ModuleTypes.STT_CI_8000:
-				case ModuleTypes.TTT_CI_8000:
-				case ModuleTypes.TTT_TWIN_CI_8000:
+				case ModuleTypes.Fransat8000:
+				case ModuleTypes.SttCi8000:
+				case ModuleTypes.TttCi8000:
+				case ModuleTypes.TttTwinCi8000:
 					// Same rule as above, except that these modules also need OrigNetworkId, VrNit
 					// and VrSdt to be set.
 					if (s23Control.GlobalNit)

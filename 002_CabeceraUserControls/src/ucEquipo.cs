@@ -195,7 +195,7 @@ namespace CabeceraUserControls
 
             switch (moduleType)
             {
-                case ModuleTypes.S8401D:
+                case ModuleTypes.Acm8000:
                 {
                     tabControl.Controls.Add(GetS11RfOutputTab());
                     tabControl.Controls.Add(GetS15DvbcOutputTab());
@@ -205,8 +205,8 @@ namespace CabeceraUserControls
 
                     break;
                 }
-                case ModuleTypes.S8403RFast:
-                case ModuleTypes.S8403RyQ:
+                case ModuleTypes.Cif8000:
+                case ModuleTypes.CifTwin8000:
                 {
                     tabControl.Controls.Add(GetS11RfOutputTab());
                     tabControl.Controls.Add(GetS17RfInputTab());
@@ -214,13 +214,13 @@ namespace CabeceraUserControls
 
                     break;
                 }
-                // This model gets no tabs at all, so tabControl stays empty and every control
-                // lookup above returns null.
-                case ModuleTypes._8403CP4:
+                // Unknown modules get no tabs here; Initialize adds theirs with
+                // AddUnknownModuleTabs.
+                case ModuleTypes.Unknown:
                 {
                     break;
                 }
-                case ModuleTypes.S8403T:
+                case ModuleTypes.Dmt8000:
                 {
                     tabControl.Controls.Add(GetS11RfOutputTab());
                     tabControl.Controls.Add(GetS16DvbtOutputTab());
@@ -229,21 +229,21 @@ namespace CabeceraUserControls
                     tabControl.Controls.Add(GetS09UiStatusTab());
                     break;
                 }
-                case ModuleTypes.S8429:
-                case ModuleTypes._8429CP4:
+                case ModuleTypes.Ecu8000:
+                case ModuleTypes.Mcu8000:
                 {
                     tabControl.Controls.Add(GetS09UiStatusTab());
                     break;
                 }
-				case ModuleTypes.S8404SMK:
-				case ModuleTypes.S8404SMN:
+				case ModuleTypes.LpuEth8000:
+				case ModuleTypes.McuEth8000:
 				{
 					tabControl.Controls.Add(GetS29LanTab());
 					tabControl.Controls.Add(GetS09UiStatusTab());
 					break;
 				}
-                case ModuleTypes.S8406S:
-				case ModuleTypes.S8406STWIN:
+                case ModuleTypes.Fransat8000:
+				case ModuleTypes.FransatD8000:
                 {
                     tabControl.Controls.Add(GetS26FransatMuxTab());
                     tabControl.Controls.Add(GetS11RfOutputTab());
@@ -258,23 +258,23 @@ namespace CabeceraUserControls
                     tabControl.Controls.Add(GetS09UiStatusTab());
                     break;
                 }
-                case ModuleTypes.S8407:
+                case ModuleTypes.IsoTwin8000:
                 {
                     tabControl.Controls.Add(GetS11RfOutputTab());
                     tabControl.Controls.Add(GetS09UiStatusTab());
                     break;
                 }
-                case ModuleTypes.S8411:
-				case ModuleTypes.S8413:
+                case ModuleTypes.SacEqOl8000:
+				case ModuleTypes.ShaEqOl8000:
 				{
                     tabControl.Controls.Add(GetS24AmplifierTab());
                     tabControl.Controls.Add(GetS09UiStatusTab());
                     break;
                 }
-				case ModuleTypes.S8408S:
-				case ModuleTypes.S8412:
-				case ModuleTypes.S8414S:
-				case ModuleTypes.S8416STWIN:
+				case ModuleTypes.Sct8000:
+				case ModuleTypes.SctCi8000:
+				case ModuleTypes.SctTwin8000:
+				case ModuleTypes.SctTwinCi8000:
 				{
 					tabControl.Controls.Add(GetS11RfOutputTab());
 					tabControl.Controls.Add(GetS15DvbcOutputTab());
@@ -286,7 +286,7 @@ namespace CabeceraUserControls
 					tabControl.Controls.Add(GetS09UiStatusTab());
 					break;
 				}
-				case ModuleTypes.S8415:
+				case ModuleTypes.SctNit8000:
                 {
                     tabControl.Controls.Add(GetS11RfOutputTab());
                     tabControl.Controls.Add(GetS15DvbcOutputTab());
@@ -295,11 +295,11 @@ namespace CabeceraUserControls
                     tabControl.Controls.Add(GetS09UiStatusTab());
                     break;
                 }
-                case ModuleTypes._8418:
-                case ModuleTypes._8418TS:
-                case ModuleTypes._8418TT:
+                case ModuleTypes.Sdm8000:
+                case ModuleTypes.SdmCi8000:
+                case ModuleTypes.SdmMg8000:
                 {
-                    // The 8418 base models show Standard first and take satellite input with their
+                    // The SDM models show Standard first and take satellite input with their
                     // own services tab, not S21.
                     tabControl.Controls.Add(GetS10StandardTab());
                     tabControl.Controls.Add(GetS11RfOutputTab());
@@ -309,14 +309,14 @@ namespace CabeceraUserControls
                     tabControl.Controls.Add(GetS09UiStatusTab());
                     break;
                 }
-                case ModuleTypes._8418TSI:
-                case ModuleTypes._8418TTI:
-                case ModuleTypes._8418TQI:
-                case ModuleTypes._8418TI:
-                case ModuleTypes._8418TXI:
-                case ModuleTypes._8418TLI:
-                case ModuleTypes._8418TR:
-                case ModuleTypes._8418TRI:
+                case ModuleTypes.Sm8000:
+                case ModuleTypes.SmSt8000:
+                case ModuleTypes.SmSg8000:
+                case ModuleTypes.SmSgSt8000:
+                case ModuleTypes.SmSgW8000:
+                case ModuleTypes.SmTwin8000:
+                case ModuleTypes.SmTwinSt8000:
+                case ModuleTypes.SmTwinW8000:
                 {
                     // These models have no input or services tab. Only Standard, RF output,
                     // video/audio and status are shown.
@@ -326,27 +326,27 @@ namespace CabeceraUserControls
                     tabControl.Controls.Add(GetS09UiStatusTab());
                     break;
                 }
-                case ModuleTypes.S8418M:
-                case ModuleTypes.S8418ES_F:
-                case ModuleTypes.S8418ES_P:
-                case ModuleTypes.S8418ES_A:
-                case ModuleTypes.S8418ES_S:
+                case ModuleTypes.SttTwinCi8000:
+                case ModuleTypes.Stt8000:
+                case ModuleTypes.SttCi8000:
+                case ModuleTypes.SttTwin8000:
+                case ModuleTypes.SttTwinMs8000:
                 {
                     tabControl.Controls.Add(GetS11RfOutputTab());
                     tabControl.Controls.Add(GetS16DvbtOutputTab());
                     tabControl.Controls.Add(GetS27LnbTab());
                     tabControl.Controls.Add(GetS19SatInputTab());
                     if (ModuleBase.IsTwinModule(moduleType)) tabControl.Controls.Add(GetS21OutputServicesTwinTab()); else tabControl.Controls.Add(GetS21OutputServicesSingleTab());
-                    // Among these models only S8418M gets PID filtering. The CAM tab is added only
+                    // Among these models only SttTwinCi8000 gets PID filtering. The CAM tab is added only
                     // when the model has a common interface.
-                    if (moduleType == ModuleTypes.S8418M) tabControl.Controls.Add(GetS14PidFilteringTab());
+                    if (moduleType == ModuleTypes.SttTwinCi8000) tabControl.Controls.Add(GetS14PidFilteringTab());
                     tabControl.Controls.Add(GetS23PsiEditTab());
                     if (ModuleBase.HasCommonInterface(moduleType)) tabControl.Controls.Add(GetS25CamTab());
                     tabControl.Controls.Add(GetS09UiStatusTab());
                     break;
                 }
-                case ModuleTypes.S8418TD:
-                case ModuleTypes.S8418TDS:
+                case ModuleTypes.Tct8000:
+                case ModuleTypes.TctCi8000:
                 {
                     tabControl.Controls.Add(GetS11RfOutputTab());
                     tabControl.Controls.Add(GetS15DvbcOutputTab());
@@ -357,8 +357,8 @@ namespace CabeceraUserControls
                     tabControl.Controls.Add(GetS09UiStatusTab());
                     break;
                 }
-                case ModuleTypes.S8418TSTWIN:
-                case ModuleTypes._8418TTTWIN:
+                case ModuleTypes.Tdm8000:
+                case ModuleTypes.TdmCi8000:
                 {
                     tabControl.Controls.Add(GetS10StandardTab());
                     tabControl.Controls.Add(GetS11RfOutputTab());
@@ -368,10 +368,10 @@ namespace CabeceraUserControls
                     tabControl.Controls.Add(GetS09UiStatusTab());
                     break;
                 }
-                case ModuleTypes.S8418TTWIN:
-                case ModuleTypes.S8418MTWIN:
-                case ModuleTypes.S8418ETWIN:
-                case ModuleTypes.S8418TDSTWIN:
+                case ModuleTypes.Ttt8000:
+                case ModuleTypes.TttTwinCi8000:
+                case ModuleTypes.TttCi8000:
+                case ModuleTypes.TttTwin8000:
                 {
                     // In this group the DVB-T input tab comes first, ahead of RF output, unlike
                     // the other groups. Keep this order if tabs are reordered.
@@ -379,8 +379,8 @@ namespace CabeceraUserControls
                     tabControl.Controls.Add(GetS11RfOutputTab());
                     tabControl.Controls.Add(GetS16DvbtOutputTab());
                     if (ModuleBase.IsTwinModule(moduleType)) tabControl.Controls.Add(GetS21OutputServicesTwinTab()); else tabControl.Controls.Add(GetS21OutputServicesSingleTab());
-                    // Only S8418MTWIN in this group shows PID filtering.
-                    if (moduleType == ModuleTypes.S8418MTWIN) tabControl.Controls.Add(GetS14PidFilteringTab());
+                    // Only TttTwinCi8000 in this group shows PID filtering.
+                    if (moduleType == ModuleTypes.TttTwinCi8000) tabControl.Controls.Add(GetS14PidFilteringTab());
                     tabControl.Controls.Add(GetS23PsiEditTab());
                     if (ModuleBase.HasCommonInterface(moduleType)) tabControl.Controls.Add(GetS25CamTab());
                     tabControl.Controls.Add(GetS09UiStatusTab());
@@ -460,7 +460,7 @@ namespace CabeceraUserControls
 
             // Only these three models subscribe to UpdateUcfCommanded. For the other models the
             // status control's UCF update request reaches no handler here.
-            if (moduleType == ModuleTypes.S8404SMK || moduleType == ModuleTypes._8429CP4 || moduleType == ModuleTypes.S8404SMN) control.UpdateUcfCommanded += new Action(StatusControlUpdateUcfCommanded);
+            if (moduleType == ModuleTypes.LpuEth8000 || moduleType == ModuleTypes.Mcu8000 || moduleType == ModuleTypes.McuEth8000) control.UpdateUcfCommanded += new Action(StatusControlUpdateUcfCommanded);
 
             TabPage tabPage = new TabPage();
             tabPage.Controls.Add(control);

@@ -94,14 +94,14 @@ namespace CabeceraUserControls
 
         public void LoadModule(ModuleTypes moduleType)
         {
-            // Only Sps8070 is handled; any other type leaves the control unchanged. Frame and
+            // Only Sps8000 is handled; any other type leaves the control unchanged. Frame and
             // Position of -1 can never equal a byte, so UpdateLed never repaints this module, and
             // its lamp is hidden.
-            if (moduleType == ModuleTypes.Sps8070)
+            if (moduleType == ModuleTypes.Sps8000)
             {
                 Position = -1;
                 Frame = -1;
-                ModuleType = ModuleTypes.Sps8070;
+                ModuleType = ModuleTypes.Sps8000;
                 this.ledPictureBox.Visible = false;
             }
         }
@@ -176,64 +176,64 @@ namespace CabeceraUserControls
         {
             switch (tipoEquipo)
             {
-                case ModuleTypes.Acm8065: return ImageManager.Acm8000;
+                case ModuleTypes.Acm8000: return ImageManager.Acm8000;
 
                 case ModuleTypes.Cif8000: return ImageManager.Cif8000;
                 case ModuleTypes.CifTwin8000: return ImageManager.CifTwin8000;
 
-                case ModuleTypes.Dmt8070: return ImageManager.Dmt8000;
+                case ModuleTypes.Dmt8000: return ImageManager.Dmt8000;
 
-                case ModuleTypes.Ecu8070: return ImageManager.Ecu8000;
+                case ModuleTypes.Ecu8000: return ImageManager.Ecu8000;
 
-                case ModuleTypes.Fransat8070: return ImageManager.Fransat8000;
-                case ModuleTypes.FransatD8070: return ImageManager.FransatD8000;
+                case ModuleTypes.Fransat8000: return ImageManager.Fransat8000;
+                case ModuleTypes.FransatD8000: return ImageManager.FransatD8000;
 
-                case ModuleTypes.LpuEth8070: return ImageManager.LpuEth8000;
+                case ModuleTypes.LpuEth8000: return ImageManager.LpuEth8000;
 
-                case ModuleTypes.Mcu8070: return ImageManager.Mcu8000;
-                case ModuleTypes.McuEth8070: return ImageManager.McuEth8000;
+                case ModuleTypes.Mcu8000: return ImageManager.Mcu8000;
+                case ModuleTypes.McuEth8000: return ImageManager.McuEth8000;
 
-                case ModuleTypes.SacEqOl8070: return ImageManager.SacEqOl8000;
+                case ModuleTypes.SacEqOl8000: return ImageManager.SacEqOl8000;
 
-                case ModuleTypes.Sct8070: return ImageManager.Sct8000;
-                case ModuleTypes.SctCi8070: return ImageManager.SctCi8000;
-                case ModuleTypes.SctIsa8070: return ImageManager.SctNit8000;
-                case ModuleTypes.SctTwin8070: return ImageManager.SctTwin8000;
-                case ModuleTypes.SctTwinCi8070: return ImageManager.SctTwinCi8000;
+                case ModuleTypes.Sct8000: return ImageManager.Sct8000;
+                case ModuleTypes.SctCi8000: return ImageManager.SctCi8000;
+                case ModuleTypes.SctNit8000: return ImageManager.SctNit8000;
+                case ModuleTypes.SctTwin8000: return ImageManager.SctTwin8000;
+                case ModuleTypes.SctTwinCi8000: return ImageManager.SctTwinCi8000;
 
                 case ModuleTypes.Sdm8alt8070:
-                case ModuleTypes.Sdm8070:
+                case ModuleTypes.Sdm8000:
                 case ModuleTypes.Sdm8Plat8070: return ImageManager.Sdm8000;
 
-                case ModuleTypes.ShaEqOl8070: return ImageManager.ShaEqOl8000;
+                case ModuleTypes.ShaEqOl8000: return ImageManager.ShaEqOl8000;
 
-                case ModuleTypes.Sm8070:
+                case ModuleTypes.Sm8000:
                 case ModuleTypes.SmIsa8070:
                 case ModuleTypes.SmIsaP8070: return ImageManager.Sm8000;
                 case ModuleTypes.SmP8070:
                 case ModuleTypes.SmIsaPCss8070: return ImageManager.SmSt8000;
-                case ModuleTypes.SmTwin8070: return ImageManager.SmTwin8000;
+                case ModuleTypes.SmTwin8000: return ImageManager.SmTwin8000;
                 case ModuleTypes.SmTwinP8070: return ImageManager.SmTwinSt8000;
                 case ModuleTypes.SmTwinWCss8070: return ImageManager.SmTwinW8000;
 
-                case ModuleTypes.Sps8070: return ImageManager.Sps8000;
+                case ModuleTypes.Sps8000: return ImageManager.Sps8000;
 
-                case ModuleTypes.Stt8070: return ImageManager.Stt8000;
-                case ModuleTypes.SttCi8070: return ImageManager.SttCi8000;
-                case ModuleTypes.SttTwin8070: return ImageManager.SttTwin8000;
-                case ModuleTypes.SttTwinCi8070: return ImageManager.SttTwinCi8000;
-                case ModuleTypes.SttTwinMs8070: return ImageManager.SttTwinMs8000;
+                case ModuleTypes.Stt8000: return ImageManager.Stt8000;
+                case ModuleTypes.SttCi8000: return ImageManager.SttCi8000;
+                case ModuleTypes.SttTwin8000: return ImageManager.SttTwin8000;
+                case ModuleTypes.SttTwinCi8000: return ImageManager.SttTwinCi8000;
+                case ModuleTypes.SttTwinMs8000: return ImageManager.SttTwinMs8000;
 
-                case ModuleTypes.Tct8070: return ImageManager.Tct8000;
-                case ModuleTypes.TctCi8070: return ImageManager.TctCi8000;
+                case ModuleTypes.Tct8000: return ImageManager.Tct8000;
+                case ModuleTypes.TctCi8000: return ImageManager.TctCi8000;
 
-                case ModuleTypes.Tdm8070:
+                case ModuleTypes.Tdm8000:
                 case ModuleTypes.Tdm8Plat8070: return ImageManager.Tdm8000;
 
-                case ModuleTypes.Ttt8070: return ImageManager.Ttt8000;
-                case ModuleTypes.TttCi8070: return ImageManager.TttCi8000;
-                case ModuleTypes.TttTwin8070: return ImageManager.TttTwin8000;
-                case ModuleTypes.TttTwinCi8070: return ImageManager.TttTwinCi8000;
+                case ModuleTypes.Ttt8000: return ImageManager.Ttt8000;
+                case ModuleTypes.TttCi8000: return ImageManager.TttCi8000;
+                case ModuleTypes.TttTwin8000: return ImageManager.TttTwin8000;
+                case ModuleTypes.TttTwinCi8000: return ImageManager.TttTwinCi8000;
 
                 default:
                     return ImageManager.UnknownModule;
@@ -270,7 +270,7 @@ namespace CabeceraUserControls
             newModule.ControlSize = this.ControlSize;
             newModule.ModulePressed = this.ModulePressed;
             newModule.SetLedStatus(this.leds);
-            // Copied after SetLedStatus, so the lamp of an Sps8070 stays hidden.
+            // Copied after SetLedStatus, so the lamp of an Sps8000 stays hidden.
             newModule.ledPictureBox.Visible = this.ledPictureBox.Visible;
 
             return newModule;

@@ -93,7 +93,7 @@ namespace CabeceraUserControls {
                         case ValueTypes.Text:
                             AddTextControl(p, yAxisLocation);
                             break;
-                        case ValueTypes.TextList:
+                        case ValueTypes.List:
                             AddTextListControl(p, yAxisLocation);
                             break;
                         case ValueTypes.Integer:
@@ -348,7 +348,7 @@ namespace CabeceraUserControls {
                     case ValueTypes.Text:
                         changesInParameters = ChangesInText((ucpgTexto)this.Controls[parameterNumber], parameters[parameterNumber]);
                         break;
-                    case ValueTypes.TextList:
+                    case ValueTypes.List:
                         changesInParameters = ChangesInTextList((ucpgListaTexto)this.Controls[parameterNumber], parameters[parameterNumber]);
                         break;
                     case ValueTypes.ParameterGroup:
@@ -384,7 +384,7 @@ namespace CabeceraUserControls {
                         case ValueTypes.Text:
                             parameters[i].TextValue = ((ucpgTexto)this.Controls[i]).Text;
                             break;
-                        case ValueTypes.TextList:
+                        case ValueTypes.List:
                             parameters[i].TextValue = ((ucpgListaTexto)this.Controls[i]).Text;
                             break;
                     }
@@ -463,7 +463,7 @@ namespace CabeceraUserControls {
                                 if (ChangesInText((ucpgTexto)this.Controls[parameterNumber], parameters[parameterNumber]))
                                     byteBuffer.Append(TextToXmlBytes((ucpgTexto)this.Controls[parameterNumber], parameters[parameterNumber]));
                                 break;
-                            case ValueTypes.TextList:
+                            case ValueTypes.List:
                                 if (ChangesInTextList((ucpgListaTexto)this.Controls[parameterNumber], parameters[parameterNumber]))
                                     byteBuffer.Append(TextListToXmlBytes((ucpgListaTexto)this.Controls[parameterNumber], parameters[parameterNumber]));
                                 break;

@@ -791,7 +791,7 @@ namespace CabeceraUserControls
 			this.input2GroupBox = new System.Windows.Forms.GroupBox();
 			this.outputMuxBwTextBox = new System.Windows.Forms.Label();
 			this.outputMuxBw2TextBox = new System.Windows.Forms.Label();
-			this.outputMuxBwChart = new CabeceraUserControls.ucGraficoLineal();
+			this.outputMuxBwChart = new global::CabeceraUserControls.ucGraficoLineal();
 			this.input1GroupBox.SuspendLayout();
 			this.input2GroupBox.SuspendLayout();
 			this.SuspendLayout();

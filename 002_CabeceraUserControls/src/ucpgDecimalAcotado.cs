@@ -676,7 +676,7 @@ namespace CabeceraUserControls
         /// <summary>
         /// Guarda o obtiene el tipo de parametro.
         /// </summary>
-        ParameterTypes parameterType = ParameterTypes.NKRead;
+        ParameterTypes parameterType = ParameterTypes.IO;
         public ParameterTypes ParameterType
         {
             get
@@ -688,7 +688,7 @@ namespace CabeceraUserControls
                 parameterType = value;
                 // Only KOnlyRead locks the control. TabStop is cleared as well, so tabbing skips
                 // the read-only box.
-                Boolean boolValue = (parameterType == ParameterTypes.KOnlyRead);
+                Boolean boolValue = (parameterType == ParameterTypes.O);
 
                 textBox.ReadOnly = boolValue;
                 textBox.TabStop = !boolValue;

@@ -37,7 +37,7 @@ namespace CabeceraUserControls
 
         private int value = 0;
 
-        private ParameterTypes parameterType = ParameterTypes.Read_Write;
+        private ParameterTypes parameterType = ParameterTypes.IO;
         public ParameterTypes ParameterType
         {
             get { return parameterType; }
@@ -45,7 +45,7 @@ namespace CabeceraUserControls
             {
                 parameterType = value;
 
-                bool readonlyType = (parameterType == ParameterTypes.ReadOnly);
+                bool readonlyType = (parameterType == ParameterTypes.O);
 
                 textBox.ReadOnly = readonlyType;
                 textBox.TabStop = !readonlyType;

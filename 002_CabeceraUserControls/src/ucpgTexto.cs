@@ -41,7 +41,7 @@ namespace CabeceraUserControls
                 parameterType = value;
                 // Only S30ParameterConstant locks the box and removes it from the tab order.
                 // Setting any other type makes it editable and tabbable again.
-                bool readOnly = (parameterType == ParameterTypes.S30ParameterConstant);
+                bool readOnly = (parameterType == ParameterTypes.O);
                 textBox.ReadOnly = readOnly;
                 textBox.TabStop = !readOnly;
             }
@@ -63,7 +63,7 @@ namespace CabeceraUserControls
         /// The default is a user parameter type, so the box stays editable until ParameterType is
         /// set.
         /// </summary>
-        private ParameterTypes parameterType = ParameterTypes.P90UserParameterRecalculated;
+        private ParameterTypes parameterType = ParameterTypes.IO;
 
         public event Action ValueChanged;
 

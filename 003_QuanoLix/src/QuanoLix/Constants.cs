@@ -54,7 +54,10 @@ namespace QuanoLix
             Cam = 0x02000000,
             Fransat = 0x04000000,
             Lnb = 0x08000000,
-            Lan = 0x20000000
+            Lan = 0x20000000,
+            ComPar,
+            ComOut4,
+            ComOut9
         };
 
         public enum ERROR_READ_LOG

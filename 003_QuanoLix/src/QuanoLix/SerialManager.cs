@@ -1688,7 +1688,10 @@ namespace QuanoLix
             /// </summary>
             OCUPADO,
             LIBRE,
-            SINCRONIZANDO
+            SINCRONIZANDO,
+            SinComunicacion,
+            DESHABILITADO,
+            Error
         }
         #endregion
     }

@@ -5,7 +5,7 @@ namespace QuanoLix.Classes
     public static class ImageHelper
     {
         // https://www.codeproject.com/Questions/129350/How-do-i-check-if-two-2d-images-are-equal
-        public static bool ImagesAreEquals(Bitmap image1, Bitmap image2)
+        public static bool ImagesAreEquals(this Bitmap image1, Bitmap image2)
         {
             if ((image1.Height != image2.Height) || (image1.Width != image2.Width))
                 return false;

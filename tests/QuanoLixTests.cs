@@ -1,0 +1,77 @@
+using System;
+using System.IO;
+using System.Net;
+using System.Net.Sockets;
+using System.Text;
+using System.Threading;
+using System.Threading.Tasks;
+using CabeceraClases;
+using QuanoLix;
+using QuanoLix.Classes;
+using Xunit;
+
+namespace VisualizadorCabecera.Tests
+{
+    public class QuanoLixTests
+    {
+        [Fact]
+        public async Task AsyncTcpClientReassemblesASplitFrameAndDeliversAnAtReply()
+        {
+            TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
+            listener.Start();
+            try
+            {
+                AsyncTcpClient cliente = new AsyncTcpClient();
+                DataFrame trama = null;
+                string respuestaAT = null;
+                ManualResetEventSlim tramaRecibida = new ManualResetEventSlim(), atRecibido = new ManualResetEventSlim();
+                cliente.DataFrameArrived += (s, t) => { trama = t; tramaRecibida.Set(); };
+                cliente.CommandoATRecibidoEvent += (s, t) => { respuestaAT = t; atRecibido.Set(); };
+
+                Task<TcpClient> aceptar = listener.AcceptTcpClientAsync();
+                await cliente.Connect("127.0.0.1", ((IPEndPoint)listener.LocalEndpoint).Port);
+                NetworkStream servidor = (await aceptar).GetStream();
+
+                byte[] bytes = new DataFrame(DataFrame.NodeTypes.Mcu, DataFrame.NodeTypes.Pc, (byte)COMANDOS.PRESENTACION_SERIE, 3, new byte[] { 0x04, 0x01, 0x07 }).ToByteArray();
+                servidor.Write(bytes, 0, 8);
+                Thread.Sleep(100);
+                servidor.Write(bytes, 8, bytes.Length - 8);
+                Assert.True(tramaRecibida.Wait(5000));
+                Assert.Equal((byte)COMANDOS.PRESENTACION_SERIE, trama.Command);
+                Assert.Equal(new byte[] { 0x04, 0x01, 0x07 }, new[] { trama.Data[0], trama.Data[1], trama.Data[2] });
+
+                byte[] at = Encoding.ASCII.GetBytes("<MTXTUNNELR>AT+CGSN\r\n356938035643809\r\n\r\nOK\r\n</MTXTUNNELR>");
+                servidor.Write(at, 0, at.Length);
+                Assert.True(atRecibido.Wait(5000));
+                Assert.Contains("356938035643809", respuestaAT);
+                cliente.Dispose();
+            }
+            finally
+            {
+                listener.Stop();
+            }
+        }
+
+        private static ModuleBase Modulo(string direccion, string nombre)
+        {
+            string texto = "<s>\r0\rCFG\rADDRESS: " + direccion + "\rFRAME: 1\rPOSICION: 4\rUCF KEYS: NO\r" + nombre + "\rHW 1.0\rFW 1.0\r</s>\r</m>\r";
+            return ModuleBase.Parse(new ByteStreamReader(new MemoryStream(Encoding.UTF8.GetBytes(texto))), true);
+        }
+
+        [Fact]
+        public void UnknownModuleNameGivesUnknownTypeAndTheUnknownModel()
+        {
+            ModuleBase modulo = Modulo("1.4", "XYZ 9000");
+
+            Assert.Equal(ModuleTypes.Unknown, modulo.Cfg.ModuleType);
+            Assert.Equal(4, modulo.Cfg.PositionNumber);
+            Assert.IsType<Equipo_Desconocido>(EquipoVirtual.ObtenerEquipoVirtual(modulo));
+        }
+
+        [Fact]
+        public void AddressWithoutDotMakesParseReturnNull()
+        {
+            Assert.Null(Modulo("14", "TTT 8000"));
+        }
+    }
+}
