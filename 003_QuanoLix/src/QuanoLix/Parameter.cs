@@ -1340,7 +1340,7 @@ namespace QuanoLix
         /// <param name="type"></param>
         /// <param name="value"></param>
         /// <returns></returns>
-        public static Parameter GetTextParameter(int number, string name, ParameterTypes type, string value)
+        public static Parameter GetTextParameter(int number, string name, ParameterTypes type, string value = "")
         {
             Parameter param = new Parameter();
             param.Number = number;
