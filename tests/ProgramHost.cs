@@ -71,6 +71,13 @@ namespace VisualizadorCabecera.Tests
             return (T)main.Invoke(f, main);
         }
 
+        /// <summary>Runs f on the UI thread with a serializable argument (lambdas cannot capture locals).</summary>
+        public T Run<A, T>(Func<FormPrincipal, A, T> f, A arg)
+        {
+            FormPrincipal main = Main;
+            return (T)main.Invoke(f, main, arg);
+        }
+
         /// <summary>Starts f on the UI thread without waiting (for steps that open a modal dialog).</summary>
         public void Post(Action<FormPrincipal> f)
         {

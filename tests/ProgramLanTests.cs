@@ -1,6 +1,8 @@
 using System;
+using System.IO;
 using System.Linq;
 using System.Windows.Forms;
+using CabeceraUserControls;
 using Xunit;
 
 namespace VisualizadorCabecera.Tests
@@ -15,23 +17,109 @@ namespace VisualizadorCabecera.Tests
             return HeadendStub.Program.Iniciar(20014, 50100, AppDomain.CurrentDomain.BaseDirectory);
         }
 
+        private static TreeView Arbol(FormPrincipal m) => (TreeView)Driver.Field(m, "ucTreeView1");
+
         /// <summary>Module nodes of the tree as "F.P name".</summary>
         private static string[] Nodos(FormPrincipal m)
         {
-            TreeView arbol = (TreeView)Driver.Field(m, "ucTreeView1");
-            return arbol.Nodes.Cast<TreeNode>().SelectMany(n => n.Nodes.Cast<TreeNode>()).SelectMany(n => n.Nodes.Cast<TreeNode>()).Select(n => n.Text).ToArray();
+            return Arbol(m).Nodes.Cast<TreeNode>().SelectMany(n => n.Nodes.Cast<TreeNode>()).SelectMany(n => n.Nodes.Cast<TreeNode>()).Select(n => n.Text).ToArray();
+        }
+
+        /// <summary>Module images the panel shows, as "frame.position".</summary>
+        private static string[] ImagenesPanel(FormPrincipal m)
+        {
+            return Descendientes((Control)Driver.Field(m, "ucPanel1")).OfType<ucImagenEquipo>().Select(i => i.Frame + "." + i.Position).ToArray();
+        }
+
+        private static Control[] Descendientes(Control c)
+        {
+            return c.Controls.Cast<Control>().SelectMany(h => new[] { h }.Concat(Descendientes(h))).ToArray();
+        }
+
+        /// <summary>Clicks the label picture of a module image of the panel, as the user does.</summary>
+        private static bool PulsarEnPanel(FormPrincipal m, int frame, int posicion)
+        {
+            ucImagenEquipo imagen = Descendientes((Control)Driver.Field(m, "ucPanel1")).OfType<ucImagenEquipo>().First(i => i.Frame == frame && i.Position == posicion);
+            Driver.Call(Driver.Field(imagen, "labelPictureBox"), "OnClick", EventArgs.Empty);
+            return true;
+        }
+
+        /// <summary>Selects the frame node of frame 1 (nivel 1) or a module node by its "F.P" start (nivel 2).</summary>
+        private static bool SeleccionarEnArbol(FormPrincipal m, int nivel, string prefijo)
+        {
+            TreeNode[] nodos = Arbol(m).Nodes.Cast<TreeNode>().SelectMany(n => n.Nodes.Cast<TreeNode>()).ToArray();
+            Arbol(m).SelectedNode = nivel == 1 ? nodos[0] : nodos.SelectMany(n => n.Nodes.Cast<TreeNode>()).First(n => n.Text.StartsWith(prefijo));
+            return true;
+        }
+
+        private static ucEquipo Equipo(FormPrincipal m) => (ucEquipo)Driver.Field(m, "ucEquipo1");
+
+        private static ucRFOutput SalidaRF(FormPrincipal m)
+        {
+            ucEquipo equipo = Equipo(m);
+            return equipo != null && equipo.Visible ? Descendientes(equipo).OfType<ucRFOutput>().FirstOrDefault() : null;
+        }
+
+        private static bool CambiarNivelDeSalida(FormPrincipal m, decimal nivel)
+        {
+            ((NumericUpDown)Driver.Field(SalidaRF(m), "outLevelDbuvNumericUpDown")).Value = nivel;
+            return true;
+        }
+
+        private static string Diag(FormPrincipal m)
+        {
+            ucEquipo e = Equipo(m);
+            return "sel=" + Arbol(m).SelectedNode?.Text + " eq=" + (e == null ? "null" : e.Visible + " tabs=" + string.Join(",", ((TabControl)Driver.Field(e, "tabControl")).TabPages.Cast<TabPage>().Select(t => t.Text + ":" + string.Join("/", t.Controls.Cast<Control>().Select(c => c.GetType().Name)))))
+                + " forms=" + string.Join(",", Application.OpenForms.Cast<Form>().Select(f => f.GetType().Name + ":" + f.Text)) + " info=" + ((Control)Driver.Field(m, "tbInfo")).Text
+                + " estado=" + ((ToolStripItem)Driver.Field(m, "toolStripStatusLabelMensaje")).Text;
         }
 
         [Fact]
-        public void ConnectOverTheLanListsTheModules()
+        public void ConnectOverTheLanListsTheModulesRefreshesAndDisconnects()
         {
             using (IniciarStub())
             using (ProgramHost programa = new ProgramHost())
             {
                 programa.Driver.Click("tsbtConectar");
                 programa.Driver.WaitFor(m => Nodos(m).Length == 4, 30000, "the tree did not list the four modules");
-                string[] nodos = programa.Driver.Run(m => Nodos(m));
-                Assert.Contains(nodos, n => n.Contains("TTT"));
+                Assert.Contains(programa.Driver.Run(m => Nodos(m)), n => n.Contains("TTT"));
+                Assert.Equal(new[] { "1.1", "1.3", "1.5", "2.2" }, programa.Driver.Run(m => ImagenesPanel(m)).OrderBy(x => x).ToArray());
+
+                programa.Driver.Run(m => Arbol(m).Nodes[0].Tag = "antes");
+                programa.Driver.Click("tsbtRefrescar");
+                programa.Driver.WaitFor(m => Nodos(m).Length == 4 && Arbol(m).Nodes[0].Tag == null, 30000, "Refrescar did not present the headend again");
+
+                programa.Driver.Click("tsbtDesconectar");
+                programa.Driver.WaitFor(m => Arbol(m).Nodes.Count == 0 && ((ToolStripButton)Driver.Field(m, "tsbtConectar")).Enabled, 30000, "Desconectar did not clear the tree");
+            }
+        }
+
+        [Fact]
+        public void AModuleClickedInThePanelIsReadProgrammedAndReadBack()
+        {
+            using (IniciarStub())
+            using (ProgramHost programa = new ProgramHost())
+            {
+                programa.Driver.Click("tsbtConectar");
+                programa.Driver.WaitFor(m => Nodos(m).Length == 4, 30000, "the tree did not list the four modules");
+                programa.Driver.Run(m => PulsarEnPanel(m, 1, 3));
+                programa.Driver.WaitFor(m => ImagenesPanel(m).Length < 4, 10000, "the panel did not show the frame");
+                programa.Driver.Run(m => PulsarEnPanel(m, 1, 3));
+                try { programa.Driver.WaitFor(m => SalidaRF(m) != null, 10000, "ucEquipo did not show the TTT's tabs"); }
+                catch (TimeoutException) { throw new Exception(programa.Driver.Run(m => Diag(m))); }
+                Assert.Equal(474.000f, programa.Driver.Run(m => SalidaRF(m).OutFreqMhz));
+                Assert.Equal(80.000f, programa.Driver.Run(m => SalidaRF(m).OutLevelDbuv));
+
+                programa.Driver.Run(m => CambiarNivelDeSalida(m, 85.5m));
+                Assert.True(programa.Driver.Run(m => ((Button)Driver.Field(Equipo(m), "programButton")).Enabled));
+                programa.Driver.Post(m => Driver.PerformClick(Driver.Field(Equipo(m), "programButton")));
+                programa.Driver.WaitFor(m => !((Button)Driver.Field(Equipo(m), "programButton")).Enabled, 30000, "Programar did not finish");
+
+                programa.Driver.Run(m => SeleccionarEnArbol(m, 1, null));
+                Assert.Null(programa.Driver.Run(m => SalidaRF(m)?.Name));
+                programa.Driver.Run(m => SeleccionarEnArbol(m, 2, "1.3"));
+                programa.Driver.WaitFor(m => SalidaRF(m) != null, 30000, "the TTT was not read again");
+                Assert.Equal(85.5f, programa.Driver.Run(m => SalidaRF(m).OutLevelDbuv));
             }
         }
     }

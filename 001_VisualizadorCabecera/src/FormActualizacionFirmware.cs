@@ -229,9 +229,9 @@ namespace VisualizadorCabecera
             bool correcto;
             try
             {
-                correcto = formPrincipal.ChequearCabeceraFirmware(fichero, out tipoFW, out versionPrincipal, out versionSecundaria);
+                correcto = formPrincipal.chequearCabecera(fichero, out tipoFW, out versionPrincipal, out versionSecundaria);
                 if (correcto)
-                    firmware = formPrincipal.LeerFicheroFirmware(fichero);
+                    firmware = formPrincipal.fileToByteArray(fichero);
             }
             catch (Exception)
             {

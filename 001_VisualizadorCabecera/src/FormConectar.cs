@@ -455,7 +455,7 @@ namespace VisualizadorCabecera
             // 
             // btAceptarLogin
             // 
-            this.btAceptarLogin.DialogResult = System.Windows.Forms.DialogResult.Cancel;
+            this.btAceptarLogin.DialogResult = System.Windows.Forms.DialogResult.None; // Cancel closed the dialog under Mono (its FormClosing comes with UserClosing, not None)
             this.btAceptarLogin.Image = global::VisualizadorCabecera.Properties.Resources.OK;
             this.btAceptarLogin.Location = new System.Drawing.Point(182, 221);
             this.btAceptarLogin.Name = "btAceptarLogin";

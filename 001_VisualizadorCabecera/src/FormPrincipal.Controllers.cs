@@ -325,7 +325,7 @@ namespace VisualizadorCabecera
         /// <param name="v1">Codigo de la version principal</param>
         /// <param name="v2">Codigo de la version secundaria</param>
         /// <returns></returns>
-        private bool chequearCabecera(string firmware, out byte tfw, out byte v1, out int v2)
+        internal bool chequearCabecera(string firmware, out byte tfw, out byte v1, out int v2)
         {
             string name;
             string version = "";
@@ -406,7 +406,7 @@ namespace VisualizadorCabecera
         /// </summary>
         /// <param name="path">Ruta del fichero</param>
         /// <returns>Contenido del fichero (sin cabecera) como array de bytes</returns>
-        private byte[] fileToByteArray(string path)
+        internal byte[] fileToByteArray(string path)
         {
             FileStream fs = new System.IO.FileStream(path, FileMode.Open, FileAccess.Read);
             BinaryReader br = new BinaryReader(fs);

@@ -30,8 +30,6 @@ namespace CabeceraUserControls
             // 
             // tabControl
             // 
-            this.tabControl.Controls.Add(this.tabPage1);
-            this.tabControl.Controls.Add(this.tabPage2);
             this.tabControl.Location = new System.Drawing.Point(3, 30);
             this.tabControl.Name = "tabControl";
             this.tabControl.SelectedIndex = 0;

@@ -67,7 +67,7 @@ namespace HeadendStub
                 Seccion status = m.Seccion(2);
                 Parametro codigo = status?.Parametro(4);
                 if (codigo != null && codigo.Lineas[codigo.Resto + 1] != "0")
-                    Alarmas.Add(m.Direccion + " " + m.Nombre + " ALARM " + codigo.Lineas[codigo.Resto + 1] + " " + status.Parametro(6)?.Lineas[status.Parametro(6).Resto + 1]);
+                    Alarmas.Add(DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") + ";" + m.Direccion + ";" + m.Nombre + ";" + codigo.Lineas[codigo.Resto + 1]);
             }
             foreach (string l in File.ReadAllLines(Path.Combine(carpeta, "modem.txt")).Where(l => l.Contains("=")))
                 Modem[l.Substring(0, l.IndexOf('='))] = l.Substring(l.IndexOf('=') + 1);
@@ -82,7 +82,7 @@ namespace HeadendStub
 
         public void Log(string texto)
         {
-            Logs.Add(DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") + " " + texto);
+            Logs.Add(DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") + ";" + texto);
         }
 
         public void Escuchar(int puerto, bool cloud)

@@ -111,7 +111,7 @@ namespace HeadendStub
 
                 case COMANDOS.PRESENTACION_SERIE:
                     if (d[0] == 0x01)
-                        Anunciar(comando, Utf8(srv.Cabecera.Escribir(n => true) + string.Concat(srv.Modulos.Select(m => m.Escribir(n => n <= 2)))));
+                        Anunciar(comando, Utf8(srv.Cabecera.Escribir(n => true) + string.Concat(srv.Modulos.Select(m => m.Escribir(n => n <= 3 || n == 11)))));
                     else if (d[0] == 0x02)
                         EnviarPendiente(comando, 0x03, 0x04);
                     break;
@@ -148,7 +148,7 @@ namespace HeadendStub
                         List<int> tocadas = new List<int> { 1 };
                         foreach (Bloque recibido in Bloque.Leer(Encoding.UTF8.GetString(entrada.ToArray())))
                             tocadas.AddRange(modulo.Aplicar(recibido));
-                        srv.Log(modulo.Direccion + " " + modulo.Nombre + ": PROGRAMACION S" + string.Join(",S", tocadas.Skip(1)));
+                        srv.Log(modulo.Direccion + ";" + modulo.Nombre + ";PROGRAMACION S" + string.Join(",S", tocadas.Skip(1)));
                         Enviar(comando, 0x04, 0x01);
                         Enviar(comando, 0x05);
                         Enviar(comando, 0x08, 0x01);
@@ -175,7 +175,7 @@ namespace HeadendStub
                             srv.Memorizados[modulo.Direccion] = modulo.Clonar();
                         else
                             modulo.Secciones = srv.Memorizados[modulo.Direccion].Clonar().Secciones;
-                        srv.Log(modulo.Direccion + " " + modulo.Nombre + ": " + (comando == COMANDOS.MEMORIZACION_CONFIGURACION_SERIE ? "MEMORIZACION" : "RESTAURACION"));
+                        srv.Log(modulo.Direccion + ";" + modulo.Nombre + ";" + (comando == COMANDOS.MEMORIZACION_CONFIGURACION_SERIE ? "MEMORIZACION" : "RESTAURACION"));
                         Enviar(comando, 0x04);
                         Enviar(comando, 0x06, 0x01);
                     }
@@ -203,7 +203,7 @@ namespace HeadendStub
                     {
                         foreach (Bloque recibido in Bloque.Leer(Encoding.GetEncoding("iso-8859-9").GetString(entrada.ToArray())))
                             srv.Cabecera.Aplicar(recibido);
-                        srv.Log("CABECERA: PARAMETROS GLOBALES");
+                        srv.Log(";CABECERA;PARAMETROS GLOBALES");
                         Enviar(comando, 0x04, 0x01);
                     }
                     break;
@@ -235,7 +235,7 @@ namespace HeadendStub
                             Enviar(comando, 0x05, 0x02, 0x02);
                             break;
                         }
-                        srv.Log(modulo.Direccion + " " + modulo.Nombre + ": RESET");
+                        srv.Log(modulo.Direccion + ";" + modulo.Nombre + ";RESET");
                         Enviar(comando, 0x02);
                         // Resetting the MCU itself ends with the acknowledgement.
                         if (!modulo.Nombre.StartsWith("MCU"))
@@ -388,7 +388,7 @@ namespace HeadendStub
             int hw = cfg.FindIndex(l => l.StartsWith("HW"));
             if (hw >= 0 && hw + 1 < cfg.Count)
                 cfg[hw + 1] = fwVersion;
-            srv.Log(m.Direccion + " " + m.Nombre + ": UPDATE " + fwVersion + " (" + total + " bytes)");
+            srv.Log(m.Direccion + ";" + m.Nombre + ";UPDATE " + fwVersion + " (" + total + " bytes)");
             Enviar(comando, 0x08, fp[0], fp[1], 0x01);
         }
 
