@@ -64,12 +64,15 @@ namespace VisualizadorCabecera.Tests
 
         private static string Texto(string clave) => new System.Resources.ResourceManager("VisualizadorCabecera.VisualizadorCabecera", typeof(FormPrincipal).Assembly).GetString(clave, Application.CurrentCulture);
 
-        /// <summary>Answers the open message box; gives back its text.</summary>
-        private static string Responder(ProgramHost p, DialogResult respuesta)
+        /// <summary>Presses the first button (OK, Yes) of the open message box; gives back its text.</summary>
+        private static string Aceptar(ProgramHost p)
         {
-            string texto = p.Driver.OnForm("MessageBoxForm", f => (string)Driver.Field(f, "msgbox_text"));
-            p.Driver.Run((m, r) => { Application.OpenForms.Cast<Form>().First(f => f.GetType().Name == "MessageBoxForm").DialogResult = r; return true; }, respuesta);
-            return texto;
+            return p.Driver.OnForm("MessageBoxForm", f =>
+            {
+                string texto = (string)Driver.Field(f, "msgbox_text");
+                f.BeginInvoke((Action)(() => ((Button[])Driver.Field(f, "buttons")).First(b => b != null).PerformClick()));
+                return texto;
+            });
         }
 
         private static DataGridView Tabla(Form f, string nombre) => (DataGridView)Driver.Field(f, nombre);
@@ -106,7 +109,7 @@ namespace VisualizadorCabecera.Tests
                     return Pulsar(f, "btEnviar");
                 });
                 // A checked standard asks whether to apply it to the modules.
-                Assert.Equal(Texto("DatosInstalacion_PreguntaChequeoStandard"), Responder(p, DialogResult.Yes));
+                Assert.Equal(p.Driver.Run(m => Texto("DatosInstalacion_PreguntaChequeoStandard")), Aceptar(p));
                 Esperar(p, "FormDatosInstalacion", f => !((FormDatosInstalacion)f).Programando, "the programming did not end");
 
                 Assert.Equal("EDIFICIO MAR", Valor(stub, null, 1, 3));
@@ -161,7 +164,7 @@ namespace VisualizadorCabecera.Tests
                     ((ComboBox)Driver.Field(f, "cbCanalInicial")).SelectedItem = "29";
                     return Pulsar(f, "btEnviar");
                 });
-                Assert.Equal(Texto("AACS_CanalesInsuficientes"), Responder(p, DialogResult.OK));
+                Assert.Equal(p.Driver.Run(m => Texto("AACS_CanalesInsuficientes")), Aceptar(p));
                 Assert.Empty(stub.Logs);
                 Assert.Equal("21", Valor(stub, "1.3", 11, 7));
             }
@@ -182,7 +185,7 @@ namespace VisualizadorCabecera.Tests
                     Driver.Call(f, "dataGridViewDVBTC_CellContentClick", dvbt, new DataGridViewCellEventArgs(3, 0));
                     return Pulsar(f, "btEnviar");
                 });
-                Assert.Equal(Texto("TablasNIT_PreguntaGenerarTabla"), Responder(p, DialogResult.Yes));
+                Assert.Equal(p.Driver.Run(m => Texto("TablasNIT_PreguntaGenerarTabla")), Aceptar(p));
                 Driver.WaitUntil(() => Valor(stub, null, 3, 4) == "1", 20000, "the NIT table was not generated");
                 Assert.Equal("1", Valor(stub, "1.3", 3, 6));
             }
@@ -264,9 +267,8 @@ namespace VisualizadorCabecera.Tests
             {
                 Conectar(p);
                 // Guardar instalación completa: the save dialog, then every module is read.
-                p.Driver.Run((m, ruta) => { AppDomain.CurrentDomain.SetData("ruta", ruta); return true; }, fichero);
                 p.Driver.Click("guardarInstalaciónCompletaToolStripMenuItem");
-                p.Driver.OnForm("DialogForm", f => GuardarComo(f, (string)AppDomain.CurrentDomain.GetData("ruta")));
+                p.Driver.ChooseFile(fichero);
                 Esperar(p, "FormLecturaParametrosTodosLosEquipos", f => ((Button)Driver.Field(f, "btCerrar")).Enabled, "the modules were not read");
                 Assert.Equal(4, p.Driver.OnForm("FormLecturaParametrosTodosLosEquipos", f => ((FormLecturaParametrosTodosLosEquipos)f).LecturasRealizadas));
                 p.Driver.OnForm("FormLecturaParametrosTodosLosEquipos", f => Pulsar(f, "btCerrar"));
@@ -289,19 +291,6 @@ namespace VisualizadorCabecera.Tests
                 Driver.WaitUntil(() => Valor(stub, "1.3", 11, 7) == "21" && Valor(stub, null, 1, 3) == "EDIFICIO SOL", 30000, "the installation was not pasted");
             }
             File.Delete(fichero);
-        }
-
-        /// <summary>Types the path into Mono's save dialog (a CommonDialog's DialogForm) and presses its Save button.</summary>
-        private static bool GuardarComo(Form dialogo, string ruta)
-        {
-            Controles(dialogo).OfType<ComboBox>().First(c => c.DropDownStyle == ComboBoxStyle.DropDown && c.GetType() == typeof(ComboBox)).Text = ruta;
-            ((Button)dialogo.AcceptButton).PerformClick();
-            return true;
-        }
-
-        private static System.Collections.Generic.IEnumerable<Control> Controles(Control c)
-        {
-            return c.Controls.Cast<Control>().SelectMany(x => new[] { x }.Concat(Controles(x)));
         }
     }
 }

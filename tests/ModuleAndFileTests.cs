@@ -9,21 +9,48 @@ using Xunit;
 namespace VisualizadorCabecera.Tests
 {
     /// <summary>
-    /// Module actions, installation memorize/restore, files, copy/paste, checks, trace, manual,
+    /// Module actions, installation memorize/restore, files, copy/paste/import, checks, trace,
     /// about and exit, run in the program against the headend stand-in on 127.0.0.1.
     /// </summary>
     public class ModuleAndFileTests
     {
-        private static HeadendStub.Servidor IniciarStub()
+        private static HeadendStub.Servidor IniciarStub(string carpeta = null)
         {
-            return HeadendStub.Program.Iniciar(20014, 50100, AppDomain.CurrentDomain.BaseDirectory);
+            return HeadendStub.Program.Iniciar(20014, 50100, carpeta ?? AppDomain.CurrentDomain.BaseDirectory);
         }
+
+        /// <summary>The stand-in's data with a second TTT 8000 at 2.4 (a copy of the one at 1.3), for paste.</summary>
+        private static string CarpetaConDosTTT()
+        {
+            string origen = AppDomain.CurrentDomain.BaseDirectory;
+            string carpeta = Path.Combine(Path.GetTempPath(), "ModuleAndFileTests");
+            Directory.CreateDirectory(carpeta);
+            foreach (string f in new[] { "modem.txt", "accounts.json" })
+                File.Copy(Path.Combine(origen, f), Path.Combine(carpeta, f), true);
+            string texto = File.ReadAllText(Path.Combine(origen, "headend.txt")).Replace("\r\n", "\n");
+            int inicio = texto.IndexOf("<m>\n<s>\n0\nCFG\nADDRESS: 1.3\n");
+            int fin = texto.IndexOf("</m>\n", inicio) + 5;
+            string ttt = texto.Substring(inicio, fin - inicio).Replace("ADDRESS: 1.3", "ADDRESS: 2.4").Replace("FRAME: 1\n", "FRAME: 2\n").Replace("POSICION: 3\n", "POSICION: 4\n");
+            File.WriteAllText(Path.Combine(carpeta, "headend.txt"), texto + ttt);
+            return carpeta;
+        }
+
+        private static string Fichero(string nombre)
+        {
+            string ruta = Path.Combine(Path.GetTempPath(), "ModuleAndFileTests", nombre);
+            Directory.CreateDirectory(Path.GetDirectoryName(ruta));
+            File.Delete(ruta);
+            return ruta;
+        }
+
+        private static TreeView Arbol(FormPrincipal m) => (TreeView)Driver.Field(m, "ucTreeView1");
 
         private static IEnumerable<TreeNode> NodosEquipo(FormPrincipal m)
         {
-            TreeView arbol = (TreeView)Driver.Field(m, "ucTreeView1");
-            return arbol.Nodes.Cast<TreeNode>().SelectMany(n => n.Nodes.Cast<TreeNode>()).SelectMany(n => n.Nodes.Cast<TreeNode>());
+            return Arbol(m).Nodes.Cast<TreeNode>().SelectMany(n => n.Nodes.Cast<TreeNode>()).SelectMany(n => n.Nodes.Cast<TreeNode>());
         }
+
+        private static int NumeroDeEquipos(FormPrincipal m) => NodosEquipo(m).Count();
 
         private static IEnumerable<Control> Controles(Control c)
         {
@@ -32,43 +59,61 @@ namespace VisualizadorCabecera.Tests
 
         private static ucEquipo Equipo(FormPrincipal m) => (ucEquipo)Driver.Field(m, "ucEquipo1");
 
-        /// <summary>Selects the module node whose text contains the name, as a click on the tree does.</summary>
-        private static bool Seleccionar(FormPrincipal m, string nombre)
+        /// <summary>Selects the module node whose text starts with "frame.position", as a click on the tree does.</summary>
+        private static bool Seleccionar(FormPrincipal m, string direccion)
         {
-            ((TreeView)Driver.Field(m, "ucTreeView1")).SelectedNode = NodosEquipo(m).First(n => n.Text.Contains(nombre));
+            Arbol(m).SelectedNode = NodosEquipo(m).First(n => n.Text.StartsWith(direccion));
             return true;
         }
 
-        /// <summary>True once ucEquipo1 shows the module read at frame.position with its tabs.</summary>
+        /// <summary>True once ucEquipo1 shows the module at frame.position with its section tabs.</summary>
         private static bool Mostrando(FormPrincipal m, byte bastidor, byte posicion)
         {
             ucEquipo e = Equipo(m);
-            return e != null && e.EquipoVirtual != null && e.EquipoVirtual.cfg.Frame == bastidor && e.EquipoVirtual.cfg.Position == posicion
+            return e != null && e.Visible && e.EquipoVirtual != null && e.EquipoVirtual.cfg.Frame == bastidor && e.EquipoVirtual.cfg.Position == posicion
                 && Controles(e).OfType<TabControl>().Any(t => t.TabCount > 1);
         }
 
         /// <summary>A text of the program's resources in its current culture.</summary>
         private static string Texto(string clave) => new System.Resources.ResourceManager("VisualizadorCabecera.VisualizadorCabecera", typeof(FormPrincipal).Assembly).GetString(clave, Application.CurrentCulture);
 
-        private static string Depurar(FormPrincipal m)
-        {
-            ucEquipo e = Equipo(m);
-            return "ucEquipo " + (e == null ? "null" : e.Visible + " ev=" + (e.EquipoVirtual == null ? "null" : e.EquipoVirtual.cfg.Frame + "." + e.EquipoVirtual.cfg.Position) + " tabs=" + string.Join(",", Controles(e).OfType<TabControl>().Select(t => t.TabCount))) + " estado=" + Estado(m) + " forms=" + string.Join(",", Application.OpenForms.Cast<Form>().Select(f => f.GetType().Name + ":" + f.Text));
-        }
+        /// <summary>A text of the program's resources, read from the test's side.</summary>
+        private static string Texto0(string clave) => new System.Resources.ResourceManager("VisualizadorCabecera.VisualizadorCabecera", typeof(FormPrincipal).Assembly).GetString(clave, new System.Globalization.CultureInfo("es-ES"));
 
         private static string Estado(FormPrincipal m) => ((ToolStripItem)Driver.Field(m, "toolStripStatusLabelMensaje")).Text;
 
-        private static void Conectar(ProgramHost p)
+        private static bool Abierto(string tipo) => Application.OpenForms.Cast<Form>().Any(f => f.GetType().Name == tipo);
+
+        private static bool Menu(FormPrincipal m, string campo) => ((ToolStripItem)Driver.Field(m, campo)).Enabled;
+
+        /// <summary>Mono's MessageBox: its text.</summary>
+        private static string Mensaje(Form f) => (string)Driver.Field(f, "msgbox_text");
+
+        /// <summary>Mono's MessageBox: clicks the button with that result.</summary>
+        private static bool Responder(Form f, DialogResult r)
+        {
+            ((Button[])Driver.Field(f, "buttons")).First(b => b != null && b.DialogResult == r).PerformClick();
+            return true;
+        }
+
+        private static string Aceptar(Form f)
+        {
+            string texto = Mensaje(f);
+            Responder(f, DialogResult.OK);
+            return texto;
+        }
+
+        private static void Conectar(ProgramHost p, int equipos = 4)
         {
             p.Driver.Click("tsbtConectar");
-            p.Driver.WaitFor(m => NodosEquipo(m).Count() == 4, 30000, "the tree did not list the four modules");
+            Driver.WaitUntil(() => p.Driver.Run(m => NumeroDeEquipos(m)) == equipos, 30000, "the tree did not list the modules");
         }
 
         /// <summary>True once the stand-in's log records the operation on the module at that address.</summary>
-        private static bool Hecho(HeadendStub.Servidor stub, string direccion, string operacion)
+        private static int Hechos(HeadendStub.Servidor stub, string direccion, string operacion)
         {
             lock (stub)
-                return stub.Logs.Any(l => l.Contains(" " + direccion) && l.EndsWith(operacion));
+                return stub.Logs.Count(l => l.Contains(" " + direccion) && l.Contains(operacion));
         }
 
         private static void Esperar(Func<bool> condicion, string que)
@@ -76,30 +121,218 @@ namespace VisualizadorCabecera.Tests
             Driver.WaitUntil(condicion, 20000, que);
         }
 
+        private static int ImagenDelNodo(FormPrincipal m) => Arbol(m).SelectedNode.ImageIndex;
+
         [Fact]
-        public void ModuleButtonsMemorizeRestoreRefreshResetAndExtended()
+        public void ModuleButtonsAndInstallationMemorizeRestore()
         {
             using (HeadendStub.Servidor stub = IniciarStub())
             using (ProgramHost p = new ProgramHost())
             {
                 Conectar(p);
-                p.Driver.Run(m => Seleccionar(m, "TTT"));
-                try { p.Driver.WaitFor(m => Mostrando(m, 1, 3), 20000, "TTT was not shown"); } catch (Exception) { throw new Exception(p.Driver.Run(m => Depurar(m))); }
+                p.Driver.Run(m => Seleccionar(m, "1.3"));
+                p.Driver.WaitFor(m => Mostrando(m, 1, 3), 20000, "TTT was not shown");
 
+                // Memorizar / Restaurar of the module
                 p.Driver.Post(m => Driver.PerformClick(Driver.Field(Equipo(m), "memorizeButton")));
-                Esperar(() => Hecho(stub, "1.3", "MEMORIZACION"), "memorize did not reach the headend");
+                Esperar(() => Hechos(stub, "1.3", "MEMORIZACION") == 1, "memorize did not reach the headend");
                 p.Driver.WaitFor(m => Estado(m) == Texto("Principal_Info_MemorizacionFinal"), 20000, "memorize did not finish");
-
                 p.Driver.Post(m => Driver.PerformClick(Driver.Field(Equipo(m), "recoverButton")));
-                Esperar(() => Hecho(stub, "1.3", "RESTAURACION"), "restore did not reach the headend");
-                p.Driver.WaitFor(m => Estado(m) == Texto("Principal_Info_LecturaFinal"), 20000, "restore did not read the module back");
+                Esperar(() => Hechos(stub, "1.3", "RESTAURACION") == 1, "restore did not reach the headend");
+                p.Driver.WaitFor(m => Estado(m) == Texto("Principal_Info_LecturaFinal") && Mostrando(m, 1, 3), 20000, "restore did not read the module back");
 
+                // Refrescar of the module
+                p.Driver.Run(m => { ((ToolStripItem)Driver.Field(m, "toolStripStatusLabelMensaje")).Text = ""; return true; });
+                p.Driver.Post(m => Driver.PerformClick(Driver.Field(Equipo(m), "refreshButton")));
+                p.Driver.WaitFor(m => Estado(m) == Texto("Principal_Info_LecturaFinal") && Mostrando(m, 1, 3), 20000, "refresh did not read the module");
+
+                // Init FPGA and Init CI of the extended tab program section 8; the module then counts as programmed
+                Assert.False(p.Driver.Run(m => Menu(m, "tsbtMemorizarInstalacion")));
                 p.Driver.Post(m => Driver.PerformClick(Controles(Equipo(m)).OfType<ucExtended>().Single().Controls.Find("initFpgaButton", true)[0]));
-                Esperar(() => Hecho(stub, "1.3", "PROGRAMACION S8"), "Init FPGA did not reach the headend");
+                Esperar(() => Hechos(stub, "1.3", "PROGRAMACION S8") == 1, "Init FPGA did not reach the headend");
+                p.Driver.WaitFor(m => Menu(m, "tsbtMemorizarInstalacion") && Menu(m, "tsbtRestaurarInstalacion"), 20000, "the programmed module did not enable the installation buttons");
 
+                // Memorizar instalación (toolbar)
+                p.Driver.Click("tsbtMemorizarInstalacion");
+                Assert.Equal("1 / 1", p.Driver.OnForm("FormMemorizarRecuperarInstalacion", f => ((Label)Driver.Field(f, "lbContador")).Text));
+                Esperar(() => Hechos(stub, "1.3", "MEMORIZACION") == 2, "the installation memorize did not memorize the module");
+                Driver.WaitUntil(() => p.Driver.OnForm("FormMemorizarRecuperarInstalacion", f => ((Button)Driver.Field(f, "btAceptar")).Enabled), 20000, "the installation memorize did not end");
+                p.Driver.OnForm("FormMemorizarRecuperarInstalacion", f => { ((Button)Driver.Field(f, "btAceptar")).PerformClick(); return true; });
+                p.Driver.WaitFor(m => !Abierto("FormMemorizarRecuperarInstalacion") && !Menu(m, "tsbtMemorizarInstalacion"), 20000, "memorized, the installation buttons stayed on");
+
+                // Restaurar instalación (toolbar)
+                p.Driver.Post(m => Driver.PerformClick(Controles(Equipo(m)).OfType<ucExtended>().Single().Controls.Find("initCiButton", true)[0]));
+                Esperar(() => Hechos(stub, "1.3", "PROGRAMACION S8") == 2, "Init CI did not reach the headend");
+                p.Driver.WaitFor(m => Menu(m, "tsbtRestaurarInstalacion"), 20000, "Init CI did not enable Restaurar");
+                p.Driver.Click("tsbtRestaurarInstalacion");
+                Esperar(() => Hechos(stub, "1.3", "RESTAURACION") == 2, "the installation restore did not restore the module");
+                Driver.WaitUntil(() => p.Driver.OnForm("FormMemorizarRecuperarInstalacion", f => ((Button)Driver.Field(f, "btAceptar")).Enabled), 20000, "the installation restore did not end");
+                p.Driver.OnForm("FormMemorizarRecuperarInstalacion", f => { ((Button)Driver.Field(f, "btAceptar")).PerformClick(); return true; });
+
+                // Monitoring: the status is read again and again; the LED of the tree follows the module's
+                p.Driver.WaitFor(m => !Abierto("FormMemorizarRecuperarInstalacion") && Mostrando(m, 1, 3), 20000, "the module was not shown after the restore");
+                int led = p.Driver.Run(m => ImagenDelNodo(m));
+                p.Driver.Run(m => { Controles(Equipo(m)).OfType<ucStatus>().Single().EnableMonitoring = true; return true; });
+                lock (stub)
+                {
+                    HeadendStub.Parametro leds = stub.Modulo(1, 3).Seccion(2).Parametro(1);
+                    leds.Lineas[leds.Resto + 1] = "2";
+                }
+                p.Driver.WaitFor(m => ImagenDelNodo(m) != led, 20000, "monitoring did not follow the module's LED");
+                p.Driver.Run(m => { Controles(Equipo(m)).OfType<ucStatus>().Single().EnableMonitoring = false; return true; });
+                p.Driver.WaitFor(m => !(bool)Driver.Field(m, "monitorizacionEquipoActiva") && !(bool)Driver.Field(m, "pendienteRecibirUIStatus"), 20000, "monitoring did not stop");
+
+                // Reset of a module: waiting message, then the module is read again
+                p.Driver.Run(m => { ((ToolStripItem)Driver.Field(m, "toolStripStatusLabelMensaje")).Text = ""; return true; });
                 p.Driver.Post(m => Driver.PerformClick(Driver.Field(Controles(Equipo(m)).OfType<ucStatus>().Single(), "resetButton")));
-                Esperar(() => Hecho(stub, "1.3", "RESET"), "reset did not reach the headend");
-                p.Driver.WaitFor(m => !Application.OpenForms.Cast<Form>().Any(f => f is FormEnvioDatos) && Estado(m) == Texto("Principal_Info_LecturaFinal"), 20000, "reset did not end with a read");
+                Esperar(() => Hechos(stub, "1.3", "RESET") == 1, "reset did not reach the headend");
+                p.Driver.WaitFor(m => !Abierto("FormEnvioDatos") && Estado(m) == Texto("Principal_Info_LecturaFinal"), 20000, "reset did not end with a read");
+
+                // Reset of the MCU: FormEsperaReseteo while it restarts
+                p.Driver.Run(m => Seleccionar(m, "1.1"));
+                p.Driver.WaitFor(m => Mostrando(m, 1, 1), 20000, "MCU was not shown");
+                p.Driver.Post(m => Driver.PerformClick(Driver.Field(Controles(Equipo(m)).OfType<ucStatus>().Single(), "resetButton")));
+                Esperar(() => Hechos(stub, "1.1", "RESET") == 1, "the MCU reset did not reach the headend");
+                p.Driver.OnForm("FormEsperaReseteo", f => true);
+                p.Driver.WaitFor(m => !Abierto("FormEsperaReseteo") && !Abierto("FormEnvioDatos"), 20000, "the wait after the MCU reset did not end");
+            }
+        }
+
+        [Fact]
+        public void InstallationFilesSaveOpenBrowseAndClose()
+        {
+            string basica = Fichero("basica.scm"), completa = Fichero("completa.scm"), otro = Fichero("otro.scm");
+            File.WriteAllText(otro, "no es una instalación\r");
+            using (IniciarStub())
+            using (ProgramHost p = new ProgramHost())
+            {
+                Conectar(p);
+                p.Driver.Click("guardarInstalaciónBásicaToolStripMenuItem");
+                p.Driver.ChooseFile(basica);
+                Esperar(() => File.Exists(basica) && new FileInfo(basica).Length > 0, "the basic installation was not saved");
+
+                p.Driver.Click("guardarInstalaciónCompletaToolStripMenuItem");
+                p.Driver.ChooseFile(completa);
+                Driver.WaitUntil(() => p.Driver.OnForm("FormLecturaParametrosTodosLosEquipos", f => ((Button)Driver.Field(f, "btCerrar")).Enabled), 30000, "the modules were not all read");
+                p.Driver.OnForm("FormLecturaParametrosTodosLosEquipos", f => { ((Button)Driver.Field(f, "btCerrar")).PerformClick(); return true; });
+                Esperar(() => File.Exists(completa), "the complete installation was not saved");
+                Assert.Contains("ADDRESS: 2.2", File.ReadAllText(completa));
+
+                p.Driver.Click("tsbtDesconectar");
+                p.Driver.WaitFor(m => Arbol(m).Nodes.Count == 0, 30000, "Desconectar did not clear the tree");
+
+                // Open the complete installation offline and browse a module
+                p.Driver.Click("abrirInstalaciónToolStripMenuItem");
+                p.Driver.ChooseFile(completa);
+                p.Driver.WaitFor(m => NumeroDeEquipos(m) == 4, 20000, "the saved installation was not opened");
+                p.Driver.Run(m => Seleccionar(m, "1.3"));
+                p.Driver.WaitFor(m => Mostrando(m, 1, 3), 20000, "the module of the file was not shown");
+                Assert.True(p.Driver.Run(m => (bool)Driver.Field(m, "workingWithoutConnection")));
+
+                p.Driver.Click("cerrarInstalaciónToolStripMenuItem");
+                p.Driver.WaitFor(m => Arbol(m).Nodes.Count == 0 && !Equipo(m).Visible, 20000, "Cerrar instalación did not close it");
+
+                p.Driver.Click("abrirInstalaciónToolStripMenuItem");
+                p.Driver.ChooseFile(basica);
+                p.Driver.WaitFor(m => NumeroDeEquipos(m) == 4, 20000, "the basic installation was not opened");
+                p.Driver.Click("cerrarInstalaciónToolStripMenuItem");
+
+                // A file that is not an installation
+                p.Driver.Click("abrirInstalaciónToolStripMenuItem");
+                p.Driver.ChooseFile(otro);
+                Assert.Equal(Texto0("Principal_FicheroIncorrecto"), p.Driver.OnForm("MessageBoxForm", f => Aceptar(f)));
+                p.Driver.WaitFor(m => Arbol(m).Nodes.Count == 0, 20000, "the wrong file left a tree");
+            }
+        }
+
+        [Fact]
+        public void ModulesCopyPasteSaveAndImport()
+        {
+            string modulo = Fichero("ttt.mod"), instalacion = Fichero("instalacion.scm");
+            using (HeadendStub.Servidor stub = IniciarStub(CarpetaConDosTTT()))
+            using (ProgramHost p = new ProgramHost())
+            {
+                Conectar(p, 5);
+                p.Driver.Run(m => Seleccionar(m, "1.3"));
+                p.Driver.WaitFor(m => Mostrando(m, 1, 3), 20000, "TTT 1.3 was not shown");
+                p.Driver.Click("copiarModuloToolStripMenuItem");
+
+                // Paste onto the other TTT: programmed into the headend
+                p.Driver.Run(m => Seleccionar(m, "2.4"));
+                p.Driver.WaitFor(m => Mostrando(m, 2, 4) && Menu(m, "pegarModuloToolStripMenuItem"), 20000, "paste was not offered on TTT 2.4");
+                p.Driver.Click("pegarModuloToolStripMenuItem");
+                Esperar(() => Hechos(stub, "2.4", "PROGRAMACION") == 1, "the paste was not programmed into TTT 2.4");
+
+                // Not onto a module of another kind
+                p.Driver.Run(m => Seleccionar(m, "1.5"));
+                p.Driver.WaitFor(m => Mostrando(m, 1, 5), 20000, "SM was not shown");
+                Assert.False(p.Driver.Run(m => Menu(m, "pegarModuloToolStripMenuItem")));
+
+                // Save the module (tree context menu) and import it
+                p.Driver.Run(m => Seleccionar(m, "1.3"));
+                p.Driver.WaitFor(m => Mostrando(m, 1, 3), 20000, "TTT 1.3 was not shown again");
+                p.Driver.Click("guardarMóduloToolStripMenuItem1");
+                p.Driver.ChooseFile(modulo);
+                Esperar(() => File.Exists(modulo) && File.ReadAllText(modulo).StartsWith("<m>"), "the module was not saved");
+
+                p.Driver.Run(m => Seleccionar(m, "1.5"));
+                p.Driver.WaitFor(m => Mostrando(m, 1, 5), 20000, "SM was not shown again");
+                p.Driver.Click("importarMóduloToolStripMenuItem");
+                p.Driver.ChooseFile(modulo);
+                Assert.Equal(Texto0("Principal_NoSeImportara"), p.Driver.OnForm("MessageBoxForm", f => Aceptar(f)));
+
+                p.Driver.Run(m => Seleccionar(m, "2.4"));
+                p.Driver.WaitFor(m => Mostrando(m, 2, 4), 20000, "TTT 2.4 was not shown again");
+                p.Driver.Click("importarMóduloContextToolStripMenuItem");
+                p.Driver.ChooseFile(modulo);
+                Assert.Equal(Texto0("Principal_PreguntaImportarModulo"), p.Driver.OnForm("MessageBoxForm", f => Aceptar(f)));
+                Esperar(() => Hechos(stub, "2.4", "PROGRAMACION") == 2, "the imported module was not programmed");
+
+                // A module file that is not one
+                p.Driver.Click("importarMóduloToolStripMenuItem");
+                p.Driver.ChooseFile(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "modem.txt"));
+                Assert.Equal(Texto0("Principal_ArchivoFormatoError"), p.Driver.OnForm("MessageBoxForm", f => Aceptar(f)));
+
+                // Import an installation: saved complete, then programmed module by module
+                p.Driver.Click("guardarInstalaciónCompletaToolStripMenuItem");
+                p.Driver.ChooseFile(instalacion);
+                Driver.WaitUntil(() => p.Driver.OnForm("FormLecturaParametrosTodosLosEquipos", f => ((Button)Driver.Field(f, "btCerrar")).Enabled), 30000, "the modules were not all read");
+                p.Driver.OnForm("FormLecturaParametrosTodosLosEquipos", f => { ((Button)Driver.Field(f, "btCerrar")).PerformClick(); return true; });
+                Esperar(() => File.Exists(instalacion), "the installation was not saved");
+                p.Driver.Click("importarInstalaciónToolStripMenuItem");
+                p.Driver.ChooseFile(instalacion);
+                Assert.Equal(Texto0("Principal_PreguntaImportarInstalacion"), p.Driver.OnForm("MessageBoxForm", f => Aceptar(f)));
+                p.Driver.OnForm("FormProgramacionInstalacion", f => true);
+                Esperar(() => Hechos(stub, "2.2", "PROGRAMACION") >= 1, "the imported installation was not programmed");
+            }
+        }
+
+        private static int Tramas(string carpeta) => Directory.Exists(carpeta) ? Directory.GetFiles(carpeta, "* - Datos parametros.log").Length : 0;
+
+        [Fact]
+        public void SaveFramesAboutAndExit()
+        {
+            string carpeta = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.Personal), "8000 Series", "Logs", DateTime.Now.ToString("yyyy-MM-dd"));
+            using (IniciarStub())
+            using (ProgramHost p = new ProgramHost())
+            {
+                Conectar(p);
+                int antes = Tramas(carpeta);
+                p.Driver.Click("guardarTramasToolStripMenuItem");
+                p.Driver.Run(m => Seleccionar(m, "1.3"));
+                p.Driver.WaitFor(m => Mostrando(m, 1, 3), 20000, "TTT was not shown");
+                Esperar(() => Tramas(carpeta) > antes, "the frames received were not saved");
+                p.Driver.Click("guardarTramasToolStripMenuItem");
+
+                p.Driver.Click("acercaDeToolStripMenuItem");
+                Assert.EndsWith(" " + typeof(FormPrincipal).Assembly.GetName().Version, p.Driver.OnForm("FormAcercaDe", f => ((Label)Driver.Field(f, "lbVersion")).Text));
+                p.Driver.OnForm("FormAcercaDe", f => { ((Button)Driver.Field(f, "btAceptar")).PerformClick(); return true; });
+                p.Driver.WaitFor(m => !Abierto("FormAcercaDe"), 20000, "Acerca de did not close");
+
+                p.Driver.Click("salirToolStripMenuItem");
+                Driver.WaitUntil(() => p.Driver.Main == null, 20000, "Salir did not end the program");
+                Assert.Equal(QuanoLix.ESTADOCONEXION.ESTADO_CONEXION_DESACTIVADA, p.Driver.InDomain(() => FormPrincipal.SerialManager.EstadoConexion));
+                Assert.Equal("LAN", p.Driver.InDomain(() => (string)Driver.Settings["OpcionDeConexion"]));
             }
         }
     }

@@ -129,6 +129,20 @@ namespace VisualizadorCabecera.Tests
 
         public bool IsOpen(string typeName) => Run(m => OpenForm(typeName) != null);
 
+        /// <summary>Runs f in the program's AppDomain (no UI thread): for its statics once the main window is gone.</summary>
+        public T InDomain<T>(Func<T> f) => f();
+
+        /// <summary>Types a path in Mono's open file dialog (a Form, CommonDialog+DialogForm) and accepts it.</summary>
+        public void ChooseFile(string path)
+        {
+            OnForm("DialogForm", f =>
+            {
+                f.Controls.OfType<ComboBox>().First(c => c.DropDownStyle == ComboBoxStyle.DropDown).Text = path;
+                ((Button)f.AcceptButton).PerformClick();
+                return true;
+            });
+        }
+
         private static Form OpenForm(string typeName)
         {
             return Application.OpenForms.Cast<Form>().FirstOrDefault(x => x.GetType().Name == typeName);

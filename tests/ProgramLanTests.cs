@@ -74,6 +74,59 @@ namespace VisualizadorCabecera.Tests
                 + " estado=" + ((ToolStripItem)Driver.Field(m, "toolStripStatusLabelMensaje")).Text;
         }
 
+        /// <summary>The settings as saved (a new Settings instance reads the user's file).</summary>
+        private static System.Configuration.SettingsBase Guardados()
+        {
+            return (System.Configuration.SettingsBase)Activator.CreateInstance(Driver.Settings.GetType(), true);
+        }
+
+        private static string[] Marcas(FormPrincipal m)
+        {
+            return new[] { "localUSBToolStripMenuItem", "localLANToolStripMenuItem", "remotaToolStripMenuItem" }
+                .Where(n => ((ToolStripMenuItem)Driver.Field(m, n)).Checked).ToArray();
+        }
+
+        private static readonly string[] Guardables = { "OpcionDeConexion", "IpLanLocal", "IpCloud", "IdiomaSeleccionado" };
+        private static object[] guardadosAntes;
+
+        /// <summary>Settings are per user: the test puts back what was saved before it.</summary>
+        private static bool Recordar()
+        {
+            guardadosAntes = Guardables.Select(n => Guardados()[n]).ToArray();
+            return true;
+        }
+
+        private static bool Restaurar()
+        {
+            for (int i = 0; i < Guardables.Length; i++)
+                Driver.Settings[Guardables[i]] = guardadosAntes[i];
+            Driver.Settings.Save();
+            return true;
+        }
+
+        [Fact]
+        public void StartsWithItsMenusAndKeepsTheConnectionOptionChosen()
+        {
+            using (ProgramHost programa = new ProgramHost())
+            {
+                programa.Driver.Run(m => Recordar());
+                Assert.Equal(new[] { "Archivo", "Edición", "Configuración", "Instalación", "Ayuda" },
+                    programa.Driver.Run(m => ((MenuStrip)Driver.Field(m, "menuStrip1")).Items.Cast<ToolStripItem>().Where(x => x.Visible).Select(x => x.Text).ToArray()));
+                Assert.True(programa.Driver.Run(m => ((ToolStripButton)Driver.Field(m, "tsbtConectar")).Enabled && !((ToolStripButton)Driver.Field(m, "tsbtDesconectar")).Enabled));
+                Assert.Equal(new[] { "localLANToolStripMenuItem" }, programa.Driver.Run(m => Marcas(m)));
+
+                programa.Driver.Click("localUSBToolStripMenuItem");
+                programa.Driver.WaitFor(m => (string)Guardados()["OpcionDeConexion"] == "USB", 5000, "USB was not saved");
+                Assert.Equal(new[] { "localUSBToolStripMenuItem" }, programa.Driver.Run(m => Marcas(m)));
+
+                programa.Driver.Click("remotaToolStripMenuItem");
+                programa.Driver.WaitFor(m => (string)Guardados()["OpcionDeConexion"] == "Remote", 5000, "Remote was not saved");
+                Assert.Equal(new[] { "remotaToolStripMenuItem" }, programa.Driver.Run(m => Marcas(m)));
+
+                programa.Driver.Run(m => Restaurar());
+            }
+        }
+
         [Fact]
         public void ConnectOverTheLanListsTheModulesRefreshesAndDisconnects()
         {
@@ -113,7 +166,7 @@ namespace VisualizadorCabecera.Tests
                 programa.Driver.Run(m => CambiarNivelDeSalida(m, 85.5m));
                 Assert.True(programa.Driver.Run(m => ((Button)Driver.Field(Equipo(m), "programButton")).Enabled));
                 programa.Driver.Post(m => Driver.PerformClick(Driver.Field(Equipo(m), "programButton")));
-                programa.Driver.WaitFor(m => !((Button)Driver.Field(Equipo(m), "programButton")).Enabled, 30000, "Programar did not finish");
+                programa.Driver.WaitFor(m => ((System.Collections.ICollection)Driver.Field(m, "programmedModules")).Count == 1, 30000, "Programar got no answer");
 
                 programa.Driver.Run(m => SeleccionarEnArbol(m, 1, null));
                 Assert.Null(programa.Driver.Run(m => SalidaRF(m)?.Name));
@@ -121,6 +174,69 @@ namespace VisualizadorCabecera.Tests
                 programa.Driver.WaitFor(m => SalidaRF(m) != null, 30000, "the TTT was not read again");
                 Assert.Equal(85.5f, programa.Driver.Run(m => SalidaRF(m).OutLevelDbuv));
             }
+        }
+
+        private static FormConfiguracionRemota Remota(Form f) => (FormConfiguracionRemota)f;
+
+        private static bool EscribirApnYEnviar(Form f)
+        {
+            ((TextBox)Driver.Field(f, "tbApn")).Text = "datos.movil";
+            Driver.PerformClick(Driver.Field(f, "btEnviar"));
+            return true;
+        }
+
+        [Fact]
+        public void RemoteConfigurationReadsTheModemAndWritesAValueThatAReReadShows()
+        {
+            using (IniciarStub())
+            using (ProgramHost programa = new ProgramHost())
+            {
+                programa.Driver.Click("tsbtConectar");
+                programa.Driver.WaitFor(m => Nodos(m).Length == 4, 30000, "the tree did not list the four modules");
+
+                programa.Driver.Click("configuraciónRemotaToolStripMenuItem");
+                Driver.WaitUntil(() => programa.Driver.OnForm("FormConfiguracionRemota", f => Remota(f).IdString != ""), 20000, "the modem's values were not read");
+                Assert.Equal(new[] { "356938035643809", "internet.movil", "192.168.1.10", "60" },
+                    programa.Driver.OnForm("FormConfiguracionRemota", f => new[] { Remota(f).Imei, Remota(f).Apn, Remota(f).LanIp, Remota(f).UpdatePeriod }));
+
+                programa.Driver.OnForm("FormConfiguracionRemota", f => EscribirApnYEnviar(f));
+                Driver.WaitUntil(() => !programa.Driver.OnForm("FormConfiguracionRemota", f => ((Button)Driver.Field(f, "btEnviar")).Enabled), 20000, "SETPARAM was not answered");
+                programa.Driver.OnForm("FormConfiguracionRemota", f => { f.Close(); return true; });
+
+                programa.Driver.Click("configuraciónRemotaToolStripMenuItem");
+                Driver.WaitUntil(() => programa.Driver.OnForm("FormConfiguracionRemota", f => Remota(f).IdString != ""), 20000, "the modem's values were not read again");
+                Assert.Equal("datos.movil", programa.Driver.OnForm("FormConfiguracionRemota", f => Remota(f).Apn));
+            }
+        }
+
+        private static string Informe => Path.Combine(Path.GetTempPath(), "informe-ProgramLanTests.xml");
+
+        /// <summary>Fills Mono's save dialog (a Form) with the report's path and presses Save.</summary>
+        private static bool Guardar(Form dialogo)
+        {
+            FileDialog fileDialog = (FileDialog)Driver.Field(dialogo, "owner");
+            ((ComboBox)Driver.Field(fileDialog, "fileNameComboBox")).Text = Informe;
+            Driver.PerformClick(Driver.Field(fileDialog, "openSaveButton"));
+            return true;
+        }
+
+        [Fact]
+        public void GenerarInformeReadsEveryModuleAndWritesTheFile()
+        {
+            File.Delete(Informe);
+            using (IniciarStub())
+            using (ProgramHost programa = new ProgramHost())
+            {
+                programa.Driver.Click("tsbtConectar");
+                programa.Driver.WaitFor(m => Nodos(m).Length == 4, 30000, "the tree did not list the four modules");
+
+                programa.Driver.Click("generarInformeToolStripMenuItem");
+                programa.Driver.OnForm("DialogForm", f => Guardar(f));
+                Driver.WaitUntil(() => programa.Driver.OnForm("FormLecturaParametrosTodosLosEquipos", f => ((Button)Driver.Field(f, "btCerrar")).Enabled), 30000, "the modules were not read");
+            }
+            string informe = File.ReadAllText(Informe);
+            File.Delete(Informe);
+            Assert.Contains("474", informe);
         }
     }
 }

@@ -22,6 +22,7 @@ public class FormAcercaDe : Form {
     private LinkLabel linkLabel1;
     private PictureBox pb8000series;
     private PictureBox pictureBox1;
+    private Button btAceptar;
     private IContainer components = null;
 
     public FormAcercaDe(){
@@ -45,6 +46,7 @@ public class FormAcercaDe : Form {
         lbVersion.Text = resourceTextos.GetString("AcercaDe_Version", myCurrentCulture) + " " + Version;
         lbProductId.Text = resourceTextos.GetString("AcercaDe_IdProducto", myCurrentCulture) + " " + "18CDA130-1F57-4878-8F6B-393AD0BE4352";
         lbAvisoLegal.Text = resourceTextos.GetString("AcercaDe_AvisoLegal", myCurrentCulture);
+        btAceptar.Text = resourceTextos.GetString("General_Aceptar", myCurrentCulture);
 
     }
 
@@ -77,6 +79,7 @@ public class FormAcercaDe : Form {
         this.linkLabel1 = new LinkLabel();
         this.pb8000series = new PictureBox();
         this.pictureBox1 = new PictureBox();
+        this.btAceptar = new Button();
         ((ISupportInitialize)(this.pbImagen)).BeginInit();
         ((ISupportInitialize)(this.pb8000series)).BeginInit();
         ((ISupportInitialize)(this.pictureBox1)).BeginInit();
@@ -150,11 +153,21 @@ public class FormAcercaDe : Form {
         this.pictureBox1.TabIndex = 7;
         this.pictureBox1.TabStop = false;
         // 
+        // btAceptar
+        // 
+        this.btAceptar.Location = new Point(307, 293);
+        this.btAceptar.Name = "btAceptar";
+        this.btAceptar.Size = new Size(75, 23);
+        this.btAceptar.TabIndex = 8;
+        this.btAceptar.Click += new EventHandler(this.btAceptar_Click);
+        // 
         // FormAcercaDe
         // 
         this.AutoScaleDimensions = new SizeF(6F, 13F);
         this.AutoScaleMode = AutoScaleMode.Font;
         this.ClientSize = new Size(394, 322);
+        this.AcceptButton = this.btAceptar;
+        this.Controls.Add(this.btAceptar);
         this.Controls.Add(this.pictureBox1);
         this.Controls.Add(this.pb8000series);
         this.Controls.Add(this.linkLabel1);

@@ -379,10 +379,11 @@ namespace VisualizadorCabecera
 
                 monitorizacionEquipoActiva = true;
                 Console.WriteLine("\tFormPrincipal.monitorizacionEquipoActiva = True");
-                // Monitoring polls section 50. The pending flag marks that a status answer is
-                // still awaited, which holds off refreshes until it arrives.
+                // Monitoring polls sections 1, 2 and 9, the ones the status answer is read for
+                // (ComStat, the LEDs of ModStatus, UiStatus). The pending flag marks that a status
+                // answer is still awaited, which holds off refreshes until it arrives.
                 pendienteRecibirUIStatus = true;
-                lecturaParametros(frame, posicion, Constants.Sections.UiStatus, 2);                
+                lecturaParametros(frame, posicion, Constants.Sections.ComStat | Constants.Sections.ModStatus | Constants.Sections.UiStatus, 2);                
             }
             else //desactivar
             {
@@ -418,7 +419,7 @@ namespace VisualizadorCabecera
                     byte frame = Convert.ToByte(nodoSeleccionado.RealModuleBase.Cfg.FrameNumber);
                     byte posicion = Convert.ToByte(nodoSeleccionado.RealModuleBase.Cfg.PositionNumber);
                     
-                    lecturaParametros(frame, posicion, Constants.Sections.UiStatus, 2);
+                    lecturaParametros(frame, posicion, Constants.Sections.ComStat | Constants.Sections.ModStatus | Constants.Sections.UiStatus, 2);
                 }
             }
         }
@@ -490,7 +491,9 @@ namespace VisualizadorCabecera
             else
                 twin = false;
 
-            SerialManager.Reset(frame, position, twin);
+            // The third argument tells SerialManager that the MCU itself is reset: it then expects
+            // no end frame and raises ResetMcuCommandSent (FormEsperaReseteo).
+            SerialManager.Reset(frame, position, nodoSeleccionado.RealModuleBase.Cfg.ModuleType == ModuleTypes.Mcu8000 || nodoSeleccionado.RealModuleBase.Cfg.ModuleType == ModuleTypes.McuEth8000);
 
             // The waiting message runs on a pool thread so this handler returns without waiting
             // for the reset.
@@ -590,15 +593,16 @@ namespace VisualizadorCabecera
 
             ucTreeNode nodoSeleccionado = (ucTreeNode)ucTreeView1.SelectedNode;
             ModuleTypes moduleType = nodoSeleccionado.RealModuleBase.Cfg.ModuleType;
-            // Only the service-carrying module types accept this XML; for others the request is
-            // ignored.
+            // Only the service-carrying module types and the modules with an extended section
+            // (section 8, where the 8000 modules have these buttons) accept this XML; for others
+            // the request is ignored.
             if (moduleType == ModuleTypes.DVC1 || moduleType == ModuleTypes.DVC7 || moduleType == ModuleTypes.DVCS3 ||
                 moduleType == ModuleTypes.DVCS5 || moduleType == ModuleTypes.DVCS9 || moduleType == ModuleTypes.DVCS11 ||
                 moduleType == ModuleTypes.DVCS13 || moduleType == ModuleTypes.DVCS15 || moduleType == ModuleTypes.Regie1 ||
                 moduleType == ModuleTypes.Regie2 || moduleType == ModuleTypes.Regie4 || moduleType == ModuleTypes.RegieS9 ||
                 moduleType == ModuleTypes.Regie5 || moduleType == ModuleTypes.Regie6 || moduleType == ModuleTypes.DViC2 ||
                 moduleType == ModuleTypes.DViS2 || moduleType == ModuleTypes.DViC4 || moduleType == ModuleTypes.DViS4 ||
-                moduleType == ModuleTypes.DViC8)
+                moduleType == ModuleTypes.DViC8 || nodoSeleccionado.RealModuleBase.GetSection(8) != null)
             {
                 byte frame = Convert.ToByte(nodoSeleccionado.RealModuleBase.Cfg.FrameNumber);
                 byte posicion = Convert.ToByte(nodoSeleccionado.RealModuleBase.Cfg.PositionNumber);
@@ -622,7 +626,7 @@ namespace VisualizadorCabecera
                 moduleType == ModuleTypes.Regie2 || moduleType == ModuleTypes.Regie4 || moduleType == ModuleTypes.RegieS9 ||
                 moduleType == ModuleTypes.Regie5 || moduleType == ModuleTypes.Regie6 || moduleType == ModuleTypes.DViC2 ||
                 moduleType == ModuleTypes.DViS2 || moduleType == ModuleTypes.DViC4 || moduleType == ModuleTypes.DViS4 ||
-                moduleType == ModuleTypes.DViC8)
+                moduleType == ModuleTypes.DViC8 || nodoSeleccionado.RealModuleBase.GetSection(8) != null)
             {
                 byte frame = Convert.ToByte(nodoSeleccionado.RealModuleBase.Cfg.FrameNumber);
                 byte posicion = Convert.ToByte(nodoSeleccionado.RealModuleBase.Cfg.PositionNumber);

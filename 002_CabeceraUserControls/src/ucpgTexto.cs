@@ -30,6 +30,15 @@ namespace CabeceraUserControls
             }
         }
 
+        /// <summary>
+        /// The text of the control is the value of the box, as the section reads it.
+        /// </summary>
+        public override string Text
+        {
+            get { return textBox == null ? base.Text : textBox.Text; }
+            set { if (textBox == null) base.Text = value; else textBox.Text = value; }
+        }
+
         public ParameterTypes ParameterType
         {
             get
