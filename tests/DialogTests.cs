@@ -73,6 +73,9 @@ namespace VisualizadorCabecera.Tests
             return ruta;
         }
 
+        private static string CulturaDeLosTextos() => ((System.Globalization.CultureInfo)typeof(FormPrincipal).Assembly.GetType("VisualizadorCabecera.VisualizadorCabecera")
+            .GetProperty("Culture", System.Reflection.BindingFlags.Static | System.Reflection.BindingFlags.NonPublic).GetValue(null)).Name;
+
         [Fact]
         public void LanguageChosenIsAppliedAndStored()
         {
@@ -87,7 +90,9 @@ namespace VisualizadorCabecera.Tests
                     p.Driver.OnForm("FormIdiomas", f => { ((ComboBox)Driver.Field(f, "cmbIdiomas")).SelectedIndex = 1; return PulsarLuego(f, "btAceptar"); });
                     p.Driver.WaitFor(m => Cerrado(m, "FormIdiomas"), 10000, "FormIdiomas did not close");
 
-                    string[] r = p.Driver.Run(m => new[] { Application.CurrentCulture.Name, (string)Driver.Settings["IdiomaSeleccionado"], (string)Guardados()["IdiomaSeleccionado"], ((ToolStripItem)Driver.Field(m, "archivoToolStripMenuItem")).Text });
+                    // The culture of the program's resources (SetCulture sets it with the thread's: a step the test
+                    // runs through Invoke carries the test thread's culture, so the thread's is not read here).
+                    string[] r = p.Driver.Run(m => new[] { CulturaDeLosTextos(), (string)Driver.Settings["IdiomaSeleccionado"], (string)Guardados()["IdiomaSeleccionado"], ((ToolStripItem)Driver.Field(m, "archivoToolStripMenuItem")).Text });
                     Assert.Equal(new[] { "en-GB", "en-GB", "en-GB", Texto("MenuPrincipal_Archivo") }, r);
                 }
                 finally
@@ -156,7 +161,7 @@ namespace VisualizadorCabecera.Tests
         [Fact]
         public void FirmwareIsSentToTwoModulesCancelledAndAWrongHeaderRefused()
         {
-            string correcto = Fichero(true, 300 * 999);
+            string correcto = Fichero(true, 1500 * 999);
             string erroneo = Fichero(false, 10);
             try
             {
@@ -183,10 +188,10 @@ namespace VisualizadorCabecera.Tests
                         p.Driver.OnForm("FormActualizacionFirmware", f => PulsarLuego(f, "btAbrir"));
                         p.Driver.ChooseFile(correcto);
                         p.Driver.OnForm("FormActualizacionFirmware", f => Marcar(f, "TTT") && PulsarLuego(f, "btActualizar"));
-                        Driver.WaitUntil(() => p.Driver.OnForm("FormActualizacionFirmware", f => EstadoActualizacion(f)[2] == "True"), 30000, "the update did not end");
+                        Driver.WaitUntil(() => p.Driver.OnForm("FormActualizacionFirmware", f => EstadoActualizacion(f)[1].Contains(Texto("ActualizacionFW_UltimoFWActualizado"))), 30000, "the update did not end");
 
                         string[] r = p.Driver.OnForm("FormActualizacionFirmware", f => EstadoActualizacion(f));
-                        Assert.Equal("300/300", r[0]);
+                        Assert.Equal("1500/1500", r[0]);
                         Assert.Contains(string.Format(Texto("InfoSeguimientoFinOK"), "1.3"), r[1]);
                         Assert.Contains(string.Format(Texto("InfoSeguimientoFinOK"), "1.4"), r[1]);
                         Assert.Equal(new[] { "1.3|LightGreen", "1.4|LightGreen" }, r.Skip(3).ToArray());
@@ -195,12 +200,12 @@ namespace VisualizadorCabecera.Tests
                         // Again, cancelled in the middle.
                         lock (stub) stub.Logs.Clear();
                         p.Driver.OnForm("FormActualizacionFirmware", f => PulsarLuego(f, "btActualizar"));
-                        Driver.WaitUntil(() => p.Driver.OnForm("FormActualizacionFirmware", f => Progreso(f) > 0 && Progreso(f) < 300), 30000, "the second update did not start");
+                        Driver.WaitUntil(() => p.Driver.OnForm("FormActualizacionFirmware", f => Progreso(f) > 0 && Progreso(f) < 1500), 30000, "the second update did not start");
                         p.Driver.OnForm("FormActualizacionFirmware", f => PulsarLuego(f, "btCancelar"));
                         Assert.Equal(Texto("ActualizacionFW_PreguntaCancelar"), Responder(p, DialogResult.Yes));
                         Driver.WaitUntil(() => p.Driver.OnForm("FormActualizacionFirmware", f => EstadoActualizacion(f)[1].Contains(Texto("InfoUpdateFWCancelado"))), 30000, "the cancel was not shown");
                         r = p.Driver.OnForm("FormActualizacionFirmware", f => EstadoActualizacion(f));
-                        Assert.NotEqual("300/300", r[0]);
+                        Assert.NotEqual("1500/1500", r[0]);
                         Assert.Equal("True", r[2]);
                         lock (stub) Assert.DoesNotContain(stub.Logs, l => l.Contains("UPDATE"));
                     }

@@ -47,6 +47,7 @@ namespace VisualizadorCabecera.Tests
 
         private static void Conectar(ProgramHost p)
         {
+            File.AppendAllText("/tmp/h8/progress.txt", DateTime.Now.ToString("HH:mm:ss") + " " + new System.Diagnostics.StackTrace().GetFrame(1).GetMethod().Name + "\n"); // TEMP
             p.Driver.Click("tsbtConectar");
             p.Driver.WaitFor(m => Modulos(m) == 4 && Libre(m), 30000, "the four modules were not listed");
         }
@@ -59,6 +60,7 @@ namespace VisualizadorCabecera.Tests
 
         private static void Esperar(ProgramHost p, string formulario, Func<Form, bool> condicion, string que)
         {
+            File.AppendAllText("/tmp/h8/progress.txt", DateTime.Now.ToString("HH:mm:ss") + " wait " + que + "\n"); // TEMP
             Driver.WaitUntil(() => p.Driver.OnForm(formulario, condicion), 30000, que);
         }
 

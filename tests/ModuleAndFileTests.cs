@@ -121,6 +121,12 @@ namespace VisualizadorCabecera.Tests
             Driver.WaitUntil(condicion, 20000, que);
         }
 
+        private static string Diag(FormPrincipal m)
+        {
+            Button b = (Button)Driver.Field(Equipo(m), "memorizeButton");
+            return "vis=" + b.Visible + " en=" + b.Enabled + " cs=" + b.CanSelect + " estado=" + Estado(m) + " com=" + FormPrincipal.SerialManager.EstadoComunicaciones + " forms=" + string.Join(",", Application.OpenForms.Cast<Form>().Select(f => f.GetType().Name + ":" + f.Text));
+        }
+
         private static int ImagenDelNodo(FormPrincipal m) => Arbol(m).SelectedNode.ImageIndex;
 
         [Fact]
@@ -135,7 +141,8 @@ namespace VisualizadorCabecera.Tests
 
                 // Memorizar / Restaurar of the module
                 p.Driver.Post(m => Driver.PerformClick(Driver.Field(Equipo(m), "memorizeButton")));
-                Esperar(() => Hechos(stub, "1.3", "MEMORIZACION") == 1, "memorize did not reach the headend");
+                try { Esperar(() => Hechos(stub, "1.3", "MEMORIZACION") == 1, "memorize did not reach the headend"); }
+                catch (Exception) { throw new Exception(p.Driver.Run(m => Diag(m)) + string.Join("|", stub.Logs)); }
                 p.Driver.WaitFor(m => Estado(m) == Texto("Principal_Info_MemorizacionFinal"), 20000, "memorize did not finish");
                 p.Driver.Post(m => Driver.PerformClick(Driver.Field(Equipo(m), "recoverButton")));
                 Esperar(() => Hechos(stub, "1.3", "RESTAURACION") == 1, "restore did not reach the headend");
@@ -333,6 +340,41 @@ namespace VisualizadorCabecera.Tests
                 Driver.WaitUntil(() => p.Driver.Main == null, 20000, "Salir did not end the program");
                 Assert.Equal(QuanoLix.ESTADOCONEXION.ESTADO_CONEXION_DESACTIVADA, p.Driver.InDomain(() => FormPrincipal.SerialManager.EstadoConexion));
                 Assert.Equal("LAN", p.Driver.InDomain(() => (string)Driver.Settings["OpcionDeConexion"]));
+            }
+        }
+
+        /// <summary>Gives the stand-in's module one active output service with that LCN (section 21, parameter 4).</summary>
+        private static void AñadirServicio(HeadendStub.Bloque modulo, string nombre, int lcn)
+        {
+            HeadendStub.Parametro servicios = new HeadendStub.Parametro { Numero = 4 };
+            servicios.Lineas.AddRange(new[] { "4", "List Services", "IO", "0", "<g>",
+                "<p>", "5", "Service Name", "<t>", nombre, "</t>", "</p>",
+                "<p>", "6", "Active", "<b>", "1", "</b>", "</p>",
+                "<p>", "8", "Program Number", "<t>", "101", "</t>", "</p>",
+                "<p>", "11", "LCN", "<i>", lcn.ToString(), "0", "999", "1", "</i>", "</p>",
+                "</g>" });
+            modulo.Seccion(21).Parametros.Insert(1, servicios);
+        }
+
+        [Fact]
+        public void CheckLcnsReportsRepeatedLcns()
+        {
+            using (HeadendStub.Servidor stub = IniciarStub())
+            using (ProgramHost p = new ProgramHost())
+            {
+                lock (stub)
+                {
+                    AñadirServicio(stub.Modulo(1, 3), "UNO", 7);
+                    AñadirServicio(stub.Modulo(2, 2), "DOS", 7);
+                }
+                Conectar(p);
+                p.Driver.Click("chequearLCNsToolStripMenuItem");
+                string aviso = p.Driver.OnForm("FormAvisoFirmware", f => ((TextBox)Driver.Field(f, "tbMensaje")).Text);
+                Assert.StartsWith(Texto0("Principal_LCNsRepetidos"), aviso);
+                Assert.Contains("1.3", aviso);
+                Assert.Contains("2.2", aviso);
+                Assert.Contains("LCN 7: UNO", aviso);
+                Assert.Contains("LCN 7: DOS", aviso);
             }
         }
     }

@@ -18,6 +18,19 @@ namespace VisualizadorCabecera.Tests
         private readonly AppDomain domain;
         public readonly Driver Driver;
 
+        /// <summary>
+        /// The program's user settings go to a folder of the test run (Mono keeps them under
+        /// XDG_DATA_HOME), emptied once per run, so no test reads or leaves the user's own.
+        /// </summary>
+        static ProgramHost()
+        {
+            string carpeta = Path.Combine(Path.GetTempPath(), "VisualizadorCabecera.Tests");
+            if (Directory.Exists(carpeta))
+                Directory.Delete(carpeta, true);
+            Environment.SetEnvironmentVariable("XDG_DATA_HOME", carpeta);
+            Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", carpeta);
+        }
+
         public ProgramHost(string opcionDeConexion = "LAN", string ipLanLocal = "127.0.0.1")
         {
             string dir = AppDomain.CurrentDomain.BaseDirectory;

@@ -52,6 +52,13 @@ namespace VisualizadorCabecera.Tests
             return true;
         }
 
+        /// <summary>Presses the button of a message box that gives the result.</summary>
+        private static bool Responder(Form caja, DialogResult resultado)
+        {
+            Driver.PerformClick(Descendientes(caja).OfType<Button>().First(b => b.DialogResult == resultado));
+            return true;
+        }
+
         private static ucEquipo Equipo(FormPrincipal m) => (ucEquipo)Driver.Field(m, "ucEquipo1");
 
         private static ucRFOutput SalidaRF(FormPrincipal m)
@@ -86,30 +93,11 @@ namespace VisualizadorCabecera.Tests
                 .Where(n => ((ToolStripMenuItem)Driver.Field(m, n)).Checked).ToArray();
         }
 
-        private static readonly string[] Guardables = { "OpcionDeConexion", "IpLanLocal", "IpCloud", "IdiomaSeleccionado" };
-        private static object[] guardadosAntes;
-
-        /// <summary>Settings are per user: the test puts back what was saved before it.</summary>
-        private static bool Recordar()
-        {
-            guardadosAntes = Guardables.Select(n => Guardados()[n]).ToArray();
-            return true;
-        }
-
-        private static bool Restaurar()
-        {
-            for (int i = 0; i < Guardables.Length; i++)
-                Driver.Settings[Guardables[i]] = guardadosAntes[i];
-            Driver.Settings.Save();
-            return true;
-        }
-
         [Fact]
         public void StartsWithItsMenusAndKeepsTheConnectionOptionChosen()
         {
             using (ProgramHost programa = new ProgramHost())
             {
-                programa.Driver.Run(m => Recordar());
                 Assert.Equal(new[] { "Archivo", "Edición", "Configuración", "Instalación", "Ayuda" },
                     programa.Driver.Run(m => ((MenuStrip)Driver.Field(m, "menuStrip1")).Items.Cast<ToolStripItem>().Where(x => x.Visible).Select(x => x.Text).ToArray()));
                 Assert.True(programa.Driver.Run(m => ((ToolStripButton)Driver.Field(m, "tsbtConectar")).Enabled && !((ToolStripButton)Driver.Field(m, "tsbtDesconectar")).Enabled));
@@ -122,8 +110,6 @@ namespace VisualizadorCabecera.Tests
                 programa.Driver.Click("remotaToolStripMenuItem");
                 programa.Driver.WaitFor(m => (string)Guardados()["OpcionDeConexion"] == "Remote", 5000, "Remote was not saved");
                 Assert.Equal(new[] { "remotaToolStripMenuItem" }, programa.Driver.Run(m => Marcas(m)));
-
-                programa.Driver.Run(m => Restaurar());
             }
         }
 
@@ -168,8 +154,9 @@ namespace VisualizadorCabecera.Tests
                 programa.Driver.Post(m => Driver.PerformClick(Driver.Field(Equipo(m), "programButton")));
                 programa.Driver.WaitFor(m => ((System.Collections.ICollection)Driver.Field(m, "programmedModules")).Count == 1, 30000, "Programar got no answer");
 
-                programa.Driver.Run(m => SeleccionarEnArbol(m, 1, null));
-                Assert.Null(programa.Driver.Run(m => SalidaRF(m)?.Name));
+                programa.Driver.Post(m => SeleccionarEnArbol(m, 1, null));
+                programa.Driver.OnForm("MessageBoxForm", f => Responder(f, DialogResult.No));
+                programa.Driver.WaitFor(m => SalidaRF(m) == null, 10000, "the frame was not selected");
                 programa.Driver.Run(m => SeleccionarEnArbol(m, 2, "1.3"));
                 programa.Driver.WaitFor(m => SalidaRF(m) != null, 30000, "the TTT was not read again");
                 Assert.Equal(85.5f, programa.Driver.Run(m => SalidaRF(m).OutLevelDbuv));
@@ -195,7 +182,7 @@ namespace VisualizadorCabecera.Tests
                 programa.Driver.WaitFor(m => Nodos(m).Length == 4, 30000, "the tree did not list the four modules");
 
                 programa.Driver.Click("configuraciónRemotaToolStripMenuItem");
-                Driver.WaitUntil(() => programa.Driver.OnForm("FormConfiguracionRemota", f => Remota(f).IdString != ""), 20000, "the modem's values were not read");
+                Driver.WaitUntil(() => programa.Driver.OnForm("FormConfiguracionRemota", f => Remota(f).IdStringName == "SOL-8000"), 20000, "the modem's values were not read");
                 Assert.Equal(new[] { "356938035643809", "internet.movil", "192.168.1.10", "60" },
                     programa.Driver.OnForm("FormConfiguracionRemota", f => new[] { Remota(f).Imei, Remota(f).Apn, Remota(f).LanIp, Remota(f).UpdatePeriod }));
 
@@ -204,7 +191,7 @@ namespace VisualizadorCabecera.Tests
                 programa.Driver.OnForm("FormConfiguracionRemota", f => { f.Close(); return true; });
 
                 programa.Driver.Click("configuraciónRemotaToolStripMenuItem");
-                Driver.WaitUntil(() => programa.Driver.OnForm("FormConfiguracionRemota", f => Remota(f).IdString != ""), 20000, "the modem's values were not read again");
+                Driver.WaitUntil(() => programa.Driver.OnForm("FormConfiguracionRemota", f => Remota(f).IdStringName == "SOL-8000"), 20000, "the modem's values were not read again");
                 Assert.Equal("datos.movil", programa.Driver.OnForm("FormConfiguracionRemota", f => Remota(f).Apn));
             }
         }

@@ -50,7 +50,7 @@ namespace VisualizadorCabecera.Tests
         private static bool Mostrado(FormPrincipal m, string direccion)
         {
             return Equipo(m).Visible && ((Label)Driver.Field(Equipo(m), "moduleNameLabel")).Text.StartsWith(direccion + " ")
-                && SerialManager.EstadoComunicaciones == SerialManager.OpcionesEstadoComunicaciones.LIBRE;
+                && FormPrincipal.SerialManager.EstadoComunicaciones == SerialManager.OpcionesEstadoComunicaciones.LIBRE;
         }
 
         /// <summary>"tabType.Property" of the module shown, as text.</summary>
@@ -115,19 +115,21 @@ namespace VisualizadorCabecera.Tests
             return frame.FrameNumber + ":" + string.Join(",", imagenes.Select(i => i.Frame + "." + i.Position)) + ":" + pulsado;
         }
 
+        private static string Texto(byte[] xml) => xml == null ? null : Encoding.UTF8.GetString(xml);
+
         /// <summary>Loads a section of text, list and integer parameters, edits two of them and gives back its XML.</summary>
         private static string[] EditarSeccionDesconocida(FormPrincipal m)
         {
             const string seccion = "40\rAJUSTES\r<p>\r1\rNOMBRE\rIO\r<t>\rSALA\r</t>\r</p>\r<p>\r2\rMODO\rIO\r<l>\rA\rA\rB\r</l>\r</p>\r<p>\r3\rNIVEL\rIO\r<i>\r5\r0\r10\r1\r</i>\r</p>\r</s>\r";
             ucSeccionDesconocida control = new ucSeccionDesconocida();
             control.LoadSection(SectionBase.ReadSection(new ByteStreamReader(new MemoryStream(Encoding.UTF8.GetBytes(seccion)))));
-            string sinCambios = Encoding.UTF8.GetString(control.SectionToXmlBytes());
+            string sinCambios = Texto(control.SectionToXmlBytes());
             ((ucpgTexto)control.Controls[0]).Controls.OfType<TextBox>().First().Text = "PATIO";
             ((ucpgListaTexto)control.Controls[1]).Value = "B";
             bool cambios = control.ThereAreChangesInParameters();
-            string xml = Encoding.UTF8.GetString(control.SectionToXmlBytes());
+            string xml = Texto(control.SectionToXmlBytes());
             control.ChangeParameters();
-            return new[] { sinCambios, cambios.ToString(), xml, Encoding.UTF8.GetString(control.SectionToXmlBytes()) };
+            return new[] { sinCambios, cambios.ToString(), xml, Texto(control.SectionToXmlBytes()) };
         }
 
         private static string comando;
@@ -151,11 +153,13 @@ namespace VisualizadorCabecera.Tests
         private static void Conectar(ProgramHost p)
         {
             p.Driver.Click("tsbtConectar");
-            p.Driver.WaitFor(m => NodosEquipo(m).Length == 4 && SerialManager.EstadoComunicaciones == SerialManager.OpcionesEstadoComunicaciones.LIBRE, 30000, "the tree did not list the four modules");
+            p.Driver.WaitFor(m => NodosEquipo(m).Length == 4 && FormPrincipal.SerialManager.EstadoComunicaciones == SerialManager.OpcionesEstadoComunicaciones.LIBRE, 30000, "the tree did not list the four modules");
         }
 
         private static void Leer(ProgramHost p, string direccion)
         {
+            p.Driver.WaitFor(m => FormPrincipal.SerialManager.EstadoComunicaciones == SerialManager.OpcionesEstadoComunicaciones.LIBRE
+                && !Application.OpenForms.Cast<Form>().Any(f => f.GetType().Name == "FormEnvioDatos"), 30000, "the link did not come free");
             p.Driver.Run((m, d) => Seleccionar(m, d), direccion);
             Driver.WaitUntil(() => p.Driver.Run((m, d) => Mostrado(m, d), direccion), 30000, "module " + direccion + " was not shown");
         }
@@ -242,10 +246,10 @@ namespace VisualizadorCabecera.Tests
             using (ProgramHost p = new ProgramHost())
             {
                 string[] r = p.Driver.Run(m => EditarSeccionDesconocida(m));
-                Assert.Equal("", r[0]);
+                Assert.Null(r[0]);
                 Assert.Equal("True", r[1]);
                 Assert.Equal("<m>\r<s>\r40\rAJUSTES\r<p>\r1\rNOMBRE\r<t>\rPATIO\r</t>\r</p>\r<p>\r2\rMODO\r<l>\rB\r</l>\r</p>\r</s>\r</m>\r", r[2]);
-                Assert.Equal("", r[3]);
+                Assert.Null(r[3]);
             }
         }
 

@@ -406,9 +406,12 @@ namespace VisualizadorCabecera
                         }
                     }
                     // The monitoring view is refreshed only while monitoring is active, and only
-                    // after the new data has been loaded.
+                    // after the new data has been loaded; the window gets the new module list first.
                     if(monitorizacionCabeceraActiva)
+                    {
+                        formMonitorizacion.ListaEquipos = ModuleList;
                         RefrescoMonitorizacionCabeceraChangedEvent?.Invoke();
+                    }
 
 
                 }
@@ -534,7 +537,11 @@ namespace VisualizadorCabecera
                             listaLecturasS21Posiciones.Add(posicion);
                         }
                         break;
-
+                    default:
+                        // The 8000 modules that carry output services (section 21) are read too.
+                        if (EquipoVirtual.ObtenerEquipoVirtual(module) is IS21)
+                            goto case ModuleTypes.HD_ENCODER;
+                        break;
                 }
 
             }

@@ -319,8 +319,10 @@ namespace VisualizadorCabecera
                 {
                     if (LecturaInstalacionErrorEvent != null) LecturaInstalacionErrorEvent();
                     // A failed read cancels the pending full-installation save, so the read-all
-                    // window's end handler does not write a file.
+                    // window's end handler does not write a file; a pending copy is cancelled too, so
+                    // later module reads are not taken as bulk reads.
                     this.guardandoInstalacionCompleta = false;
+                    this.copiandoInstalacion = false;
                 }
                 else if (programmingInstallationWindow != null && programmingInstallationWindow.Visible)
                 {
