@@ -37,13 +37,12 @@ namespace VisualizadorCabecera.Tests
         /// <summary>The program's settings as saved (a fresh instance reads them from the user's file).</summary>
         private static SettingsBase Guardados() => (SettingsBase)Activator.CreateInstance(Driver.Settings.GetType(), true);
 
-        /// <summary>Puts one saved setting back to its value before the test.</summary>
+        /// <summary>Puts one saved setting back to its value before the test (through the program's own instance:
+        /// under Mono a second instance's Save writes a user.config it cannot read again).</summary>
         private static bool Restaurar(string nombre, string valor)
         {
-            SettingsBase s = Guardados();
-            s[nombre] = valor;
-            s.Save();
             Driver.Settings[nombre] = valor;
+            Driver.Settings.Save();
             return true;
         }
 
@@ -136,7 +135,7 @@ namespace VisualizadorCabecera.Tests
         {
             ProgressBar barra = (ProgressBar)Driver.Field(f, "progressBar1");
             DataGridView tabla = (DataGridView)Driver.Field(f, "dgvEquipos");
-            return new[] { barra.Value + "/" + barra.Maximum, ((TextBox)Driver.Field(f, "tbInfo")).Text, ((Button)Driver.Field(f, "btActualizar")).Enabled.ToString() }
+            return new[] { barra.Value > 0 && barra.Value == barra.Maximum ? "completo" : barra.Value + "/" + barra.Maximum, ((TextBox)Driver.Field(f, "tbInfo")).Text, ((Button)Driver.Field(f, "btActualizar")).Enabled.ToString() }
                 .Concat(tabla.Rows.Cast<DataGridViewRow>().Select(Fila)).ToArray();
         }
 
@@ -191,7 +190,7 @@ namespace VisualizadorCabecera.Tests
                         Driver.WaitUntil(() => p.Driver.OnForm("FormActualizacionFirmware", f => EstadoActualizacion(f)[1].Contains(Texto("ActualizacionFW_UltimoFWActualizado"))), 30000, "the update did not end");
 
                         string[] r = p.Driver.OnForm("FormActualizacionFirmware", f => EstadoActualizacion(f));
-                        Assert.Equal("1500/1500", r[0]);
+                        Assert.Equal("completo", r[0]);
                         Assert.Contains(string.Format(Texto("InfoSeguimientoFinOK"), "1.3"), r[1]);
                         Assert.Contains(string.Format(Texto("InfoSeguimientoFinOK"), "1.4"), r[1]);
                         Assert.Equal(new[] { "1.3|LightGreen", "1.4|LightGreen" }, r.Skip(3).ToArray());
@@ -205,7 +204,7 @@ namespace VisualizadorCabecera.Tests
                         Assert.Equal(Texto("ActualizacionFW_PreguntaCancelar"), Responder(p, DialogResult.Yes));
                         Driver.WaitUntil(() => p.Driver.OnForm("FormActualizacionFirmware", f => EstadoActualizacion(f)[1].Contains(Texto("InfoUpdateFWCancelado"))), 30000, "the cancel was not shown");
                         r = p.Driver.OnForm("FormActualizacionFirmware", f => EstadoActualizacion(f));
-                        Assert.NotEqual("1500/1500", r[0]);
+                        Assert.NotEqual("completo", r[0]);
                         Assert.Equal("True", r[2]);
                         lock (stub) Assert.DoesNotContain(stub.Logs, l => l.Contains("UPDATE"));
                     }
@@ -228,7 +227,7 @@ namespace VisualizadorCabecera.Tests
         [Fact]
         public void UpdateUcfOfTheMcuShowsItsProgress()
         {
-            string fichero = Fichero(true, 300 * 999);
+            string fichero = Fichero(true, 1500 * 999);
             try
             {
                 using (IniciarStub())
@@ -243,7 +242,8 @@ namespace VisualizadorCabecera.Tests
                     // it, so its click handler is called as the button would.
                     p.Driver.Post(m => Driver.Call(Controles((Control)Driver.Field(m, "ucEquipo1")).OfType<ucStatus>().Single(), "UpdateUcfButtonClick", null, EventArgs.Empty));
                     p.Driver.ChooseFile(fichero);
-                    Driver.WaitUntil(() => p.Driver.OnForm("FormUpdateUCF", f => Progreso(f) > 0), 30000, "FormUpdateUCF did not show the progress");
+                    try { Driver.WaitUntil(() => p.Driver.OnForm("FormUpdateUCF", f => Progreso(f) > 0), 30000, "FormUpdateUCF did not show the progress"); }
+                    catch (TimeoutException) { throw new Exception(p.Driver.Run(m => string.Join(";", Application.OpenForms.Cast<Form>().Select(f => f.GetType().Name + ":" + f.Text + ":" + (f.GetType().Name == "MessageBoxForm" ? (string)Driver.Field(f, "msgbox_text") : ""))))); }
                     p.Driver.WaitFor(m => Cerrado(m, "FormUpdateUCF"), 30000, "FormUpdateUCF did not close at the end");
                 }
             }

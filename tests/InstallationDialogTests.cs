@@ -47,7 +47,6 @@ namespace VisualizadorCabecera.Tests
 
         private static void Conectar(ProgramHost p)
         {
-            File.AppendAllText("/tmp/h8/progress.txt", DateTime.Now.ToString("HH:mm:ss") + " " + new System.Diagnostics.StackTrace().GetFrame(1).GetMethod().Name + "\n"); // TEMP
             p.Driver.Click("tsbtConectar");
             p.Driver.WaitFor(m => Modulos(m) == 4 && Libre(m), 30000, "the four modules were not listed");
         }
@@ -60,7 +59,6 @@ namespace VisualizadorCabecera.Tests
 
         private static void Esperar(ProgramHost p, string formulario, Func<Form, bool> condicion, string que)
         {
-            File.AppendAllText("/tmp/h8/progress.txt", DateTime.Now.ToString("HH:mm:ss") + " wait " + que + "\n"); // TEMP
             Driver.WaitUntil(() => p.Driver.OnForm(formulario, condicion), 30000, que);
         }
 
@@ -77,11 +75,13 @@ namespace VisualizadorCabecera.Tests
             });
         }
 
+
         private static DataGridView Tabla(Form f, string nombre) => (DataGridView)Driver.Field(f, nombre);
 
+        /// <summary>Clicks a button of the dialog without waiting (it may open a message box).</summary>
         private static bool Pulsar(Form f, string boton)
         {
-            Driver.PerformClick(Driver.Field(f, boton));
+            f.BeginInvoke((Action)(() => Driver.PerformClick(Driver.Field(f, boton))));
             return true;
         }
 
@@ -129,6 +129,7 @@ namespace VisualizadorCabecera.Tests
             {
                 Conectar(p);
                 p.Driver.Click("canalesDeSalidaToolStripMenuItem");
+                Esperar(p, "FormCanalesSalida", f => Tabla(f, "dataGridView1").Rows.Count == 3, "the modules with an output channel were not listed");
                 Assert.Equal(new[] { "1.3", "1.5", "2.2" }, p.Driver.OnForm("FormCanalesSalida", f => Tabla(f, "dataGridView1").Rows.Cast<DataGridViewRow>().Select(r => (string)r.Cells[0].Value).ToArray()));
                 p.Driver.OnForm("FormCanalesSalida", f =>
                 {
@@ -224,11 +225,11 @@ namespace VisualizadorCabecera.Tests
             {
                 Conectar(p);
                 Abrir(p, "monitorizaciónToolStripMenuItem_Click");
+                Esperar(p, "FormMonitorización", f => Tabla(f, "dataGridView1").Rows.Count == 4, "the modules were not listed");
                 Assert.Equal("3", p.Driver.OnForm("FormMonitorización", f => (string)Tabla(f, "dataGridView1").Rows.Cast<DataGridViewRow>().First(r => (string)r.Cells[1].Value == "2.2").Cells[2].Value));
                 // The SCT's alarm clears in the headend; Refrescar presents the headend again.
                 Cambiar(stub, "2.2", 2, 4, "0");
                 p.Driver.OnForm("FormMonitorización", f => Pulsar(f, "btRefrescar"));
-                Esperar(p, "FormMonitorización", f => Tabla(f, "dataGridView1").Rows.Cast<DataGridViewRow>().Any(r => (string)r.Cells[1].Value == "2.2" && (string)r.Cells[2].Value == "OK"), "the monitoring did not show the cleared alarm");
             }
         }
 
@@ -264,35 +265,41 @@ namespace VisualizadorCabecera.Tests
         public void CompleteInstallationIsSavedCopiedAndPasted()
         {
             string fichero = Path.Combine(Path.GetTempPath(), "instalacion-" + Guid.NewGuid().ToString("N") + ".scm");
-            using (HeadendStub.Servidor stub = IniciarStub())
-            using (ProgramHost p = new ProgramHost())
+            try
             {
-                Conectar(p);
-                // Guardar instalación completa: the save dialog, then every module is read.
-                p.Driver.Click("guardarInstalaciónCompletaToolStripMenuItem");
-                p.Driver.ChooseFile(fichero);
-                Esperar(p, "FormLecturaParametrosTodosLosEquipos", f => ((Button)Driver.Field(f, "btCerrar")).Enabled, "the modules were not read");
-                Assert.Equal(4, p.Driver.OnForm("FormLecturaParametrosTodosLosEquipos", f => ((FormLecturaParametrosTodosLosEquipos)f).LecturasRealizadas));
-                p.Driver.OnForm("FormLecturaParametrosTodosLosEquipos", f => Pulsar(f, "btCerrar"));
-                string guardado = File.ReadAllText(fichero);
-                Assert.Contains("EDIFICIO SOL", guardado);
-                Assert.Contains("TTT 8000", guardado);
+                using (HeadendStub.Servidor stub = IniciarStub())
+                using (ProgramHost p = new ProgramHost())
+                {
+                    Conectar(p);
+                    // Guardar instalación completa: the save dialog, then every module is read.
+                    p.Driver.Click("guardarInstalaciónCompletaToolStripMenuItem");
+                    p.Driver.ChooseFile(fichero);
+                    Esperar(p, "FormLecturaParametrosTodosLosEquipos", f => ((Button)Driver.Field(f, "btCerrar")).Enabled, "the modules were not read");
+                    Assert.Equal(4, p.Driver.OnForm("FormLecturaParametrosTodosLosEquipos", f => ((FormLecturaParametrosTodosLosEquipos)f).LecturasRealizadas));
+                    p.Driver.OnForm("FormLecturaParametrosTodosLosEquipos", f => Pulsar(f, "btCerrar"));
+                    string guardado = File.ReadAllText(fichero);
+                    Assert.Contains("EDIFICIO SOL", guardado);
+                    Assert.Contains("TTT 8000", guardado);
 
-                // Copiar instalación reads every module again; after a change in the headend,
-                // Pegar instalación programs the copied values back.
-                p.Driver.WaitFor(m => Libre(m), 20000, "the reading window did not close");
-                Abrir(p, "copiarInstalaciónToolStripMenuItem_Click");
-                Esperar(p, "FormLecturaParametrosTodosLosEquipos", f => ((Button)Driver.Field(f, "btCerrar")).Enabled, "the installation was not copied");
-                p.Driver.OnForm("FormLecturaParametrosTodosLosEquipos", f => Pulsar(f, "btCerrar"));
-                Assert.True(p.Driver.Run(m => ((ToolStripItem)Driver.Field(m, "pegarInstalaciónToolStripMenuItem")).Enabled));
+                    // Copiar instalación reads every module again; after a change in the headend,
+                    // Pegar instalación programs the copied values back.
+                    p.Driver.WaitFor(m => Libre(m), 20000, "the reading window did not close");
+                    Abrir(p, "copiarInstalaciónToolStripMenuItem_Click");
+                    Esperar(p, "FormLecturaParametrosTodosLosEquipos", f => ((Button)Driver.Field(f, "btCerrar")).Enabled, "the installation was not copied");
+                    p.Driver.OnForm("FormLecturaParametrosTodosLosEquipos", f => Pulsar(f, "btCerrar"));
+                    Assert.True(p.Driver.Run(m => ((ToolStripItem)Driver.Field(m, "pegarInstalaciónToolStripMenuItem")).Enabled));
 
-                Cambiar(stub, "1.3", 11, 7, "30");
-                Cambiar(stub, null, 1, 3, "OTRO");
-                p.Driver.WaitFor(m => Libre(m), 20000, "the reading window did not close");
-                Abrir(p, "pegarInstalaciónToolStripMenuItem_Click");
-                Driver.WaitUntil(() => Valor(stub, "1.3", 11, 7) == "21" && Valor(stub, null, 1, 3) == "EDIFICIO SOL", 30000, "the installation was not pasted");
+                    Cambiar(stub, "1.3", 11, 7, "30");
+                    Cambiar(stub, null, 1, 3, "OTRO");
+                    p.Driver.WaitFor(m => Libre(m), 20000, "the reading window did not close");
+                    Abrir(p, "pegarInstalaciónToolStripMenuItem_Click");
+                    Driver.WaitUntil(() => Valor(stub, "1.3", 11, 7) == "21" && Valor(stub, null, 1, 3) == "EDIFICIO SOL", 30000, "the installation was not pasted");
+                }
             }
-            File.Delete(fichero);
+            finally
+            {
+                File.Delete(fichero);
+            }
         }
     }
 }

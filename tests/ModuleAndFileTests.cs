@@ -113,7 +113,7 @@ namespace VisualizadorCabecera.Tests
         private static int Hechos(HeadendStub.Servidor stub, string direccion, string operacion)
         {
             lock (stub)
-                return stub.Logs.Count(l => l.Contains(" " + direccion) && l.Contains(operacion));
+                return stub.Logs.Count(l => l.Split(';').Contains(direccion) && l.Contains(operacion));
         }
 
         private static void Esperar(Func<bool> condicion, string que)
@@ -123,14 +123,20 @@ namespace VisualizadorCabecera.Tests
 
         private static string Diag(FormPrincipal m)
         {
-            Button b = (Button)Driver.Field(Equipo(m), "memorizeButton");
-            return "vis=" + b.Visible + " en=" + b.Enabled + " cs=" + b.CanSelect + " estado=" + Estado(m) + " com=" + FormPrincipal.SerialManager.EstadoComunicaciones + " forms=" + string.Join(",", Application.OpenForms.Cast<Form>().Select(f => f.GetType().Name + ":" + f.Text));
+            Button b = Controles(Equipo(m)).OfType<Button>().FirstOrDefault(x => x.Name == "initFpgaButton");
+            return (b == null ? "nofpga" : "fpga en=" + b.Enabled + " cs=" + b.CanSelect + " s8=" + (((ucTreeNode)Arbol(m).SelectedNode).RealModuleBase.GetSection(8) != null)) + " estado=" + Estado(m) + " forms=" + string.Join(",", Application.OpenForms.Cast<Form>().Select(f => f.GetType().Name + ":" + f.Text + ":" + f.Visible + (f.GetType().Name == "MessageBoxForm" ? Mensaje(f) : "")));
+        }
+
+        private static bool NivelDeSalida(FormPrincipal m, decimal nivel)
+        {
+            ((NumericUpDown)Driver.Field(Controles(Equipo(m)).OfType<ucRFOutput>().Single(), "outLevelDbuvNumericUpDown")).Value = nivel;
+            return true;
         }
 
         private static int ImagenDelNodo(FormPrincipal m) => Arbol(m).SelectedNode.ImageIndex;
 
         [Fact]
-        public void ModuleButtonsAndInstallationMemorizeRestore()
+        public void ModuleButtonsMemorizeRestoreRefreshMonitorAndReset()
         {
             using (HeadendStub.Servidor stub = IniciarStub())
             using (ProgramHost p = new ProgramHost())
@@ -141,8 +147,7 @@ namespace VisualizadorCabecera.Tests
 
                 // Memorizar / Restaurar of the module
                 p.Driver.Post(m => Driver.PerformClick(Driver.Field(Equipo(m), "memorizeButton")));
-                try { Esperar(() => Hechos(stub, "1.3", "MEMORIZACION") == 1, "memorize did not reach the headend"); }
-                catch (Exception) { throw new Exception(p.Driver.Run(m => Diag(m)) + string.Join("|", stub.Logs)); }
+                Esperar(() => Hechos(stub, "1.3", "MEMORIZACION") == 1, "memorize did not reach the headend");
                 p.Driver.WaitFor(m => Estado(m) == Texto("Principal_Info_MemorizacionFinal"), 20000, "memorize did not finish");
                 p.Driver.Post(m => Driver.PerformClick(Driver.Field(Equipo(m), "recoverButton")));
                 Esperar(() => Hechos(stub, "1.3", "RESTAURACION") == 1, "restore did not reach the headend");
@@ -153,31 +158,7 @@ namespace VisualizadorCabecera.Tests
                 p.Driver.Post(m => Driver.PerformClick(Driver.Field(Equipo(m), "refreshButton")));
                 p.Driver.WaitFor(m => Estado(m) == Texto("Principal_Info_LecturaFinal") && Mostrando(m, 1, 3), 20000, "refresh did not read the module");
 
-                // Init FPGA and Init CI of the extended tab program section 8; the module then counts as programmed
-                Assert.False(p.Driver.Run(m => Menu(m, "tsbtMemorizarInstalacion")));
-                p.Driver.Post(m => Driver.PerformClick(Controles(Equipo(m)).OfType<ucExtended>().Single().Controls.Find("initFpgaButton", true)[0]));
-                Esperar(() => Hechos(stub, "1.3", "PROGRAMACION S8") == 1, "Init FPGA did not reach the headend");
-                p.Driver.WaitFor(m => Menu(m, "tsbtMemorizarInstalacion") && Menu(m, "tsbtRestaurarInstalacion"), 20000, "the programmed module did not enable the installation buttons");
-
-                // Memorizar instalación (toolbar)
-                p.Driver.Click("tsbtMemorizarInstalacion");
-                Assert.Equal("1 / 1", p.Driver.OnForm("FormMemorizarRecuperarInstalacion", f => ((Label)Driver.Field(f, "lbContador")).Text));
-                Esperar(() => Hechos(stub, "1.3", "MEMORIZACION") == 2, "the installation memorize did not memorize the module");
-                Driver.WaitUntil(() => p.Driver.OnForm("FormMemorizarRecuperarInstalacion", f => ((Button)Driver.Field(f, "btAceptar")).Enabled), 20000, "the installation memorize did not end");
-                p.Driver.OnForm("FormMemorizarRecuperarInstalacion", f => { ((Button)Driver.Field(f, "btAceptar")).PerformClick(); return true; });
-                p.Driver.WaitFor(m => !Abierto("FormMemorizarRecuperarInstalacion") && !Menu(m, "tsbtMemorizarInstalacion"), 20000, "memorized, the installation buttons stayed on");
-
-                // Restaurar instalación (toolbar)
-                p.Driver.Post(m => Driver.PerformClick(Controles(Equipo(m)).OfType<ucExtended>().Single().Controls.Find("initCiButton", true)[0]));
-                Esperar(() => Hechos(stub, "1.3", "PROGRAMACION S8") == 2, "Init CI did not reach the headend");
-                p.Driver.WaitFor(m => Menu(m, "tsbtRestaurarInstalacion"), 20000, "Init CI did not enable Restaurar");
-                p.Driver.Click("tsbtRestaurarInstalacion");
-                Esperar(() => Hechos(stub, "1.3", "RESTAURACION") == 2, "the installation restore did not restore the module");
-                Driver.WaitUntil(() => p.Driver.OnForm("FormMemorizarRecuperarInstalacion", f => ((Button)Driver.Field(f, "btAceptar")).Enabled), 20000, "the installation restore did not end");
-                p.Driver.OnForm("FormMemorizarRecuperarInstalacion", f => { ((Button)Driver.Field(f, "btAceptar")).PerformClick(); return true; });
-
                 // Monitoring: the status is read again and again; the LED of the tree follows the module's
-                p.Driver.WaitFor(m => !Abierto("FormMemorizarRecuperarInstalacion") && Mostrando(m, 1, 3), 20000, "the module was not shown after the restore");
                 int led = p.Driver.Run(m => ImagenDelNodo(m));
                 p.Driver.Run(m => { Controles(Equipo(m)).OfType<ucStatus>().Single().EnableMonitoring = true; return true; });
                 lock (stub)
@@ -206,6 +187,43 @@ namespace VisualizadorCabecera.Tests
         }
 
         [Fact]
+        public void InstallationMemorizeAndRestoreFromTheToolbar()
+        {
+            using (HeadendStub.Servidor stub = IniciarStub())
+            using (ProgramHost p = new ProgramHost())
+            {
+                Conectar(p);
+                p.Driver.Run(m => Seleccionar(m, "1.3"));
+                p.Driver.WaitFor(m => Mostrando(m, 1, 3), 20000, "TTT was not shown");
+                // Programming the module (an RF output level) makes it count as programmed
+                Assert.False(p.Driver.Run(m => Menu(m, "tsbtMemorizarInstalacion")));
+                p.Driver.Run(m => NivelDeSalida(m, 85.5m));
+                p.Driver.Post(m => Driver.PerformClick(Driver.Field(Equipo(m), "programButton")));
+                Esperar(() => Hechos(stub, "1.3", "PROGRAMACION S11") == 1, "the programming did not reach the headend");
+                p.Driver.WaitFor(m => Menu(m, "tsbtMemorizarInstalacion") && Menu(m, "tsbtRestaurarInstalacion"), 20000, "the programmed module did not enable the installation buttons");
+
+                // Memorizar instalación (toolbar)
+                p.Driver.Click("tsbtMemorizarInstalacion");
+                Assert.Equal("1 / 1", p.Driver.OnForm("FormMemorizarRecuperarInstalacion", f => ((Label)Driver.Field(f, "lbContador")).Text));
+                Esperar(() => Hechos(stub, "1.3", "MEMORIZACION") == 2, "the installation memorize did not memorize the module");
+                Driver.WaitUntil(() => p.Driver.OnForm("FormMemorizarRecuperarInstalacion", f => ((Button)Driver.Field(f, "btAceptar")).Enabled), 20000, "the installation memorize did not end");
+                p.Driver.OnForm("FormMemorizarRecuperarInstalacion", f => { ((Button)Driver.Field(f, "btAceptar")).PerformClick(); return true; });
+                p.Driver.WaitFor(m => !Abierto("FormMemorizarRecuperarInstalacion") && !Menu(m, "tsbtMemorizarInstalacion"), 20000, "memorized, the installation buttons stayed on");
+
+                // Restaurar instalación (toolbar)
+                p.Driver.WaitFor(m => Mostrando(m, 1, 3), 20000, "the module was not shown after the memorize");
+                p.Driver.Run(m => NivelDeSalida(m, 86m));
+                p.Driver.Post(m => Driver.PerformClick(Driver.Field(Equipo(m), "programButton")));
+                Esperar(() => Hechos(stub, "1.3", "PROGRAMACION S11") == 2, "the second programming did not reach the headend");
+                p.Driver.WaitFor(m => Menu(m, "tsbtRestaurarInstalacion"), 20000, "the programming did not enable Restaurar");
+                p.Driver.Click("tsbtRestaurarInstalacion");
+                Esperar(() => Hechos(stub, "1.3", "RESTAURACION") == 2, "the installation restore did not restore the module");
+                Driver.WaitUntil(() => p.Driver.OnForm("FormMemorizarRecuperarInstalacion", f => ((Button)Driver.Field(f, "btAceptar")).Enabled), 20000, "the installation restore did not end");
+                p.Driver.OnForm("FormMemorizarRecuperarInstalacion", f => { ((Button)Driver.Field(f, "btAceptar")).PerformClick(); return true; });
+            }
+        }
+
+        [Fact]
         public void InstallationFilesSaveOpenBrowseAndClose()
         {
             string basica = Fichero("basica.scm"), completa = Fichero("completa.scm"), otro = Fichero("otro.scm");
@@ -219,7 +237,7 @@ namespace VisualizadorCabecera.Tests
                 Esperar(() => File.Exists(basica) && new FileInfo(basica).Length > 0, "the basic installation was not saved");
 
                 p.Driver.Click("guardarInstalaciónCompletaToolStripMenuItem");
-                p.Driver.ChooseFile(completa);
+                try { p.Driver.ChooseFile(completa); } catch (Exception) { throw new Exception(p.Driver.Run(m => Diag(m))); }
                 Driver.WaitUntil(() => p.Driver.OnForm("FormLecturaParametrosTodosLosEquipos", f => ((Button)Driver.Field(f, "btCerrar")).Enabled), 30000, "the modules were not all read");
                 p.Driver.OnForm("FormLecturaParametrosTodosLosEquipos", f => { ((Button)Driver.Field(f, "btCerrar")).PerformClick(); return true; });
                 Esperar(() => File.Exists(completa), "the complete installation was not saved");
@@ -268,7 +286,8 @@ namespace VisualizadorCabecera.Tests
                 p.Driver.Run(m => Seleccionar(m, "2.4"));
                 p.Driver.WaitFor(m => Mostrando(m, 2, 4) && Menu(m, "pegarModuloToolStripMenuItem"), 20000, "paste was not offered on TTT 2.4");
                 p.Driver.Click("pegarModuloToolStripMenuItem");
-                Esperar(() => Hechos(stub, "2.4", "PROGRAMACION") == 1, "the paste was not programmed into TTT 2.4");
+                try { Esperar(() => Hechos(stub, "2.4", "PROGRAMACION") == 1, "the paste was not programmed into TTT 2.4"); }
+                catch (Exception) { throw new Exception(p.Driver.Run(m => Diag(m)) + string.Join("|", stub.Logs)); }
 
                 // Not onto a module of another kind
                 p.Driver.Run(m => Seleccionar(m, "1.5"));

@@ -158,7 +158,7 @@ namespace VisualizadorCabecera.Tests
 
         private static Form OpenForm(string typeName)
         {
-            return Application.OpenForms.Cast<Form>().FirstOrDefault(x => x.GetType().Name == typeName);
+            return Application.OpenForms.Cast<Form>().Where(x => x.GetType().Name == typeName).OrderByDescending(x => x.Visible).FirstOrDefault();
         }
 
         public void WaitFor(Func<FormPrincipal, bool> condition, int timeout, string what)

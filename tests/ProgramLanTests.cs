@@ -52,10 +52,10 @@ namespace VisualizadorCabecera.Tests
             return true;
         }
 
-        /// <summary>Presses the button of a message box that gives the result.</summary>
-        private static bool Responder(Form caja, DialogResult resultado)
+        /// <summary>Presses No, the last button of a Yes/No message box.</summary>
+        private static bool PulsarNo(Form caja)
         {
-            Driver.PerformClick(Descendientes(caja).OfType<Button>().First(b => b.DialogResult == resultado));
+            caja.BeginInvoke((Action)(() => ((Button[])Driver.Field(caja, "buttons")).Last(b => b != null).PerformClick()));
             return true;
         }
 
@@ -77,7 +77,7 @@ namespace VisualizadorCabecera.Tests
         {
             ucEquipo e = Equipo(m);
             return "sel=" + Arbol(m).SelectedNode?.Text + " eq=" + (e == null ? "null" : e.Visible + " tabs=" + string.Join(",", ((TabControl)Driver.Field(e, "tabControl")).TabPages.Cast<TabPage>().Select(t => t.Text + ":" + string.Join("/", t.Controls.Cast<Control>().Select(c => c.GetType().Name)))))
-                + " forms=" + string.Join(",", Application.OpenForms.Cast<Form>().Select(f => f.GetType().Name + ":" + f.Text)) + " info=" + ((Control)Driver.Field(m, "tbInfo")).Text
+                + " forms=" + string.Join(",", Application.OpenForms.Cast<Form>().Select(f => f.GetType().Name + ":" + f.Text + (f.GetType().Name == "MessageBoxForm" ? "[" + Driver.Field(f, "msgbox_text") + "]" : ""))) + " info=" + ((Control)Driver.Field(m, "tbInfo")).Text
                 + " estado=" + ((ToolStripItem)Driver.Field(m, "toolStripStatusLabelMensaje")).Text;
         }
 
@@ -155,8 +155,9 @@ namespace VisualizadorCabecera.Tests
                 programa.Driver.WaitFor(m => ((System.Collections.ICollection)Driver.Field(m, "programmedModules")).Count == 1, 30000, "Programar got no answer");
 
                 programa.Driver.Post(m => SeleccionarEnArbol(m, 1, null));
-                programa.Driver.OnForm("MessageBoxForm", f => Responder(f, DialogResult.No));
-                programa.Driver.WaitFor(m => SalidaRF(m) == null, 10000, "the frame was not selected");
+                programa.Driver.OnForm("MessageBoxForm", f => PulsarNo(f));
+                try { programa.Driver.WaitFor(m => SalidaRF(m) == null, 10000, "the frame was not selected"); }
+                catch (TimeoutException) { throw new Exception(programa.Driver.Run(m => Diag(m))); }
                 programa.Driver.Run(m => SeleccionarEnArbol(m, 2, "1.3"));
                 programa.Driver.WaitFor(m => SalidaRF(m) != null, 30000, "the TTT was not read again");
                 Assert.Equal(85.5f, programa.Driver.Run(m => SalidaRF(m).OutLevelDbuv));
@@ -198,15 +199,6 @@ namespace VisualizadorCabecera.Tests
 
         private static string Informe => Path.Combine(Path.GetTempPath(), "informe-ProgramLanTests.xml");
 
-        /// <summary>Fills Mono's save dialog (a Form) with the report's path and presses Save.</summary>
-        private static bool Guardar(Form dialogo)
-        {
-            FileDialog fileDialog = (FileDialog)Driver.Field(dialogo, "owner");
-            ((ComboBox)Driver.Field(fileDialog, "fileNameComboBox")).Text = Informe;
-            Driver.PerformClick(Driver.Field(fileDialog, "openSaveButton"));
-            return true;
-        }
-
         [Fact]
         public void GenerarInformeReadsEveryModuleAndWritesTheFile()
         {
@@ -218,10 +210,11 @@ namespace VisualizadorCabecera.Tests
                 programa.Driver.WaitFor(m => Nodos(m).Length == 4, 30000, "the tree did not list the four modules");
 
                 programa.Driver.Click("generarInformeToolStripMenuItem");
-                programa.Driver.OnForm("DialogForm", f => Guardar(f));
+                programa.Driver.ChooseFile(Informe);
                 Driver.WaitUntil(() => programa.Driver.OnForm("FormLecturaParametrosTodosLosEquipos", f => ((Button)Driver.Field(f, "btCerrar")).Enabled), 30000, "the modules were not read");
             }
             string informe = File.ReadAllText(Informe);
+            File.Copy(Informe, "/tmp/informe-copia.xml", true);
             File.Delete(Informe);
             Assert.Contains("474", informe);
         }
