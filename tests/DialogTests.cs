@@ -224,6 +224,15 @@ namespace VisualizadorCabecera.Tests
                 && Controles(e).OfType<ucStatus>().Any();
         }
 
+        /// <summary>FormUpdateUCF with its progress once it moves, or the message box shown instead.</summary>
+        private static string ProgresoUcf(FormPrincipal m)
+        {
+            Form f = Application.OpenForms.Cast<Form>().FirstOrDefault(x => x is FormUpdateUCF || x.GetType().Name == "MessageBoxForm");
+            if (f is FormUpdateUCF)
+                return Progreso(f) > 0 ? "FormUpdateUCF " + Progreso(f) : null;
+            return f == null ? null : (string)Driver.Field(f, "msgbox_text");
+        }
+
         [Fact]
         public void UpdateUcfOfTheMcuShowsItsProgress()
         {
@@ -242,8 +251,11 @@ namespace VisualizadorCabecera.Tests
                     // it, so its click handler is called as the button would.
                     p.Driver.Post(m => Driver.Call(Controles((Control)Driver.Field(m, "ucEquipo1")).OfType<ucStatus>().Single(), "UpdateUcfButtonClick", null, EventArgs.Empty));
                     p.Driver.ChooseFile(fichero);
-                    try { Driver.WaitUntil(() => p.Driver.OnForm("FormUpdateUCF", f => Progreso(f) > 0), 30000, "FormUpdateUCF did not show the progress"); }
-                    catch (TimeoutException) { throw new Exception(p.Driver.Run(m => string.Join(";", Application.OpenForms.Cast<Form>().Select(f => f.GetType().Name + ":" + f.Text + ":" + (f.GetType().Name == "MessageBoxForm" ? (string)Driver.Field(f, "msgbox_text") : ""))))); }
+                    // The UCF goes to the MCU's fixed index 224 (sent as address 224.0); the progress window shows
+                    // the frames sent and closes at the end.
+                    string visto = null;
+                    Driver.WaitUntil(() => (visto = p.Driver.Run(m => ProgresoUcf(m))) != null, 30000, "FormUpdateUCF did not show the progress");
+                    Assert.StartsWith("FormUpdateUCF", visto);
                     p.Driver.WaitFor(m => Cerrado(m, "FormUpdateUCF"), 30000, "FormUpdateUCF did not close at the end");
                 }
             }

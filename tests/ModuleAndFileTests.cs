@@ -121,15 +121,18 @@ namespace VisualizadorCabecera.Tests
             Driver.WaitUntil(condicion, 20000, que);
         }
 
-        private static string Diag(FormPrincipal m)
-        {
-            Button b = Controles(Equipo(m)).OfType<Button>().FirstOrDefault(x => x.Name == "initFpgaButton");
-            return (b == null ? "nofpga" : "fpga en=" + b.Enabled + " cs=" + b.CanSelect + " s8=" + (((ucTreeNode)Arbol(m).SelectedNode).RealModuleBase.GetSection(8) != null)) + " estado=" + Estado(m) + " forms=" + string.Join(",", Application.OpenForms.Cast<Form>().Select(f => f.GetType().Name + ":" + f.Text + ":" + f.Visible + (f.GetType().Name == "MessageBoxForm" ? Mensaje(f) : "")));
-        }
-
         private static bool NivelDeSalida(FormPrincipal m, decimal nivel)
         {
             ((NumericUpDown)Driver.Field(Controles(Equipo(m)).OfType<ucRFOutput>().Single(), "outLevelDbuvNumericUpDown")).Value = nivel;
+            return true;
+        }
+
+        /// <summary>Shows the status tab (section 9) and clicks its reset button, as the user does.</summary>
+        private static bool Resetear(FormPrincipal m)
+        {
+            ucStatus estado = Controles(Equipo(m)).OfType<ucStatus>().Single();
+            ((TabControl)estado.Parent.Parent).SelectedTab = (TabPage)estado.Parent;
+            Driver.PerformClick(Driver.Field(estado, "resetButton"));
             return true;
         }
 
@@ -166,20 +169,20 @@ namespace VisualizadorCabecera.Tests
                     HeadendStub.Parametro leds = stub.Modulo(1, 3).Seccion(2).Parametro(1);
                     leds.Lineas[leds.Resto + 1] = "2";
                 }
-                p.Driver.WaitFor(m => ImagenDelNodo(m) != led, 20000, "monitoring did not follow the module's LED");
+                Driver.WaitUntil(() => p.Driver.Run(m => ImagenDelNodo(m)) != led, 20000, "monitoring did not follow the module's LED");
                 p.Driver.Run(m => { Controles(Equipo(m)).OfType<ucStatus>().Single().EnableMonitoring = false; return true; });
-                p.Driver.WaitFor(m => !(bool)Driver.Field(m, "monitorizacionEquipoActiva") && !(bool)Driver.Field(m, "pendienteRecibirUIStatus"), 20000, "monitoring did not stop");
+                p.Driver.WaitFor(m => !(bool)Driver.Field(m, "monitorizacionEquipoActiva") && !(bool)Driver.Field(m, "pendienteRecibirUIStatus") && Mostrando(m, 1, 3) && Estado(m) == Texto("Principal_Info_LecturaFinal"), 20000, "monitoring did not stop");
 
                 // Reset of a module: waiting message, then the module is read again
                 p.Driver.Run(m => { ((ToolStripItem)Driver.Field(m, "toolStripStatusLabelMensaje")).Text = ""; return true; });
-                p.Driver.Post(m => Driver.PerformClick(Driver.Field(Controles(Equipo(m)).OfType<ucStatus>().Single(), "resetButton")));
+                p.Driver.Post(m => Resetear(m));
                 Esperar(() => Hechos(stub, "1.3", "RESET") == 1, "reset did not reach the headend");
                 p.Driver.WaitFor(m => !Abierto("FormEnvioDatos") && Estado(m) == Texto("Principal_Info_LecturaFinal"), 20000, "reset did not end with a read");
 
                 // Reset of the MCU: FormEsperaReseteo while it restarts
                 p.Driver.Run(m => Seleccionar(m, "1.1"));
                 p.Driver.WaitFor(m => Mostrando(m, 1, 1), 20000, "MCU was not shown");
-                p.Driver.Post(m => Driver.PerformClick(Driver.Field(Controles(Equipo(m)).OfType<ucStatus>().Single(), "resetButton")));
+                p.Driver.Post(m => Resetear(m));
                 Esperar(() => Hechos(stub, "1.1", "RESET") == 1, "the MCU reset did not reach the headend");
                 p.Driver.OnForm("FormEsperaReseteo", f => true);
                 p.Driver.WaitFor(m => !Abierto("FormEsperaReseteo") && !Abierto("FormEnvioDatos"), 20000, "the wait after the MCU reset did not end");
@@ -237,7 +240,7 @@ namespace VisualizadorCabecera.Tests
                 Esperar(() => File.Exists(basica) && new FileInfo(basica).Length > 0, "the basic installation was not saved");
 
                 p.Driver.Click("guardarInstalaciónCompletaToolStripMenuItem");
-                try { p.Driver.ChooseFile(completa); } catch (Exception) { throw new Exception(p.Driver.Run(m => Diag(m))); }
+                p.Driver.ChooseFile(completa);
                 Driver.WaitUntil(() => p.Driver.OnForm("FormLecturaParametrosTodosLosEquipos", f => ((Button)Driver.Field(f, "btCerrar")).Enabled), 30000, "the modules were not all read");
                 p.Driver.OnForm("FormLecturaParametrosTodosLosEquipos", f => { ((Button)Driver.Field(f, "btCerrar")).PerformClick(); return true; });
                 Esperar(() => File.Exists(completa), "the complete installation was not saved");
@@ -286,8 +289,7 @@ namespace VisualizadorCabecera.Tests
                 p.Driver.Run(m => Seleccionar(m, "2.4"));
                 p.Driver.WaitFor(m => Mostrando(m, 2, 4) && Menu(m, "pegarModuloToolStripMenuItem"), 20000, "paste was not offered on TTT 2.4");
                 p.Driver.Click("pegarModuloToolStripMenuItem");
-                try { Esperar(() => Hechos(stub, "2.4", "PROGRAMACION") == 1, "the paste was not programmed into TTT 2.4"); }
-                catch (Exception) { throw new Exception(p.Driver.Run(m => Diag(m)) + string.Join("|", stub.Logs)); }
+                Esperar(() => Hechos(stub, "2.4", "PROGRAMACION") == 1, "the paste was not programmed into TTT 2.4");
 
                 // Not onto a module of another kind
                 p.Driver.Run(m => Seleccionar(m, "1.5"));

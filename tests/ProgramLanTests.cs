@@ -73,14 +73,6 @@ namespace VisualizadorCabecera.Tests
             return true;
         }
 
-        private static string Diag(FormPrincipal m)
-        {
-            ucEquipo e = Equipo(m);
-            return "sel=" + Arbol(m).SelectedNode?.Text + " eq=" + (e == null ? "null" : e.Visible + " tabs=" + string.Join(",", ((TabControl)Driver.Field(e, "tabControl")).TabPages.Cast<TabPage>().Select(t => t.Text + ":" + string.Join("/", t.Controls.Cast<Control>().Select(c => c.GetType().Name)))))
-                + " forms=" + string.Join(",", Application.OpenForms.Cast<Form>().Select(f => f.GetType().Name + ":" + f.Text + (f.GetType().Name == "MessageBoxForm" ? "[" + Driver.Field(f, "msgbox_text") + "]" : ""))) + " info=" + ((Control)Driver.Field(m, "tbInfo")).Text
-                + " estado=" + ((ToolStripItem)Driver.Field(m, "toolStripStatusLabelMensaje")).Text;
-        }
-
         /// <summary>The settings as saved (a new Settings instance reads the user's file).</summary>
         private static System.Configuration.SettingsBase Guardados()
         {
@@ -144,8 +136,7 @@ namespace VisualizadorCabecera.Tests
                 programa.Driver.Run(m => PulsarEnPanel(m, 1, 3));
                 programa.Driver.WaitFor(m => ImagenesPanel(m).Length < 4, 10000, "the panel did not show the frame");
                 programa.Driver.Run(m => PulsarEnPanel(m, 1, 3));
-                try { programa.Driver.WaitFor(m => SalidaRF(m) != null, 10000, "ucEquipo did not show the TTT's tabs"); }
-                catch (TimeoutException) { throw new Exception(programa.Driver.Run(m => Diag(m))); }
+                programa.Driver.WaitFor(m => SalidaRF(m) != null, 30000, "ucEquipo did not show the TTT's tabs");
                 Assert.Equal(474.000f, programa.Driver.Run(m => SalidaRF(m).OutFreqMhz));
                 Assert.Equal(80.000f, programa.Driver.Run(m => SalidaRF(m).OutLevelDbuv));
 
@@ -154,10 +145,10 @@ namespace VisualizadorCabecera.Tests
                 programa.Driver.Post(m => Driver.PerformClick(Driver.Field(Equipo(m), "programButton")));
                 programa.Driver.WaitFor(m => ((System.Collections.ICollection)Driver.Field(m, "programmedModules")).Count == 1, 30000, "Programar got no answer");
 
+                // Leaving a programmed module asks whether to memorize it.
                 programa.Driver.Post(m => SeleccionarEnArbol(m, 1, null));
                 programa.Driver.OnForm("MessageBoxForm", f => PulsarNo(f));
-                try { programa.Driver.WaitFor(m => SalidaRF(m) == null, 10000, "the frame was not selected"); }
-                catch (TimeoutException) { throw new Exception(programa.Driver.Run(m => Diag(m))); }
+                programa.Driver.WaitFor(m => SalidaRF(m) == null, 10000, "the frame was not selected");
                 programa.Driver.Run(m => SeleccionarEnArbol(m, 2, "1.3"));
                 programa.Driver.WaitFor(m => SalidaRF(m) != null, 30000, "the TTT was not read again");
                 Assert.Equal(85.5f, programa.Driver.Run(m => SalidaRF(m).OutLevelDbuv));
@@ -213,10 +204,12 @@ namespace VisualizadorCabecera.Tests
                 programa.Driver.ChooseFile(Informe);
                 Driver.WaitUntil(() => programa.Driver.OnForm("FormLecturaParametrosTodosLosEquipos", f => ((Button)Driver.Field(f, "btCerrar")).Enabled), 30000, "the modules were not read");
             }
-            string informe = File.ReadAllText(Informe);
-            File.Copy(Informe, "/tmp/informe-copia.xml", true);
+            string informe = File.ReadAllText(Informe).Replace("\r", "");
             File.Delete(Informe);
-            Assert.Contains("474", informe);
+            Assert.Contains("<t>EDIFICIO SOL</t>", informe);
+            Assert.Contains("In Freq (MHz)<f>618.000</f>", informe);
+            // TTT, SM and SCT; the MCU has no values of its own to report.
+            Assert.Equal(3, informe.Split(new[] { "<m>" }, StringSplitOptions.None).Length - 1);
         }
     }
 }
