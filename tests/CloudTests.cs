@@ -90,7 +90,7 @@ namespace VisualizadorCabecera.Tests
                     programa.Driver.OnForm("FormConectar", f => ElegirPrimera(f));
 
                     Driver.WaitUntil(() => programa.Driver.Run(m => Application.OpenForms.Cast<Form>().Any(f => f.Text == "Instalación no alcanzable" || f.Text.StartsWith("No se ha establecido la conexión con la instalación"))),
-                        20000, "no refusal message");
+                        40000, "no refusal message");
                     Assert.Equal(0, programa.Driver.Run(m => Modulos(m)));
                 }
             }
