@@ -143,6 +143,7 @@ namespace VisualizadorCabecera.Tests
                 // From channel 27 on, the three modules with an output channel get 27, 28 and 29.
                 p.Driver.WaitFor(m => Libre(m), 20000, "the output channels window did not close");
                 p.Driver.Click("asignacionAutomaticaDeCanalesDeSalidaToolStripMenuItem");
+                Esperar(p, "FormAsignacionAutomaticaCanalesSalida", f => ((ComboBox)Driver.Field(f, "cbCanalInicial")).Items.Count > 0, "the channel list was not loaded");
                 p.Driver.OnForm("FormAsignacionAutomaticaCanalesSalida", f =>
                 {
                     ((ComboBox)Driver.Field(f, "cbCanalInicial")).SelectedItem = "27";
@@ -161,6 +162,7 @@ namespace VisualizadorCabecera.Tests
             {
                 Conectar(p);
                 p.Driver.Click("asignacionAutomaticaDeCanalesDeSalidaToolStripMenuItem");
+                Esperar(p, "FormAsignacionAutomaticaCanalesSalida", f => ((ComboBox)Driver.Field(f, "cbCanalInicial")).Items.Count > 0, "the channel list was not loaded");
                 // Channels 29 and 30 are left for three modules.
                 p.Driver.OnForm("FormAsignacionAutomaticaCanalesSalida", f =>
                 {
