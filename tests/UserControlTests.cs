@@ -19,7 +19,7 @@ namespace VisualizadorCabecera.Tests
     /// </summary>
     public class UserControlTests
     {
-        private static IDisposable IniciarStub()
+        private static HeadendStub.Servidor IniciarStub()
         {
             return HeadendStub.Program.Iniciar(20014, 50100, AppDomain.CurrentDomain.BaseDirectory);
         }
@@ -64,29 +64,44 @@ namespace VisualizadorCabecera.Tests
         /// <summary>"tabType.editorField=value": sets an editor of a tab as the user does.</summary>
         private static bool Editar(FormPrincipal m, string orden)
         {
-            string[] partes = orden.Split('.', '=');
-            object editor = Driver.Field(Pestaña(m, partes[0]), partes[1]);
+            string[] partes = orden.Split(new[] { '=' }, 2);
+            string[] campo = partes[0].Split('.');
+            object editor = Driver.Field(Pestaña(m, campo[0]), campo[1]);
             if (editor is NumericUpDown numero)
-                numero.Value = decimal.Parse(partes[2] + (partes.Length > 3 ? "." + partes[3] : ""), System.Globalization.CultureInfo.InvariantCulture);
+                numero.Value = decimal.Parse(partes[1], System.Globalization.CultureInfo.InvariantCulture);
             else if (editor is ComboBox lista)
-                lista.SelectedItem = partes[2];
+                lista.SelectedItem = partes[1];
             else
-                ((CheckBox)editor).Checked = bool.Parse(partes[2]);
+                ((CheckBox)editor).Checked = bool.Parse(partes[1]);
             return true;
         }
 
-        private static string xmlProgramado;
-
-        private static void GuardarXml(EquipoVirtual equipo, byte[] xml) => xmlProgramado = Encoding.UTF8.GetString(xml);
-
-        /// <summary>Presses Programar of ucEquipo and gives back the bytes of its ProgramarEquipo event.</summary>
-        private static string Programar(FormPrincipal m)
+        /// <summary>
+        /// Presses Programar of ucEquipo without waiting (the program may ask something); it empties
+        /// the information box, where the reply's end is written.
+        /// </summary>
+        private static bool Programar(FormPrincipal m)
         {
-            xmlProgramado = null;
-            Equipo(m).ProgramModuleCommanded += GuardarXml;
-            ((Button)Driver.Field(Equipo(m), "programButton")).PerformClick();
-            Equipo(m).ProgramModuleCommanded -= GuardarXml;
-            return xmlProgramado;
+            m.BeginInvoke((Action)(() => ((Button)Driver.Field(Equipo(m), "programButton")).PerformClick()));
+            return true;
+        }
+
+        private static bool Programado(FormPrincipal m)
+        {
+            string fin = new System.Resources.ResourceManager("VisualizadorCabecera.VisualizadorCabecera", typeof(FormPrincipal).Assembly).GetString("Principal_Info_ProgramacionFinal", Application.CurrentCulture);
+            return ((TextBox)Driver.Field(m, "tbInfo")).Text.Contains(fin) && FormPrincipal.SerialManager.EstadoComunicaciones == SerialManager.OpcionesEstadoComunicaciones.LIBRE;
+        }
+
+        /// <summary>
+        /// Leaving a programmed module the program asks whether to memorize it: answered Yes, it
+        /// memorizes it and then reads the module chosen.
+        /// </summary>
+        private static bool ResponderSi(FormPrincipal m)
+        {
+            Form pregunta = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().Name == "MessageBoxForm" && f.Visible && f.DialogResult == DialogResult.None);
+            if (pregunta != null)
+                pregunta.BeginInvoke((Action)(() => ((Button[])Driver.Field(pregunta, "buttons")).First(b => b != null).PerformClick()));
+            return pregunta != null;
         }
 
         private static string[] Mensajes(FormPrincipal m) => Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "MessageBoxForm").Select(f => f.Text).ToArray();
@@ -160,8 +175,8 @@ namespace VisualizadorCabecera.Tests
         {
             p.Driver.WaitFor(m => FormPrincipal.SerialManager.EstadoComunicaciones == SerialManager.OpcionesEstadoComunicaciones.LIBRE
                 && !Application.OpenForms.Cast<Form>().Any(f => f.GetType().Name == "FormEnvioDatos"), 30000, "the link did not come free");
-            p.Driver.Run((m, d) => Seleccionar(m, d), direccion);
-            Driver.WaitUntil(() => p.Driver.Run((m, d) => Mostrado(m, d), direccion), 30000, "module " + direccion + " was not shown");
+            p.Driver.Run((m, d) => m.BeginInvoke((Action)(() => Seleccionar(m, d))) != null, direccion);
+            Driver.WaitUntil(() => p.Driver.Run((m, d) => !ResponderSi(m) && Mostrado(m, d), direccion), 30000, "module " + direccion + " was not shown");
         }
 
         [Fact]
@@ -206,36 +221,60 @@ namespace VisualizadorCabecera.Tests
             }
         }
 
-        [Fact(Skip = "hangs or crashes the test host after the first programming (TTT); not yet diagnosed")]
+        /// <summary>
+        /// "module tab.editor=value section.parameter=value-in-the-stand-in Property=value-shown":
+        /// a change in each section tab of each kind of module of the stand-in.
+        /// </summary>
+        private static readonly string[] Cambios =
+        {
+            "1.3 ucDVB_T_INPUT.inFreqMhzNumericUpDown=650.5 18.2=650.500 InFreqMhz=650.5",
+            "1.3 ucRFOutput.outLevelDbuvNumericUpDown=85.5 11.2=85.500 OutLevelDbuv=85.5",
+            "1.3 ucRFOutput.outputChannelComboBox=25 11.7=25 OutputChannel=25",
+            "1.3 ucDVB_T_OUTPUT.qamModeComboBox=16QAM 16.2=16QAM QamMode=16QAM",
+            "1.5 ucStandard.standardComboBox=D/K 10.1=D/K Standard=D/K",
+            "1.5 ucRFOutput.outFreqMhzNumericUpDown=482.25 11.1=482.250 OutFreqMhz=482.25",
+            "1.5 ucVIDEO_AUDIO.videoTestCheckBox=True 12.1=1 VideoTest=True",
+            "1.5 ucVIDEO_AUDIO.audCarrierLvlComboBox=-16 12.5=-16 AudCarrierLvl=-16",
+            "2.2 ucRFOutput.outputRfCheckBox=True 11.3=1 OutputRf=True",
+            "2.2 ucDVB_C_OUTPUT.qamModeComboBox=256QAM 15.1=256QAM QamMode=256QAM",
+            "2.2 ucDVB_C_OUTPUT.rollOffComboBox=0.20 15.3=0.20 RollOff=0.20",
+            "2.2 ucLNB.lnbPolarityComboBox=HORIZONTAL 27.1=HORIZONTAL LnbPolarity=HORIZONTAL",
+            "2.2 ucSATInput.dvbModeComboBox=DVB-S 19.2=DVB-S DvbMode=DVB-S"
+        };
+
+        /// <summary>Value of a parameter "section.parameter" of module "F.P" in the stand-in.</summary>
+        private static string EnCabecera(HeadendStub.Servidor stub, string direccion, string ruta)
+        {
+            string[] sp = ruta.Split('.');
+            HeadendStub.Parametro parametro = stub.Modulos.First(x => x.Direccion == direccion).Seccion(int.Parse(sp[0])).Parametro(int.Parse(sp[1]));
+            return parametro.Lineas[parametro.Resto + 1];
+        }
+
+        [Fact]
         public void ValuesChangedInTheTabsAreProgrammedAndReadBack()
         {
-            using (IniciarStub())
+            using (HeadendStub.Servidor stub = IniciarStub())
             using (ProgramHost p = new ProgramHost())
             {
                 Conectar(p);
+                foreach (IGrouping<string, string[]> modulo in Cambios.Select(c => c.Split(' ')).GroupBy(c => c[0]))
+                {
+                    Leer(p, modulo.Key);
+                    foreach (string[] c in modulo)
+                        p.Driver.Run((m, o) => Editar(m, o), c[1]);
+                    p.Driver.Run(m => Programar(m));
+                    p.Driver.WaitFor(m => Programado(m), 30000, "module " + modulo.Key + " was not programmed");
+                    foreach (string[] c in modulo)
+                        Assert.Equal(c[0] + " " + c[2], c[0] + " " + c[2].Split('=')[0] + "=" + EnCabecera(stub, c[0], c[2].Split('=')[0]));
+                }
+                Assert.Equal(new[] { "1.3;TTT 8000;PROGRAMACION S11,S16,S18", "1.3;TTT 8000;MEMORIZACION", "1.5;SM 8000;PROGRAMACION S10,S11,S12", "1.5;SM 8000;MEMORIZACION", "2.2;SCT 8000;PROGRAMACION S11,S15,S19,S27" },
+                    stub.Logs.Select(l => l.Substring(l.IndexOf(';') + 1)).ToArray());
 
-                Leer(p, "1.3");
-                p.Driver.Run((m, o) => Editar(m, o), "ucDVB_T_INPUT.inFreqMhzNumericUpDown=650.5");
-                Assert.Contains("<s>\r18\rDVB-T INPUT\r<p>\r2\rIn Freq (MHz)\r<f>\r650.500\r</f>\r</p>\r</s>", p.Driver.Run(m => Programar(m)));
-
-                Leer(p, "1.5");
-                p.Driver.Run((m, o) => Editar(m, o), "ucVIDEO_AUDIO.audCarrierLvlComboBox=-16");
-                Assert.Contains("<s>\r12\rVIDEO / AUDIO\r<p>\r5\rAud Carrier Lvl\r<l>\r-16\r</l>\r</p>\r</s>", p.Driver.Run(m => Programar(m)));
-
-                Leer(p, "2.2");
-                p.Driver.Run((m, o) => Editar(m, o), "ucSATInput.dvbModeComboBox=DVB-S");
-                p.Driver.Run((m, o) => Editar(m, o), "ucDVB_C_OUTPUT.qamModeComboBox=256QAM");
-                string xml = p.Driver.Run(m => Programar(m));
-                Assert.Contains("<s>\r15\rDVB-C OUTPUT\r<p>\r1\rQAM Mode\r<l>\r256QAM\r</l>\r</p>\r</s>", xml);
-                Assert.Contains("<s>\r19\rSAT INPUT\r<p>\r2\rDVB MODE\r<l>\rDVB-S\r</l>\r</p>\r</s>", xml);
-
-                Leer(p, "1.3");
-                Assert.Equal("650.5", p.Driver.Run((m, r) => Valor(m, r), "ucDVB_T_INPUT.InFreqMhz"));
-                Leer(p, "1.5");
-                Assert.Equal("-16", p.Driver.Run((m, r) => Valor(m, r), "ucVIDEO_AUDIO.AudCarrierLvl"));
-                Leer(p, "2.2");
-                Assert.Equal("DVB-S", p.Driver.Run((m, r) => Valor(m, r), "ucSATInput.DvbMode"));
-                Assert.Equal("256QAM", p.Driver.Run((m, r) => Valor(m, r), "ucDVB_C_OUTPUT.QamMode"));
+                foreach (string[] c in Cambios.Select(c => c.Split(' ')))
+                {
+                    Leer(p, c[0]);
+                    Assert.Equal(c[0] + " " + c[3], c[0] + " " + c[3].Split('=')[0] + "=" + p.Driver.Run((m, r) => Valor(m, r), c[1].Split('.')[0] + "." + c[3].Split('=')[0]));
+                }
                 Assert.Empty(p.Driver.Run(m => Mensajes(m)));
             }
         }
