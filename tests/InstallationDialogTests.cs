@@ -194,7 +194,7 @@ namespace VisualizadorCabecera.Tests
             }
         }
 
-        [Fact(Skip = "fails in the full run with an index out of range (passed alone); not yet diagnosed")]
+        [Fact]
         public void EqolLevelsAreProgrammed()
         {
             using (HeadendStub.Servidor stub = IniciarStub())
@@ -202,6 +202,8 @@ namespace VisualizadorCabecera.Tests
             {
                 Conectar(p);
                 Abrir(p, "nivelDeSalidaEqOLToolStripMenuItem_Click");
+                // Mono may run the driver's call inside the dialog's Load (a nested message loop): wait until it has loaded.
+                Esperar(p, "FormNivelesSalidaEqOL", f => (bool)Driver.Field(f, "is_loaded"), "the EqOL window did not load");
                 p.Driver.OnForm("FormNivelesSalidaEqOL", f =>
                 {
                     ((TextBox)Driver.Field(f, "txtNivelSalida")).Text = "100";
@@ -261,7 +263,7 @@ namespace VisualizadorCabecera.Tests
             }
         }
 
-        [Fact(Skip = "Pegar instalacion never opens FormProgramacionInstalacion; not yet diagnosed")]
+        [Fact]
         public void CompleteInstallationIsSavedCopiedAndPasted()
         {
             string fichero = Path.Combine(Path.GetTempPath(), "instalacion-" + Guid.NewGuid().ToString("N") + ".scm");
@@ -289,11 +291,11 @@ namespace VisualizadorCabecera.Tests
                     p.Driver.OnForm("FormLecturaParametrosTodosLosEquipos", f => Pulsar(f, "btCerrar"));
                     Assert.True(p.Driver.Run(m => ((ToolStripItem)Driver.Field(m, "pegarInstalaciónToolStripMenuItem")).Enabled));
 
-                    Cambiar(stub, "1.3", 11, 7, "30");
+                    Cambiar(stub, "1.3", 11, 2, "70.000");
                     Cambiar(stub, null, 1, 3, "OTRO");
                     p.Driver.WaitFor(m => Libre(m), 20000, "the reading window did not close");
                     Abrir(p, "pegarInstalaciónToolStripMenuItem_Click");
-                    Driver.WaitUntil(() => Valor(stub, "1.3", 11, 7) == "21" && Valor(stub, null, 1, 3) == "EDIFICIO SOL", 30000, "the installation was not pasted");
+                    Driver.WaitUntil(() => Valor(stub, "1.3", 11, 2) == "80.000" && Valor(stub, null, 1, 3) == "EDIFICIO SOL", 30000, "the installation was not pasted");
                 }
             }
             finally
