@@ -233,7 +233,7 @@ namespace VisualizadorCabecera.Tests
             return f == null ? null : (string)Driver.Field(f, "msgbox_text");
         }
 
-        [Fact(Skip = "the UCF update of the MCU ends in the MCU error message; not yet diagnosed")]
+        [Fact]
         public void UpdateUcfOfTheMcuShowsItsProgress()
         {
             string fichero = Fichero(true, 1500 * 999);

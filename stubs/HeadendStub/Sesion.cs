@@ -333,6 +333,7 @@ namespace HeadendStub
         /// <summary>
         /// f[01,n,(F,P)×n,type,verMain,verMinor16,len32,00] → f[02]; f[03,data]×N, f[04,01] → per
         /// module f[05], f[06] progress, f[07], f[08,F,P,01] (the program echoes it) → f[09,01].
+        /// Address 224.0 is the MCU's UCF (Update UCF of the MCU's status tab).
         /// </summary>
         private void Firmware(COMANDOS comando, byte[] d, int longitud)
         {
@@ -371,6 +372,10 @@ namespace HeadendStub
             }
             byte[] fp = fwModulos[fwSiguiente++];
             Bloque m = srv.Modulo(fp[0], fp[1]);
+            // 224.0 (Constants.UCF_FRAME, UCF_ADDRESS) is no slot of a frame: it names the MCU's own UCF.
+            bool ucf = fp[0] == Constants.UCF_FRAME && fp[1] == Constants.UCF_ADDRESS;
+            if (ucf)
+                m = srv.Modulos.FirstOrDefault(x => x.Nombre != null && x.Nombre.StartsWith("MCU"));
             if (m == null)
             {
                 // No echo follows an error: go on with the next module.
@@ -383,12 +388,13 @@ namespace HeadendStub
             Enviar(comando, Len32(0x06, 0, (byte)(total >> 24), (byte)(total >> 16), (byte)(total >> 8), (byte)total));
             Enviar(comando, Len32(0x06, total, (byte)(total >> 24), (byte)(total >> 16), (byte)(total >> 8), (byte)total));
             Enviar(comando, 0x07);
-            // The new version replaces the first firmware line of section 0 (the line after HW).
+            // The new version replaces the first firmware line of section 0 (the line after HW); a UCF leaves
+            // the MCU's firmware as it is.
             List<string> cfg = m.Seccion(0).Lineas;
             int hw = cfg.FindIndex(l => l.StartsWith("HW"));
-            if (hw >= 0 && hw + 1 < cfg.Count)
+            if (hw >= 0 && hw + 1 < cfg.Count && !ucf)
                 cfg[hw + 1] = fwVersion;
-            srv.Log(m.Direccion + ";" + m.Nombre + ";UPDATE " + fwVersion + " (" + total + " bytes)");
+            srv.Log(m.Direccion + ";" + m.Nombre + ";" + (ucf ? "UCF " : "UPDATE ") + fwVersion + " (" + total + " bytes)");
             Enviar(comando, 0x08, fp[0], fp[1], 0x01);
         }
 
