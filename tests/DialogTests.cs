@@ -149,8 +149,6 @@ namespace VisualizadorCabecera.Tests
             return true;
         }
 
-        private static int Progreso(Form f) => ((ProgressBar)Driver.Field(f, "progressBar1")).Value;
-
         private static string Firmware(HeadendStub.Servidor stub, string direccion)
         {
             List<string> cfg = stub.Modulos.First(x => x.Direccion == direccion).Seccion(0).Lineas;
@@ -224,14 +222,8 @@ namespace VisualizadorCabecera.Tests
                 && Controles(e).OfType<ucStatus>().Any();
         }
 
-        /// <summary>FormUpdateUCF with its progress once it moves, or the message box shown instead.</summary>
-        private static string ProgresoUcf(FormPrincipal m)
-        {
-            Form f = Application.OpenForms.Cast<Form>().FirstOrDefault(x => x is FormUpdateUCF || x.GetType().Name == "MessageBoxForm");
-            if (f is FormUpdateUCF)
-                return Progreso(f) > 0 ? "FormUpdateUCF " + Progreso(f) : null;
-            return f == null ? null : (string)Driver.Field(f, "msgbox_text");
-        }
+        /// <summary>The counter of the last FormUpdateUCF (kept after it closes).</summary>
+        private static string ProgresoUcf(FormPrincipal m) => ((Label)Driver.Field(Driver.Field(m, "updateUcfWindow"), "lbContador")).Text;
 
         [Fact]
         public void UpdateUcfOfTheMcuShowsItsProgress()
@@ -252,11 +244,10 @@ namespace VisualizadorCabecera.Tests
                     p.Driver.Post(m => Driver.Call(Controles((Control)Driver.Field(m, "ucEquipo1")).OfType<ucStatus>().Single(), "UpdateUcfButtonClick", null, EventArgs.Empty));
                     p.Driver.ChooseFile(fichero);
                     // The UCF goes to the MCU's fixed index 224 (sent as address 224.0); the progress window shows
-                    // the frames sent and closes at the end.
-                    string visto = null;
-                    Driver.WaitUntil(() => (visto = p.Driver.Run(m => ProgresoUcf(m))) != null, 30000, "FormUpdateUCF did not show the progress");
-                    Assert.StartsWith("FormUpdateUCF", visto);
+                    // the bytes the MCU has taken (the file without its header) and closes at the end.
+                    p.Driver.OnForm("FormUpdateUCF", f => true, 30000);
                     p.Driver.WaitFor(m => Cerrado(m, "FormUpdateUCF"), 30000, "FormUpdateUCF did not close at the end");
+                    Assert.Equal("1498500 / 1498500", p.Driver.Run(m => ProgresoUcf(m)));
                 }
             }
             finally
