@@ -143,7 +143,6 @@ namespace VisualizadorCabecera.Tests
                 // From channel 27 on, the three modules with an output channel get 27, 28 and 29.
                 p.Driver.WaitFor(m => Libre(m), 20000, "the output channels window did not close");
                 p.Driver.Click("asignacionAutomaticaDeCanalesDeSalidaToolStripMenuItem");
-                Esperar(p, "FormAsignacionAutomaticaCanalesSalida", f => ((ComboBox)Driver.Field(f, "cbCanalInicial")).Items.Count > 0, "the channel list was not loaded");
                 p.Driver.OnForm("FormAsignacionAutomaticaCanalesSalida", f =>
                 {
                     ((ComboBox)Driver.Field(f, "cbCanalInicial")).SelectedItem = "27";
@@ -162,7 +161,6 @@ namespace VisualizadorCabecera.Tests
             {
                 Conectar(p);
                 p.Driver.Click("asignacionAutomaticaDeCanalesDeSalidaToolStripMenuItem");
-                Esperar(p, "FormAsignacionAutomaticaCanalesSalida", f => ((ComboBox)Driver.Field(f, "cbCanalInicial")).Items.Count > 0, "the channel list was not loaded");
                 // Channels 29 and 30 are left for three modules.
                 p.Driver.OnForm("FormAsignacionAutomaticaCanalesSalida", f =>
                 {
@@ -204,8 +202,6 @@ namespace VisualizadorCabecera.Tests
             {
                 Conectar(p);
                 Abrir(p, "nivelDeSalidaEqOLToolStripMenuItem_Click");
-                // Mono may run the driver's call inside the dialog's Load (a nested message loop): wait until it has loaded.
-                Esperar(p, "FormNivelesSalidaEqOL", f => (bool)Driver.Field(f, "is_loaded"), "the EqOL window did not load");
                 p.Driver.OnForm("FormNivelesSalidaEqOL", f =>
                 {
                     ((TextBox)Driver.Field(f, "txtNivelSalida")).Text = "100";

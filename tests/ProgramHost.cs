@@ -132,11 +132,14 @@ namespace VisualizadorCabecera.Tests
                 Call(item, "OnClick", EventArgs.Empty);
         }
 
-        /// <summary>Waits for an open form of the given type name and runs f on it on the UI thread.</summary>
+        /// <summary>
+        /// Waits for an open form of the given type name and runs f on it on the UI thread; Mono shows a form
+        /// before its Load has ended (is_loaded), so f waits for that too.
+        /// </summary>
         public T OnForm<T>(string typeName, Func<Form, T> f, int timeout = 20000)
         {
             Form form = null;
-            WaitUntil(() => (form = OpenForm(typeName)) != null && form.IsHandleCreated && form.Visible, timeout, typeName + " did not open");
+            WaitUntil(() => (form = OpenForm(typeName)) != null && form.IsHandleCreated && form.Visible && (bool)Field(form, "is_loaded"), timeout, typeName + " did not open");
             return (T)form.Invoke(f, form);
         }
 
