@@ -66,6 +66,12 @@ namespace VisualizadorCabecera.Tests
             return true;
         }
 
+        private static bool SeleccionarInstalacion(FormPrincipal m)
+        {
+            Arbol(m).SelectedNode = Arbol(m).Nodes[0];
+            return true;
+        }
+
         /// <summary>True once ucEquipo1 shows the module at frame.position with its section tabs.</summary>
         private static bool Mostrando(FormPrincipal m, byte bastidor, byte posicion)
         {
@@ -89,19 +95,21 @@ namespace VisualizadorCabecera.Tests
         /// <summary>Mono's MessageBox: its text.</summary>
         private static string Mensaje(Form f) => (string)Driver.Field(f, "msgbox_text");
 
-        /// <summary>Mono's MessageBox: clicks the button with that result.</summary>
+        /// <summary>Mono's MessageBox: answers with that result, as its buttons' click handlers do.</summary>
         private static bool Responder(Form f, DialogResult r)
         {
-            ((Button[])Driver.Field(f, "buttons")).First(b => b != null && b.DialogResult == r).PerformClick();
+            f.DialogResult = r;
             return true;
         }
 
-        private static string Aceptar(Form f)
+        private static string Contestar(Form f, DialogResult r)
         {
             string texto = Mensaje(f);
-            Responder(f, DialogResult.OK);
+            Responder(f, r);
             return texto;
         }
+
+        private static string Aceptar(Form f) => Contestar(f, DialogResult.OK);
 
         private static void Conectar(ProgramHost p, int equipos = 4)
         {
@@ -226,7 +234,7 @@ namespace VisualizadorCabecera.Tests
             }
         }
 
-        [Fact(Skip = "the file dialog of one of the saves does not open under Mono; not yet diagnosed")]
+        [Fact]
         public void InstallationFilesSaveOpenBrowseAndClose()
         {
             string basica = Fichero("basica.scm"), completa = Fichero("completa.scm"), otro = Fichero("otro.scm");
@@ -247,7 +255,7 @@ namespace VisualizadorCabecera.Tests
                 Assert.Contains("ADDRESS: 2.2", File.ReadAllText(completa));
 
                 p.Driver.Click("tsbtDesconectar");
-                p.Driver.WaitFor(m => Arbol(m).Nodes.Count == 0, 30000, "Desconectar did not clear the tree");
+                p.Driver.WaitFor(m => Arbol(m).Nodes.Count == 0 && Menu(m, "abrirInstalaciónToolStripMenuItem"), 30000, "Desconectar did not clear the tree and offer Abrir");
 
                 // Open the complete installation offline and browse a module
                 p.Driver.Click("abrirInstalaciónToolStripMenuItem");
@@ -273,7 +281,7 @@ namespace VisualizadorCabecera.Tests
             }
         }
 
-        [Fact(Skip = "pasting onto the second TTT sends nothing to the stand-in; not yet diagnosed")]
+        [Fact]
         public void ModulesCopyPasteSaveAndImport()
         {
             string modulo = Fichero("ttt.mod"), instalacion = Fichero("instalacion.scm");
@@ -290,9 +298,11 @@ namespace VisualizadorCabecera.Tests
                 p.Driver.WaitFor(m => Mostrando(m, 2, 4) && Menu(m, "pegarModuloToolStripMenuItem"), 20000, "paste was not offered on TTT 2.4");
                 p.Driver.Click("pegarModuloToolStripMenuItem");
                 Esperar(() => Hechos(stub, "2.4", "PROGRAMACION") == 1, "the paste was not programmed into TTT 2.4");
+                p.Driver.WaitFor(m => Estado(m) == Texto("Principal_Info_ProgramacionFinal"), 20000, "the paste did not finish");
 
-                // Not onto a module of another kind
-                p.Driver.Run(m => Seleccionar(m, "1.5"));
+                // Not onto a module of another kind (leaving the pasted module asks whether to memorize it)
+                p.Driver.Post(m => Seleccionar(m, "1.5"));
+                Assert.Equal(Texto0("ucEquipo_PreguntaMemorizar"), p.Driver.OnForm("MessageBoxForm", f => Contestar(f, DialogResult.No)));
                 p.Driver.WaitFor(m => Mostrando(m, 1, 5), 20000, "SM was not shown");
                 Assert.False(p.Driver.Run(m => Menu(m, "pegarModuloToolStripMenuItem")));
 
@@ -315,13 +325,17 @@ namespace VisualizadorCabecera.Tests
                 p.Driver.ChooseFile(modulo);
                 Assert.Equal(Texto0("Principal_PreguntaImportarModulo"), p.Driver.OnForm("MessageBoxForm", f => Aceptar(f)));
                 Esperar(() => Hechos(stub, "2.4", "PROGRAMACION") == 2, "the imported module was not programmed");
+                p.Driver.WaitFor(m => Estado(m) == Texto("Principal_Info_ProgramacionFinal"), 20000, "the import did not finish");
 
                 // A module file that is not one
                 p.Driver.Click("importarMóduloToolStripMenuItem");
                 p.Driver.ChooseFile(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "modem.txt"));
                 Assert.Equal(Texto0("Principal_ArchivoFormatoError"), p.Driver.OnForm("MessageBoxForm", f => Aceptar(f)));
 
-                // Import an installation: saved complete, then programmed module by module
+                // Import an installation (from the installation node): saved complete, then programmed module by module
+                p.Driver.Post(m => SeleccionarInstalacion(m));
+                Assert.Equal(Texto0("ucEquipo_PreguntaMemorizar"), p.Driver.OnForm("MessageBoxForm", f => Contestar(f, DialogResult.No)));
+                p.Driver.WaitFor(m => Menu(m, "importarInstalaciónToolStripMenuItem"), 20000, "the installation node was not selected");
                 p.Driver.Click("guardarInstalaciónCompletaToolStripMenuItem");
                 p.Driver.ChooseFile(instalacion);
                 Driver.WaitUntil(() => p.Driver.OnForm("FormLecturaParametrosTodosLosEquipos", f => ((Button)Driver.Field(f, "btCerrar")).Enabled), 30000, "the modules were not all read");
