@@ -391,8 +391,16 @@ namespace VisualizadorCabecera.Tests
             modulo.Seccion(21).Parametros.Insert(1, servicios);
         }
 
+        private static string Aviso(Form f) => ((TextBox)Driver.Field(f, "tbMensaje")).Text;
+
+        private static bool CerrarAviso(Form f)
+        {
+            ((Button)Driver.Field(f, "btAceptar")).PerformClick();
+            return true;
+        }
+
         [Fact]
-        public void CheckLcnsReportsRepeatedLcns()
+        public void CheckLcnsAndSidsReportRepeats()
         {
             using (HeadendStub.Servidor stub = IniciarStub())
             using (ProgramHost p = new ProgramHost())
@@ -404,12 +412,23 @@ namespace VisualizadorCabecera.Tests
                 }
                 Conectar(p);
                 p.Driver.Click("chequearLCNsToolStripMenuItem");
-                string aviso = p.Driver.OnForm("FormAvisoFirmware", f => ((TextBox)Driver.Field(f, "tbMensaje")).Text);
+                string aviso = p.Driver.OnForm("FormAvisoFirmware", f => Aviso(f));
                 Assert.StartsWith(Texto0("Principal_LCNsRepetidos"), aviso);
                 Assert.Contains("1.3", aviso);
                 Assert.Contains("2.2", aviso);
                 Assert.Contains("LCN 7: UNO", aviso);
                 Assert.Contains("LCN 7: DOS", aviso);
+                p.Driver.OnForm("FormAvisoFirmware", f => CerrarAviso(f));
+                p.Driver.WaitFor(m => !Abierto("FormAvisoFirmware"), 20000, "the LCN warning did not close");
+
+                // Chequear SID on its own (LCNs unchecked): the services of every module are read again; both carry program number 101
+                p.Driver.Click("chequearLCNsToolStripMenuItem");
+                p.Driver.Click("chequearSIDToolStripMenuItem");
+                aviso = p.Driver.OnForm("FormAvisoFirmware", f => Aviso(f));
+                Assert.StartsWith(Texto0("Principal_SIDsRepetidos"), aviso);
+                Assert.DoesNotContain("LCN", aviso);
+                Assert.Contains("SID 101: UNO", aviso);
+                Assert.Contains("SID 101: DOS", aviso);
             }
         }
     }

@@ -111,7 +111,7 @@ namespace HeadendStub
 
                 case COMANDOS.PRESENTACION_SERIE:
                     if (d[0] == 0x01)
-                        Anunciar(comando, Utf8(srv.Cabecera.Escribir(n => true) + string.Concat(srv.Modulos.Select(m => m.Escribir(n => n <= 3 || n == 11)))));
+                        Anunciar(comando, Utf8(srv.Cabecera.Escribir(n => true) + string.Concat(srv.Modulos.Select(m => m.Escribir(n => n <= 3 || n == 11 || n == 23)))));
                     else if (d[0] == 0x02)
                         EnviarPendiente(comando, 0x03, 0x04);
                     break;
