@@ -127,18 +127,19 @@ namespace VisualizadorCabecera.Tests
             return true;
         }
 
-        /// <summary>Shows the status tab (section 9) and clicks its reset button, as the user does.</summary>
+        /// <summary>Shows the status tab (section 9), moves the pointer over the hidden reset button and clicks it, as the user does.</summary>
         private static bool Resetear(FormPrincipal m)
         {
             ucStatus estado = Controles(Equipo(m)).OfType<ucStatus>().Single();
             ((TabControl)estado.Parent.Parent).SelectedTab = (TabPage)estado.Parent;
+            Driver.Call(estado, "OnMouseMove", new MouseEventArgs(MouseButtons.None, 0, 540, 480, 0));
             Driver.PerformClick(Driver.Field(estado, "resetButton"));
             return true;
         }
 
         private static int ImagenDelNodo(FormPrincipal m) => Arbol(m).SelectedNode.ImageIndex;
 
-        [Fact(Skip = "the reset from the status tab never reaches the stand-in; not yet diagnosed")]
+        [Fact]
         public void ModuleButtonsMemorizeRestoreRefreshMonitorAndReset()
         {
             using (HeadendStub.Servidor stub = IniciarStub())
@@ -180,8 +181,9 @@ namespace VisualizadorCabecera.Tests
                 p.Driver.WaitFor(m => !Abierto("FormEnvioDatos") && Estado(m) == Texto("Principal_Info_LecturaFinal"), 20000, "reset did not end with a read");
 
                 // Reset of the MCU: FormEsperaReseteo while it restarts
-                p.Driver.Run(m => Seleccionar(m, "1.1"));
-                p.Driver.WaitFor(m => Mostrando(m, 1, 1), 20000, "MCU was not shown");
+                p.Driver.Run(m => { ((ToolStripItem)Driver.Field(m, "toolStripStatusLabelMensaje")).Text = ""; return Seleccionar(m, "1.1"); });
+                // The MCU 8000 has the status tab only
+                p.Driver.WaitFor(m => Estado(m) == Texto("Principal_Info_LecturaFinal") && Equipo(m).EquipoVirtual?.cfg.Position == 1 && Controles(Equipo(m)).OfType<ucStatus>().Count() == 1, 20000, "MCU was not shown");
                 p.Driver.Post(m => Resetear(m));
                 Esperar(() => Hechos(stub, "1.1", "RESET") == 1, "the MCU reset did not reach the headend");
                 p.Driver.OnForm("FormEsperaReseteo", f => true);

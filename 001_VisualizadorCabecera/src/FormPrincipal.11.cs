@@ -412,6 +412,7 @@ namespace VisualizadorCabecera
             pbFondo.Visible = true;
             // Clearing the tree leaves Nodes empty; any later call that reads Nodes[0], such as
             // the frame search in the panel handler, throws until the tree is filled again.
+            ucTreeView1.SelectedNode = null;
             ucTreeView1.Nodes.Clear();
             listaEquiposParaProgramar.Clear();
             programmedModules.Clear();
