@@ -177,6 +177,7 @@ namespace VisualizadorCabecera.Tests
                 // Reset of a module: waiting message, then the module is read again
                 p.Driver.Run(m => { ((ToolStripItem)Driver.Field(m, "toolStripStatusLabelMensaje")).Text = ""; return true; });
                 p.Driver.Post(m => Resetear(m));
+                p.Driver.OnForm("FormEnvioDatos", f => true);
                 Esperar(() => Hechos(stub, "1.3", "RESET") == 1, "reset did not reach the headend");
                 p.Driver.WaitFor(m => !Abierto("FormEnvioDatos") && Estado(m) == Texto("Principal_Info_LecturaFinal"), 20000, "reset did not end with a read");
 
@@ -191,7 +192,7 @@ namespace VisualizadorCabecera.Tests
             }
         }
 
-        [Fact(Skip = "the toolbar buttons stay disabled after programming (SaveLastProgrammedAddressInList not reached); not yet diagnosed")]
+        [Fact]
         public void InstallationMemorizeAndRestoreFromTheToolbar()
         {
             using (HeadendStub.Servidor stub = IniciarStub())
@@ -209,9 +210,9 @@ namespace VisualizadorCabecera.Tests
 
                 // Memorizar instalación (toolbar)
                 p.Driver.Click("tsbtMemorizarInstalacion");
-                Assert.Equal("1 / 1", p.Driver.OnForm("FormMemorizarRecuperarInstalacion", f => ((Label)Driver.Field(f, "lbContador")).Text));
-                Esperar(() => Hechos(stub, "1.3", "MEMORIZACION") == 2, "the installation memorize did not memorize the module");
+                Esperar(() => Hechos(stub, "1.3", "MEMORIZACION") == 1, "the installation memorize did not memorize the module");
                 Driver.WaitUntil(() => p.Driver.OnForm("FormMemorizarRecuperarInstalacion", f => ((Button)Driver.Field(f, "btAceptar")).Enabled), 20000, "the installation memorize did not end");
+                Assert.Equal("1 / 1", p.Driver.OnForm("FormMemorizarRecuperarInstalacion", f => ((Label)Driver.Field(f, "lbContador")).Text));
                 p.Driver.OnForm("FormMemorizarRecuperarInstalacion", f => { ((Button)Driver.Field(f, "btAceptar")).PerformClick(); return true; });
                 p.Driver.WaitFor(m => !Abierto("FormMemorizarRecuperarInstalacion") && !Menu(m, "tsbtMemorizarInstalacion"), 20000, "memorized, the installation buttons stayed on");
 
@@ -222,7 +223,7 @@ namespace VisualizadorCabecera.Tests
                 Esperar(() => Hechos(stub, "1.3", "PROGRAMACION S11") == 2, "the second programming did not reach the headend");
                 p.Driver.WaitFor(m => Menu(m, "tsbtRestaurarInstalacion"), 20000, "the programming did not enable Restaurar");
                 p.Driver.Click("tsbtRestaurarInstalacion");
-                Esperar(() => Hechos(stub, "1.3", "RESTAURACION") == 2, "the installation restore did not restore the module");
+                Esperar(() => Hechos(stub, "1.3", "RESTAURACION") == 1, "the installation restore did not restore the module");
                 Driver.WaitUntil(() => p.Driver.OnForm("FormMemorizarRecuperarInstalacion", f => ((Button)Driver.Field(f, "btAceptar")).Enabled), 20000, "the installation restore did not end");
                 p.Driver.OnForm("FormMemorizarRecuperarInstalacion", f => { ((Button)Driver.Field(f, "btAceptar")).PerformClick(); return true; });
             }

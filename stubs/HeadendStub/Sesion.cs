@@ -241,6 +241,8 @@ namespace HeadendStub
                         if (!modulo.Nombre.StartsWith("MCU"))
                         {
                             Enviar(comando, 0x04);
+                            // A module takes a moment to restart (the program's wait window shows meanwhile).
+                            Thread.Sleep(1000);
                             Enviar(comando, 0x05, 0x01);
                         }
                     }
