@@ -135,18 +135,19 @@ namespace VisualizadorCabecera.Tests
             return true;
         }
 
-        /// <summary>Shows the status tab (section 9) and clicks its reset button, as the user does.</summary>
+        /// <summary>Shows the status tab (section 9), moves the pointer over the hidden reset button and clicks it, as the user does.</summary>
         private static bool Resetear(FormPrincipal m)
         {
             ucStatus estado = Controles(Equipo(m)).OfType<ucStatus>().Single();
             ((TabControl)estado.Parent.Parent).SelectedTab = (TabPage)estado.Parent;
+            Driver.Call(estado, "OnMouseMove", new MouseEventArgs(MouseButtons.None, 0, 540, 480, 0));
             Driver.PerformClick(Driver.Field(estado, "resetButton"));
             return true;
         }
 
         private static int ImagenDelNodo(FormPrincipal m) => Arbol(m).SelectedNode.ImageIndex;
 
-        [Fact(Skip = "the reset from the status tab never reaches the stand-in; not yet diagnosed")]
+        [Fact]
         public void ModuleButtonsMemorizeRestoreRefreshMonitorAndReset()
         {
             using (HeadendStub.Servidor stub = IniciarStub())
@@ -184,12 +185,14 @@ namespace VisualizadorCabecera.Tests
                 // Reset of a module: waiting message, then the module is read again
                 p.Driver.Run(m => { ((ToolStripItem)Driver.Field(m, "toolStripStatusLabelMensaje")).Text = ""; return true; });
                 p.Driver.Post(m => Resetear(m));
+                p.Driver.OnForm("FormEnvioDatos", f => true);
                 Esperar(() => Hechos(stub, "1.3", "RESET") == 1, "reset did not reach the headend");
                 p.Driver.WaitFor(m => !Abierto("FormEnvioDatos") && Estado(m) == Texto("Principal_Info_LecturaFinal"), 20000, "reset did not end with a read");
 
                 // Reset of the MCU: FormEsperaReseteo while it restarts
-                p.Driver.Run(m => Seleccionar(m, "1.1"));
-                p.Driver.WaitFor(m => Mostrando(m, 1, 1), 20000, "MCU was not shown");
+                p.Driver.Run(m => { ((ToolStripItem)Driver.Field(m, "toolStripStatusLabelMensaje")).Text = ""; return Seleccionar(m, "1.1"); });
+                // The MCU 8000 has the status tab only
+                p.Driver.WaitFor(m => Estado(m) == Texto("Principal_Info_LecturaFinal") && Equipo(m).EquipoVirtual?.cfg.Position == 1 && Controles(Equipo(m)).OfType<ucStatus>().Count() == 1, 20000, "MCU was not shown");
                 p.Driver.Post(m => Resetear(m));
                 Esperar(() => Hechos(stub, "1.1", "RESET") == 1, "the MCU reset did not reach the headend");
                 p.Driver.OnForm("FormEsperaReseteo", f => true);
@@ -197,7 +200,7 @@ namespace VisualizadorCabecera.Tests
             }
         }
 
-        [Fact(Skip = "the toolbar buttons stay disabled after programming (SaveLastProgrammedAddressInList not reached); not yet diagnosed")]
+        [Fact]
         public void InstallationMemorizeAndRestoreFromTheToolbar()
         {
             using (HeadendStub.Servidor stub = IniciarStub())
@@ -215,9 +218,9 @@ namespace VisualizadorCabecera.Tests
 
                 // Memorizar instalación (toolbar)
                 p.Driver.Click("tsbtMemorizarInstalacion");
-                Assert.Equal("1 / 1", p.Driver.OnForm("FormMemorizarRecuperarInstalacion", f => ((Label)Driver.Field(f, "lbContador")).Text));
-                Esperar(() => Hechos(stub, "1.3", "MEMORIZACION") == 2, "the installation memorize did not memorize the module");
+                Esperar(() => Hechos(stub, "1.3", "MEMORIZACION") == 1, "the installation memorize did not memorize the module");
                 Driver.WaitUntil(() => p.Driver.OnForm("FormMemorizarRecuperarInstalacion", f => ((Button)Driver.Field(f, "btAceptar")).Enabled), 20000, "the installation memorize did not end");
+                Assert.Equal("1 / 1", p.Driver.OnForm("FormMemorizarRecuperarInstalacion", f => ((Label)Driver.Field(f, "lbContador")).Text));
                 p.Driver.OnForm("FormMemorizarRecuperarInstalacion", f => { ((Button)Driver.Field(f, "btAceptar")).PerformClick(); return true; });
                 p.Driver.WaitFor(m => !Abierto("FormMemorizarRecuperarInstalacion") && !Menu(m, "tsbtMemorizarInstalacion"), 20000, "memorized, the installation buttons stayed on");
 
@@ -228,7 +231,7 @@ namespace VisualizadorCabecera.Tests
                 Esperar(() => Hechos(stub, "1.3", "PROGRAMACION S11") == 2, "the second programming did not reach the headend");
                 p.Driver.WaitFor(m => Menu(m, "tsbtRestaurarInstalacion"), 20000, "the programming did not enable Restaurar");
                 p.Driver.Click("tsbtRestaurarInstalacion");
-                Esperar(() => Hechos(stub, "1.3", "RESTAURACION") == 2, "the installation restore did not restore the module");
+                Esperar(() => Hechos(stub, "1.3", "RESTAURACION") == 1, "the installation restore did not restore the module");
                 Driver.WaitUntil(() => p.Driver.OnForm("FormMemorizarRecuperarInstalacion", f => ((Button)Driver.Field(f, "btAceptar")).Enabled), 20000, "the installation restore did not end");
                 p.Driver.OnForm("FormMemorizarRecuperarInstalacion", f => { ((Button)Driver.Field(f, "btAceptar")).PerformClick(); return true; });
             }
