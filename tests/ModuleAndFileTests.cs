@@ -187,7 +187,7 @@ namespace VisualizadorCabecera.Tests
                 p.Driver.Post(m => Resetear(m));
                 p.Driver.OnForm("FormEnvioDatos", f => true);
                 Esperar(() => Hechos(stub, "1.3", "RESET") == 1, "reset did not reach the headend");
-                p.Driver.WaitFor(m => !Abierto("FormEnvioDatos") && Estado(m) == Texto("Principal_Info_LecturaFinal"), 20000, "reset did not end with a read");
+                p.Driver.WaitFor(m => !Abierto("FormEnvioDatos") && Estado(m) == Texto("Principal_Info_LecturaFinal") && FormPrincipal.SerialManager.EstadoComunicaciones == QuanoLix.SerialManager.OpcionesEstadoComunicaciones.LIBRE, 20000, "reset did not end with a read");
 
                 // Reset of the MCU: FormEsperaReseteo while it restarts
                 p.Driver.Run(m => { ((ToolStripItem)Driver.Field(m, "toolStripStatusLabelMensaje")).Text = ""; return Seleccionar(m, "1.1"); });
