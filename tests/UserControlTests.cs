@@ -86,6 +86,16 @@ namespace VisualizadorCabecera.Tests
             return true;
         }
 
+        /// <summary>"tabType.buttonField": shows the tab and presses its button without waiting, as the user does.</summary>
+        private static bool Pulsar(FormPrincipal m, string ruta)
+        {
+            string[] partes = ruta.Split('.');
+            Control pestaña = Pestaña(m, partes[0]);
+            ((TabControl)Driver.Field(Equipo(m), "tabControl")).SelectedTab = (TabPage)pestaña.Parent;
+            m.BeginInvoke((Action)(() => ((Button)Driver.Field(pestaña, partes[1])).PerformClick()));
+            return true;
+        }
+
         private static bool Programado(FormPrincipal m)
         {
             string fin = new System.Resources.ResourceManager("VisualizadorCabecera.VisualizadorCabecera", typeof(FormPrincipal).Assembly).GetString("Principal_Info_ProgramacionFinal", Application.CurrentCulture);
@@ -275,6 +285,26 @@ namespace VisualizadorCabecera.Tests
                     Leer(p, c[0]);
                     Assert.Equal(c[0] + " " + c[3], c[0] + " " + c[3].Split('=')[0] + "=" + p.Driver.Run((m, r) => Valor(m, r), c[1].Split('.')[0] + "." + c[3].Split('=')[0]));
                 }
+                Assert.Empty(p.Driver.Run(m => Mensajes(m)));
+            }
+        }
+
+        [Fact]
+        public void AutoModeAndInitTunerOfTheInputTabsProgramTheirParameter()
+        {
+            using (HeadendStub.Servidor stub = IniciarStub())
+            using (ProgramHost p = new ProgramHost())
+            {
+                Conectar(p);
+                foreach (string[] c in new[] { "1.3 ucDVB_T_INPUT.autoModeButton 18.12", "2.2 ucSATInput.initTunerButton 19.1" }.Select(c => c.Split(' ')))
+                {
+                    Leer(p, c[0]);
+                    p.Driver.Run((m, r) => Pulsar(m, r), c[1]);
+                    p.Driver.WaitFor(m => Programado(m), 30000, c[1] + " programmed nothing");
+                    Assert.Equal(c[0] + " " + c[2] + "=1", c[0] + " " + c[2] + "=" + EnCabecera(stub, c[0], c[2]));
+                }
+                Assert.Equal(new[] { "1.3;TTT 8000;PROGRAMACION S18", "2.2;SCT 8000;PROGRAMACION S19" },
+                    stub.Logs.Select(l => l.Substring(l.IndexOf(';') + 1)).Where(l => l.Contains("PROGRAMACION")).ToArray());
                 Assert.Empty(p.Driver.Run(m => Mensajes(m)));
             }
         }
