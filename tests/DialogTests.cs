@@ -87,7 +87,7 @@ namespace VisualizadorCabecera.Tests
                     p.Driver.Run(m => ((ToolStripItem)Driver.Field(m, "archivoToolStripMenuItem")).Text = "?");
                     p.Driver.Click("idiomaToolStripMenuItem");
                     p.Driver.OnForm("FormIdiomas", f => { ((ComboBox)Driver.Field(f, "cmbIdiomas")).SelectedIndex = 1; return PulsarLuego(f, "btAceptar"); });
-                    p.Driver.WaitFor(m => Cerrado(m, "FormIdiomas"), 10000, "FormIdiomas did not close");
+                    p.Driver.WaitFor(m => Cerrado(m, "FormIdiomas") && ((ToolStripItem)Driver.Field(m, "archivoToolStripMenuItem")).Text != "?", 10000, "the texts were not reloaded after FormIdiomas");
 
                     // The culture of the program's resources (SetCulture sets it with the thread's: a step the test
                     // runs through Invoke carries the test thread's culture, so the thread's is not read here).
