@@ -179,8 +179,10 @@ namespace VisualizadorCabecera.Tests
                     leds.Lineas[leds.Resto + 1] = "2";
                 }
                 Driver.WaitUntil(() => p.Driver.Run(m => ImagenDelNodo(m)) != led, 20000, "monitoring did not follow the module's LED");
-                p.Driver.Run(m => { Controles(Equipo(m)).OfType<ucStatus>().Single().EnableMonitoring = false; return true; });
-                p.Driver.WaitFor(m => !(bool)Driver.Field(m, "monitorizacionEquipoActiva") && !(bool)Driver.Field(m, "pendienteRecibirUIStatus") && Mostrando(m, 1, 3) && Estado(m) == Texto("Principal_Info_LecturaFinal"), 20000, "monitoring did not stop");
+                p.Driver.Run(m => { ((ToolStripItem)Driver.Field(m, "toolStripStatusLabelMensaje")).Text = ""; Controles(Equipo(m)).OfType<ucStatus>().Single().EnableMonitoring = false; return true; });
+                // Stopping reads the module again: the reset waits for that read to end.
+                p.Driver.WaitFor(m => !(bool)Driver.Field(m, "monitorizacionEquipoActiva") && !(bool)Driver.Field(m, "pendienteRecibirUIStatus") && Mostrando(m, 1, 3) && Estado(m) == Texto("Principal_Info_LecturaFinal")
+                    && FormPrincipal.SerialManager.EstadoComunicaciones == QuanoLix.SerialManager.OpcionesEstadoComunicaciones.LIBRE, 20000, "monitoring did not stop");
 
                 // Reset of a module: waiting message, then the module is read again
                 p.Driver.Run(m => { ((ToolStripItem)Driver.Field(m, "toolStripStatusLabelMensaje")).Text = ""; return true; });
