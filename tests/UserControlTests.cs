@@ -71,6 +71,8 @@ namespace VisualizadorCabecera.Tests
                 numero.Value = decimal.Parse(partes[1], System.Globalization.CultureInfo.InvariantCulture);
             else if (editor is ComboBox lista)
                 lista.SelectedItem = partes[1];
+            else if (editor is TextBox texto)
+                texto.Text = partes[1];
             else
                 ((CheckBox)editor).Checked = bool.Parse(partes[1]);
             return true;
@@ -286,6 +288,51 @@ namespace VisualizadorCabecera.Tests
                     Assert.Equal(c[0] + " " + c[3], c[0] + " " + c[3].Split('=')[0] + "=" + p.Driver.Run((m, r) => Valor(m, r), c[1].Split('.')[0] + "." + c[3].Split('=')[0]));
                 }
                 Assert.Empty(p.Driver.Run(m => Mensajes(m)));
+            }
+        }
+
+        /// <summary>
+        /// A FRANSAT 8000 at 2.3 for one test: the SCT's block under that name, without its DVB-C
+        /// output, with the TTT's DVB-T output and a FRANSAT MUX section (parameter 1, integer).
+        /// </summary>
+        private static void AñadirFransat(HeadendStub.Servidor stub)
+        {
+            HeadendStub.Bloque fransat = stub.Modulos.First(x => x.Direccion == "2.2").Clonar();
+            List<string> cfg = fransat.Seccion(0).Lineas;
+            cfg[cfg.IndexOf("ADDRESS: 2.2")] = "ADDRESS: 2.3";
+            cfg[cfg.IndexOf("POSICION: 2")] = "POSICION: 3";
+            cfg[cfg.IndexOf("SCT 8000")] = Constants.Fransat8000ModuleName;
+            fransat.Secciones.RemoveAll(s => s.Numero == 15);
+            fransat.Secciones.Add(stub.Modulos.First(x => x.Direccion == "1.3").Clonar().Seccion(16));
+            fransat.Secciones.AddRange(HeadendStub.Bloque.Leer("<m>\n<s>\n26\nFRANSAT MUX\n<p>\n1\nMultiplex\nIO\n<i>\n3\n1\n12\n1\n</i>\n</p>\n</s>\n</m>\n")[0].Secciones);
+            stub.Modulos.Add(fransat);
+        }
+
+        [Fact]
+        public void TheFransatMuxTabShowsTheMultiplexAndProgramsItsChange()
+        {
+            using (HeadendStub.Servidor stub = IniciarStub())
+            {
+                AñadirFransat(stub);
+                using (ProgramHost p = new ProgramHost())
+                {
+                    p.Driver.Click("tsbtConectar");
+                    p.Driver.WaitFor(m => NodosEquipo(m).Length == 5 && FormPrincipal.SerialManager.EstadoComunicaciones == SerialManager.OpcionesEstadoComunicaciones.LIBRE, 30000, "the tree did not list the five modules");
+                    Leer(p, "2.3");
+                    Assert.Equal("ucFransatMux", p.Driver.Run(m => Paginas(Equipo(m))[0].Controls[0].GetType().Name));
+                    Assert.Equal("3", p.Driver.Run((m, r) => Valor(m, r), "ucFransatMux.Multiplex"));
+
+                    p.Driver.Run((m, o) => Editar(m, o), "ucFransatMux.multiplexTextBox=7");
+                    p.Driver.Run(m => Programar(m));
+                    p.Driver.WaitFor(m => Programado(m), 30000, "the FRANSAT 8000 was not programmed");
+                    Assert.Equal("7", EnCabecera(stub, "2.3", "26.1"));
+                    Assert.Equal(new[] { "2.3;FRANSAT 8000;PROGRAMACION S26" }, stub.Logs.Select(l => l.Substring(l.IndexOf(';') + 1)).ToArray());
+
+                    Leer(p, "1.1");
+                    Leer(p, "2.3");
+                    Assert.Equal("7", p.Driver.Run((m, r) => Valor(m, r), "ucFransatMux.Multiplex"));
+                    Assert.Empty(p.Driver.Run(m => Mensajes(m)));
+                }
             }
         }
 
