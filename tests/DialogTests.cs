@@ -184,6 +184,8 @@ namespace VisualizadorCabecera.Tests
 
                         p.Driver.OnForm("FormActualizacionFirmware", f => PulsarLuego(f, "btAbrir"));
                         p.Driver.ChooseFile(correcto);
+                        // The file is loaded only once the file dialog's ShowDialog has returned: a click before that finds no firmware.
+                        Driver.WaitUntil(() => p.Driver.OnForm("FormActualizacionFirmware", f => ((Label)Driver.Field(f, "lbArchivo")).Text) == Path.GetFileName(correcto), 10000, "the firmware file was not loaded");
                         p.Driver.OnForm("FormActualizacionFirmware", f => Marcar(f, "TTT") && PulsarLuego(f, "btActualizar"));
                         Driver.WaitUntil(() => p.Driver.OnForm("FormActualizacionFirmware", f => EstadoActualizacion(f)[1].Contains(Texto("ActualizacionFW_UltimoFWActualizado"))), 30000, "the update did not end");
 
