@@ -113,7 +113,8 @@ namespace VisualizadorCabecera.Tests
                     p.Driver.Click("establecerIPLocalToolStripMenuItem");
                     p.Driver.OnForm("FormEstablecerIpLocal", f => { ((TextBox)Driver.Field(f, "tbIp")).Text = "999.1.1.1"; return PulsarLuego(f, "btAceptar"); });
                     Assert.Equal(Texto("ConfiguracionRemota_IPNoValida"), Responder(p, DialogResult.OK));
-                    Assert.Equal("127.0.0.9", p.Driver.OnForm("FormEstablecerIpLocal", f => ((TextBox)Driver.Field(f, "tbIp")).Text));
+                    // The refused address gives way to the stored one once the message box has returned.
+                    Driver.WaitUntil(() => p.Driver.OnForm("FormEstablecerIpLocal", f => ((TextBox)Driver.Field(f, "tbIp")).Text) == "127.0.0.9", 10000, "the stored IP was not put back");
 
                     p.Driver.OnForm("FormEstablecerIpLocal", f => { ((TextBox)Driver.Field(f, "tbIp")).Text = "127.0.0.1"; return PulsarLuego(f, "btAceptar"); });
                     p.Driver.WaitFor(m => Cerrado(m, "FormEstablecerIpLocal"), 10000, "FormEstablecerIpLocal did not close");
