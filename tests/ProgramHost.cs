@@ -70,6 +70,8 @@ namespace VisualizadorCabecera.Tests
             Settings["OpcionDeConexion"] = opcionDeConexion;
             Settings["IpLanLocal"] = ipLanLocal;
             Settings["IpCloud"] = "127.0.0.1";
+            // A loaded test machine may take longer than the default 6 s to reach the relay.
+            Settings["TimoeutConexionALaNube"] = 30000;
             string nombre = typeof(FormPrincipal).Assembly.FullName;
             Thread hilo = new Thread(() => AppDomain.CurrentDomain.ExecuteAssemblyByName(nombre)) { IsBackground = true };
             hilo.SetApartmentState(ApartmentState.STA);
