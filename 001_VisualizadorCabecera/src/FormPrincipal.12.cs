@@ -481,16 +481,6 @@ namespace VisualizadorCabecera
             byte frame = Convert.ToByte(nodoSeleccionado.RealModuleBase.Cfg.FrameNumber);
             byte position = Convert.ToByte(nodoSeleccionado.RealModuleBase.Cfg.PositionNumber);
 
-            bool twin;
-
-            // Twin module types are reset with the twin flag set.
-            if (nodoSeleccionado.RealModuleBase.Cfg.ModuleType == ModuleTypes.Twin
-              || nodoSeleccionado.RealModuleBase.Cfg.ModuleType == ModuleTypes.TwinS18S19S21 
-              || nodoSeleccionado.RealModuleBase.Cfg.ModuleType == ModuleTypes.TwinS19S21)
-                twin = true;
-            else
-                twin = false;
-
             // The third argument tells SerialManager that the MCU itself is reset: it then expects
             // no end frame and raises ResetMcuCommandSent (FormEsperaReseteo).
             SerialManager.Reset(frame, position, nodoSeleccionado.RealModuleBase.Cfg.ModuleType == ModuleTypes.Mcu8000 || nodoSeleccionado.RealModuleBase.Cfg.ModuleType == ModuleTypes.McuEth8000);
