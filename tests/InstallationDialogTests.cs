@@ -41,7 +41,7 @@ namespace VisualizadorCabecera.Tests
         /// <summary>Nothing sent or awaited, and no window but the main one.</summary>
         private static bool Libre(FormPrincipal m)
         {
-            return FormPrincipal.SerialManager.EstadoComunicaciones == QuanoLix.SerialManager.OpcionesEstadoComunicaciones.LIBRE
+            return Driver.LinkFree
                 && Application.OpenForms.Count == 1;
         }
 

@@ -88,6 +88,13 @@ namespace VisualizadorCabecera.Tests
 
         private static string Estado(FormPrincipal m) => ((ToolStripItem)Driver.Field(m, "toolStripStatusLabelMensaje")).Text;
 
+        /// <summary>Empties the status bar's message, so that a later wait sees the next operation's own.</summary>
+        private static bool BorrarEstado(FormPrincipal m)
+        {
+            ((ToolStripItem)Driver.Field(m, "toolStripStatusLabelMensaje")).Text = "";
+            return true;
+        }
+
         private static bool Abierto(string tipo) => Application.OpenForms.Cast<Form>().Any(f => f.GetType().Name == tipo);
 
         private static bool Menu(FormPrincipal m, string campo) => ((ToolStripItem)Driver.Field(m, campo)).Enabled;
@@ -166,7 +173,7 @@ namespace VisualizadorCabecera.Tests
                 p.Driver.WaitFor(m => Estado(m) == Texto("Principal_Info_LecturaFinal") && Mostrando(m, 1, 3), 20000, "restore did not read the module back");
 
                 // Refrescar of the module
-                p.Driver.Run(m => { ((ToolStripItem)Driver.Field(m, "toolStripStatusLabelMensaje")).Text = ""; return true; });
+                p.Driver.Run(m => BorrarEstado(m));
                 p.Driver.Post(m => Driver.PerformClick(Driver.Field(Equipo(m), "refreshButton")));
                 p.Driver.WaitFor(m => Estado(m) == Texto("Principal_Info_LecturaFinal") && Mostrando(m, 1, 3), 20000, "refresh did not read the module");
 
@@ -179,20 +186,20 @@ namespace VisualizadorCabecera.Tests
                     leds.Lineas[leds.Resto + 1] = "2";
                 }
                 Driver.WaitUntil(() => p.Driver.Run(m => ImagenDelNodo(m)) != led, 20000, "monitoring did not follow the module's LED");
-                p.Driver.Run(m => { ((ToolStripItem)Driver.Field(m, "toolStripStatusLabelMensaje")).Text = ""; Controles(Equipo(m)).OfType<ucStatus>().Single().EnableMonitoring = false; return true; });
+                p.Driver.Run(m => { BorrarEstado(m); Controles(Equipo(m)).OfType<ucStatus>().Single().EnableMonitoring = false; return true; });
                 // Stopping reads the module again: the reset waits for that read to end.
                 p.Driver.WaitFor(m => !(bool)Driver.Field(m, "monitorizacionEquipoActiva") && !(bool)Driver.Field(m, "pendienteRecibirUIStatus") && Mostrando(m, 1, 3) && Estado(m) == Texto("Principal_Info_LecturaFinal")
-                    && FormPrincipal.SerialManager.EstadoComunicaciones == QuanoLix.SerialManager.OpcionesEstadoComunicaciones.LIBRE, 20000, "monitoring did not stop");
+                    && Driver.LinkFree, 20000, "monitoring did not stop");
 
                 // Reset of a module: waiting message, then the module is read again
-                p.Driver.Run(m => { ((ToolStripItem)Driver.Field(m, "toolStripStatusLabelMensaje")).Text = ""; return true; });
+                p.Driver.Run(m => BorrarEstado(m));
                 p.Driver.Post(m => Resetear(m));
                 p.Driver.OnForm("FormEnvioDatos", f => true);
                 Esperar(() => Hechos(stub, "1.3", "RESET") == 1, "reset did not reach the headend");
-                p.Driver.WaitFor(m => !Abierto("FormEnvioDatos") && Estado(m) == Texto("Principal_Info_LecturaFinal") && FormPrincipal.SerialManager.EstadoComunicaciones == QuanoLix.SerialManager.OpcionesEstadoComunicaciones.LIBRE, 20000, "reset did not end with a read");
+                p.Driver.WaitFor(m => !Abierto("FormEnvioDatos") && Estado(m) == Texto("Principal_Info_LecturaFinal") && Driver.LinkFree, 20000, "reset did not end with a read");
 
                 // Reset of the MCU: FormEsperaReseteo while it restarts
-                p.Driver.Run(m => { ((ToolStripItem)Driver.Field(m, "toolStripStatusLabelMensaje")).Text = ""; return Seleccionar(m, "1.1"); });
+                p.Driver.Run(m => BorrarEstado(m) && Seleccionar(m, "1.1"));
                 // The MCU 8000 has the status tab only
                 p.Driver.WaitFor(m => Estado(m) == Texto("Principal_Info_LecturaFinal") && Equipo(m).EquipoVirtual?.cfg.Position == 1 && Controles(Equipo(m)).OfType<ucStatus>().Count() == 1, 20000, "MCU was not shown");
                 p.Driver.Post(m => Resetear(m));

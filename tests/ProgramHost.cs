@@ -106,6 +106,9 @@ namespace VisualizadorCabecera.Tests
             Post(m => PerformClick(Field(m, field)));
         }
 
+        /// <summary>Nothing sent and no answer awaited on the program's link.</summary>
+        public static bool LinkFree => FormPrincipal.SerialManager.EstadoComunicaciones == QuanoLix.SerialManager.OpcionesEstadoComunicaciones.LIBRE;
+
         public static object Field(object o, string name)
         {
             for (Type t = o.GetType(); t != null; t = t.BaseType)

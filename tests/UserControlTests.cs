@@ -50,7 +50,7 @@ namespace VisualizadorCabecera.Tests
         private static bool Mostrado(FormPrincipal m, string direccion)
         {
             return Equipo(m).Visible && ((Label)Driver.Field(Equipo(m), "moduleNameLabel")).Text.StartsWith(direccion + " ")
-                && FormPrincipal.SerialManager.EstadoComunicaciones == SerialManager.OpcionesEstadoComunicaciones.LIBRE;
+                && Driver.LinkFree;
         }
 
         /// <summary>"tabType.Property" of the module shown, as text.</summary>
@@ -101,7 +101,7 @@ namespace VisualizadorCabecera.Tests
         private static bool Programado(FormPrincipal m)
         {
             string fin = new System.Resources.ResourceManager("VisualizadorCabecera.VisualizadorCabecera", typeof(FormPrincipal).Assembly).GetString("Principal_Info_ProgramacionFinal", Application.CurrentCulture);
-            return ((TextBox)Driver.Field(m, "tbInfo")).Text.Contains(fin) && FormPrincipal.SerialManager.EstadoComunicaciones == SerialManager.OpcionesEstadoComunicaciones.LIBRE;
+            return ((TextBox)Driver.Field(m, "tbInfo")).Text.Contains(fin) && Driver.LinkFree;
         }
 
         /// <summary>
@@ -180,12 +180,12 @@ namespace VisualizadorCabecera.Tests
         private static void Conectar(ProgramHost p)
         {
             p.Driver.Click("tsbtConectar");
-            p.Driver.WaitFor(m => NodosEquipo(m).Length == 4 && FormPrincipal.SerialManager.EstadoComunicaciones == SerialManager.OpcionesEstadoComunicaciones.LIBRE, 30000, "the tree did not list the four modules");
+            p.Driver.WaitFor(m => NodosEquipo(m).Length == 4 && Driver.LinkFree, 30000, "the tree did not list the four modules");
         }
 
         private static void Leer(ProgramHost p, string direccion)
         {
-            p.Driver.WaitFor(m => FormPrincipal.SerialManager.EstadoComunicaciones == SerialManager.OpcionesEstadoComunicaciones.LIBRE
+            p.Driver.WaitFor(m => Driver.LinkFree
                 && !Application.OpenForms.Cast<Form>().Any(f => f.GetType().Name == "FormEnvioDatos"), 30000, "the link did not come free");
             p.Driver.Run((m, d) => m.BeginInvoke((Action)(() => Seleccionar(m, d))) != null, direccion);
             Driver.WaitUntil(() => p.Driver.Run((m, d) => !ResponderSi(m) && Mostrado(m, d), direccion), 30000, "module " + direccion + " was not shown");
@@ -317,7 +317,7 @@ namespace VisualizadorCabecera.Tests
                 using (ProgramHost p = new ProgramHost())
                 {
                     p.Driver.Click("tsbtConectar");
-                    p.Driver.WaitFor(m => NodosEquipo(m).Length == 5 && FormPrincipal.SerialManager.EstadoComunicaciones == SerialManager.OpcionesEstadoComunicaciones.LIBRE, 30000, "the tree did not list the five modules");
+                    p.Driver.WaitFor(m => NodosEquipo(m).Length == 5 && Driver.LinkFree, 30000, "the tree did not list the five modules");
                     Leer(p, "2.3");
                     Assert.Equal("ucFransatMux", p.Driver.Run(m => Paginas(Equipo(m))[0].Controls[0].GetType().Name));
                     Assert.Equal("3", p.Driver.Run((m, r) => Valor(m, r), "ucFransatMux.Multiplex"));
