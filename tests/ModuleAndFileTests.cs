@@ -154,6 +154,13 @@ namespace VisualizadorCabecera.Tests
 
         private static int ImagenDelNodo(FormPrincipal m) => Arbol(m).SelectedNode.ImageIndex;
 
+        /// <summary>Temperature and BER as the status tab (section 9) shows them.</summary>
+        private static string TemperaturaYBer(FormPrincipal m)
+        {
+            ucStatus estado = Controles(Equipo(m)).OfType<ucStatus>().Single();
+            return estado.Temperature + " " + estado.Ber;
+        }
+
         [Fact]
         public void ModuleButtonsMemorizeRestoreRefreshMonitorAndReset()
         {
@@ -163,6 +170,7 @@ namespace VisualizadorCabecera.Tests
                 Conectar(p);
                 p.Driver.Run(m => Seleccionar(m, "1.3"));
                 p.Driver.WaitFor(m => Mostrando(m, 1, 3), 20000, "TTT was not shown");
+                Assert.Equal("41 1.0E-7", p.Driver.Run(m => TemperaturaYBer(m)));
 
                 // Memorizar / Restaurar of the module
                 p.Driver.Post(m => Driver.PerformClick(Driver.Field(Equipo(m), "memorizeButton")));
@@ -177,15 +185,18 @@ namespace VisualizadorCabecera.Tests
                 p.Driver.Post(m => Driver.PerformClick(Driver.Field(Equipo(m), "refreshButton")));
                 p.Driver.WaitFor(m => Estado(m) == Texto("Principal_Info_LecturaFinal") && Mostrando(m, 1, 3), 20000, "refresh did not read the module");
 
-                // Monitoring: the status is read again and again; the LED of the tree follows the module's
+                // Monitoring: the status is read again and again; the LED of the tree and the status tab follow the module's
                 int led = p.Driver.Run(m => ImagenDelNodo(m));
                 p.Driver.Run(m => { Controles(Equipo(m)).OfType<ucStatus>().Single().EnableMonitoring = true; return true; });
                 lock (stub)
                 {
                     HeadendStub.Parametro leds = stub.Modulo(1, 3).Seccion(2).Parametro(1);
                     leds.Lineas[leds.Resto + 1] = "2";
+                    HeadendStub.Parametro temperatura = stub.Modulo(1, 3).Seccion(9).Parametro(11);
+                    temperatura.Lineas[temperatura.Resto + 1] = "43";
                 }
                 Driver.WaitUntil(() => p.Driver.Run(m => ImagenDelNodo(m)) != led, 20000, "monitoring did not follow the module's LED");
+                p.Driver.WaitFor(m => TemperaturaYBer(m) == "43 1.0E-7", 20000, "monitoring did not update the status tab");
                 p.Driver.Run(m => { BorrarEstado(m); Controles(Equipo(m)).OfType<ucStatus>().Single().EnableMonitoring = false; return true; });
                 // Stopping reads the module again: the reset waits for that read to end.
                 p.Driver.WaitFor(m => !(bool)Driver.Field(m, "monitorizacionEquipoActiva") && !(bool)Driver.Field(m, "pendienteRecibirUIStatus") && Mostrando(m, 1, 3) && Estado(m) == Texto("Principal_Info_LecturaFinal")

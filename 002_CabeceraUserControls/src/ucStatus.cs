@@ -287,9 +287,9 @@ namespace CabeceraUserControls
 			{
 				input1GroupBox.Text = resManager.GetString("ucStatus_Input1", currentCulture);
 				psiFilteredLabel.Text = resManager.GetString("ucStatus_PSIFiltered1", currentCulture);
-            	// TT44 labels its error rate with the BER keys, and the other twin types use the
+            	// TttTwin8000 labels its error rate with the BER keys, and the other twin types use the
             	// CBER keys. Input power uses the A and B suffixes rather than 1 and 2.
-            	if (moduleType == ModuleTypes.TT44)
+            	if (moduleType == ModuleTypes.TttTwin8000)
             		berLabel.Text = resManager.GetString("ucStatus_BER1", currentCulture);
             	else
             		berLabel.Text = resManager.GetString("ucStatus_CBER1", currentCulture);
@@ -302,7 +302,7 @@ namespace CabeceraUserControls
 
 				input2GroupBox.Text = resManager.GetString("ucStatus_Input2", currentCulture);
 				psiFiltered2Label.Text = resManager.GetString("ucStatus_PSIFiltered2", currentCulture);
-            	if (moduleType == ModuleTypes.TT44)
+            	if (moduleType == ModuleTypes.TttTwin8000)
             		ber2Label.Text = resManager.GetString("ucStatus_BER2", currentCulture);
             	else
             		ber2Label.Text = resManager.GetString("ucStatus_CBER2", currentCulture);
@@ -340,13 +340,17 @@ namespace CabeceraUserControls
 			// the chart.
 			switch(moduleType)
 			{
-            	case ModuleTypes.S00:
-            	case ModuleTypes.S03:
-            	case ModuleTypes.S05:
-            	case ModuleTypes.S13:
-            	case ModuleTypes.S14:
-            	case ModuleTypes.S31:
-            	case ModuleTypes.S32:
+            	case ModuleTypes.Acm8000:
+            	case ModuleTypes.Dmt8000:
+            	case ModuleTypes.Sct8000:
+            	case ModuleTypes.SctCi8000:
+            	case ModuleTypes.Stt8000:
+            	case ModuleTypes.SttCi8000:
+            	case ModuleTypes.SttTwinMs8000:
+            	case ModuleTypes.Tct8000:
+            	case ModuleTypes.TctCi8000:
+            	case ModuleTypes.Tdm8000:
+            	case ModuleTypes.TdmCi8000:
 					berLabel.Visible = true;
 					berTextBox.Visible = true;
 					snLabel.Visible = true;
@@ -368,8 +372,8 @@ namespace CabeceraUserControls
 					break;
 
 
-				case ModuleTypes.S01:
-				case ModuleTypes.S02:
+				case ModuleTypes.Cif8000:
+				case ModuleTypes.CifTwin8000:
 					berLabel.Visible = false;
 					berTextBox.Visible = false;
 					snLabel.Visible = false;
@@ -391,25 +395,13 @@ namespace CabeceraUserControls
 					break;
 
 
-				case ModuleTypes.S04:
-				case ModuleTypes.S09:
-				case ModuleTypes.S11:
-					input1GroupBox.Visible = false;
-					temperatureLabel.Visible = true;
-					temperatureTextBox.Visible = true;
-					outputMuxBwChartLabel.Visible = false;	
-					outputMuxBwChart.Visible = false;
-					break;
-
-
-            	case ModuleTypes.S06:
-            	case ModuleTypes.S16:
-            	case ModuleTypes.S17:
-            	case ModuleTypes.TT33:
-            	case ModuleTypes.TT34:
-            	case ModuleTypes.TT35:
-            	case ModuleTypes.TT44:
-            	case ModuleTypes.TT45:
+            	case ModuleTypes.FransatD8000:
+            	case ModuleTypes.SctTwin8000:
+            	case ModuleTypes.SctTwinCi8000:
+            	case ModuleTypes.SttTwin8000:
+            	case ModuleTypes.SttTwinCi8000:
+            	case ModuleTypes.TttTwin8000:
+            	case ModuleTypes.TttTwinCi8000:
 					berLabel.Visible = true;
 					berTextBox.Visible = true;
 					snLabel.Visible = true;
@@ -440,21 +432,9 @@ namespace CabeceraUserControls
 					break;
 
 
-				// Unlike S04, S09 and S11, S10 also hides temperature, leaving device code and the
-				// monitoring controls.
-				case ModuleTypes.S10:
-					input1GroupBox.Visible = false;
-					temperatureLabel.Visible = false;
-					temperatureTextBox.Visible = false;
-					outputMuxBwChartLabel.Visible = false;
-					outputMuxBwChart.Visible = false;
-					break;
-
-
-				case ModuleTypes.TT36:
-				case ModuleTypes.TT37:
-				case ModuleTypes.TT42:
-				case ModuleTypes.TT43:
+				case ModuleTypes.Fransat8000:
+				case ModuleTypes.Ttt8000:
+				case ModuleTypes.TttCi8000:
 					// This is the same as the single-input group above, except that input power
 					// stays hidden.
 					berLabel.Visible = true;
@@ -508,55 +488,57 @@ namespace CabeceraUserControls
 			if (uiStatus == null)
 				return;
 
-			// These type lists differ from InitializeLayout. S07, S12, S18 to S29, S40 and S41 get
-			// temperature and device code here but fall to the default layout, which hides input
-			// 1. A type in no case gets nothing written but still passes the offline check below.
+			// These type lists differ from InitializeLayout. The types given only temperature and
+			// device code here fall to the default layout, which hides input 1. A type in no case gets nothing written but still passes the offline check below.
 			switch(moduleType)
 			{
-            	case ModuleTypes.S04:
-            	case ModuleTypes.S07:
-            	case ModuleTypes.S09:
-            	case ModuleTypes.S10:
-            	case ModuleTypes.S11:
-            	case ModuleTypes.S12:
-            	case ModuleTypes.S18:
-            	case ModuleTypes.S19:
-            	case ModuleTypes.S20:
-            	case ModuleTypes.S21:
-            	case ModuleTypes.S22:
-            	case ModuleTypes.S23:
-            	case ModuleTypes.S24:
-            	case ModuleTypes.S25:
-            	case ModuleTypes.S26:
-            	case ModuleTypes.S27:
-            	case ModuleTypes.S28:
-            	case ModuleTypes.S29:
-            	case ModuleTypes.S40:
-            	case ModuleTypes.S41:
+            	case ModuleTypes.Ecu8000:
+            	case ModuleTypes.IsoTwin8000:
+            	case ModuleTypes.Lpu8000:
+            	case ModuleTypes.LpuEth8000:
+            	case ModuleTypes.Mcu8000:
+            	case ModuleTypes.McuEth8000:
+            	case ModuleTypes.SacEqOl8000:
+            	case ModuleTypes.SctNit8000:
+            	case ModuleTypes.Sdm8000:
+            	case ModuleTypes.SdmCi8000:
+            	case ModuleTypes.SdmMg8000:
+            	case ModuleTypes.ShaEqOl8000:
+            	case ModuleTypes.Sm8000:
+            	case ModuleTypes.SmSt8000:
+            	case ModuleTypes.SmSg8000:
+            	case ModuleTypes.SmSgSt8000:
+            	case ModuleTypes.SmSgW8000:
+            	case ModuleTypes.SmTwin8000:
+            	case ModuleTypes.SmTwinSt8000:
+            	case ModuleTypes.SmTwinW8000:
 					Temperature = uiStatus.Temperature;
 					DeviceCode = uiStatus.DeviceCode;
 					break;
 				
 
-            	case ModuleTypes.S01:
-            	case ModuleTypes.S02:
+            	case ModuleTypes.Cif8000:
+            	case ModuleTypes.CifTwin8000:
 					Temperature = uiStatus.Temperature;
 					DeviceCode = uiStatus.DeviceCode;
 					InputLevel = uiStatus.InputLevel;
 					break;
 
 
-				case ModuleTypes.S00:
-				case ModuleTypes.S03:
-            	case ModuleTypes.S05:
-            	case ModuleTypes.S13:
-            	case ModuleTypes.S14:
-            	case ModuleTypes.S31:
-            	case ModuleTypes.S32:
-            	case ModuleTypes.TT36:
-            	case ModuleTypes.TT37:
-            	case ModuleTypes.TT42:
-            	case ModuleTypes.TT43:
+				case ModuleTypes.Acm8000:
+				case ModuleTypes.Dmt8000:
+            	case ModuleTypes.Fransat8000:
+            	case ModuleTypes.Sct8000:
+            	case ModuleTypes.SctCi8000:
+            	case ModuleTypes.Stt8000:
+            	case ModuleTypes.SttCi8000:
+            	case ModuleTypes.SttTwinMs8000:
+            	case ModuleTypes.Tct8000:
+            	case ModuleTypes.TctCi8000:
+            	case ModuleTypes.Tdm8000:
+            	case ModuleTypes.TdmCi8000:
+            	case ModuleTypes.Ttt8000:
+            	case ModuleTypes.TttCi8000:
 					Temperature = uiStatus.Temperature;
 					DeviceCode = uiStatus.DeviceCode;
 					Ber = uiStatus.Ber;
@@ -569,14 +551,13 @@ namespace CabeceraUserControls
 					break;
 
 
-            	case ModuleTypes.S06:
-            	case ModuleTypes.S16:
-            	case ModuleTypes.S17:
-            	case ModuleTypes.TT33:
-            	case ModuleTypes.TT34:
-            	case ModuleTypes.TT35:
-            	case ModuleTypes.TT44:
-            	case ModuleTypes.TT45:
+            	case ModuleTypes.FransatD8000:
+            	case ModuleTypes.SctTwin8000:
+            	case ModuleTypes.SctTwinCi8000:
+            	case ModuleTypes.SttTwin8000:
+            	case ModuleTypes.SttTwinCi8000:
+            	case ModuleTypes.TttTwin8000:
+            	case ModuleTypes.TttTwinCi8000:
 					Temperature = uiStatus.Temperature;
 					DeviceCode = uiStatus.DeviceCode;
 					Ber = uiStatus.Ber;
@@ -596,10 +577,9 @@ namespace CabeceraUserControls
 					break;	
 			}
 
-			// When working offline, every module type except S04 and S10 is switched to the
-			// reduced view after its values are written. S04 and S10 keep whatever Enabled state
-			// they already had.
-			if (workingWithoutConnection && (moduleType != ModuleTypes.S04 && moduleType != ModuleTypes.S10))
+			// When working offline, every module type is switched to the reduced view after its
+			// values are written.
+			if (workingWithoutConnection)
 				Enabled = false;	
 		}
 
@@ -617,18 +597,18 @@ namespace CabeceraUserControls
 			{
 				float value;
 
-				if (moduleType == ModuleTypes.TT42 || moduleType == ModuleTypes.TT43)
+				if (moduleType == ModuleTypes.Ttt8000 || moduleType == ModuleTypes.TttCi8000)
 				{
 				
 					S18DvbtInput input;
 					S16DvbtOutput output;
 
-					if (moduleType == ModuleTypes.TT42)
+					if (moduleType == ModuleTypes.Ttt8000)
 					{
 						// This relies on the control sitting exactly three parents below a
 						// ucEquipo whose EquipoVirtual is the matching equipment class. Any other
 						// nesting, or a missing parent, throws here on every OutputMuxBw update
-						// for TT42 and TT43.
+						// for Ttt8000 and TttCi8000.
 						Equipo_TTT_8000 equipoTTT = (Equipo_TTT_8000)(((ucEquipo)(this.Parent.Parent.Parent)).EquipoVirtual); 
 						input = equipoTTT.dvbTInput;
 						output = equipoTTT.dvbTOutput;
