@@ -335,6 +335,11 @@ namespace VisualizadorCabecera.Tests
                 p.Driver.Click("guardarMóduloToolStripMenuItem1");
                 p.Driver.ChooseFile(modulo);
                 Esperar(() => File.Exists(modulo) && File.ReadAllText(modulo).StartsWith("<m>"), "the module was not saved");
+                // Not the MCU
+                p.Driver.Run(m => Seleccionar(m, "1.1"));
+                p.Driver.WaitFor(m => Equipo(m).EquipoVirtual?.cfg.Position == 1 && Driver.LinkFree, 20000, "MCU was not shown");
+                p.Driver.Click("guardarMóduloToolStripMenuItem1");
+                Assert.Equal(Texto0("Principal_NodoMCUECU"), p.Driver.OnForm("MessageBoxForm", f => Aceptar(f)));
 
                 p.Driver.Run(m => Seleccionar(m, "1.5"));
                 p.Driver.WaitFor(m => Mostrando(m, 1, 5), 20000, "SM was not shown again");

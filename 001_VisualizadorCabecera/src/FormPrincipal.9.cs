@@ -141,9 +141,10 @@ namespace VisualizadorCabecera
             // ECU, TSC and MCU modules, and providers without IToXmlBytes, keep the type and
             // hardware of this copy but leave the bytes from the previous copy or import. A later
             // paste may therefore send bytes from a different module.
-            if ((provider.cfg.Type != ModuleTypes.ECU) &&
+            if ((provider.cfg.Type != ModuleTypes.Ecu8000) &&
                 (provider.cfg.Type != ModuleTypes.TSC) &&
-                (provider.cfg.Type != ModuleTypes.MCU) &&
+                (provider.cfg.Type != ModuleTypes.Mcu8000) &&
+                (provider.cfg.Type != ModuleTypes.McuEth8000) &&
                 (provider is IToXmlBytes))
                 equipoCopiadoBytes =
                     (provider as IToXmlBytes).ToXmlAllCurrentValuesBytes();
@@ -206,8 +207,9 @@ namespace VisualizadorCabecera
             }
 
             // MCU and ECU modules cannot be saved as single module files. TSC can be.
-            if ((nodo.Module.cfg.Type == ModuleTypes.MCU) ||
-                (nodo.Module.cfg.Type == ModuleTypes.ECU))
+            if ((nodo.Module.cfg.Type == ModuleTypes.Mcu8000) ||
+                (nodo.Module.cfg.Type == ModuleTypes.McuEth8000) ||
+                (nodo.Module.cfg.Type == ModuleTypes.Ecu8000))
             {
                 MessageBoxHelper.Show(
                     "Principal_NodoMCUECU",
@@ -430,9 +432,10 @@ namespace VisualizadorCabecera
 
             foreach (QuanoLix.ModuleBase mb in ModuleList)
             {
-                if ((mb.Cfg.ModuleType == ModuleTypes.MCU) ||
+                if ((mb.Cfg.ModuleType == ModuleTypes.Mcu8000) ||
+                    (mb.Cfg.ModuleType == ModuleTypes.McuEth8000) ||
                     (mb.Cfg.ModuleType == ModuleTypes.TSC) ||
-                    (mb.Cfg.ModuleType == ModuleTypes.ECU))
+                    (mb.Cfg.ModuleType == ModuleTypes.Ecu8000))
                     continue;
 
                 numerosBastidor.Add(mb.Cfg.FrameNumber);
@@ -667,8 +670,9 @@ namespace VisualizadorCabecera
             {
                 // MCU and ECU are skipped, but TSC is not filtered here. Modules whose virtual
                 // equipment yields no bytes are skipped as well.
-                if ((modulo.Cfg.ModuleType == ModuleTypes.MCU) ||
-                    (modulo.Cfg.ModuleType == ModuleTypes.ECU))
+                if ((modulo.Cfg.ModuleType == ModuleTypes.Mcu8000) ||
+                    (modulo.Cfg.ModuleType == ModuleTypes.McuEth8000) ||
+                    (modulo.Cfg.ModuleType == ModuleTypes.Ecu8000))
                     continue;
 
                 byte[] bytesEquipo = GetAllCurrentValuesBytes(modulo);

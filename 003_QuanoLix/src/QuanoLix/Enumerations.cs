@@ -223,7 +223,6 @@ namespace QuanoLix
         D_IP_22_old,
         D_TRAN_DIGITAL_X_2_old,
         ECC_16C1_990_020_00G,
-        ECU,
         ENCODER_COFDM,
         ENCODER_QAM,
         FM_IRD,
