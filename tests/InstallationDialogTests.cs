@@ -271,11 +271,11 @@ namespace VisualizadorCabecera.Tests
                 using (ProgramHost p = new ProgramHost())
                 {
                     Conectar(p);
-                    // Guardar instalación completa: the save dialog, then every module is read.
+                    // Guardar instalación completa: the save dialog, then every module but the MCU is read.
                     p.Driver.Click("guardarInstalaciónCompletaToolStripMenuItem");
                     p.Driver.ChooseFile(fichero);
                     Esperar(p, "FormLecturaParametrosTodosLosEquipos", f => ((Button)Driver.Field(f, "btCerrar")).Enabled, "the modules were not read");
-                    Assert.Equal(4, p.Driver.OnForm("FormLecturaParametrosTodosLosEquipos", f => ((FormLecturaParametrosTodosLosEquipos)f).LecturasRealizadas));
+                    Assert.Equal(3, p.Driver.OnForm("FormLecturaParametrosTodosLosEquipos", f => ((FormLecturaParametrosTodosLosEquipos)f).LecturasRealizadas));
                     p.Driver.OnForm("FormLecturaParametrosTodosLosEquipos", f => Pulsar(f, "btCerrar"));
                     string guardado = File.ReadAllText(fichero);
                     Assert.Contains("EDIFICIO SOL", guardado);
