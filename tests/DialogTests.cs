@@ -61,6 +61,21 @@ namespace VisualizadorCabecera.Tests
             return true;
         }
 
+        /// <summary>PulsarLuego in the program's own context, as a user's click runs: a step the test posts carries
+        /// the test thread's context (its culture too), and a culture the program sets in it is undone when it ends.</summary>
+        private static bool PulsarComoUsuario(Form f, string boton)
+        {
+            using (System.Threading.ExecutionContext.SuppressFlow())
+                return PulsarLuego(f, boton);
+        }
+
+        /// <summary>f's result on the program's thread in its own context (called off that thread, through InDomain).</summary>
+        private static T EnElPrograma<T>(Func<T> f)
+        {
+            using (System.Threading.ExecutionContext.SuppressFlow())
+                return (T)Application.OpenForms.OfType<FormPrincipal>().First().Invoke(f);
+        }
+
         private static bool Cerrado(FormPrincipal m, string formulario) => !Application.OpenForms.Cast<Form>().Any(f => f.GetType().Name == formulario);
 
         /// <summary>A .fsu file: the header chequearCabecera accepts (or a wrong NAME line), one byte, the body.</summary>
@@ -83,16 +98,22 @@ namespace VisualizadorCabecera.Tests
                 string antes = p.Driver.Run(m => (string)Guardados()["IdiomaSeleccionado"]);
                 try
                 {
-                    // A text spoiled before: InitializeLanguage puts it back after the choice.
+                    // A text spoiled before: InitializeLanguage puts it back, in English, after the choice.
                     p.Driver.Run(m => ((ToolStripItem)Driver.Field(m, "archivoToolStripMenuItem")).Text = "?");
-                    p.Driver.Click("idiomaToolStripMenuItem");
-                    p.Driver.OnForm("FormIdiomas", f => { ((ComboBox)Driver.Field(f, "cmbIdiomas")).SelectedIndex = 1; return PulsarLuego(f, "btAceptar"); });
+                    p.Driver.Run(m => PulsarComoUsuario(m, "idiomaToolStripMenuItem"));
+                    p.Driver.OnForm("FormIdiomas", f => { ((ComboBox)Driver.Field(f, "cmbIdiomas")).SelectedIndex = 1; return PulsarComoUsuario(f, "btAceptar"); });
                     p.Driver.WaitFor(m => Cerrado(m, "FormIdiomas") && ((ToolStripItem)Driver.Field(m, "archivoToolStripMenuItem")).Text != "?", 10000, "the texts were not reloaded after FormIdiomas");
 
                     // The culture of the program's resources (SetCulture sets it with the thread's: a step the test
                     // runs through Invoke carries the test thread's culture, so the thread's is not read here).
                     string[] r = p.Driver.Run(m => new[] { CulturaDeLosTextos(), (string)Driver.Settings["IdiomaSeleccionado"], (string)Guardados()["IdiomaSeleccionado"], ((ToolStripItem)Driver.Field(m, "archivoToolStripMenuItem")).Text });
-                    Assert.Equal(new[] { "en-GB", "en-GB", "en-GB", Texto("MenuPrincipal_Archivo") }, r);
+                    Assert.Equal(new[] { "en-GB", "en-GB", "en-GB", "File" }, r);
+
+                    // Back to español: the alarm texts too, read (AlarmStrings) in the program's thread's culture.
+                    p.Driver.Run(m => PulsarComoUsuario(m, "idiomaToolStripMenuItem"));
+                    p.Driver.OnForm("FormIdiomas", f => { ((ComboBox)Driver.Field(f, "cmbIdiomas")).SelectedIndex = 0; return PulsarComoUsuario(f, "btAceptar"); });
+                    p.Driver.WaitFor(m => Cerrado(m, "FormIdiomas") && ((ToolStripItem)Driver.Field(m, "archivoToolStripMenuItem")).Text == "Archivo", 10000, "the Spanish texts did not come back");
+                    Assert.Equal("Error de lista: LCN ya utilizado", p.Driver.InDomain(() => EnElPrograma(() => CabeceraUserControls.Utils.AlarmStrings.GetAlarmStringMessage("82"))));
                 }
                 finally
                 {
