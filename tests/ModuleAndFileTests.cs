@@ -379,7 +379,7 @@ namespace VisualizadorCabecera.Tests
                 p.Driver.Click("guardarTramasToolStripMenuItem");
 
                 p.Driver.Click("acercaDeToolStripMenuItem");
-                Assert.EndsWith(" " + typeof(FormPrincipal).Assembly.GetName().Version, p.Driver.OnForm("FormAcercaDe", f => ((Label)Driver.Field(f, "lbVersion")).Text));
+                Assert.Equal("Versión " + typeof(FormPrincipal).Assembly.GetName().Version, p.Driver.OnForm("FormAcercaDe", f => ((Label)Driver.Field(f, "lbVersion")).Text));
                 p.Driver.OnForm("FormAcercaDe", f => { ((Button)Driver.Field(f, "btAceptar")).PerformClick(); return true; });
                 p.Driver.WaitFor(m => !Abierto("FormAcercaDe"), 20000, "Acerca de did not close");
 

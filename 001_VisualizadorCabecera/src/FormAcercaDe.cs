@@ -37,14 +37,13 @@ public class FormAcercaDe : Form {
         CultureInfo myCurrentCulture = Application.CurrentCulture;
 
 
-        // The base name must match the embedded resource's full name; a missing key makes
-        // GetString return null, which concatenates as an empty string.
+        // The base name must match the embedded resource's full name.
         ResourceManager resourceTextos = new ResourceManager("VisualizadorCabecera.VisualizadorCabecera", Assembly.GetEntryAssembly());
 
-        this.Text = resourceTextos.GetString("AcercaDe_Titulo", myCurrentCulture);
+        this.Text = String.Format(resourceTextos.GetString("AcercaDe_Titulo", myCurrentCulture), Application.ProductName);
 
-        lbVersion.Text = resourceTextos.GetString("AcercaDe_Version", myCurrentCulture) + " " + Version;
-        lbProductId.Text = resourceTextos.GetString("AcercaDe_IdProducto", myCurrentCulture) + " " + "18CDA130-1F57-4878-8F6B-393AD0BE4352";
+        lbVersion.Text = String.Format(resourceTextos.GetString("AcercaDe_Version", myCurrentCulture), Version);
+        lbProductId.Text = String.Format(resourceTextos.GetString("AcercaDe_IdProducto", myCurrentCulture), "18CDA130-1F57-4878-8F6B-393AD0BE4352");
         lbAvisoLegal.Text = resourceTextos.GetString("AcercaDe_AvisoLegal", myCurrentCulture);
         btAceptar.Text = resourceTextos.GetString("General_Aceptar", myCurrentCulture);
 

@@ -67,6 +67,7 @@ namespace VisualizadorCabecera
         public FormSeleccionarPuertoCom()
         {
             InitializeComponent();
+            InicializarIdioma();
         }
         #endregion
 
