@@ -9,6 +9,7 @@ using System.Resources;
 using System.Text.RegularExpressions;
 using System.Threading;
 using System.Windows.Forms;
+using CabeceraClases;
 using CabeceraUserControls;
 using CabeceraUserControls.Utils;
 using QuanoLix;
@@ -277,7 +278,8 @@ namespace VisualizadorCabecera
         }
 
         /// <summary>
-        /// Configuración de la cabecera y valores actuales de cada equipo que tiene serializador.
+        /// Configuración de la cabecera y, por cada equipo que tiene serializador, su bloque con la
+        /// sección S00 CFG que lo identifica, como en la instalación completa.
         /// </summary>
         private byte[] InformeInstalacionToXMLBytes()
         {
@@ -287,8 +289,8 @@ namespace VisualizadorCabecera
             {
                 foreach (TreeNode nodoEquipo in nodePadre.Nodes)
                 {
-                    byte[] bytesEquipo = GetAllCurrentValuesBytes(((ucTreeNode)nodoEquipo).RealModuleBase);
-                    if (bytesEquipo != null) xmlBytes.Append(bytesEquipo);
+                    var equipoVirtual = EquipoVirtual.ObtenerEquipoVirtual(((ucTreeNode)nodoEquipo).RealModuleBase);
+                    if (equipoVirtual is IToXmlBytes) xmlBytes.Append(((IToXmlBytes)equipoVirtual).ToXmlAllSectionsBytes());
                 }
             }
             return xmlBytes.Bytes;
