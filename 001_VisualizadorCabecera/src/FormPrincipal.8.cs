@@ -89,6 +89,7 @@ namespace VisualizadorCabecera
                 if (formLecturaParametrosTodosLosEquipos != null && formLecturaParametrosTodosLosEquipos.Visible)
                 {
                     if (LecturaInstalacionErrorEvent != null) LecturaInstalacionErrorEvent();
+                    this.generandoInforme = false;
                 }
                 else if (programmingInstallationWindow != null && programmingInstallationWindow.Visible)
                 {
@@ -319,10 +320,11 @@ namespace VisualizadorCabecera
                 {
                     if (LecturaInstalacionErrorEvent != null) LecturaInstalacionErrorEvent();
                     // A failed read cancels the pending full-installation save, so the read-all
-                    // window's end handler does not write a file; a pending copy is cancelled too, so
-                    // later module reads are not taken as bulk reads.
+                    // window's end handler does not write a file; a pending copy or report is
+                    // cancelled too, so later module reads are not taken as bulk reads.
                     this.guardandoInstalacionCompleta = false;
                     this.copiandoInstalacion = false;
+                    this.generandoInforme = false;
                 }
                 else if (programmingInstallationWindow != null && programmingInstallationWindow.Visible)
                 {
