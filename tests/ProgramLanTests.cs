@@ -12,7 +12,7 @@ namespace VisualizadorCabecera.Tests
     /// </summary>
     public class ProgramLanTests
     {
-        private static IDisposable IniciarStub()
+        private static HeadendStub.Servidor IniciarStub()
         {
             return HeadendStub.Program.Iniciar(20014, 50100, AppDomain.CurrentDomain.BaseDirectory);
         }
@@ -207,9 +207,36 @@ namespace VisualizadorCabecera.Tests
             string informe = File.ReadAllText(Informe).Replace("\r", "");
             File.Delete(Informe);
             Assert.Contains("<t>EDIFICIO SOL</t>", informe);
-            Assert.Contains("In Freq (MHz)<f>618.000</f>", informe);
-            // TTT, SM and SCT; the MCU has no values of its own to report.
-            Assert.Equal(3, informe.Split(new[] { "<m>" }, StringSplitOptions.None).Length - 1);
+            // Each module's block opens with its S00 CFG section (address, frame, position, name) and
+            // holds the stand-in's values.
+            string[] bloques = informe.Split(new[] { "<m>" }, StringSplitOptions.None);
+            Assert.Equal(5, bloques.Length);
+            Assert.StartsWith("<s>0CFGADDRESS: 1.1FRAME: 1POSICION: 1UCF KEYS: NOMCU 8000", bloques[1]);
+            Assert.StartsWith("<s>0CFGADDRESS: 1.3FRAME: 1POSICION: 3UCF KEYS: NOTTT 8000", bloques[2]);
+            Assert.StartsWith("<s>0CFGADDRESS: 1.5FRAME: 1POSICION: 5UCF KEYS: NOSM 8000", bloques[3]);
+            Assert.StartsWith("<s>0CFGADDRESS: 2.2FRAME: 2POSICION: 2UCF KEYS: NOSCT 8000", bloques[4]);
+            Assert.Contains("In Freq (MHz)IO<f>618.000", bloques[2]);
+            Assert.Contains("OUTPUT FREQIO<f>474.000", bloques[3]);
+        }
+
+        [Fact]
+        public void AfterAFailedReportReadAModuleReadShowsInTheModuleView()
+        {
+            using (HeadendStub.Servidor stub = IniciarStub())
+            using (ProgramHost programa = new ProgramHost())
+            {
+                programa.Driver.Click("tsbtConectar");
+                programa.Driver.WaitFor(m => Nodos(m).Length == 4, 30000, "the tree did not list the four modules");
+                // The SCT leaves the headend, so the report's read of 2.2 fails.
+                lock (stub) stub.Modulos.RemoveAll(x => x.Direccion == "2.2");
+
+                programa.Driver.Click("generarInformeToolStripMenuItem");
+                programa.Driver.ChooseFile(Informe);
+                programa.Driver.OnForm("MessageBoxForm", f => f.DialogResult = DialogResult.OK);
+                programa.Driver.OnForm("FormLecturaParametrosTodosLosEquipos", f => { f.Close(); return true; });
+                programa.Driver.Run(m => SeleccionarEnArbol(m, 2, "1.3"));
+                programa.Driver.WaitFor(m => SalidaRF(m) != null, 30000, "the TTT's read did not show in the module view");
+            }
         }
     }
 }
