@@ -417,6 +417,9 @@ namespace HeadendStub
                     return;
                 }
                 socket.SetCipher(usuario.PasswordHash);
+                // The program takes the user's key only after it has sent the name
+                // (SerialManager.SendUserNameToCloud): a remote relay's answer comes later than that.
+                Thread.Sleep(1000);
                 EnviarCloud(0x02);
             }
             else if (d[0] == 0x03 && usuario != null)
