@@ -181,16 +181,27 @@ namespace VisualizadorCabecera.Tests
             {
                 Conectar(p);
                 p.Driver.Click("tablasNITToolStripMenuItem");
-                // The TTT (DVB-T) joins the global NIT; then the table is generated.
+                // The DVB-T NIT gets ID 4660 and version 3 (each box checked as it is left), the TTT
+                // (DVB-T) joins the global NIT; then the table is generated.
                 p.Driver.OnForm("FormTablasNIT", f =>
                 {
+                    ((TextBox)Driver.Field(f, "txtIdRedDVBT")).Text = "4660";
+                    ((TextBox)Driver.Field(f, "tbVrNITDVBT")).Text = "3";
+                    f.BeginInvoke((Action)(() =>
+                    {
+                        Driver.Call(Driver.Field(f, "txtIdRedDVBT"), "OnLeave", EventArgs.Empty);
+                        Driver.Call(Driver.Field(f, "tbVrNITDVBT"), "OnLeave", EventArgs.Empty);
+                    }));
                     DataGridView dvbt = Tabla(f, "dataGridViewDVBT");
                     Driver.Call(f, "dataGridViewDVBTC_CellContentClick", dvbt, new DataGridViewCellEventArgs(3, 0));
                     return Pulsar(f, "btEnviar");
                 });
                 Assert.Equal(p.Driver.Run(m => Texto("TablasNIT_PreguntaGenerarTabla")), Aceptar(p));
-                Driver.WaitUntil(() => Valor(stub, null, 3, 4) == "1", 20000, "the NIT table was not generated");
+                Driver.WaitUntil(() => Valor(stub, null, 3, 4) == "4", 20000, "the NIT table was not generated");
+                Assert.Equal("4660", Valor(stub, null, 3, 2));
                 Assert.Equal("1", Valor(stub, "1.3", 3, 6));
+                // The window shows the NIT read back from the headend after the generation.
+                Esperar(p, "FormTablasNIT", f => ((TextBox)Driver.Field(f, "txtIdRedDVBT")).Text == "4660" && ((TextBox)Driver.Field(f, "tbVrNITDVBT")).Text == "4", "the NIT was not read back");
             }
         }
 
