@@ -228,6 +228,8 @@ namespace VisualizadorCabecera.Tests
             }
         }
 
+        private static string EstadoSct(Form f) => (string)Tabla(f, "dataGridView1").Rows.Cast<DataGridViewRow>().First(r => (string)r.Cells[1].Value == "2.2").Cells[2].Value;
+
         [Fact]
         public void MonitoringShowsTheHeadendAgain()
         {
@@ -237,10 +239,13 @@ namespace VisualizadorCabecera.Tests
                 Conectar(p);
                 Abrir(p, "monitorizaciónToolStripMenuItem_Click");
                 Esperar(p, "FormMonitorización", f => Tabla(f, "dataGridView1").Rows.Count == 4, "the modules were not listed");
-                Assert.Equal("3", p.Driver.OnForm("FormMonitorización", f => (string)Tabla(f, "dataGridView1").Rows.Cast<DataGridViewRow>().First(r => (string)r.Cells[1].Value == "2.2").Cells[2].Value));
-                // The SCT's alarm clears in the headend; Refrescar presents the headend again.
+                Assert.Equal("3", p.Driver.OnForm("FormMonitorización", f => EstadoSct(f)));
+                // The SCT's alarm clears in the headend; Refrescar presents the headend again, in
+                // one installation tree, and the window shows the new state.
                 Cambiar(stub, "2.2", 2, 4, "0");
                 p.Driver.OnForm("FormMonitorización", f => Pulsar(f, "btRefrescar"));
+                Esperar(p, "FormMonitorización", f => EstadoSct(f) == "OK", "the new presentation was not shown");
+                Assert.Equal(1, p.Driver.Run(m => ((TreeView)Driver.Field(m, "ucTreeView1")).Nodes.Count));
             }
         }
 

@@ -176,10 +176,12 @@ namespace VisualizadorCabecera
 
         /// <summary>
         /// Evento del formulario: vuelve a presentar la cabecera; al recibirla se refresca la
-        /// monitorización (RefrescoMonitorizacionCabeceraChangedEvent).
+        /// monitorización (RefrescoMonitorizacionCabeceraChangedEvent). El árbol se vacía antes,
+        /// como en el refresco de la barra, para que la presentación no añada otro árbol.
         /// </summary>
         private void formMonitorizacion_MonitorizacionCabeceraEvent()
         {
+            ucTreeView1.Nodes.Clear();
             SerialManager.Presentar();
         }
 
