@@ -181,16 +181,27 @@ namespace VisualizadorCabecera.Tests
             {
                 Conectar(p);
                 p.Driver.Click("tablasNITToolStripMenuItem");
-                // The TTT (DVB-T) joins the global NIT; then the table is generated.
+                // The DVB-T NIT gets ID 4660 and version 3 (each box checked as it is left), the TTT
+                // (DVB-T) joins the global NIT; then the table is generated.
                 p.Driver.OnForm("FormTablasNIT", f =>
                 {
+                    ((TextBox)Driver.Field(f, "txtIdRedDVBT")).Text = "4660";
+                    ((TextBox)Driver.Field(f, "tbVrNITDVBT")).Text = "3";
+                    f.BeginInvoke((Action)(() =>
+                    {
+                        Driver.Call(Driver.Field(f, "txtIdRedDVBT"), "OnLeave", EventArgs.Empty);
+                        Driver.Call(Driver.Field(f, "tbVrNITDVBT"), "OnLeave", EventArgs.Empty);
+                    }));
                     DataGridView dvbt = Tabla(f, "dataGridViewDVBT");
                     Driver.Call(f, "dataGridViewDVBTC_CellContentClick", dvbt, new DataGridViewCellEventArgs(3, 0));
                     return Pulsar(f, "btEnviar");
                 });
                 Assert.Equal(p.Driver.Run(m => Texto("TablasNIT_PreguntaGenerarTabla")), Aceptar(p));
-                Driver.WaitUntil(() => Valor(stub, null, 3, 4) == "1", 20000, "the NIT table was not generated");
+                Driver.WaitUntil(() => Valor(stub, null, 3, 4) == "4", 20000, "the NIT table was not generated");
+                Assert.Equal("4660", Valor(stub, null, 3, 2));
                 Assert.Equal("1", Valor(stub, "1.3", 3, 6));
+                // The window shows the NIT read back from the headend after the generation.
+                Esperar(p, "FormTablasNIT", f => ((TextBox)Driver.Field(f, "txtIdRedDVBT")).Text == "4660" && ((TextBox)Driver.Field(f, "tbVrNITDVBT")).Text == "4", "the NIT was not read back");
             }
         }
 
@@ -217,6 +228,8 @@ namespace VisualizadorCabecera.Tests
             }
         }
 
+        private static string EstadoSct(Form f) => (string)Tabla(f, "dataGridView1").Rows.Cast<DataGridViewRow>().First(r => (string)r.Cells[1].Value == "2.2").Cells[2].Value;
+
         [Fact]
         public void MonitoringShowsTheHeadendAgain()
         {
@@ -226,10 +239,13 @@ namespace VisualizadorCabecera.Tests
                 Conectar(p);
                 Abrir(p, "monitorizaciónToolStripMenuItem_Click");
                 Esperar(p, "FormMonitorización", f => Tabla(f, "dataGridView1").Rows.Count == 4, "the modules were not listed");
-                Assert.Equal("3", p.Driver.OnForm("FormMonitorización", f => (string)Tabla(f, "dataGridView1").Rows.Cast<DataGridViewRow>().First(r => (string)r.Cells[1].Value == "2.2").Cells[2].Value));
-                // The SCT's alarm clears in the headend; Refrescar presents the headend again.
+                Assert.Equal("3", p.Driver.OnForm("FormMonitorización", f => EstadoSct(f)));
+                // The SCT's alarm clears in the headend; Refrescar presents the headend again, in
+                // one installation tree, and the window shows the new state.
                 Cambiar(stub, "2.2", 2, 4, "0");
                 p.Driver.OnForm("FormMonitorización", f => Pulsar(f, "btRefrescar"));
+                Esperar(p, "FormMonitorización", f => EstadoSct(f) == "OK", "the new presentation was not shown");
+                Assert.Equal(1, p.Driver.Run(m => ((TreeView)Driver.Field(m, "ucTreeView1")).Nodes.Count));
             }
         }
 
