@@ -9,7 +9,6 @@ using System.Resources;
 using System.Text.RegularExpressions;
 using System.Threading;
 using System.Windows.Forms;
-using CabeceraClases;
 using CabeceraUserControls;
 using CabeceraUserControls.Utils;
 using QuanoLix;
@@ -257,7 +256,7 @@ namespace VisualizadorCabecera
                 pathFicheroParaGenerarInforme = saveFileDialog.FileName;
 
                 if (workingWithoutConnection)
-                    File.WriteAllBytes(pathFicheroParaGenerarInforme, InformeInstalacionToXMLBytes());
+                    File.WriteAllBytes(pathFicheroParaGenerarInforme, InstalacionCompletaToXMLBytes());
                 else
                 {
                     prepararVariablesParaLecturaInstalacion();
@@ -268,32 +267,13 @@ namespace VisualizadorCabecera
                     formLecturaParametrosTodosLosEquipos.FinLecturaTodosLosEquiposEvent += () =>
                     {
                         generandoInforme = false;
-                        File.WriteAllBytes(pathFicheroParaGenerarInforme, InformeInstalacionToXMLBytes());
+                        File.WriteAllBytes(pathFicheroParaGenerarInforme, InstalacionCompletaToXMLBytes());
                     };
                     generandoInforme = true;
                     formLecturaParametrosTodosLosEquipos.ShowDialog();
                 }
             }
             saveFileDialog.Dispose();
-        }
-
-        /// <summary>
-        /// Configuración de la cabecera y, por cada equipo que tiene serializador, su bloque con la
-        /// sección S00 CFG que lo identifica, como en la instalación completa.
-        /// </summary>
-        private byte[] InformeInstalacionToXMLBytes()
-        {
-            var xmlBytes = new ByteBuffer();
-            xmlBytes.Append(Headend.ConfiguracionCabecera.ToXmlCompleteBytes());
-            foreach (TreeNode nodePadre in ucTreeView1.Nodes[0].Nodes)
-            {
-                foreach (TreeNode nodoEquipo in nodePadre.Nodes)
-                {
-                    var equipoVirtual = EquipoVirtual.ObtenerEquipoVirtual(((ucTreeNode)nodoEquipo).RealModuleBase);
-                    if (equipoVirtual is IToXmlBytes) xmlBytes.Append(((IToXmlBytes)equipoVirtual).ToXmlAllSectionsBytes());
-                }
-            }
-            return xmlBytes.Bytes;
         }
 
         #endregion
