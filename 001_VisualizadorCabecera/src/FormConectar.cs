@@ -268,6 +268,7 @@ namespace VisualizadorCabecera
             }
 
             panelLogin.Enabled = true;
+            dgvInstallations.Enabled = true;
             pbThrobber.Visible = false;
             // Focus goes back to the text box the user pressed Enter in, or to the user name box
             // after the button click, and is then forgotten.
@@ -297,6 +298,8 @@ namespace VisualizadorCabecera
             {
                 ResultadoCorrecto = true;//muy muy muy muy muy muy muy muy muy muy muy muy importante
                 InstalacionSeleccionada = Cliente.Installations.OrderBy(i => i.Name).ElementAt(dgvInstallations.SelectedRows[0].Index);
+                if (InstallationSelected != null)
+                    InstallationSelected(this, InstalacionSeleccionada.MtxImei);
                 Close();
             }
         }
@@ -620,6 +623,7 @@ namespace VisualizadorCabecera
             this.colName.HeaderText = "Name";
             this.colName.Name = "colName";
             this.colName.ReadOnly = true;
+            this.colName.SortMode = System.Windows.Forms.DataGridViewColumnSortMode.NotSortable;
             this.colName.Width = 60;
             // 
             // FormConectar
