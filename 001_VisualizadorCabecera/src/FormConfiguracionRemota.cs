@@ -129,15 +129,15 @@ namespace VisualizadorCabecera
                     // With no "MAC" key the "IMEI" value is used. It then appears in the status
                     // bar under the "MAC: " prefix and goes out in the MAC slot on send.
                     if (Mac == null) { Mac = token.Value<string>("IMEI"); }
-                    IdStringName = token.Value<string>("P");
+                    IdStringName = token.Value<string>("P") ?? string.Empty;
                 }
             }
         }
         public string IdStringName
         {
             get { return tbIdString.Text; }
-            // Only the IdString setter and RestaurarParametros call this setter. It resets the
-            // baseline in the same order as the other setters.
+            // Only the IdString setter, CleanParams and RestaurarParametros call this setter. It
+            // resets the baseline in the same order as the other setters.
             private set
             {
                 idStringName = value;
@@ -362,7 +362,7 @@ namespace VisualizadorCabecera
 
         /// <summary>
         /// Every setter also resets its baseline to empty. IdString is given an empty string, so
-        /// the parse fails and Mac and the name keep their values.
+        /// the parse fails and Mac keeps its value. The name is cleared through its own setter.
         /// </summary>
         private void CleanParams()
         {
@@ -375,6 +375,7 @@ namespace VisualizadorCabecera
             LanMask = string.Empty;
             LanGateway = string.Empty;
             IdString = string.Empty;
+            IdStringName = string.Empty;
         }
 
         /// <summary>
@@ -688,10 +689,10 @@ namespace VisualizadorCabecera
         // Si la dirección no es válida muestra un diálogo de error y restaura el valor anterior
         private bool ChequearIP(string ip)
         {
-            // TryParse accepts shorthand forms, so "10" is taken as 0.0.0.10. An empty box fails,
-            // so clearing it restores the last stored value.
+            // Four dot-separated parts are required, so shorthand forms such as "10" fail. An
+            // empty box fails, so clearing it restores the last stored value.
             IPAddress _testValid;
-            bool _isValid = IPAddress.TryParse(ip, out _testValid);
+            bool _isValid = IPAddress.TryParse(ip, out _testValid) && ip.Split('.').Length == 4;
 
             if (!_isValid)
             {
@@ -704,12 +705,12 @@ namespace VisualizadorCabecera
         }
 
         /// <summary>
-        /// Passes the same check as the IP field, so any parseable address is accepted.
+        /// Passes the same check as the IP field.
         /// </summary>
         private bool ChequearMask(string mask)
         {
             IPAddress _testValid;
-            bool _isValid = IPAddress.TryParse(mask, out _testValid);
+            bool _isValid = IPAddress.TryParse(mask, out _testValid) && mask.Split('.').Length == 4;
 
             if (!_isValid)
             {
@@ -726,7 +727,7 @@ namespace VisualizadorCabecera
         private bool ChequearGateway(string gateway)
         {
             IPAddress _testValid;
-            bool _isValid = IPAddress.TryParse(gateway, out _testValid);
+            bool _isValid = IPAddress.TryParse(gateway, out _testValid) && gateway.Split('.').Length == 4;
 
             if (!_isValid)
             {
