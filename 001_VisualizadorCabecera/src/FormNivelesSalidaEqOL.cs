@@ -361,9 +361,12 @@ namespace VisualizadorCabecera
                 }
             }
             String programacionCabecera="";
-            // Dots are turned into commas before parsing, so the text is read with a comma as
-            // decimal mark. Under a culture with comma decimals, "110.5" and "110,5" give 110.5.
-            float nivelSalidaAmpl = float.Parse(txtNivelSalida.Text.Replace('.', ','));
+            // Commas are turned into dots before parsing, so the text is read with a dot as
+            // decimal mark under any culture. "110.5" and "110,5" give 110.5. Text that is not a
+            // number keeps the current headend level.
+            float nivelSalidaAmpl;
+            if (!float.TryParse(txtNivelSalida.Text.Replace(',', '.'), System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out nivelSalidaAmpl))
+                nivelSalidaAmpl = (float)FormPrincipal.Headend.ConfiguracionCabecera.EqOL.AmpOutputLevel;
             if (nivelSalidaAmpl != FormPrincipal.Headend.ConfiguracionCabecera.EqOL.AmpOutputLevel ||
                 cbAplicar.Checked != FormPrincipal.Headend.ConfiguracionCabecera.EqOL.EqolCheck )
             {
@@ -532,11 +535,12 @@ namespace VisualizadorCabecera
                 listaReg[i] = (bool)dgvNivelesSalida.Rows[i].Cells[4].Value;
             }
             // The level is compared as text, so "10" and "10,0" count as a change and are sent.
-            if (listaSalidaEqOL[i] != (string)dgvNivelesSalida.Rows[i].Cells[7].Value)
+            float salidaEqol;
+            if (listaSalidaEqOL[i] != (string)dgvNivelesSalida.Rows[i].Cells[7].Value &&
+                float.TryParse(((string)dgvNivelesSalida.Rows[i].Cells[7].Value).Replace(',', '.'), System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out salidaEqol))
             {
-                // Same dot-to-comma conversion as the amplifier output level before parsing the
-                // edited EqOL level.
-                float salidaEqol = float.Parse(((string)dgvNivelesSalida.Rows[i].Cells[7].Value).Replace('.', ','));
+                // Same comma-to-dot conversion as the amplifier output level before parsing the
+                // edited EqOL level. Text that is not a number is not sent.
                 s += Parameter.ParameterBeginToXml(9, "EQOL LEVEL");
                 s += Parameter.DecimalToXml(salidaEqol);
                 s += Parameter.ParameterEndToXml();
