@@ -72,17 +72,15 @@ namespace VisualizadorCabecera
                                     programingResponseModule.Sections.Add(newStandardSection);
                                 }
 
-                                // comStatSection is dereferenced without a null check in every
-                                // window branch below and in the automatic assignment branch; only
-                                // the main program branch checks it, so a reply without COMSTAT
-                                // ends in the catch when one of those windows is open.
+                                // comStatSection is null when the reply has no COMSTAT section,
+                                // so every branch below checks it before showing the status text.
                                 var comStatSection = S01ComStat.Parse(programingResponseModule);
                                 // The window checks run in this order and only the first active
                                 // one receives the COMSTAT text, so if two windows are open, the
                                 // earlier one in the chain wins.
                                 if (IsOutputChannelsWindowActive) {
                                     // La información de la programación va hacia la ventana de canales de salida
-                                    outputChannelsWindow.ActualizarInformacion("COMSTAT: " + comStatSection.StatCode + " - " + comStatSection.StatString + Environment.NewLine);
+                                    if (comStatSection != null) outputChannelsWindow.ActualizarInformacion("COMSTAT: " + comStatSection.StatCode + " - " + comStatSection.StatString + Environment.NewLine);
                                     outputChannelsWindow.ActualizarInformacion(VisualizadorCabecera.InfoProgramacionTerminada + Environment.NewLine);
                                     FormCanalesSalida.ProgramacionesRealizadas++;
 
@@ -95,7 +93,7 @@ namespace VisualizadorCabecera
                                 }
                                 else if (IsNitTablesWindowActive) {
                                     // La información de la programación va hacia la ventana de tablas NIT
-                                    nitTablesWindow.ActualizarInformacion("COMSTAT: " + comStatSection.StatCode + " - " + comStatSection.StatString + Environment.NewLine);
+                                    if (comStatSection != null) nitTablesWindow.ActualizarInformacion("COMSTAT: " + comStatSection.StatCode + " - " + comStatSection.StatString + Environment.NewLine);
                                     nitTablesWindow.ActualizarInformacion(VisualizadorCabecera.InfoProgramacionTerminada + Environment.NewLine);
                                     nitTablesWindow.ProgramacionesRealizadas++;
 
@@ -105,7 +103,7 @@ namespace VisualizadorCabecera
                                 }
                                 else if (IsEqOlOutLevelWindowActive) {
                                     // La información de la programación va hacia la ventana de niveles de salida EqOL
-                                    eqOlOutLevelWindow.ActualizarInformacion("COMSTAT: " + comStatSection.StatCode + " - " + comStatSection.StatString + Environment.NewLine);
+                                    if (comStatSection != null) eqOlOutLevelWindow.ActualizarInformacion("COMSTAT: " + comStatSection.StatCode + " - " + comStatSection.StatString + Environment.NewLine);
                                     eqOlOutLevelWindow.ActualizarInformacion(VisualizadorCabecera.InfoProgramacionTerminada + Environment.NewLine);
                                     eqOlOutLevelWindow.ProgramacionesRealizadas++;
 
@@ -122,7 +120,7 @@ namespace VisualizadorCabecera
                                     listaEquiposParaProgramar.Remove(equipoActual);
 
                                     // La información de la programación va hacia la ventana de datos de instalación
-                                    installationDataWindow.ActualizarInformacion("COMSTAT: " + comStatSection.StatCode + " - " + comStatSection.StatString + Environment.NewLine);
+                                    if (comStatSection != null) installationDataWindow.ActualizarInformacion("COMSTAT: " + comStatSection.StatCode + " - " + comStatSection.StatString + Environment.NewLine);
                                     installationDataWindow.ActualizarInformacion(VisualizadorCabecera.InfoProgramacionTerminada + Environment.NewLine);
 
                                     // Removing the current module first and then calling this
@@ -132,7 +130,7 @@ namespace VisualizadorCabecera
                                 }
                                 else if (this.IsProgrammingInstallationWindowActive) {
                                     // La información de la programación va hacia la ventana de programación de equipos
-                                    programmingInstallationWindow.ActualizarInformacion("COMSTAT: " + comStatSection.StatCode + " - " + comStatSection.StatString + Environment.NewLine);
+                                    if (comStatSection != null) programmingInstallationWindow.ActualizarInformacion("COMSTAT: " + comStatSection.StatCode + " - " + comStatSection.StatString + Environment.NewLine);
                                     programmingInstallationWindow.ActualizarInformacion(VisualizadorCabecera.ProgramandoInstalacion_ProgramacionTerminada + Environment.NewLine);
                                     programmingInstallationWindow.ProgramacionesRealizadas++;
                                 }
@@ -371,7 +369,7 @@ namespace VisualizadorCabecera
                                     if (IsDataSendingWindowActive) dataSendingWindow.Visible = false;
                                     // The data sending window is hidden, not closed, here; it was
                                     // already closed at the start if it was active.
-                                    outputChannelsAutomaticAssignmentWindow.ActualizarInformacion("COMSTAT: " + comStatSection.StatCode + " - " + comStatSection.StatString + Environment.NewLine);
+                                    if (comStatSection != null) outputChannelsAutomaticAssignmentWindow.ActualizarInformacion("COMSTAT: " + comStatSection.StatCode + " - " + comStatSection.StatString + Environment.NewLine);
                                     outputChannelsAutomaticAssignmentWindow.ActualizarInformacion(VisualizadorCabecera.InfoProgramacionTerminada + Environment.NewLine);
 
                                     // Continues automatic assignment with the next output channel,
