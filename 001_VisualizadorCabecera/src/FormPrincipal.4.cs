@@ -275,11 +275,13 @@ namespace VisualizadorCabecera
                             
                             // On single modules, the stored option table is reset before merging.
                             // This keeps options from the previous read from mixing with the new
-                            // ones.
+                            // ones. A section without group 4 leaves the stored list empty, as the
+                            // twin branch does.
                             if (t3 != null)
                             {
                                 t3.ParameterGroupOptions = new List<List<Parameter>>();
-                                seccionAnterior.AddOrUpdateParameter(l3);
+                                if (l3 != null)
+                                    seccionAnterior.AddOrUpdateParameter(l3);
                             }
                         }
 
