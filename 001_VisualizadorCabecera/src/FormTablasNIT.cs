@@ -340,7 +340,7 @@ namespace VisualizadorCabecera
 
             if (dataGridViewDVBC.Rows.Count == 0)
             {
-                tabControl1.TabPages.Remove(tabControl1.TabPages[1]);
+                tabControl1.TabPages.Remove(tabDVBC);
             }
         }
         #endregion
