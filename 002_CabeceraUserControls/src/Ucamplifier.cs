@@ -235,7 +235,7 @@ namespace CabeceraUserControls
                 outLevelDbuvTextBox.Text = result.ToString("F02", System.Globalization.CultureInfo.GetCultureInfo("es-ES"));
                 // The value must be a whole multiple of the step. With a step of 0.5, 7.5 passes
                 // and 7.3 is rejected.
-                float remainder = result % OutLevelDbuvInc;
+                float remainder = (OutLevelDbuvInc != 0) ? (float)((decimal)result % (decimal)OutLevelDbuvInc) : float.NaN;
 
                 if (remainder == 0)
                     return;
@@ -290,7 +290,11 @@ namespace CabeceraUserControls
                 this.Invoke(new Action(AddOutLevelDbuv));
             else
             {
-                float value = float.Parse(outLevelDbuvTextBox.Text, System.Globalization.CultureInfo.GetCultureInfo("es-ES")) + OutLevelDbuvInc;
+                float current;
+                if (!float.TryParse(outLevelDbuvTextBox.Text, System.Globalization.NumberStyles.Float | System.Globalization.NumberStyles.AllowThousands,
+                    System.Globalization.CultureInfo.GetCultureInfo("es-ES"), out current))
+                    return;
+                float value = current + OutLevelDbuvInc;
                 // Clamps to the maximum instead of rejecting. With max 100 and step 0.5, "99,80"
                 // becomes "100,00".
                 if (value <= OutLevelDbuvMax)
@@ -339,7 +343,11 @@ namespace CabeceraUserControls
                 this.Invoke(new Action(SubtractOutLevelDbuv));
             else
             {
-                float value = float.Parse(outLevelDbuvTextBox.Text, System.Globalization.CultureInfo.GetCultureInfo("es-ES")) - OutLevelDbuvInc;
+                float current;
+                if (!float.TryParse(outLevelDbuvTextBox.Text, System.Globalization.NumberStyles.Float | System.Globalization.NumberStyles.AllowThousands,
+                    System.Globalization.CultureInfo.GetCultureInfo("es-ES"), out current))
+                    return;
+                float value = current - OutLevelDbuvInc;
                 // Clamps to the minimum instead of rejecting.
                 if (value >= OutLevelDbuvMin)
                     outLevelDbuvTextBox.Text = value.ToString("F02", System.Globalization.CultureInfo.GetCultureInfo("es-ES"));
