@@ -561,7 +561,7 @@ namespace CabeceraUserControls
 			if (ModuleBase.IsTwinModuleWithS25(moduleType))
 			{
 				camPositionLabel.Visible = true;
-				camPositionComboBox.Visible = true;
+				camPositionComboBox.Visible = !workingWithoutConnection;
 			}
 			else
 			{
