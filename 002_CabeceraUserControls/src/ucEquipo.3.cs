@@ -197,10 +197,12 @@ namespace CabeceraUserControls
                         UiStatusControl.InitializeValues(fransatDModule.uiStatus);
                         PsiEditControl.InitializeValues(fransatDModule.outputServices_s23, virtualModule.modSettings.GlobalNit);
                         OutputServicesTwinControl.InitializeValues(fransatDModule.outputServices_21);
-                        // The twin variants pass lnb.InputLoop into the satellite input control,
-                        // so this line reads lnb even on the path where the LNB tab was removed
-                        // because lnb was null.
-                        SatInputControl.InitializeValues(fransatDModule.satInput, fransatDModule.lnb.InputLoop);
+                        // The twin variants pass lnb.InputLoop into the satellite input control
+                        // when LNB data exists; otherwise the input is filled without it.
+                        if (fransatDModule.lnb == null)
+                            SatInputControl.InitializeValues(fransatDModule.satInput);
+                        else
+                            SatInputControl.InitializeValues(fransatDModule.satInput, fransatDModule.lnb.InputLoop);
                         DvbtOutputControl.InitializeValues(fransatDModule.dvbTOutput);
                         CamControl.InitializeValues(fransatDModule.cam);
 
@@ -355,7 +357,10 @@ namespace CabeceraUserControls
                         UiStatusControl.InitializeValues(twinSctModule.uiStatus);
                         PsiEditControl.InitializeValues(twinSctModule.outputServices_s23, virtualModule.modSettings.GlobalNit);
                         OutputServicesTwinControl.InitializeValues(twinSctModule.outputServices_21);
-                        SatInputControl.InitializeValues(twinSctModule.satInput, twinSctModule.lnb.InputLoop);
+                        if (twinSctModule.lnb == null)
+                            SatInputControl.InitializeValues(twinSctModule.satInput);
+                        else
+                            SatInputControl.InitializeValues(twinSctModule.satInput, twinSctModule.lnb.InputLoop);
                         DvbcOutputControl.InitializeValues(twinSctModule.dvbCOutput);
                     }
 
@@ -377,7 +382,10 @@ namespace CabeceraUserControls
                         UiStatusControl.InitializeValues(twinSctciModule.uiStatus);
                         PsiEditControl.InitializeValues(twinSctciModule.outputServices_s23, virtualModule.modSettings.GlobalNit);
                         OutputServicesTwinControl.InitializeValues(twinSctciModule.outputServices_21);
-                        SatInputControl.InitializeValues(twinSctciModule.satInput, twinSctciModule.lnb.InputLoop);
+                        if (twinSctciModule.lnb == null)
+                            SatInputControl.InitializeValues(twinSctciModule.satInput);
+                        else
+                            SatInputControl.InitializeValues(twinSctciModule.satInput, twinSctciModule.lnb.InputLoop);
                         DvbcOutputControl.InitializeValues(twinSctciModule.dvbCOutput);
                         CamControl.InitializeValues(twinSctciModule.cam);
 
@@ -638,7 +646,10 @@ namespace CabeceraUserControls
                         UiStatusControl.InitializeValues(twinSttModule.uiStatus);
                         PsiEditControl.InitializeValues(twinSttModule.outputServices_s23, virtualModule.modSettings.GlobalNit);
                         OutputServicesTwinControl.InitializeValues(twinSttModule.outputServices_21);
-                        SatInputControl.InitializeValues(twinSttModule.satInput, twinSttModule.lnb.InputLoop);
+                        if (twinSttModule.lnb == null)
+                            SatInputControl.InitializeValues(twinSttModule.satInput);
+                        else
+                            SatInputControl.InitializeValues(twinSttModule.satInput, twinSttModule.lnb.InputLoop);
                         DvbtOutputControl.InitializeValues(twinSttModule.dvbTOutput);
                     }
 
@@ -668,7 +679,10 @@ namespace CabeceraUserControls
                         else
                             PidFilteringControl.InitializeValues(twinSttciModule.pidFiltering);
 
-                        SatInputControl.InitializeValues(twinSttciModule.satInput, twinSttciModule.lnb.InputLoop);
+                        if (twinSttciModule.lnb == null)
+                            SatInputControl.InitializeValues(twinSttciModule.satInput);
+                        else
+                            SatInputControl.InitializeValues(twinSttciModule.satInput, twinSttciModule.lnb.InputLoop);
                         DvbtOutputControl.InitializeValues(twinSttciModule.dvbTOutput);
                         CamControl.InitializeValues(twinSttciModule.cam);
 
@@ -694,7 +708,10 @@ namespace CabeceraUserControls
                         UiStatusControl.InitializeValues(twinSttMsModule.uiStatus);
                         PsiEditControl.InitializeValues(twinSttMsModule.outputServices_s23, virtualModule.modSettings.GlobalNit);
                         OutputServicesTwinControl.InitializeValues(twinSttMsModule.outputServices_21);
-                        SatInputControl.InitializeValues(twinSttMsModule.satInput, twinSttMsModule.lnb.InputLoop);
+                        if (twinSttMsModule.lnb == null)
+                            SatInputControl.InitializeValues(twinSttMsModule.satInput);
+                        else
+                            SatInputControl.InitializeValues(twinSttMsModule.satInput, twinSttMsModule.lnb.InputLoop);
                         DvbtOutputControl.InitializeValues(twinSttMsModule.dvbTOutput);
                     }
 
