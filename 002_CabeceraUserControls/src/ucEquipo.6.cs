@@ -44,8 +44,8 @@ namespace CabeceraUserControls {
             else {
                 programButton.Enabled = false;
                 cancelButton.Enabled = false;
-                // SelectedTab is null when no tab is selected, which would throw here.
-                if (tabControl.SelectedTab.Controls[0] is ucFransatMux) SetIfProgramButtonIsEnableInFransat8000(tabControl.SelectedTab);
+                // SelectedTab is null when no tab is selected, so it is checked first.
+                if (tabControl.SelectedTab != null && tabControl.SelectedTab.Controls[0] is ucFransatMux) SetIfProgramButtonIsEnableInFransat8000(tabControl.SelectedTab);
             }
         }
     }
