@@ -480,6 +480,7 @@ namespace CabeceraUserControls
             lnbPolarityB        = LnbPolarityB;
             diseqcSatelliteB    = DiseqcSatelliteB;
             diseqcPolarityB     = DiseqcPolarityB;
+            inputLoop           = InputLoop;
         }
 
         /// <summary>
