@@ -334,9 +334,9 @@ namespace CabeceraUserControls
         private bool CheckIpAddress(string ipAddress)
         {
             IPAddress checkIpAddress;
-            // The shortened IPv4 forms that IPAddress.TryParse accepts also pass; for example
-            // "10.1" parses as 10.0.0.1. An empty field fails.
-            bool result = IPAddress.TryParse(ipAddress, out checkIpAddress);
+            // Four dot-separated parts are required, so shortened forms such as "10.1" fail. An
+            // empty field fails.
+            bool result = IPAddress.TryParse(ipAddress, out checkIpAddress) && ipAddress.Split('.').Length == 4;
             if (!result)
             {
                 MessageBoxHelper.Show(this, "ucLan_InvalidIpAddress", "General_Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
@@ -350,7 +350,7 @@ namespace CabeceraUserControls
         private bool CheckNetmask(string netmask)
         {
             IPAddress checkNetmask;
-            bool result = IPAddress.TryParse(netmask, out checkNetmask);
+            bool result = IPAddress.TryParse(netmask, out checkNetmask) && netmask.Split('.').Length == 4;
             if (!result)
             {
                 MessageBoxHelper.Show(this, "ucLan_InvalidNetMask", "General_Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
@@ -362,7 +362,7 @@ namespace CabeceraUserControls
         private bool CheckGateway(string gateway)
         {
             IPAddress checkGateway;
-            bool result = IPAddress.TryParse(gateway, out checkGateway);
+            bool result = IPAddress.TryParse(gateway, out checkGateway) && gateway.Split('.').Length == 4;
             if (!result)
             {
                 MessageBoxHelper.Show(this, "ucLan_InvalidGateway", "General_Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
