@@ -244,6 +244,7 @@ namespace CabeceraUserControls
             set
             {
                 passThrough = value;
+                passThroughCheckBox.Checked = value;
                 UpdatePassThroughView();
             }
         }
@@ -858,7 +859,7 @@ namespace CabeceraUserControls
                     if (listOfServices[i].ProgramNumber == serviceId)
                     {
                         // Suma el primer caracter del servicio original + lo que corresponda de memoria
-                        var firstChar = listOfServices[i].ServiceName[0];
+                        var firstChar = listOfServices[i].ServiceName.Length > 0 ? listOfServices[i].ServiceName[0] : '\0';
 
 						// Si el caracter no está entre 1 y 7 ni entre 9 y 11: con 16 se añaden los 3 primeros caracteres del original, si no se devuelve el valor tal cual
 						if (!((1 <= firstChar && firstChar <= 7) || (9 <= firstChar && firstChar <= 11)))
@@ -898,7 +899,7 @@ namespace CabeceraUserControls
                     if (listOfServices2[i].ProgramNumber == serviceId)
                     {
                         // Suma el primer caracter del servicio original + lo que corresponda de memoria
-                        var firstChar = listOfServices2[i].ServiceName[0];
+                        var firstChar = listOfServices2[i].ServiceName.Length > 0 ? listOfServices2[i].ServiceName[0] : '\0';
 
 						// Si el caracter no está entre 1 y 7 ni entre 9 y 11: con 16 se añaden los 3 primeros caracteres del original, si no se devuelve el valor tal cual
 						if (!((1 <= firstChar && firstChar <= 7) || (9 <= firstChar && firstChar <= 11)))
@@ -1548,7 +1549,7 @@ namespace CabeceraUserControls
             {
                 ChangeMade();
             }
-            else if (ModuleBase.IsTwinModuleWithS18OrS19AndS21(moduleType) && (e.ColumnIndex == ColumnPositionActive1 || e.ColumnIndex == ColumnPositionActive2)) // EN CASO DE QUE SEA UN MÓDULO DOBLE
+            else if (e.ColumnIndex == ColumnPositionActive1 || e.ColumnIndex == ColumnPositionActive2) // COLUMNAS ACTIVA
             {
                 // Ticking a box changes the estimate, the active count and the name colour of that
                 // row, so all three are refreshed here.
