@@ -97,7 +97,7 @@ namespace CabeceraUserControls
 
         private string networkName = string.Empty;
         /// <summary>
-        /// Unlike the numeric getters, this one tests the combo text rather than the committed
+        /// Like the numeric getters, this one tests the combo text rather than the committed
         /// nitMode. In PASS-THROUGH or with a global NIT it returns the committed name, because the
         /// box is blanked or locked then.
         /// </summary>
@@ -147,14 +147,14 @@ namespace CabeceraUserControls
 
         /// <summary>
         /// Returns the committed field in PASS-THROUGH or with a global NIT, and otherwise parses
-        /// the box. The mode test uses the committed nitMode, so right after the combo switches
-        /// mode the box text is still parsed.
+        /// the box. The mode test uses the combo text, so right after the combo switches mode the
+        /// getter follows the new mode.
         /// </summary>
         public int NetworkId
         {
             get
             {
-                if (this.nitMode == "PASS-THROUGH")
+                if (this.NitMode == "PASS-THROUGH")
                 {
                     return this.networkId;
                 }
@@ -211,7 +211,7 @@ namespace CabeceraUserControls
         {
             get
             {
-                if (this.nitMode == "PASS-THROUGH")
+                if (this.NitMode == "PASS-THROUGH")
                 {
                     return this.tsId;
                 }
@@ -255,7 +255,7 @@ namespace CabeceraUserControls
         {
             get
             {
-                if (this.nitMode == "PASS-THROUGH")
+                if (this.NitMode == "PASS-THROUGH")
                 {
                     return this.tsId2;
                 }
@@ -298,7 +298,7 @@ namespace CabeceraUserControls
         {
             get
             {
-                if (this.nitMode == "PASS-THROUGH")
+                if (this.NitMode == "PASS-THROUGH")
                 {
                     return this.origNetworkId;
                 }
@@ -344,7 +344,7 @@ namespace CabeceraUserControls
         {
             get
             {
-                if (this.nitMode == "PASS-THROUGH")
+                if (this.NitMode == "PASS-THROUGH")
                 {
                     return this.vrNit;
                 }
@@ -387,7 +387,7 @@ namespace CabeceraUserControls
         {
             get
             {
-                if (this.nitMode == "PASS-THROUGH")
+                if (this.NitMode == "PASS-THROUGH")
                 {
                     return this.vrSdt;
                 }
@@ -1407,39 +1407,39 @@ namespace CabeceraUserControls
         #region NIT mode
 
         /// <summary>
-        /// On entering PASS-THROUGH, each non-empty box is saved into its string copy before
-        /// UpdateNitView blanks it. The empty test stops a box that is already blank from wiping a
-        /// saved value.
+        /// On every mode change, each non-empty box is saved into its string copy before
+        /// UpdateNitView blanks or refills it. The empty test stops a box that is already blank
+        /// from wiping a saved value.
         /// </summary>
         private void NitModeComboBoxSelectedValueChanged(object sender, EventArgs e)
         {
+            if (this.networkNameTextBox.Text != "")
+                this.networkNameStringCopy = this.networkNameTextBox.Text;
+
+            if (this.networkIdTextBox.Text != "")
+                this.networkIdStringCopy = this.networkIdTextBox.Text;
+
+            if (this.tsIdTextBox.Text != "")
+                this.tsIdStringCopy = this.tsIdTextBox.Text;
+
+            if (this.tsId2TextBox.Text != "")
+                this.tsId2StringCopy = this.tsId2TextBox.Text;
+
+            if (this.origNetworkIdTextBox.Text != "")
+                this.origNetworkIdStringCopy = this.origNetworkIdTextBox.Text;
+
+            if (this.vrNitTextBox.Text != "")
+                this.vrNitStringCopy = this.vrNitTextBox.Text;
+
+            if (this.vrSdtTextBox.Text != "")
+                this.vrSdtStringCopy = this.vrSdtTextBox.Text;
+
+            // The LCN combo value is saved only while LCN mode is on.
+            if (this.hasLcnMode && (string)this.lcnModeComboBox.SelectedItem != "")
+                this.lcnModeStringCopy = (string)this.lcnModeComboBox.SelectedItem;
+
             if (this.nitModeComboBox.Text == "PASS-THROUGH")
             {
-                if (this.networkNameTextBox.Text != "")
-                    this.networkNameStringCopy = this.networkNameTextBox.Text;
-
-                if (this.networkIdTextBox.Text != "")
-                    this.networkIdStringCopy = this.networkIdTextBox.Text;
-
-                if (this.tsIdTextBox.Text != "")
-                    this.tsIdStringCopy = this.tsIdTextBox.Text;
-
-                if (this.tsId2TextBox.Text != "")
-                    this.tsId2StringCopy = this.tsId2TextBox.Text;
-
-                if (this.origNetworkIdTextBox.Text != "")
-                    this.origNetworkIdStringCopy = this.origNetworkIdTextBox.Text;
-
-                if (this.vrNitTextBox.Text != "")
-                    this.vrNitStringCopy = this.vrNitTextBox.Text;
-
-                if (this.vrSdtTextBox.Text != "")
-                    this.vrSdtStringCopy = this.vrSdtTextBox.Text;
-
-                // The LCN combo value is saved only while LCN mode is on.
-                if (this.hasLcnMode && (string)this.lcnModeComboBox.SelectedItem != "")
-                    this.lcnModeStringCopy = (string)this.lcnModeComboBox.SelectedItem;
-
                 // The read-only mode box mirrors the selected item, so the mode still shows when
                 // the combo is hidden.
                 this.nitModeTextBox.Text = (string)this.nitModeComboBox.SelectedItem;
