@@ -83,7 +83,10 @@ namespace CabeceraUserControls
         /// </summary>
         public void ShowInstallation()
         {
+            var previousControls = Controls.Cast<Control>().ToList();
             Controls.Clear();
+            foreach (var previous in previousControls)
+                if (previous != FrameControl && previous != ModuleControl) previous.Dispose();
             State = PanelStates.ShowingInstallation;
 
             int frameWidth;
@@ -139,7 +142,10 @@ namespace CabeceraUserControls
             // The first frame is the fallback, so an unknown frameNumber shows frame 0 rather than
             // nothing.
             var auxFrameControl = (ucFrame)((ucFrame)InstallationControl.Controls[0]).Clone();
+            var previousControls = Controls.Cast<Control>().ToList();
             this.Controls.Clear();
+            foreach (var previous in previousControls)
+                if (previous != FrameControl && previous != ModuleControl) previous.Dispose();
             State = PanelStates.ShowingFrame;
 
             //Se busca el frame
@@ -195,12 +201,15 @@ namespace CabeceraUserControls
         /// <param name="frameNumber">Número del frame.</param>
         public void ShowModule(int modulePosition, int frameNumber)
         {
-            // This fallback is the first module of FrameControl, which must hold at least one
-            // module. It is shown when no module matches modulePosition.
-            ucImagenEquipo auxModuleControl = (ucImagenEquipo) ((ucImagenEquipo) FrameControl.Controls[0]).Clone();
+            // The fallback, the first module of FrameControl, is taken only when no module
+            // matches modulePosition.
+            ucImagenEquipo auxModuleControl = null;
             ucFrame frameControl = (ucFrame) ((ucFrame) InstallationControl.Controls[0]).Clone();
 
+            var previousControls = Controls.Cast<Control>().ToList();
             this.Controls.Clear();
+            foreach (var previous in previousControls)
+                if (previous != FrameControl && previous != ModuleControl) previous.Dispose();
             State = PanelStates.ShowingModule;
 
             //Se busca el frame.
@@ -221,6 +230,8 @@ namespace CabeceraUserControls
                     break;
                 }
             }
+            if (auxModuleControl == null)
+                auxModuleControl = (ucImagenEquipo) ((ucImagenEquipo) FrameControl.Controls[0]).Clone();
 
             // The module image takes the full panel height.
             auxModuleControl.ControlSize = new System.Drawing.Size(93, InstallationControlHeight);
