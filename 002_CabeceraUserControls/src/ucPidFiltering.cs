@@ -249,10 +249,10 @@ namespace CabeceraUserControls
         #region Private Methods - UI
         private void SetPidListEnabledVisuals(bool enabled)
         {
-            this.pidListDataGridView.Columns[ColumnPositionOfPid].ReadOnly = !enabled;
-            this.pidListDataGridView.Columns[ColumnPositionOfStreamType].ReadOnly = !enabled;
-            this.pidListDataGridView.Columns[ColumnPositionOfLanguage].ReadOnly = !enabled;
-            this.pidListDataGridView.Columns[ColumnPositionOfEncrypted].ReadOnly = !enabled;
+            this.pidListDataGridView.Columns[ColumnPositionOfPid].ReadOnly = true;
+            this.pidListDataGridView.Columns[ColumnPositionOfStreamType].ReadOnly = true;
+            this.pidListDataGridView.Columns[ColumnPositionOfLanguage].ReadOnly = true;
+            this.pidListDataGridView.Columns[ColumnPositionOfEncrypted].ReadOnly = true;
             this.pidListDataGridView.Columns[ColumnPositionOfFilter].ReadOnly = !enabled;
 
             // Grey cells mark a locked grid, since a read-only grid looks the same as an editable
