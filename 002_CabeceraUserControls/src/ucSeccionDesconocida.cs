@@ -79,9 +79,8 @@ namespace CabeceraUserControls {
             //Añadimos los parámetros a la sección
             this.Controls.Clear();
             foreach (Parameter p in this.parameters) {
-                // Only parameters numbered below 90 get a control. A group whose
-                // SelectedAlternative is not 0, and any value type without a case here, also gets
-                // none.
+                // Only parameters numbered below 90 get a control. Any value type without a case
+                // here also gets none.
                 if (p.Number < 90) {
                     switch (p.ValueType) {
                         case ValueTypes.Boolean:
@@ -103,8 +102,8 @@ namespace CabeceraUserControls {
                             AddDecimalNumberControl(p, yAxisLocation);
                             break;
                         case ValueTypes.ParameterGroup:
-                            if (p.SelectedAlternative == 0) {
-                                AddParameterGroupControl(p, yAxisLocation);
+                            AddParameterGroupControl(p, yAxisLocation);
+                            if (p.SelectedAlternative != -1) {
                                 // The group control is taller than one row. Together with the
                                 // fixed step below, the next control starts 3 pixels under the
                                 // group's bottom edge. For a group 120 high at y = 60, the next
@@ -327,7 +326,7 @@ namespace CabeceraUserControls {
         /// </summary>
         public bool ThereAreChangesInParameters() {
             bool changesInParameters = false;
-            for (int parameterNumber = 0; parameterNumber < parameters.Count; parameterNumber++) {
+            for (int parameterNumber = 0; parameterNumber < parameters.Count && parameterNumber < this.Controls.Count; parameterNumber++) {
 
                 switch (parameters[parameterNumber].ValueType) {
                     case ValueTypes.Boolean:
@@ -374,6 +373,9 @@ namespace CabeceraUserControls {
                     switch (parameters[i].ValueType) {
                         case ValueTypes.Boolean:
                             parameters[i].BooleanValue = ((ucpgBooleano)this.Controls[i]).Value;
+                            break;
+                        case ValueTypes.Button:
+                            parameters[i].BooleanValue = ((ucpgBoton)this.Controls[i]).Value;
                             break;
                         case ValueTypes.Integer:
                             parameters[i].IntegerValue = ((ucpgEnteroAcotado)this.Controls[i]).Value;
