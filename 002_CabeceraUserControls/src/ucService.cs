@@ -65,7 +65,7 @@ namespace CabeceraUserControls
 			set 
 			{ 
 				serviceSelected = value;
-				this.cmbServiceSelected.SelectedText = serviceSelected;
+				this.cmbServiceSelected.SelectedItem = serviceSelected;
 			} 
 		}
 		
