@@ -196,8 +196,9 @@ namespace CabeceraUserControls
 
         public void ModuleIsNotPresent(Address address)
         {
-            // GetNode returns null for an unknown address, and the next line then throws.
+            // GetNode returns null for an unknown address, and then there is nothing to mark.
             ucTreeNode node = GetNode(address);
+            if (node == null) return;
             node.ForeColor = System.Drawing.Color.Red;
             node.ImageIndex = CrossLedImageIndex;
             node.SelectedImageIndex = CrossLedImageIndex;
@@ -207,8 +208,9 @@ namespace CabeceraUserControls
         public void UpdateLed(Address address, string leds)
         {
             int ledImageIndex = GetLedImageIndex(leds); // Returns the image index for tree icon
-            // Same as above: an address with no node makes the assignment throw.
+            // Same as above: an address with no node has nothing to update.
             ucTreeNode node = GetNode(address);
+            if (node == null) return;
             node.ImageIndex = ledImageIndex;
             node.SelectedImageIndex = ledImageIndex;
             Refresh();
