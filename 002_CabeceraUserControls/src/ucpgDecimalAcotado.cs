@@ -305,11 +305,12 @@ namespace CabeceraUserControls
                     // comprueba que el valor sea un multiplo de Increment.
                     if (float.TryParse(textBox.Text, NumberStyles.AllowDecimalPoint, CultureInfo.GetCultureInfo("es-ES"), out newValue))
                     {
-                        // Compared exactly with zero. With Increment 0,5, 2,5 passes and 2,3 is
-                        // rejected. An Increment of 0 gives NaN, so every typed value is rejected.
-                        float modulo = newValue % Increment;
+                        // Compared with the nearest multiple at the displayed precision. With
+                        // Increment 0,5, 2,5 passes and 2,3 is rejected. An Increment of 0 gives
+                        // NaN, so every typed value is rejected.
+                        float nearest = (float)(Math.Round(newValue / Increment) * Increment);
 
-                        if (modulo != 0)
+                        if (GetStringOfNumber(nearest) != GetStringOfNumber(newValue))
                         {
                             Utils.MessageBoxHelper.ShowLimits(Minimum, Maximum, Increment, "F0" + numberOfDecimals.ToString());
                             Value = value;
@@ -390,7 +391,7 @@ namespace CabeceraUserControls
                     float newValue;
                     // Steps by 0.166 and then snaps the decimals. For example, 1,166 becomes
                     // 1,332, which is shown as 1,333.
-                    newValue = float.Parse(textBox.Text, CultureInfo.GetCultureInfo("es-ES")) + 0.166f;
+                    newValue = (float.TryParse(textBox.Text, NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.GetCultureInfo("es-ES"), out newValue) ? newValue : 0) + 0.166f;
 
                     // Si el valor sumado excede el valor máximo coloca el valor máximo.
                     if (newValue > Maximum)
@@ -447,8 +448,8 @@ namespace CabeceraUserControls
                     // Guarda el valor sumado.
                     float newValue;
                     // Parses the displayed text with es-ES, so an unconfirmed typed value becomes
-                    // the base. Empty text makes float.Parse throw.
-                    newValue = float.Parse(textBox.Text, CultureInfo.GetCultureInfo("es-ES")) + Increment;
+                    // the base. Text that does not parse, such as an empty box, is taken as 0.
+                    newValue = (float.TryParse(textBox.Text, NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.GetCultureInfo("es-ES"), out newValue) ? newValue : 0) + Increment;
 
                     // Si el valor sumado excede el valor máximo coloca el valor máximo.
                     if (newValue > Maximum)
@@ -524,7 +525,7 @@ namespace CabeceraUserControls
                     float newValue;
                     // Same sixth-of-a-unit snapping as in AddValue, but with no carry or borrow in
                     // the integer part.
-                    newValue = float.Parse(textBox.Text, CultureInfo.GetCultureInfo("es-ES")) - 0.166f;
+                    newValue = (float.TryParse(textBox.Text, NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.GetCultureInfo("es-ES"), out newValue) ? newValue : 0) - 0.166f;
 
                     // Si el valor restado excede el valor mínimo coloca el valor minimo.
                     if (newValue < Minimum)
@@ -570,7 +571,7 @@ namespace CabeceraUserControls
                 {
                     // Guarda el valor restado.
                     float newValue;
-                    newValue = float.Parse(textBox.Text, CultureInfo.GetCultureInfo("es-ES")) - Increment;
+                    newValue = (float.TryParse(textBox.Text, NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.GetCultureInfo("es-ES"), out newValue) ? newValue : 0) - Increment;
 
                     // Si el valor restado excede el valor mínimo coloca el valor minimo.
                     if (newValue < Minimum)
