@@ -109,7 +109,7 @@ namespace CabeceraClases
                                 // section.
                                 Parameter parameterAntiguo = seccionAntigua.GetParameter(4);
                                 Parameter parameterNuevo = seccion.GetParameter(4);
-                                if (parameterAntiguo != null)
+                                if (parameterAntiguo != null && parameterNuevo != null)
                                 {
                                     parameterAntiguo.ParameterGroupOptions = new List<List<Parameter>>();
                                     seccionAntigua.AddOrUpdateParameter(parameterNuevo);
