@@ -96,15 +96,14 @@ namespace CabeceraClases
         /// </summary>
         private string ToXml()
         {
-            // rfOutput, dvbCOutput and outputServices_s23 are used without null checks here, so
-            // these sections must have parsed.
+            // rfOutput is used without a null check here, so it must have parsed.
             string contenido = rfOutput.ToXml(ModuleType);
-            string contenido2 = dvbCOutput.ToXml();
+            string contenido2 = dvbCOutput != null ? dvbCOutput.ToXml() : "";
 
             string contenido3 = "";
             if (outputServices_21 != null) contenido3 = outputServices_21.ToXml(ModuleType);
 
-            string contenido4 = outputServices_s23.ToXml(ModuleType);
+            string contenido4 = outputServices_s23 != null ? outputServices_s23.ToXml(ModuleType) : "";
 
             if (contenido == "" && contenido2 == "" && contenido3 == "" && contenido4 == "") return "";
             else
@@ -126,12 +125,12 @@ namespace CabeceraClases
         public string ToXmlAllCurrentValues()
         {
             string contenido = rfOutput.ToXmlAllCurrentValues(ModuleType);
-            string contenido2 = dvbCOutput.ToXmlAllCurrentValues();
+            string contenido2 = dvbCOutput != null ? dvbCOutput.ToXmlAllCurrentValues() : "";
 
             string contenido3 = "";
             if (outputServices_21 != null) contenido3 = outputServices_21.ToXmlAllCurrentValues(ModuleType);
 
-            string contenido4 = outputServices_s23.ToXmlAllCurrentValues(ModuleType);
+            string contenido4 = outputServices_s23 != null ? outputServices_s23.ToXmlAllCurrentValues(ModuleType) : "";
 
             if (contenido == "" && contenido2 == "" && contenido3 == "" && contenido4 == "") return "";
             else
@@ -203,12 +202,12 @@ namespace CabeceraClases
         public byte[] ToXmlBytes()
         {
             byte[] contenido = rfOutput.ToXmlBytes(ModuleType);
-            byte[] contenido2 = dvbCOutput.ToXmlBytes();
+            byte[] contenido2 = dvbCOutput != null ? dvbCOutput.ToXmlBytes() : new byte[0];
 
             byte[] contenido3 = new byte[0];
             if (outputServices_21 != null) contenido3 = outputServices_21.ToXmlBytes(ModuleType);
 
-            byte[] contenido4 = outputServices_s23.ToXmlBytes(ModuleType);
+            byte[] contenido4 = outputServices_s23 != null ? outputServices_s23.ToXmlBytes(ModuleType) : new byte[0];
 
             ByteBuffer datos = new ByteBuffer();
             if (contenido != null && contenido.Length != 0 || contenido2 != null && contenido2.Length != 0 ||
@@ -230,12 +229,12 @@ namespace CabeceraClases
         public byte[] ToXmlAllCurrentValuesBytes()
         {
             byte[] contenido = rfOutput.ToXmlAllCurrentValuesBytes(ModuleType);
-            byte[] contenido2 = dvbCOutput.ToXmlAllCurrentValuesBytes();
+            byte[] contenido2 = dvbCOutput != null ? dvbCOutput.ToXmlAllCurrentValuesBytes() : new byte[0];
 
             byte[] contenido3 = new byte[0];
             if (outputServices_21 != null) contenido3 = outputServices_21.ToXmlAllCurrentValuesBytes(ModuleType);
 
-            byte[] contenido4 = outputServices_s23.ToXmlAllCurrentValuesBytes(ModuleType);
+            byte[] contenido4 = outputServices_s23 != null ? outputServices_s23.ToXmlAllCurrentValuesBytes(ModuleType) : new byte[0];
 
             ByteBuffer datos = new ByteBuffer();
             if (contenido != null && contenido.Length != 0 || contenido2 != null && contenido2.Length != 0 ||
