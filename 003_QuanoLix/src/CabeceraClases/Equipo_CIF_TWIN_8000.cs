@@ -67,13 +67,13 @@ namespace CabeceraClases
 
 
         /// <summary>
-        /// Returns an empty string when neither RF section produced text; both rfOutput and rfInput
-        /// must be set here.
+        /// Returns an empty string when neither RF section produced text; rfOutput must be set here,
+        /// rfInput is optional.
         /// </summary>
         private string ToXml()
         {
             string contenido = rfOutput.ToXml(ModuleType);
-            string contenido2 = rfInput.ToXml(ModuleType);
+            string contenido2 = rfInput != null ? rfInput.ToXml(ModuleType) : "";
 
             if (contenido == "" && contenido2 == "") return "";
             else
@@ -92,7 +92,7 @@ namespace CabeceraClases
         public string ToXmlAllCurrentValues()
         {
             string contenido = rfOutput.ToXmlAllCurrentValues(ModuleType);
-            string contenido2 = rfInput.ToXmlAllCurrentValues(ModuleType);
+            string contenido2 = rfInput != null ? rfInput.ToXmlAllCurrentValues(ModuleType) : "";
 
             if (contenido == "" && contenido2 == "") return "";
             else
