@@ -63,13 +63,13 @@ namespace CabeceraClases
         /// </summary>
         private string ToXml()
         {
-            // rfOutput, dvbTOutput and outputServices_s23 are dereferenced without a null check,
-            // although parsing may leave them null; only section 21 is guaranteed here.
+            // rfOutput is dereferenced without a null check, although parsing may leave it null;
+            // only section 21 is guaranteed here.
             string rfOutput_Xml      = rfOutput.ToXml(ModuleType);
-            string dvbTOutput_Xml    = dvbTOutput.ToXml();
+            string dvbTOutput_Xml    = dvbTOutput != null ? dvbTOutput.ToXml() : "";
             string outputServices_Xml = "";
             if (outputServices_21 != null) outputServices_Xml = outputServices_21.ToXml(ModuleType);
-            string outputPsi_Xml     = outputServices_s23.ToXml(ModuleType);
+            string outputPsi_Xml     = outputServices_s23 != null ? outputServices_s23.ToXml(ModuleType) : "";
 
             if (rfOutput_Xml=="" && dvbTOutput_Xml=="" && outputServices_Xml=="" && outputPsi_Xml=="") return "";
             else
@@ -88,10 +88,10 @@ namespace CabeceraClases
         public string ToXmlAllCurrentValues()
         {
             string rfOutput_Xml       = rfOutput.ToXmlAllCurrentValues(ModuleType);
-            string dvbTOutput_Xml     = dvbTOutput.ToXmlAllCurrentValues();
+            string dvbTOutput_Xml     = dvbTOutput != null ? dvbTOutput.ToXmlAllCurrentValues() : "";
             string outputServices_Xml = "";
             if (outputServices_21 != null) outputServices_Xml = outputServices_21.ToXmlAllCurrentValues(ModuleType);
-            string outputPsi_Xml      = outputServices_s23.ToXmlAllCurrentValues(ModuleType);
+            string outputPsi_Xml      = outputServices_s23 != null ? outputServices_s23.ToXmlAllCurrentValues(ModuleType) : "";
 
             if (rfOutput_Xml == "" && dvbTOutput_Xml == "" && outputServices_Xml == "" && outputPsi_Xml == "") return "";
             else
@@ -142,10 +142,10 @@ namespace CabeceraClases
         public Byte[] ToXmlBytes()
         {
             byte[] rfOutput_Xml      = rfOutput.ToXmlBytes(ModuleType);
-            byte[] dvbTOutput_Xml    = dvbTOutput.ToXmlBytes();
+            byte[] dvbTOutput_Xml    = dvbTOutput != null ? dvbTOutput.ToXmlBytes() : new byte[0];
             byte[] outputServices_Xml = new byte[0];
             if (outputServices_21 != null) outputServices_Xml = outputServices_21.ToXmlBytes(ModuleType);
-            byte[] outputPsi_Xml     = outputServices_s23.ToXmlBytes(ModuleType);
+            byte[] outputPsi_Xml     = outputServices_s23 != null ? outputServices_s23.ToXmlBytes(ModuleType) : new byte[0];
 
             ByteBuffer xml = new ByteBuffer();
             if ((rfOutput_Xml != null && rfOutput_Xml.Length > 0) ||
@@ -170,10 +170,10 @@ namespace CabeceraClases
         public Byte[] ToXmlAllCurrentValuesBytes()
         {
             byte[] rfOutput_Xml      = rfOutput.ToXmlAllCurrentValuesBytes(ModuleType);
-            byte[] dvbTOutput_Xml    = dvbTOutput.ToXmlAllCurrentValuesBytes();
+            byte[] dvbTOutput_Xml    = dvbTOutput != null ? dvbTOutput.ToXmlAllCurrentValuesBytes() : new byte[0];
             byte[] outputServices_Xml = new byte[0];
             if (outputServices_21 != null) outputServices_Xml = outputServices_21.ToXmlAllCurrentValuesBytes(ModuleType);
-            byte[] outputPsi_Xml     = outputServices_s23.ToXmlAllCurrentValuesBytes(ModuleType);
+            byte[] outputPsi_Xml     = outputServices_s23 != null ? outputServices_s23.ToXmlAllCurrentValuesBytes(ModuleType) : new byte[0];
 
             ByteBuffer xml = new ByteBuffer();
             if ((rfOutput_Xml != null && rfOutput_Xml.Length > 0) ||
