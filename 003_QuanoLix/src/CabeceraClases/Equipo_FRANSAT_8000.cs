@@ -118,15 +118,14 @@ namespace CabeceraClases
         // VALORES ESPECÍFICOS F8000SDR/CPL/Troy.
         public string ToXml()
         {
-            // These five sections are used without a null test, so each must have parsed:
-            // rfOutput, dvbTOutput, satInput, outputServices_s23 and fransatMux.
+            // rfOutput is used without a null test, so it must have parsed.
             string rfOutput_F8000 = rfOutput.ToXml(ModuleType);
-            string dvbTOutput_F8000 = dvbTOutput.ToXml();
-            string SatInput_F8000 = satInput.ToXml(ModuleType);
+            string dvbTOutput_F8000 = dvbTOutput != null ? dvbTOutput.ToXml() : "";
+            string SatInput_F8000 = satInput != null ? satInput.ToXml(ModuleType) : "";
             string outputServices_21_F8000 = "";
             if (outputServices_21 != null) outputServices_21_F8000 = outputServices_21.ToXml(ModuleType);
-            string outputServices_S23_F8000 = outputServices_s23.ToXml(ModuleType);
-            string fransatMux_F8000 = fransatMux.ToXml(ModuleType); // 20230208. Para Fransat8000 y FransatD8000.
+            string outputServices_S23_F8000 = outputServices_s23 != null ? outputServices_s23.ToXml(ModuleType) : "";
+            string fransatMux_F8000 = fransatMux != null ? fransatMux.ToXml(ModuleType) : ""; // 20230208. Para Fransat8000 y FransatD8000.
             string fransatLnb_F8000 = "";
             if (lnb != null) fransatLnb_F8000 = lnb.ToXml(ModuleType);
             // Return an empty string, not an empty <m> element, when no section has changes, so
@@ -155,12 +154,12 @@ namespace CabeceraClases
         {
             // Same wrapping and empty-result rule as ToXml, using each section's current values.
             string rfOutput_F8000 = rfOutput.ToXmlAllCurrentValues(ModuleType);
-            string dvbTOutput_F8000 = dvbTOutput.ToXmlAllCurrentValues();
-            string satInput_F8000 = satInput.ToXmlAllCurrentValues(ModuleType);
+            string dvbTOutput_F8000 = dvbTOutput != null ? dvbTOutput.ToXmlAllCurrentValues() : "";
+            string satInput_F8000 = satInput != null ? satInput.ToXmlAllCurrentValues(ModuleType) : "";
             string outputServices_21_F8000 = "";
             if (outputServices_21 != null) outputServices_21_F8000 = outputServices_21.ToXmlAllCurrentValues(ModuleType);
-            string outputServices_S23_F8000 = outputServices_s23.ToXmlAllCurrentValues(ModuleType);
-            string fransatMux_F8000 = fransatMux.ToXmlAllCurrentValues(ModuleType); // 20230208. Para Fransat8000 y FransatD8000.
+            string outputServices_S23_F8000 = outputServices_s23 != null ? outputServices_s23.ToXmlAllCurrentValues(ModuleType) : "";
+            string fransatMux_F8000 = fransatMux != null ? fransatMux.ToXmlAllCurrentValues(ModuleType) : ""; // 20230208. Para Fransat8000 y FransatD8000.
             string fransatLnb_F8000 = "";
             if (lnb != null) fransatLnb_F8000 = lnb.ToXmlAllCurrentValues(ModuleType);
             if (rfOutput_F8000 == "" && dvbTOutput_F8000 == "" && satInput_F8000 == "" && outputServices_21_F8000 == "" && outputServices_S23_F8000 == "" && fransatMux_F8000 == "" && fransatLnb_F8000 == "") return "";
@@ -228,12 +227,12 @@ namespace CabeceraClases
             // Byte form of ToXml. Unlike the D8000 class, it has no CAM section. Optional parts
             // default to empty arrays so that a missing section counts as empty.
             byte[] rfOutput_F8000 = rfOutput.ToXmlBytes(ModuleType);
-            byte[] dvbTOutput_F8000 = dvbTOutput.ToXmlBytes();
-            byte[] satInput_F8000 = satInput.ToXmlBytes(ModuleType);
+            byte[] dvbTOutput_F8000 = dvbTOutput != null ? dvbTOutput.ToXmlBytes() : new byte[0];
+            byte[] satInput_F8000 = satInput != null ? satInput.ToXmlBytes(ModuleType) : new byte[0];
             byte[] outputServices_21_F8000 = new byte[0];
             if (outputServices_21 != null) outputServices_21_F8000 = outputServices_21.ToXmlBytes(ModuleType);
-            byte[] outputServices_S23_F8000 = outputServices_s23.ToXmlBytes(ModuleType);
-            byte[] fransatMux_F8000 = fransatMux.ToXmlBytes(ModuleType); // 20230208. Para Fransat8000 y FransatD8000.
+            byte[] outputServices_S23_F8000 = outputServices_s23 != null ? outputServices_s23.ToXmlBytes(ModuleType) : new byte[0];
+            byte[] fransatMux_F8000 = fransatMux != null ? fransatMux.ToXmlBytes(ModuleType) : new byte[0]; // 20230208. Para Fransat8000 y FransatD8000.
             byte[] fransatLnb_F8000 = new byte[0];
             if (lnb != null) fransatLnb_F8000 = lnb.ToXmlBytes(ModuleType);
             ByteBuffer xml = new ByteBuffer();
@@ -268,12 +267,12 @@ namespace CabeceraClases
         {
             // Current-values counterpart of ToXmlBytes, with the same inclusion and wrapper rules.
             byte[] rfOutput_F8000 = rfOutput.ToXmlAllCurrentValuesBytes(ModuleType);
-            byte[] dvbTOutput_F8000 = dvbTOutput.ToXmlAllCurrentValuesBytes();
-            byte[] satInput_F8000 = satInput.ToXmlAllCurrentValuesBytes(ModuleType);
+            byte[] dvbTOutput_F8000 = dvbTOutput != null ? dvbTOutput.ToXmlAllCurrentValuesBytes() : new byte[0];
+            byte[] satInput_F8000 = satInput != null ? satInput.ToXmlAllCurrentValuesBytes(ModuleType) : new byte[0];
             byte[] outputServices_21_F8000 = new byte[0];
             if (outputServices_21 != null) outputServices_21_F8000 = outputServices_21.ToXmlAllCurrentValuesBytes(ModuleType);
-            byte[] outputServices_S23_F8000 = outputServices_s23.ToXmlAllCurrentValuesBytes(ModuleType);
-            byte[] fransatMux_F8000 = fransatMux.ToXmlAllCurrentValuesBytes(ModuleType); // 20230208. Para Fransat8000 y FransatD8000.
+            byte[] outputServices_S23_F8000 = outputServices_s23 != null ? outputServices_s23.ToXmlAllCurrentValuesBytes(ModuleType) : new byte[0];
+            byte[] fransatMux_F8000 = fransatMux != null ? fransatMux.ToXmlAllCurrentValuesBytes(ModuleType) : new byte[0]; // 20230208. Para Fransat8000 y FransatD8000.
             byte[] fransatLnb_F8000 = new byte[0];
             if (lnb != null) fransatLnb_F8000 = lnb.ToXmlAllCurrentValuesBytes(ModuleType);
             ByteBuffer xml = new ByteBuffer();
