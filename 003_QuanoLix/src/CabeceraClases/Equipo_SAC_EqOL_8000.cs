@@ -30,7 +30,8 @@ namespace CabeceraClases
 
         private string ToXml()
         {
-            // The amplifier is used without a null check, so a module without that section throws.
+            // A module without the amplifier section yields no XML.
+            if (amplifier == null) return "";
             string ampXml = amplifier.ToXml();
             if (ampXml == "") return "";
 
@@ -45,6 +46,7 @@ namespace CabeceraClases
 
         public string ToXmlAllCurrentValues()
         {
+            if (amplifier == null) return "";
             string ampXml = amplifier.ToXmlAllCurrentValues();
 
             if (ampXml == "") return "";
