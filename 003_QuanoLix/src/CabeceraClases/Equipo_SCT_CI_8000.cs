@@ -97,14 +97,14 @@ namespace CabeceraClases
         public string ToXml()
         {
             string rfO = rfOutput.ToXml(ModuleType);
-            // RF output, DVB-C output, satellite input and PSI edit are used without null checks,
-            // so all four must have been parsed; only output services and LNB may be absent.
-            string dvbO = dvbCOutput.ToXml();
-            string sat = satInput.ToXml(ModuleType);
+            // RF output is used without a null check, so it must have been parsed; the other
+            // sections may be absent.
+            string dvbO = dvbCOutput != null ? dvbCOutput.ToXml() : "";
+            string sat = satInput != null ? satInput.ToXml(ModuleType) : "";
             string osXml_21 = "";
             if (outputServices_21 != null)
                 osXml_21 = outputServices_21.ToXml(ModuleType);
-            string osXml_23 = outputServices_s23.ToXml(ModuleType);
+            string osXml_23 = outputServices_s23 != null ? outputServices_s23.ToXml(ModuleType) : "";
             string lnbXml = "";
             if (lnb != null)
                 lnbXml = lnb.ToXml(ModuleType);
@@ -131,12 +131,12 @@ namespace CabeceraClases
         public string ToXmlAllCurrentValues() 
         {
             string rfO = rfOutput.ToXmlAllCurrentValues(ModuleType);
-            string dvbO = dvbCOutput.ToXmlAllCurrentValues();
-            string sat = satInput.ToXmlAllCurrentValues(ModuleType);
+            string dvbO = dvbCOutput != null ? dvbCOutput.ToXmlAllCurrentValues() : "";
+            string sat = satInput != null ? satInput.ToXmlAllCurrentValues(ModuleType) : "";
             string osXml_21 = "";
             if(outputServices_21 != null)
                 osXml_21 = outputServices_21.ToXmlAllCurrentValues(ModuleType);
-            string osXml_23 = outputServices_s23.ToXmlAllCurrentValues(ModuleType);
+            string osXml_23 = outputServices_s23 != null ? outputServices_s23.ToXmlAllCurrentValues(ModuleType) : "";
             string lnbXml = "";
             if (lnb != null)
                 lnbXml = lnb.ToXmlAllCurrentValues(ModuleType);
@@ -202,13 +202,13 @@ namespace CabeceraClases
         {
 
             byte[] rfOBytes = rfOutput.ToXmlBytes(ModuleType);
-            byte[] dvbOBytes = dvbCOutput.ToXmlBytes();
-            byte[] satBytes = satInput.ToXmlBytes(ModuleType);
+            byte[] dvbOBytes = dvbCOutput != null ? dvbCOutput.ToXmlBytes() : new byte[0];
+            byte[] satBytes = satInput != null ? satInput.ToXmlBytes(ModuleType) : new byte[0];
             // An absent section becomes an empty array, so the length checks below skip it.
             byte[] osBytes_21 = new byte[0];
             if (outputServices_21 != null)
                 osBytes_21 = outputServices_21.ToXmlBytes(ModuleType);
-            byte[] osBytes_23 = outputServices_s23.ToXmlBytes(ModuleType);
+            byte[] osBytes_23 = outputServices_s23 != null ? outputServices_s23.ToXmlBytes(ModuleType) : new byte[0];
             byte[] lnbBytes = new byte[0];
             if (lnb != null)
                 lnbBytes = lnb.ToXmlBytes(ModuleType);
@@ -244,12 +244,12 @@ namespace CabeceraClases
         {
 
             byte[] rfOBytes = rfOutput.ToXmlAllCurrentValuesBytes(ModuleType);
-            byte[] dvbOBytes = dvbCOutput.ToXmlAllCurrentValuesBytes();
-            byte[] satBytes = satInput.ToXmlAllCurrentValuesBytes(ModuleType);
+            byte[] dvbOBytes = dvbCOutput != null ? dvbCOutput.ToXmlAllCurrentValuesBytes() : new byte[0];
+            byte[] satBytes = satInput != null ? satInput.ToXmlAllCurrentValuesBytes(ModuleType) : new byte[0];
             byte[] osBytes_21 = new byte[0];
             if (outputServices_21 != null)
                 osBytes_21 = outputServices_21.ToXmlAllCurrentValuesBytes(ModuleType);
-            byte[] osBytes_23 = outputServices_s23.ToXmlAllCurrentValuesBytes(ModuleType);
+            byte[] osBytes_23 = outputServices_s23 != null ? outputServices_s23.ToXmlAllCurrentValuesBytes(ModuleType) : new byte[0];
             byte[] lnbBytes = new byte[0];
             if (lnb != null)
                 lnbBytes = lnb.ToXmlAllCurrentValuesBytes(ModuleType);
