@@ -97,13 +97,12 @@ namespace CabeceraClases
         /// </summary>
         public string ToXml()
         {
-            // rfOutput, dvbCOutput, satInput and outputServices_s23 are dereferenced without null
-            // checks, unlike the complete export.
+            // rfOutput is dereferenced without a null check, unlike the complete export.
             string rf = rfOutput.ToXml(ModuleType);
-            string dvbC = dvbCOutput.ToXml();
-            string sat = satInput.ToXml(ModuleType);
+            string dvbC = dvbCOutput != null ? dvbCOutput.ToXml() : "";
+            string sat = satInput != null ? satInput.ToXml(ModuleType) : "";
 
-            string os = outputServices_s23.ToXml(ModuleType);
+            string os = outputServices_s23 != null ? outputServices_s23.ToXml(ModuleType) : "";
 
             // An empty reply yields no bare "<m></m>" wrapper.
             if (rf == "" && dvbC == "" && sat == "" && os == "")
@@ -126,10 +125,10 @@ namespace CabeceraClases
         public string ToXmlAllCurrentValues()
         {
             string rf = rfOutput.ToXmlAllCurrentValues(ModuleType);
-            string dvbC = dvbCOutput.ToXmlAllCurrentValues();
-            string sat = satInput.ToXmlAllCurrentValues(ModuleType);
+            string dvbC = dvbCOutput != null ? dvbCOutput.ToXmlAllCurrentValues() : "";
+            string sat = satInput != null ? satInput.ToXmlAllCurrentValues(ModuleType) : "";
 
-            string os = outputServices_s23.ToXmlAllCurrentValues(ModuleType);
+            string os = outputServices_s23 != null ? outputServices_s23.ToXmlAllCurrentValues(ModuleType) : "";
 
             if (rf == "" && dvbC == "" && sat == "" && os == "")
                 return "";
