@@ -112,12 +112,12 @@ namespace CabeceraClases
 
 			// Secciones Variables
 			sRf = rfOutput.ToXml(ModuleType);
-			sDvbC = dvbCOutput.ToXml();
-			sSatInput = satInput.ToXml(ModuleType);
+			sDvbC = dvbCOutput != null ? dvbCOutput.ToXml() : "";
+			sSatInput = satInput != null ? satInput.ToXml(ModuleType) : "";
 			sOutputServices = "";
 			if (outputServices_21 != null)
 				sOutputServices = outputServices_21.ToXml(ModuleType);
-			sPsiEdit = outputServices_s23.ToXml(ModuleType);
+			sPsiEdit = outputServices_s23 != null ? outputServices_s23.ToXml(ModuleType) : "";
 			sLnb = "";
 			if (lnb != null)
 				sLnb = lnb.ToXml(ModuleType);
@@ -156,12 +156,12 @@ namespace CabeceraClases
 
 			// Secciones Variables
 			sRf = rfOutput.ToXmlAllCurrentValues(ModuleType);
-			sDvbC = dvbCOutput.ToXmlAllCurrentValues();
-			sSatInput = satInput.ToXmlAllCurrentValues(ModuleType);
+			sDvbC = dvbCOutput != null ? dvbCOutput.ToXmlAllCurrentValues() : "";
+			sSatInput = satInput != null ? satInput.ToXmlAllCurrentValues(ModuleType) : "";
 			sOutputServices = "";
 			if (outputServices_21 != null)
 				sOutputServices = outputServices_21.ToXmlAllCurrentValues(ModuleType);
-			sPsiEdit = outputServices_s23.ToXmlAllCurrentValues(ModuleType);
+			sPsiEdit = outputServices_s23 != null ? outputServices_s23.ToXmlAllCurrentValues(ModuleType) : "";
 			sLnb = "";
 			if (lnb != null)
 				sLnb = lnb.ToXmlAllCurrentValues(ModuleType);
@@ -249,12 +249,12 @@ namespace CabeceraClases
 
 			// Secciones Variables
 			arrayRf = rfOutput.ToXmlBytes(ModuleType);
-			arrayDvbC = dvbCOutput.ToXmlBytes();
-			arraySatInput = satInput.ToXmlBytes(ModuleType);
+			arrayDvbC = dvbCOutput != null ? dvbCOutput.ToXmlBytes() : new byte[0];
+			arraySatInput = satInput != null ? satInput.ToXmlBytes(ModuleType) : new byte[0];
 			arrayOutputServices = new byte[0];
 			if (outputServices_21 != null)
 				arrayOutputServices = outputServices_21.ToXmlBytes(ModuleType);
-			arrayPsiEdit = outputServices_s23.ToXmlBytes(ModuleType);
+			arrayPsiEdit = outputServices_s23 != null ? outputServices_s23.ToXmlBytes(ModuleType) : new byte[0];
 			arrayLnb = new byte[0];
 			if (lnb != null)
 				arrayLnb = lnb.ToXmlBytes(ModuleType);
@@ -298,12 +298,12 @@ namespace CabeceraClases
 
 			// Secciones Variables
 			arrayRf = rfOutput.ToXmlAllCurrentValuesBytes(ModuleType);
-			arrayDvbC = dvbCOutput.ToXmlAllCurrentValuesBytes();
-			arraySatInput = satInput.ToXmlAllCurrentValuesBytes(ModuleType);
+			arrayDvbC = dvbCOutput != null ? dvbCOutput.ToXmlAllCurrentValuesBytes() : new byte[0];
+			arraySatInput = satInput != null ? satInput.ToXmlAllCurrentValuesBytes(ModuleType) : new byte[0];
 			arrayOutputServices = new byte[0];
 			if (outputServices_21 != null)
 				arrayOutputServices = outputServices_21.ToXmlAllCurrentValuesBytes(ModuleType);
-			arrayPsiEdit = outputServices_s23.ToXmlAllCurrentValuesBytes(ModuleType);
+			arrayPsiEdit = outputServices_s23 != null ? outputServices_s23.ToXmlAllCurrentValuesBytes(ModuleType) : new byte[0];
 			arrayLnb = new byte[0];
 			if (lnb != null)
 				arrayLnb = lnb.ToXmlAllCurrentValuesBytes(ModuleType);
