@@ -132,18 +132,18 @@ namespace CabeceraClases
         #region ToXml
 
         /// <summary>
-        /// Changed values only; returns "" when every section is empty. cam and lnb are optional,
-        /// while rf, dvbC, sat and s23 are dereferenced directly.
+        /// Changed values only; returns "" when every section is empty. cam, lnb, dvbC, sat and s23
+        /// are optional, while rf is dereferenced directly.
         /// </summary>
         public string ToXml()
         {
             string rf = rfOutput.ToXml(ModuleType);
-            string dvbC = dvbCOutput.ToXml();
-            string sat = satInput.ToXml(ModuleType);
+            string dvbC = dvbCOutput != null ? dvbCOutput.ToXml() : "";
+            string sat = satInput != null ? satInput.ToXml(ModuleType) : "";
 
             string os = "";
             if (outputServices_21 != null) os = outputServices_21.ToXml(ModuleType);
-            string psi = outputServices_s23.ToXml(ModuleType);
+            string psi = outputServices_s23 != null ? outputServices_s23.ToXml(ModuleType) : "";
             string ca = "";
             if (cam != null) ca = cam.ToXml(ModuleType);
 
@@ -175,12 +175,12 @@ namespace CabeceraClases
         public string ToXmlAllCurrentValues()
         {
             string rf = rfOutput.ToXmlAllCurrentValues(ModuleType);
-            string dvbC = dvbCOutput.ToXmlAllCurrentValues();
-            string sat = satInput.ToXmlAllCurrentValues(ModuleType);
+            string dvbC = dvbCOutput != null ? dvbCOutput.ToXmlAllCurrentValues() : "";
+            string sat = satInput != null ? satInput.ToXmlAllCurrentValues(ModuleType) : "";
 
             string os = "";
             if (outputServices_21 != null) os = outputServices_21.ToXmlAllCurrentValues(ModuleType);
-            string psi = outputServices_s23.ToXmlAllCurrentValues(ModuleType);
+            string psi = outputServices_s23 != null ? outputServices_s23.ToXmlAllCurrentValues(ModuleType) : "";
             string ca ="";
             if (cam != null) ca = cam.ToXml(ModuleType);
 
@@ -261,12 +261,12 @@ namespace CabeceraClases
         public byte[] ToXmlBytes()
         {
             byte[] rf = rfOutput.ToXmlBytes(ModuleType);
-            byte[] dvbC = dvbCOutput.ToXmlBytes();
-            byte[] sat = satInput.ToXmlBytes(ModuleType);
+            byte[] dvbC = dvbCOutput != null ? dvbCOutput.ToXmlBytes() : new byte[0];
+            byte[] sat = satInput != null ? satInput.ToXmlBytes(ModuleType) : new byte[0];
 
             byte[] os = new byte[0];
             if (outputServices_21 != null) os = outputServices_21.ToXmlBytes(ModuleType);
-            byte[] psi = outputServices_s23.ToXmlBytes(ModuleType);
+            byte[] psi = outputServices_s23 != null ? outputServices_s23.ToXmlBytes(ModuleType) : new byte[0];
             byte[] ca = new byte[0];
             if (cam != null) ca = cam.ToXmlBytes(ModuleType);
 
@@ -306,12 +306,12 @@ namespace CabeceraClases
         public byte[] ToXmlAllCurrentValuesBytes()
         {
             byte[] rf = rfOutput.ToXmlAllCurrentValuesBytes(ModuleType);
-            byte[] dvbC = dvbCOutput.ToXmlAllCurrentValuesBytes();
-            byte[] sat = satInput.ToXmlAllCurrentValuesBytes(ModuleType);
+            byte[] dvbC = dvbCOutput != null ? dvbCOutput.ToXmlAllCurrentValuesBytes() : new byte[0];
+            byte[] sat = satInput != null ? satInput.ToXmlAllCurrentValuesBytes(ModuleType) : new byte[0];
 
             byte[] os = new byte[0];
             if (outputServices_21 != null) os = outputServices_21.ToXmlAllCurrentValuesBytes(ModuleType);
-            byte[] psi = outputServices_s23.ToXmlAllCurrentValuesBytes(ModuleType);
+            byte[] psi = outputServices_s23 != null ? outputServices_s23.ToXmlAllCurrentValuesBytes(ModuleType) : new byte[0];
             byte[] ca = new byte[0];
             if (cam != null) ca = cam.ToXmlBytes(ModuleType);
 
