@@ -91,12 +91,12 @@ namespace CabeceraClases
         private string ToXml()
         {
             //Feed fields
-            string feed_standard = standard.ToXml();                //Standard
-            // No null checks here, so a missing section throws instead of being skipped.
+            string feed_standard = standard != null ? standard.ToXml() : "";                //Standard
+            // RF output is required; optional sections that were not parsed are skipped.
             string feed_rfOutput = rfOutput.ToXml(ModuleType);      //RF OUTPUT FEED
-            string feed_videoAudio = videoAudio.ToXml(ModuleType);  //VIDEO AUDIO FEED
-            string feed_satInput = satInput.ToXml(ModuleType);      //SATELLITE INPUT
-            string feed_services = services.ToXml();                //SERVICES
+            string feed_videoAudio = videoAudio != null ? videoAudio.ToXml(ModuleType) : "";  //VIDEO AUDIO FEED
+            string feed_satInput = satInput != null ? satInput.ToXml(ModuleType) : "";      //SATELLITE INPUT
+            string feed_services = services != null ? services.ToXml() : "";                //SERVICES
             //Si no tengo ningun cambio aplicable al mx2, me salgo
             if (feed_standard == "" && feed_rfOutput == "" && feed_videoAudio == "" && feed_satInput == "" && feed_services == "") return "";
             // Fragment order defines the order in the message sent to the equipment.
@@ -115,12 +115,12 @@ namespace CabeceraClases
         public string ToXmlAllCurrentValues()
         {
             //CABECERA FIELDS
-            string feed_standard = standard.ToXmlAllCurrentValues();               //Standard
-            // As in ToXml, every section must be non-null.
+            string feed_standard = standard != null ? standard.ToXmlAllCurrentValues() : "";               //Standard
+            // As in ToXml, RF output is required and optional sections that were not parsed are skipped.
             string feed_rfOutput = rfOutput.ToXmlAllCurrentValues(ModuleType);      //RF OUTPUT FEED
-            string feed_videoAudio = videoAudio.ToXmlAllCurrentValues(ModuleType);      //VIDEO AUDIO FEED
-            string feed_satInput = satInput.ToXmlAllCurrentValues(ModuleType);      //SATELLITE INPUT
-            string feed_services = services.ToXmlAllCurrentValues();                //SERVICES
+            string feed_videoAudio = videoAudio != null ? videoAudio.ToXmlAllCurrentValues(ModuleType) : "";      //VIDEO AUDIO FEED
+            string feed_satInput = satInput != null ? satInput.ToXmlAllCurrentValues(ModuleType) : "";      //SATELLITE INPUT
+            string feed_services = services != null ? services.ToXmlAllCurrentValues() : "";                //SERVICES
             //Si no tengo ningun cambio aplicable al mx2, me salgo
             if (feed_standard == "" && feed_rfOutput == "" && feed_videoAudio == "" && feed_satInput == "" && feed_services == "") return "";
             string mx2Xml = "<m>\r";
