@@ -93,13 +93,13 @@ namespace CabeceraClases
         private string ToXml()
         {
             //Feed fields
-            string feed_standard = standard.ToXml();                //Standard
-            // Called without a null check, so a device missing any of these five sections throws
-            // here, unlike the complete serializer, which skips nulls.
+            string feed_standard = standard != null ? standard.ToXml() : "";                //Standard
+            // Optional sections that are null add nothing, as in the complete serializer;
+            // RF output must exist.
             string feed_rfOutput = rfOutput.ToXml(ModuleType);      //RF OUTPUT FEED
-            string feed_videoAudio = videoAudio.ToXml(ModuleType);  //VIDEO AUDIO FEED
-            string feed_satInput = satInput.ToXml(ModuleType);      //SATELLITE INPUT
-            string feed_services = services.ToXml();                //SERVICES
+            string feed_videoAudio = videoAudio != null ? videoAudio.ToXml(ModuleType) : "";  //VIDEO AUDIO FEED
+            string feed_satInput = satInput != null ? satInput.ToXml(ModuleType) : "";      //SATELLITE INPUT
+            string feed_services = services != null ? services.ToXml() : "";                //SERVICES
             //Si no tengo ningun cambio aplicable al mx2, me salgo
             if (feed_standard == "" && feed_rfOutput == "" && feed_videoAudio == "" && feed_satInput == "" && feed_services == "") return "";
             // Elements are separated by a bare carriage return, with no line feed. Section order
@@ -119,13 +119,13 @@ namespace CabeceraClases
         public string ToXmlAllCurrentValues()
         {
             //CABECERA FIELDS
-            string feed_standard = standard.ToXmlAllCurrentValues();               //Standard
-            // Like ToXml, this dereferences every section without a null check.
+            string feed_standard = standard != null ? standard.ToXmlAllCurrentValues() : "";               //Standard
+            // Like ToXml, null optional sections add nothing.
             string feed_rfOutput = rfOutput.ToXmlAllCurrentValues(ModuleType);      //RF OUTPUT FEED
-            string feed_videoAudio = videoAudio.ToXmlAllCurrentValues(ModuleType);      //VIDEO AUDIO FEED
-            string feed_satInput = satInput.ToXmlAllCurrentValues(ModuleType);      //SATELLITE INPUT
+            string feed_videoAudio = videoAudio != null ? videoAudio.ToXmlAllCurrentValues(ModuleType) : "";      //VIDEO AUDIO FEED
+            string feed_satInput = satInput != null ? satInput.ToXmlAllCurrentValues(ModuleType) : "";      //SATELLITE INPUT
 
-            string feed_services = services.ToXmlAllCurrentValues();
+            string feed_services = services != null ? services.ToXmlAllCurrentValues() : "";
 
             //Si no tengo ningun cambio aplicable al mx2, me salgo
             if (feed_standard == "" && feed_rfOutput == "" && feed_videoAudio == "" && feed_satInput == "" && feed_services == "") return "";
