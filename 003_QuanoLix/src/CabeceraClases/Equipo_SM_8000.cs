@@ -82,11 +82,11 @@ namespace CabeceraClases
 
         private string ToXml()
         {
-            // Only changed values are written. Standard, RF output and video/audio must all be
-            // non-null here, because they are dereferenced with no null check.
-            var s = standard.ToXml();
+            // Only changed values are written. RF output must be non-null here; standard and
+            // video/audio are skipped when they were not parsed.
+            var s = standard != null ? standard.ToXml() : "";
             var r = rfOutput.ToXml(ModuleType);
-            var v = videoAudio.ToXml(ModuleType);
+            var v = videoAudio != null ? videoAudio.ToXml(ModuleType) : "";
 
             // If no section has changes, the result is empty with no <m> wrapper, so nothing is
             // sent.
@@ -105,9 +105,9 @@ namespace CabeceraClases
 
         public string ToXmlAllCurrentValues()
         {
-            var s = standard.ToXmlAllCurrentValues();
+            var s = standard != null ? standard.ToXmlAllCurrentValues() : "";
             var r = rfOutput.ToXmlAllCurrentValues(ModuleType);
-            var v = videoAudio.ToXmlAllCurrentValues(ModuleType);
+            var v = videoAudio != null ? videoAudio.ToXmlAllCurrentValues(ModuleType) : "";
 
             if (s == "" && r == "" && v == "") return "";
 
