@@ -76,10 +76,10 @@ namespace CabeceraClases
         private string ToXml()
         {
             //Feed fields
-            string feed_standard = standard.ToXml();                    //Standard
-            // The three sections are used without null checks and must all have parsed.
+            string feed_standard = standard != null ? standard.ToXml() : "";                    //Standard
+            // Standard and video/audio are optional; RF output must have parsed.
             string feed_rfOutput = rfOutput.ToXml(ModuleType);          //RF OUTPUT FEED
-            string feed_videoAudio = videoAudio.ToXml(ModuleType);      //VIDEO AUDIO FEED
+            string feed_videoAudio = videoAudio != null ? videoAudio.ToXml(ModuleType) : "";      //VIDEO AUDIO FEED
             //Si no tengo ningun cambio aplicable al mx2, me salgo
             if (feed_standard == "" && feed_rfOutput == "" && feed_videoAudio == "") return "";
             string mx2Xml = "<m>\r";
@@ -94,10 +94,10 @@ namespace CabeceraClases
         public string ToXmlAllCurrentValues()
         {
             //CABECERA FIELDS
-            string feed_standard = standard.ToXmlAllCurrentValues();                //Standard
+            string feed_standard = standard != null ? standard.ToXmlAllCurrentValues() : "";                //Standard
             // Same null requirement as ToXml.
             string feed_rfOutput = rfOutput.ToXmlAllCurrentValues(ModuleType);      //RF OUTPUT FEED
-            string feed_videoAudio = videoAudio.ToXmlAllCurrentValues(ModuleType);  //VIDEO AUDIO FEED
+            string feed_videoAudio = videoAudio != null ? videoAudio.ToXmlAllCurrentValues(ModuleType) : "";  //VIDEO AUDIO FEED
             //Si no tengo ningun cambio aplicable al mx2, me salgo
             if (feed_standard == "" && feed_rfOutput == "" && feed_videoAudio == "") return "";
 
