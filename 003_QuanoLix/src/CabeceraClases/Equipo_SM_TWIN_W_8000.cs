@@ -79,11 +79,11 @@ namespace CabeceraClases
 
         private string ToXml()
         {
-            // Standard, RF output and video/audio are dereferenced with no null check, so all
-            // three must have parsed.
-            var s = standard.ToXml();
+            // RF output must have parsed; standard and video/audio sections that did not parse
+            // contribute an empty string.
+            var s = standard != null ? standard.ToXml() : "";
             var r = rfOutput.ToXml(ModuleType);
-            var v = videoAudio.ToXml(ModuleType);
+            var v = videoAudio != null ? videoAudio.ToXml(ModuleType) : "";
 
             // When nothing has changed, an empty string is returned instead of an empty <m></m>
             // element.
@@ -101,9 +101,9 @@ namespace CabeceraClases
 
         public string ToXmlAllCurrentValues()
         {
-            var s = standard.ToXmlAllCurrentValues();
+            var s = standard != null ? standard.ToXmlAllCurrentValues() : "";
             var r = rfOutput.ToXmlAllCurrentValues(ModuleType);
-            var v = videoAudio.ToXmlAllCurrentValues(ModuleType);
+            var v = videoAudio != null ? videoAudio.ToXmlAllCurrentValues(ModuleType) : "";
 
             if (s == "" && r == "" && v == "") return "";
 
