@@ -153,14 +153,14 @@ namespace CabeceraClases
 
         public string ToXml()
         {
-            // rfOutput, dvbTOutput, satInput and outputServices_s23 are dereferenced with no null
-            // check and must have parsed. Output services and LNB are guarded.
+            // rfOutput is dereferenced with no null check and must have parsed. The other
+            // sections are guarded.
             var o = rfOutput.ToXml(ModuleType);
-            var sc = dvbTOutput.ToXml();
-            var si = satInput.ToXml(ModuleType);
+            var sc = dvbTOutput != null ? dvbTOutput.ToXml() : "";
+            var si = satInput != null ? satInput.ToXml(ModuleType) : "";
             var os = "";
             if(outputServices_21!=null) os = outputServices_21.ToXml(ModuleType);
-            var ps = outputServices_s23.ToXml(ModuleType);
+            var ps = outputServices_s23 != null ? outputServices_s23.ToXml(ModuleType) : "";
             var lb = "";
             if (lnb != null) lb = lnb.ToXml(ModuleType);
 
@@ -183,11 +183,11 @@ namespace CabeceraClases
         public string ToXmlAllCurrentValues()
         {
             var o = rfOutput.ToXmlAllCurrentValues(ModuleType);
-            var sc = dvbTOutput.ToXmlAllCurrentValues();
-            var si = satInput.ToXmlAllCurrentValues(ModuleType);
+            var sc = dvbTOutput != null ? dvbTOutput.ToXmlAllCurrentValues() : "";
+            var si = satInput != null ? satInput.ToXmlAllCurrentValues(ModuleType) : "";
             var os = "";
             if (outputServices_21 != null) os = outputServices_21.ToXmlAllCurrentValues( ModuleType);
-            var ps = outputServices_s23.ToXmlAllCurrentValues( ModuleType);
+            var ps = outputServices_s23 != null ? outputServices_s23.ToXmlAllCurrentValues( ModuleType) : "";
             var lb = "";
             if (lnb != null) lb = lnb.ToXmlAllCurrentValues(ModuleType);
 
@@ -278,11 +278,11 @@ namespace CabeceraClases
             // This is the byte form of ToXml with the same section order. A section returning null
             // or zero bytes is skipped.
             var or = rfOutput.ToXmlBytes(ModuleType);
-            var sc = dvbTOutput.ToXmlBytes();
-            var si = satInput.ToXmlBytes(ModuleType);
+            var sc = dvbTOutput != null ? dvbTOutput.ToXmlBytes() : new byte[0];
+            var si = satInput != null ? satInput.ToXmlBytes(ModuleType) : new byte[0];
             var os = new byte[0];
             if (outputServices_21 != null) os = outputServices_21.ToXmlBytes(ModuleType);
-            var ps = outputServices_s23.ToXmlBytes(ModuleType);
+            var ps = outputServices_s23 != null ? outputServices_s23.ToXmlBytes(ModuleType) : new byte[0];
             var lb = new byte[0];
             if (lnb != null) lb = lnb.ToXmlBytes(ModuleType);
 
@@ -317,11 +317,11 @@ namespace CabeceraClases
             // The same null and empty rules as ToXmlBytes apply, but every current value is
             // written instead of only changed ones.
             var or = rfOutput.ToXmlAllCurrentValuesBytes(ModuleType);
-            var sc = dvbTOutput.ToXmlAllCurrentValuesBytes();
-            var si = satInput.ToXmlAllCurrentValuesBytes(ModuleType);
+            var sc = dvbTOutput != null ? dvbTOutput.ToXmlAllCurrentValuesBytes() : new byte[0];
+            var si = satInput != null ? satInput.ToXmlAllCurrentValuesBytes(ModuleType) : new byte[0];
             var os = new byte[0];
             if (outputServices_21 != null) os = outputServices_21.ToXmlAllCurrentValuesBytes(ModuleType);
-            var ps = outputServices_s23.ToXmlAllCurrentValuesBytes(ModuleType);
+            var ps = outputServices_s23 != null ? outputServices_s23.ToXmlAllCurrentValuesBytes(ModuleType) : new byte[0];
             var lb = new byte[0];
             if (lnb != null) lb = lnb.ToXmlAllCurrentValuesBytes(ModuleType);
 
