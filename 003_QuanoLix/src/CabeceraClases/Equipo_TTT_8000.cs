@@ -18,8 +18,7 @@ namespace CabeceraClases
         public QuanoLix.Sections.S23PsiEdit outputServices_s23 = null;
 
         /// <summary>
-        /// Type passed to most section serialisers; a few calls below pass ModuleTypes.Stt8000
-        /// instead, so the type is not uniform across sections.
+        /// Type passed to the section serialisers that take a module type.
         /// </summary>
         private readonly ModuleTypes ModuleType = QuanoLix.ModuleTypes.Ttt8000;
         #endregion
@@ -93,19 +92,18 @@ namespace CabeceraClases
         }
         /// <summary>
         /// Builds a message with only changed values. It returns an empty string when no section
-        /// changed, so no empty frame is sent. The RF output, DVB-T output, DVB-T input and PSI
-        /// edit sections must not be null here.
+        /// changed, so no empty frame is sent. The RF output section must not be null here.
         /// </summary>
         private string ToXml()
         {
             string seccion11 = rfOutput.ToXml(ModuleType);
-            string seccion16 = dvbTOutput.ToXml();
-            string seccion18 = dvbTInput.ToXml(ModuleType);
+            string seccion16 = dvbTOutput != null ? dvbTOutput.ToXml() : "";
+            string seccion18 = dvbTInput != null ? dvbTInput.ToXml(ModuleType) : "";
             string seccion21 = "";
             if (outputServices_21 != null)
                 seccion21 = outputServices_21.ToXml(ModuleType);
-            // PSI edit is serialised as Stt8000 here but as ModuleType in the other variants.
-            string seccion23 = outputServices_s23.ToXml(ModuleTypes.Stt8000);
+            // PSI edit is serialised as ModuleType, as in the other variants.
+            string seccion23 = outputServices_s23 != null ? outputServices_s23.ToXml(ModuleType) : "";
 
             // Sections are appended in fixed order 11, 16, 18, 21, 23, with each section number
             // placed inside the frame.
@@ -133,12 +131,12 @@ namespace CabeceraClases
         public string ToXmlAllCurrentValues()
         {
             string seccion11 = rfOutput.ToXmlAllCurrentValues(ModuleType);
-            string seccion16 = dvbTOutput.ToXmlAllCurrentValues();
-            string seccion18 = dvbTInput.ToXmlAllCurrentValues(ModuleType);
+            string seccion16 = dvbTOutput != null ? dvbTOutput.ToXmlAllCurrentValues() : "";
+            string seccion18 = dvbTInput != null ? dvbTInput.ToXmlAllCurrentValues(ModuleType) : "";
             string seccion21 = "";
             if (outputServices_21 != null)
                 seccion21 = outputServices_21.ToXmlAllCurrentValues(ModuleType);
-            string seccion23 = outputServices_s23.ToXmlAllCurrentValues(ModuleType);
+            string seccion23 = outputServices_s23 != null ? outputServices_s23.ToXmlAllCurrentValues(ModuleType) : "";
 
             if (seccion11 != "" || seccion16 != "" || seccion18 != "" || seccion21 != "" || seccion23 != "")
             {
@@ -169,9 +167,8 @@ namespace CabeceraClases
             ret += modStatus.ToXmlComplete(ModuleType);
             ret += modSettings.ToXmlComplete(ModuleType);
             if (uiStatus != null) ret += uiStatus.ToXmlComplete(ModuleType);
-            // RF output is serialised as Stt8000 here, while ToXmlAllSectionsBytes uses
-            // ModuleType.
-            ret += rfOutput.ToXmlComplete(ModuleTypes.Stt8000);
+            // RF output is serialised as ModuleType, as in ToXmlAllSectionsBytes.
+            ret += rfOutput.ToXmlComplete(ModuleType);
             if (dvbTOutput != null) ret += dvbTOutput.ToXmlComplete();
             if (dvbTInput != null) ret += dvbTInput.ToXmlComplete(ModuleType);
             if (outputServices_21 != null) ret += outputServices_21.ToXmlComplete(ModuleType);
@@ -204,12 +201,12 @@ namespace CabeceraClases
         public byte[] ToXmlBytes()
         {
             byte[] seccion11 = rfOutput.ToXmlBytes(ModuleType);
-            byte[] seccion16 = dvbTOutput.ToXmlBytes();
-            byte[] seccion18 = dvbTInput.ToXmlBytes(ModuleType);
+            byte[] seccion16 = dvbTOutput != null ? dvbTOutput.ToXmlBytes() : new byte[0];
+            byte[] seccion18 = dvbTInput != null ? dvbTInput.ToXmlBytes(ModuleType) : new byte[0];
             byte[] seccion21 = new byte[0];
             if (outputServices_21 != null)
                 seccion21 = outputServices_21.ToXmlBytes(ModuleType);
-            byte[] seccion23 = outputServices_s23.ToXmlBytes(ModuleType);
+            byte[] seccion23 = outputServices_s23 != null ? outputServices_s23.ToXmlBytes(ModuleType) : new byte[0];
 
             QuanoLix.Classes.ByteBuffer ret = new QuanoLix.Classes.ByteBuffer();
 
@@ -239,12 +236,12 @@ namespace CabeceraClases
         public byte[] ToXmlAllCurrentValuesBytes()
         {
             byte[] seccion11 = rfOutput.ToXmlAllCurrentValuesBytes(ModuleType);
-            byte[] seccion16 = dvbTOutput.ToXmlAllCurrentValuesBytes();
-            byte[] seccion18 = dvbTInput.ToXmlAllCurrentValuesBytes(ModuleType);
+            byte[] seccion16 = dvbTOutput != null ? dvbTOutput.ToXmlAllCurrentValuesBytes() : new byte[0];
+            byte[] seccion18 = dvbTInput != null ? dvbTInput.ToXmlAllCurrentValuesBytes(ModuleType) : new byte[0];
             byte[] seccion21 = new byte[0];
             if (outputServices_21 != null)
                 seccion21 = outputServices_21.ToXmlAllCurrentValuesBytes(ModuleType);
-            byte[] seccion23 = outputServices_s23.ToXmlAllCurrentValuesBytes(ModuleType);
+            byte[] seccion23 = outputServices_s23 != null ? outputServices_s23.ToXmlAllCurrentValuesBytes(ModuleType) : new byte[0];
 
             QuanoLix.Classes.ByteBuffer ret = new QuanoLix.Classes.ByteBuffer();
 
