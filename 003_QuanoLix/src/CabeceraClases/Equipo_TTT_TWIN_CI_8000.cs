@@ -140,17 +140,22 @@ namespace CabeceraClases
         /// </summary>
         private string ToXml()
         {
-            // rfOutput, dvbTOutput, dvbTInput and outputServices_s23 are dereferenced directly. A
-            // null from parsing throws here.
+            // rfOutput is dereferenced directly. A null from parsing throws here.
             string sRfOutput = rfOutput.ToXml(ModuleType);
-            string sDvbOutput = dvbTOutput.ToXml();
-            string sDvbInput = dvbTInput.ToXml(ModuleType);
+            string sDvbOutput = "";
+            if (dvbTOutput != null)
+                sDvbOutput = dvbTOutput.ToXml();
+            string sDvbInput = "";
+            if (dvbTInput != null)
+                sDvbInput = dvbTInput.ToXml(ModuleType);
 
             string sOutput = "";
             if (outputServices_21 != null)
                 sOutput = outputServices_21.ToXml(ModuleType);
 
-            string sPsiEdit = outputServices_s23.ToXml(ModuleType);
+            string sPsiEdit = "";
+            if (outputServices_s23 != null)
+                sPsiEdit = outputServices_s23.ToXml(ModuleType);
 
             // si todo está vacio devolvemos cadena vacía
             if (sRfOutput == "" && sDvbOutput == "" && sDvbInput == "" && sOutput == "" && sPsiEdit == "")
@@ -177,14 +182,20 @@ namespace CabeceraClases
         public string ToXmlAllCurrentValues()
         {
             string sRfOutput = rfOutput.ToXmlAllCurrentValues(ModuleType);
-            string sDvbOutput = dvbTOutput.ToXmlAllCurrentValues();
-            string sDvbInput = dvbTInput.ToXmlAllCurrentValues(ModuleType);
+            string sDvbOutput = "";
+            if (dvbTOutput != null)
+                sDvbOutput = dvbTOutput.ToXmlAllCurrentValues();
+            string sDvbInput = "";
+            if (dvbTInput != null)
+                sDvbInput = dvbTInput.ToXmlAllCurrentValues(ModuleType);
 
             string sOutput = "";
             if (outputServices_21 != null)
                 sOutput = outputServices_21.ToXmlAllCurrentValues(ModuleType);
 
-            string sPsiEdit = outputServices_s23.ToXmlAllCurrentValues(ModuleType);
+            string sPsiEdit = "";
+            if (outputServices_s23 != null)
+                sPsiEdit = outputServices_s23.ToXmlAllCurrentValues(ModuleType);
 
             // si todo está vacio devolvemos cadena vacía
             if (sRfOutput == "" && sDvbOutput == "" && sDvbInput == "" && sOutput == "" && sPsiEdit == "")
@@ -267,12 +278,18 @@ namespace CabeceraClases
             byte[] pidFilteringBytes           = new byte[0];
             if (pidFiltering != null)
                 pidFilteringBytes              = pidFiltering.ToXmlBytes(ModuleType);
-            byte[] dvbTOutputBytes             = dvbTOutput.ToXmlBytes();
-            byte[] dvbTInputBytes              = dvbTInput.ToXmlBytes(ModuleType);
+            byte[] dvbTOutputBytes             = new byte[0];
+            if (dvbTOutput != null)
+                dvbTOutputBytes                = dvbTOutput.ToXmlBytes();
+            byte[] dvbTInputBytes              = new byte[0];
+            if (dvbTInput != null)
+                dvbTInputBytes                 = dvbTInput.ToXmlBytes(ModuleType);
             byte[] outputServices21Bytes       = new byte[0];
             if (outputServices_21 != null)
                 outputServices21Bytes          = outputServices_21.ToXmlBytes(ModuleType);
-            byte[] outputServicesS23Bytes      = outputServices_s23.ToXmlBytes(ModuleType);
+            byte[] outputServicesS23Bytes      = new byte[0];
+            if (outputServices_s23 != null)
+                outputServicesS23Bytes         = outputServices_s23.ToXmlBytes(ModuleType);
             byte[] camBytes                    = new byte[0];
             if (cam != null)
                 camBytes                       = cam.ToXmlBytes(ModuleType);
@@ -318,12 +335,18 @@ namespace CabeceraClases
             byte[] pidFilteringBytes           = new byte[0];
             if (pidFiltering != null)
                 pidFilteringBytes              = pidFiltering.ToXmlAllCurrentValuesBytes(ModuleType);
-            byte[] dvbTOutputBytes             = dvbTOutput.ToXmlAllCurrentValuesBytes();
-            byte[] dvbTInputBytes              = dvbTInput.ToXmlAllCurrentValuesBytes(ModuleType);
+            byte[] dvbTOutputBytes             = new byte[0];
+            if (dvbTOutput != null)
+                dvbTOutputBytes                = dvbTOutput.ToXmlAllCurrentValuesBytes();
+            byte[] dvbTInputBytes              = new byte[0];
+            if (dvbTInput != null)
+                dvbTInputBytes                 = dvbTInput.ToXmlAllCurrentValuesBytes(ModuleType);
             byte[] outputServices21Bytes       = new byte[0];
             if (outputServices_21 != null)
                 outputServices21Bytes          = outputServices_21.ToXmlAllCurrentValuesBytes(ModuleType);
-            byte[] outputServicesS23Bytes      = outputServices_s23.ToXmlAllCurrentValuesBytes(ModuleType);
+            byte[] outputServicesS23Bytes      = new byte[0];
+            if (outputServices_s23 != null)
+                outputServicesS23Bytes         = outputServices_s23.ToXmlAllCurrentValuesBytes(ModuleType);
             byte[] camBytes                    = new byte[0];
             if (cam != null)
                 camBytes                       = cam.ToXmlBytes(ModuleType);
