@@ -83,6 +83,7 @@ namespace QuanoLix
             SatInput = S19SatInput.Parse(module);
             OutputServices = S21OutputServices.Parse(module);
             PsiEdit = S23PsiEdit.Parse(module);
+            Amplifier = S24Amplifier.Parse(module);
             Cam = S25Cam.Parse(module);
             FransatMux = S26FransatMux.Parse(module);
             Lnb = S27Lnb.Parse(module);
