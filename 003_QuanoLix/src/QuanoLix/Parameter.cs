@@ -290,8 +290,7 @@ namespace QuanoLix
                                                 // there were "<g>" blocks in the file.
                                                 if (options != null && options.Count > 0)
                                                     newParameter.ParameterGroupOptions.Add(options);
-                                                if (!stream.EndOfStream)
-                                                    word = stream.ReadLine();
+                                                word = stream.EndOfStream ? null : stream.ReadLine();
                                             }
                                             return newParameter;
                                         }
@@ -671,10 +670,10 @@ namespace QuanoLix
 
                 //Convertir el texto a float 
                 float number = 0;
-                // AllowDecimalPoint with en-us accepts only digits and a '.' separator. A sign,
-                // thousands separators or surrounding spaces make the parse fail and leave 0.
-                // Example: "12.5" gives 12.5, and "-12.5" gives 0.
-                float.TryParse(word, System.Globalization.NumberStyles.AllowDecimalPoint, culInfo, out number);
+                // AllowDecimalPoint and AllowLeadingSign with en-us accept digits, a leading sign
+                // and a '.' separator. Thousands separators or surrounding spaces make the parse
+                // fail and leave 0. Example: "12.5" gives 12.5, and "-12.5" gives -12.5.
+                float.TryParse(word, System.Globalization.NumberStyles.AllowDecimalPoint | System.Globalization.NumberStyles.AllowLeadingSign, culInfo, out number);
                 parameter.DecimalValue = number;
                 parameter.TextValue = word;
 
@@ -685,7 +684,7 @@ namespace QuanoLix
 
                     //Convertir el texto a float 
                     number = 0;                
-                    float.TryParse(word, System.Globalization.NumberStyles.AllowDecimalPoint, culInfo, out number);
+                    float.TryParse(word, System.Globalization.NumberStyles.AllowDecimalPoint | System.Globalization.NumberStyles.AllowLeadingSign, culInfo, out number);
                     parameter.DecimalValueMin = number;
 
                     //Siguiente valor máximo
@@ -698,7 +697,7 @@ namespace QuanoLix
 
                         //Convertir el texto a float 
                         number = 0;
-                        float.TryParse(word, System.Globalization.NumberStyles.AllowDecimalPoint, culInfo, out number);
+                        float.TryParse(word, System.Globalization.NumberStyles.AllowDecimalPoint | System.Globalization.NumberStyles.AllowLeadingSign, culInfo, out number);
                         parameter.DecimalValueMax = number;
 
                         //Siguiente incremento
@@ -709,7 +708,7 @@ namespace QuanoLix
 
                             //Convertir el texto a float 
                             number = 0;
-                            float.TryParse(word, System.Globalization.NumberStyles.AllowDecimalPoint, culInfo, out number);
+                            float.TryParse(word, System.Globalization.NumberStyles.AllowDecimalPoint | System.Globalization.NumberStyles.AllowLeadingSign, culInfo, out number);
                             parameter.DecimalValueInc = number;
 
                             //Siguiente cierre
