@@ -471,6 +471,11 @@ namespace QuanoLix.Sections
             // rather than an empty section; callers can test for that to skip sending. Only the
             // current values are compared here, never Min, Max, Inc or the option lists, so a
             // change to a limit alone never produces a message.
+            // The second level and channel 2 are never written by this message, so their copies
+            // follow the edited values.
+            OutLevelDbuv2Copy = OutLevelDbuv2;
+            OutputChannel2Copy = OutputChannel2;
+
             if (OutFreqMhz == OutFreqMhzCopy &&
                             OutLevelDbuv == OutLevelDbuvCopy &&
                             OutputRf == OutputRfCopy &&
