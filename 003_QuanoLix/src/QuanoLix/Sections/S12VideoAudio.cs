@@ -506,8 +506,7 @@ namespace QuanoLix.Sections
                 else if (tipoEquipo == ModuleTypes.SmTwin8000 || tipoEquipo == ModuleTypes.SmTwinSt8000 || tipoEquipo == ModuleTypes.SmTwinW8000)
                 {
                     // Twin types use parameters 6 and 7 for the two channels. Carrier level per
-                    // channel (10 and 11) is never written here, although UpdateValues and
-                    // SetProgramValues change it for Twin types.
+                    // channel is written as parameters 10 and 11.
                     if (!this.BlackVideoCh1.Equals(this.BlackVideoCh1Copy))
                     {
                         s += Parameter.ParameterBeginToXml(6, "Black Video 1");
@@ -541,6 +540,20 @@ namespace QuanoLix.Sections
                             s += Parameter.ParameterEndToXml();
                             this.AudioModeCh2Copy = this.AudioModeCh2;
                         }
+                    }
+                    if (this.AudCarrierLvlCh1 != this.AudCarrierLvlCh1Copy)
+                    {
+                        s += Parameter.ParameterBeginToXml(10, "Aud Carrier Lvl 1");
+                        s += Parameter.TextListToXml(this.AudCarrierLvlCh1);
+                        s += Parameter.ParameterEndToXml();
+                        this.AudCarrierLvlCh1Copy = this.AudCarrierLvlCh1;
+                    }
+                    if (this.AudCarrierLvlCh2 != this.AudCarrierLvlCh2Copy)
+                    {
+                        s += Parameter.ParameterBeginToXml(11, "Aud Carrier Lvl 2");
+                        s += Parameter.TextListToXml(this.AudCarrierLvlCh2);
+                        s += Parameter.ParameterEndToXml();
+                        this.AudCarrierLvlCh2Copy = this.AudCarrierLvlCh2;
                     }
                 }
                 else if (tipoEquipo == ModuleTypes.SmSg8000 || tipoEquipo == ModuleTypes.SmSgW8000)
