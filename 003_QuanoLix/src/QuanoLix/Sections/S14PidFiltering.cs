@@ -317,8 +317,8 @@ namespace QuanoLix.Sections
 
 		/// <summary>
 		/// Replaces both the current and the backup values with the incoming ones, so nothing is
-		/// pending afterwards. The lists are assigned by reference, so current and backup share the
-		/// same list instances and elements.
+		/// pending afterwards. The backup lists are taken from the incoming backup lists, so current
+		/// and backup keep separate elements.
 		/// </summary>
 		public void UpdateValues(S14PidFiltering newPidFiltering)
 		{
@@ -327,12 +327,14 @@ namespace QuanoLix.Sections
 			ActiveServicesOptions = newPidFiltering.ActiveServicesOptions;
 			ActiveService = newPidFiltering.ActiveService;
 			PidListOptions = newPidFiltering.PidListOptions;
+			PidFilterListOptions = newPidFiltering.PidFilterListOptions;
 
 			FilteringInput1Copy = newPidFiltering.FilteringInput1;
 			FilteringInput2Copy = newPidFiltering.FilteringInput2;
-			ActiveServicesOptionsCopy = newPidFiltering.ActiveServicesOptions;
-			ActiveServiceCopy = newPidFiltering.ActiveService;
-			PidListOptionsCopy = newPidFiltering.PidListOptions;
+			ActiveServicesOptionsCopy = newPidFiltering.ActiveServicesOptionsCopy;
+			ActiveServiceCopy = newPidFiltering.ActiveServiceCopy;
+			PidListOptionsCopy = newPidFiltering.PidListOptionsCopy;
+			PidFilterListOptionsCopy = newPidFiltering.PidFilterListOptionsCopy;
 		}
 
 		/// <summary>
@@ -389,7 +391,7 @@ namespace QuanoLix.Sections
 				if (ActiveService != null && ActiveServiceCopy != null && ActiveService.Sid != ActiveServiceCopy.Sid)
 				{
 					cadena += Parameter.ParameterBeginToXml(4, "Active services");
-					cadena += ActiveServicesOptions.IndexOf(ActiveService).ToString()
+					cadena += (ActiveServicesOptions.IndexOf(ActiveService) + 1).ToString()
 						+ "\r<g>\r</g>\r";
 					cadena += Parameter.ParameterEndToXml();
 
@@ -412,6 +414,7 @@ namespace QuanoLix.Sections
 
 					cadena += Parameter.ParameterEndToXml();
 				}
+				cadena += "</s>\r";
 				return cadena;
 			}
 			return string.Empty;
@@ -453,7 +456,7 @@ namespace QuanoLix.Sections
 					this.FilteringInput2Copy = this.FilteringInput2;
 				}
 
-				if (ActiveService != null && ActiveService.Sid != ActiveServiceCopy.Sid)
+				if (ActiveService != null && ActiveServiceCopy != null && ActiveService.Sid != ActiveServiceCopy.Sid)
 				{
 					buffer.Append(Parameter.ParameterBeginToXml(4, "Active services"));
 					// The index is written 1-based to match how Parse reads SelectedAlternative.
@@ -565,7 +568,7 @@ namespace QuanoLix.Sections
 			{
 				buffer.Append(Parameter.ParameterBeginToXml(16, "PID filter list", ParameterTypes.IO));
 				buffer.Append("0\r");
-				foreach (PidFilterStruct pidFilter in PidFilterListOptionsCopy)
+				foreach (PidFilterStruct pidFilter in PidFilterListOptions)
 				{
 					buffer.Append("<g>\r");
 
