@@ -839,9 +839,8 @@ namespace QuanoLix.Sections
                     if (type == ModuleTypes.TttTwin8000 ||
                         type == ModuleTypes.TttTwinCi8000)
                     {
-                        // Writes the new PLP id and records it as sent. The reset flags are set
-                        // again afterwards, following the same pattern as the frequency and
-                        // bandwidth branches.
+                        // Writes the new PLP id and records it as sent. The reset flags stay
+                        // raised and level with their copies, since the reset was written above.
                         if (this.PlpId1 != null && this.PlpId1 != this.PlpId1Copy)
                         {
                             paramsXml += Parameter.ParameterBeginToXml(29, "PLP id 1");
@@ -849,7 +848,7 @@ namespace QuanoLix.Sections
                             paramsXml += Parameter.ParameterEndToXml();
                             this.PlpId1Copy = this.PlpId1;
                             this.InitTuner1 = true;
-                            this.InitTuner1Copy = false;
+                            this.InitTuner1Copy = this.InitTuner1;
                         }
                         if (this.PlpId2 != null && this.PlpId2 != this.PlpId2Copy)
                         {
@@ -858,7 +857,7 @@ namespace QuanoLix.Sections
                             paramsXml += Parameter.ParameterEndToXml();
                             this.PlpId2Copy = this.PlpId2;
                             this.InitTuner2 = true;
-                            this.InitTuner2Copy = false;
+                            this.InitTuner2Copy = this.InitTuner2;
                         }
                     }
 
