@@ -1500,7 +1500,7 @@ namespace QuanoLix.Sections
                 // has no module-type cases, because every caller on this branch is already a twin
                 // module.
                 List<ProgramStruct> changedPrograms2 = this.CambiosEnAvaliableListOfPrograms2();
-                if (!(ReadServices == ReadServicesCopy && changedPrograms.Count <= 0) || changedPrograms2.Count > 0)
+                if (!(ReadServices == ReadServicesCopy && ClearAll == ClearAllCopy && changedPrograms.Count <= 0) || changedPrograms2.Count > 0)
                 {
                     bool validarProgram = true;
                     codedXMLBytes.Append("<s>\r21\rOUTPUT SERVICES\r");
