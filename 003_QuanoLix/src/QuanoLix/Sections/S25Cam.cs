@@ -911,16 +911,15 @@ namespace QuanoLix.Sections
                     // Writes each value with its option list so the output lists every allowed
                     // choice.
                     xml += Parameter.ParameterBeginToXml(16, "CAM Position", ParameterTypes.IO);
-                    // Writes the working position, while the multidescramble block below writes
-                    // the copy; a position changed after parsing therefore appears here, but a
-                    // changed multidescramble value does not.
+                    // Writes the working position, and the multidescramble block below writes
+                    // the working value; values changed after parsing therefore appear here.
                     xml += Parameter.TextListToXml(this.CamPosition, this.CamPositionOptions);
                     xml += Parameter.ParameterEndToXml();
 
                     if (tipoEquipo == ModuleTypes.SttTwinCi8000 && HasMultidescramble)
                     {
                         xml += Parameter.ParameterBeginToXml(17, "Multidescramble", ParameterTypes.IO);
-                        xml += Parameter.TextListToXml(this.MultidescrambleCopy, this.MultidescrambleOptions);
+                        xml += Parameter.TextListToXml(this.Multidescramble, this.MultidescrambleOptions);
                         xml += Parameter.ParameterEndToXml();
                     }
 
