@@ -39,6 +39,8 @@ namespace QuanoLix
 
         // Buffer utilizado para leer la informacion recibida por el buffer de recepcion serie
         private byte[] receptionBuffer = new byte[DataFrameDataMaxSize];
+        // Bytes recibidos al principio de receptionBuffer que aún no forman un paquete completo
+        private int pendingBytes = 0;
         #endregion
         #region PARTE_PUBLICA
 
@@ -57,6 +59,7 @@ namespace QuanoLix
         {
             // Creacion del puerto serie
             comPort = new SerialPort();
+            pendingBytes = 0;
 
             // Configuración del puerto serie       
             comPort.PortName = portName;
@@ -80,7 +83,7 @@ namespace QuanoLix
             comPort.WriteTimeout = 500;
 
             // Numero de bytes que debe tener el buffer de entrada como minimo para que se produzca el evento 
-            comPort.ReceivedBytesThreshold = DataFrameHeaderSize;
+            comPort.ReceivedBytesThreshold = 1;
 
             // Asigno el evento de recibido de datos en el puerto serie
             comPort.DataReceived -= new SerialDataReceivedEventHandler(ComPortDataReceived);
@@ -156,27 +159,44 @@ namespace QuanoLix
         /// <param name="e">Objeto que contiene los argumentos del evento de comunicación serie</param>
         private void ComPortDataReceived(object sender, SerialDataReceivedEventArgs e)
         {
-            // The event can fire with more or fewer bytes than one frame. Whatever is read here is
-            // parsed only from this read, so a frame split across two events is not put back
-            // together.
+            // The event can fire with more or fewer bytes than one frame. Bytes of an incomplete
+            // frame are kept at the start of receptionBuffer and joined with the next read.
             Int32 bytesToRead = comPort.BytesToRead;
 
             // Si el buffer de destino es insuficiente para leer todo lo que hay en el buffer interno del puerto serie se agranda
-            if (receptionBuffer.Length < bytesToRead)
-                receptionBuffer = new byte[bytesToRead*2];           
+            if (receptionBuffer.Length < pendingBytes + bytesToRead)
+            {
+                byte[] newBuffer = new byte[(pendingBytes + bytesToRead) * 2];
+                System.Buffer.BlockCopy(receptionBuffer, 0, newBuffer, 0, pendingBytes);
+                receptionBuffer = newBuffer;
+            }
 
             // Leo lo que hay en el buffer de recepción del puerto serie
-            Int32 bytesRead = comPort.Read(receptionBuffer, 0, bytesToRead);
+            Int32 bytesRead = comPort.Read(receptionBuffer, pendingBytes, bytesToRead);
 
             // With no subscriber, the bytes are still read from the port and then dropped.
             if (bytesRead > 0 && FrameDataArrived != null)
             {
-                List<DataFrame> frames = GetDataFrames(receptionBuffer, bytesRead);
+                int total = pendingBytes + bytesRead;
+                List<DataFrame> frames = GetDataFrames(receptionBuffer, total);
+                int consumed = 0;
+                foreach (DataFrame f in frames)
+                    consumed += DataFrameHeaderSize + f.DataLength;
+                pendingBytes = total - consumed;
+                // Una cabecera con longitud no valida descarta el resto de lo recibido
+                if (pendingBytes >= DataFrameHeaderSize && (receptionBuffer[consumed + 10] << 8 | receptionBuffer[consumed + 11]) > DataFrameDataMaxSize)
+                    pendingBytes = 0;
+                if (pendingBytes > 0)
+                    System.Buffer.BlockCopy(receptionBuffer, consumed, receptionBuffer, 0, pendingBytes);
                 // Llamo al delegado cada vez que llega un mensaje del sistema externo
                 foreach (DataFrame f in frames)
                 {
                     FrameDataArrived(this, f);
                 }
+            }
+            else if (bytesRead > 0)
+            {
+                pendingBytes = 0;
             }
         }
 
@@ -197,7 +217,7 @@ namespace QuanoLix
                     break;
                 DataFrame d = DataFrame.Parse(bytes, offset);
                 // The next frame is expected to start right after this frame's data. A bad length
-                // stops parsing, and the remaining bytes of this read are dropped.
+                // stops parsing, and the remaining bytes are left to the caller.
                 offset += DataFrameHeaderSize + d.DataLength;
                 l.Add(d);
             }
