@@ -477,6 +477,8 @@ namespace QuanoLix
             catch (Exception ex)
             {
                 System.Diagnostics.Debug.WriteLine("## Error en ProcesarComandosATThread(): " + ex.Message + " ##" + Environment.NewLine + ex.StackTrace);
+                if (tProcesarComandosAT == Thread.CurrentThread)
+                    tProcesarComandosAT = null;
             }
         }
 
