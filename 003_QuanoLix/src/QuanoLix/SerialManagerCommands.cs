@@ -388,7 +388,7 @@ namespace QuanoLix
         {
             timerTimeout.Interval = TIMEOUT_PROGRAMACION_PARAMETROS;
 
-            if (bytesDatosProgramacion == null || bytesDatosProgramacion[0] == 0x00)
+            if (bytesDatosProgramacion == null || bytesDatosProgramacion.Length == 0 || bytesDatosProgramacion[0] == 0x00)
                 return;
 
             numMensajesSeguimientoProgEnvioDatos = 0;
