@@ -206,7 +206,7 @@ namespace CabeceraUserControls
         private bool CheckServerIp(string serverIp)
         {
             IPAddress checkServerIp;
-            bool result = IPAddress.TryParse(serverIp, out checkServerIp);
+            bool result = IPAddress.TryParse(serverIp, out checkServerIp) && serverIp.Split('.').Length == 4;
             if (!result)
             {
                 MessageBoxHelper.Show(this, "ucExtended_InvalidServerIp", "General_Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
