@@ -366,7 +366,7 @@ namespace CabeceraUserControls
                                 }
                             List<string> inputSel_Fransat_D = new List<string>();
                             equipoFransatD8000.satInput.InputSelOptions.ForEach(inputSel_Fransat_D.Add);
-                            if (equipoFransatD8000.lnb.InputLoop) inputSel_Fransat_D.Remove("INPUT B");
+                            if (equipoFransatD8000.lnb != null && equipoFransatD8000.lnb.InputLoop) inputSel_Fransat_D.Remove("INPUT B");
                             else if (!inputSel_Fransat_D.Contains("INPUT B")) inputSel_Fransat_D.Insert(1, "INPUT B");
                             equipoFransatD8000.satInput.InputSelOptions = inputSel_Fransat_D;
                             satInputD8000.InputSelOptions = inputSel_Fransat_D;
@@ -374,7 +374,7 @@ namespace CabeceraUserControls
 
                             List<string> inputSel2_Fransat_D = new List<string>();
                             equipoFransatD8000.satInput.InputSel2Options.ForEach(inputSel2_Fransat_D.Add);
-                            if (equipoFransatD8000.lnb.InputLoop) inputSel2_Fransat_D.Remove("INPUT B");
+                            if (equipoFransatD8000.lnb != null && equipoFransatD8000.lnb.InputLoop) inputSel2_Fransat_D.Remove("INPUT B");
                             else if (!inputSel2_Fransat_D.Contains("INPUT B")) inputSel2_Fransat_D.Insert(1, "INPUT B");
                             equipoFransatD8000.satInput.InputSel2Options = inputSel2_Fransat_D;
                             satInputD8000.InputSel2Options = inputSel2_Fransat_D;
@@ -643,7 +643,7 @@ namespace CabeceraUserControls
                                 }
                             List<string> inputSel_ScTTwin = new List<string>();
                             equipoScTTwin8000.satInput.InputSelOptions.ForEach(inputSel_ScTTwin.Add);
-                            if (equipoScTTwin8000.lnb.InputLoop) inputSel_ScTTwin.Remove("INPUT B");
+                            if (equipoScTTwin8000.lnb != null && equipoScTTwin8000.lnb.InputLoop) inputSel_ScTTwin.Remove("INPUT B");
                             else if (!inputSel_ScTTwin.Contains("INPUT B")) inputSel_ScTTwin.Insert(1, "INPUT B");
                             equipoScTTwin8000.satInput.InputSelOptions = inputSel_ScTTwin;
                             satInputScTTwin8000.InputSelOptions = inputSel_ScTTwin;
@@ -651,7 +651,7 @@ namespace CabeceraUserControls
 
                             List<string> inputSel2_ScTTwin = new List<string>();
                             equipoScTTwin8000.satInput.InputSel2Options.ForEach(inputSel2_ScTTwin.Add);
-                            if (equipoScTTwin8000.lnb.InputLoop) inputSel2_ScTTwin.Remove("INPUT B");
+                            if (equipoScTTwin8000.lnb != null && equipoScTTwin8000.lnb.InputLoop) inputSel2_ScTTwin.Remove("INPUT B");
                             else if (!inputSel2_ScTTwin.Contains("INPUT B")) inputSel2_ScTTwin.Insert(1, "INPUT B");
                             equipoScTTwin8000.satInput.InputSel2Options = inputSel2_ScTTwin;
                             satInputScTTwin8000.InputSel2Options = inputSel2_ScTTwin;
@@ -721,7 +721,7 @@ namespace CabeceraUserControls
                                 }
                             List<string> inputSel_TwinSCTci = new List<string>();
                             equipoScTTwinCi8000.satInput.InputSelOptions.ForEach(inputSel_TwinSCTci.Add);
-                            if (equipoScTTwinCi8000.lnb.InputLoop) inputSel_TwinSCTci.Remove("INPUT B");
+                            if (equipoScTTwinCi8000.lnb != null && equipoScTTwinCi8000.lnb.InputLoop) inputSel_TwinSCTci.Remove("INPUT B");
                             else if (!inputSel_TwinSCTci.Contains("INPUT B")) inputSel_TwinSCTci.Insert(1, "INPUT B");
                             equipoScTTwinCi8000.satInput.InputSelOptions = inputSel_TwinSCTci;
                             satInputScTTwinCi8000.InputSelOptions = inputSel_TwinSCTci;
@@ -729,7 +729,7 @@ namespace CabeceraUserControls
 
                             List<string> inputSel2_TwinSCTci = new List<string>();
                             equipoScTTwinCi8000.satInput.InputSel2Options.ForEach(inputSel2_TwinSCTci.Add);
-                            if (equipoScTTwinCi8000.lnb.InputLoop) inputSel2_TwinSCTci.Remove("INPUT B");
+                            if (equipoScTTwinCi8000.lnb != null && equipoScTTwinCi8000.lnb.InputLoop) inputSel2_TwinSCTci.Remove("INPUT B");
                             else if (!inputSel2_TwinSCTci.Contains("INPUT B")) inputSel2_TwinSCTci.Insert(1, "INPUT B");
                             equipoScTTwinCi8000.satInput.InputSel2Options = inputSel2_TwinSCTci;
                             satInputScTTwinCi8000.InputSel2Options = inputSel2_TwinSCTci;
@@ -1204,7 +1204,7 @@ namespace CabeceraUserControls
                                 }
                             List<string> inputSel_SttTwin8000 = new List<string>();
                             equipoSttTwin8000.satInput.InputSelOptions.ForEach(inputSel_SttTwin8000.Add);
-                            if (equipoSttTwin8000.lnb.InputLoop) inputSel_SttTwin8000.Remove("INPUT B");
+                            if (equipoSttTwin8000.lnb != null && equipoSttTwin8000.lnb.InputLoop) inputSel_SttTwin8000.Remove("INPUT B");
                             else if (!inputSel_SttTwin8000.Contains("INPUT B")) inputSel_SttTwin8000.Insert(1, "INPUT B");
                             equipoSttTwin8000.satInput.InputSelOptions = inputSel_SttTwin8000;
                             satInputSttTwin8000.InputSelOptions = inputSel_SttTwin8000;
@@ -1212,7 +1212,7 @@ namespace CabeceraUserControls
 
                             List<string> inputSel2_SttTwin8000 = new List<string>();
                             equipoSttTwin8000.satInput.InputSel2Options.ForEach(inputSel2_SttTwin8000.Add);
-                            if (equipoSttTwin8000.lnb.InputLoop) inputSel2_SttTwin8000.Remove("INPUT B");
+                            if (equipoSttTwin8000.lnb != null && equipoSttTwin8000.lnb.InputLoop) inputSel2_SttTwin8000.Remove("INPUT B");
                             else if (!inputSel2_SttTwin8000.Contains("INPUT B")) inputSel2_SttTwin8000.Insert(1, "INPUT B");
                             equipoSttTwin8000.satInput.InputSel2Options = inputSel2_SttTwin8000;
                             satInputSttTwin8000.InputSel2Options = inputSel2_SttTwin8000;
@@ -1288,7 +1288,7 @@ namespace CabeceraUserControls
                                 }
                             List<string> inputSel_SttTwinSGst8000 = new List<string>();
                             equipoSttTwinCi8000.satInput.InputSelOptions.ForEach(inputSel_SttTwinSGst8000.Add);
-                            if (equipoSttTwinCi8000.lnb.InputLoop) inputSel_SttTwinSGst8000.Remove("INPUT B");
+                            if (equipoSttTwinCi8000.lnb != null && equipoSttTwinCi8000.lnb.InputLoop) inputSel_SttTwinSGst8000.Remove("INPUT B");
                             else if (!inputSel_SttTwinSGst8000.Contains("INPUT B")) inputSel_SttTwinSGst8000.Insert(1, "INPUT B");
                             equipoSttTwinCi8000.satInput.InputSelOptions = inputSel_SttTwinSGst8000;
                             satInputSttTwinCi8000.InputSelOptions = inputSel_SttTwinSGst8000;
@@ -1296,7 +1296,7 @@ namespace CabeceraUserControls
 
                             List<string> inputSel2_SttTwinSGst8000 = new List<string>();
                             equipoSttTwinCi8000.satInput.InputSel2Options.ForEach(inputSel2_SttTwinSGst8000.Add);
-                            if (equipoSttTwinCi8000.lnb.InputLoop) inputSel2_SttTwinSGst8000.Remove("INPUT B");
+                            if (equipoSttTwinCi8000.lnb != null && equipoSttTwinCi8000.lnb.InputLoop) inputSel2_SttTwinSGst8000.Remove("INPUT B");
                             else if (!inputSel2_SttTwinSGst8000.Contains("INPUT B")) inputSel2_SttTwinSGst8000.Insert(1, "INPUT B");
                             equipoSttTwinCi8000.satInput.InputSel2Options = inputSel2_SttTwinSGst8000;
                             satInputSttTwinCi8000.InputSel2Options = inputSel2_SttTwinSGst8000;
@@ -1360,7 +1360,7 @@ namespace CabeceraUserControls
                                 }
                             List<string> inputSel_SttTwinSGst = new List<string>();
                             equipoSttTwinMs8000.satInput.InputSelOptions.ForEach(inputSel_SttTwinSGst.Add);
-                            if (equipoSttTwinMs8000.lnb.InputLoop) inputSel_SttTwinSGst.Remove("INPUT B");
+                            if (equipoSttTwinMs8000.lnb != null && equipoSttTwinMs8000.lnb.InputLoop) inputSel_SttTwinSGst.Remove("INPUT B");
                             else if (!inputSel_SttTwinSGst.Contains("INPUT B")) inputSel_SttTwinSGst.Insert(1, "INPUT B");
                             equipoSttTwinMs8000.satInput.InputSelOptions = inputSel_SttTwinSGst;
                             satInputSttMsCi8000.InputSelOptions = inputSel_SttTwinSGst;
@@ -1368,7 +1368,7 @@ namespace CabeceraUserControls
 
                             List<string> inputSel2_SttTwinSGst = new List<string>();
                             equipoSttTwinMs8000.satInput.InputSel2Options.ForEach(inputSel2_SttTwinSGst.Add);
-                            if (equipoSttTwinMs8000.lnb.InputLoop) inputSel2_SttTwinSGst.Remove("INPUT B");
+                            if (equipoSttTwinMs8000.lnb != null && equipoSttTwinMs8000.lnb.InputLoop) inputSel2_SttTwinSGst.Remove("INPUT B");
                             else if (!inputSel2_SttTwinSGst.Contains("INPUT B")) inputSel2_SttTwinSGst.Insert(1, "INPUT B");
                             equipoSttTwinMs8000.satInput.InputSel2Options = inputSel2_SttTwinSGst;
                             satInputSttMsCi8000.InputSel2Options = inputSel2_SttTwinSGst;
