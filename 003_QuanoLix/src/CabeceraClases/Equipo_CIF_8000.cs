@@ -66,13 +66,12 @@ namespace CabeceraClases
 
 
         /// <summary>
-        /// Returns an empty string when neither RF section produced text; rfOutput and rfInput must
-        /// both be set.
+        /// Returns an empty string when neither RF section produced text; rfOutput must be set.
         /// </summary>
         private string ToXml()
         {
             string contenido = rfOutput.ToXml(ModuleType);
-            string contenido2 = rfInput.ToXml(ModuleType);
+            string contenido2 = rfInput != null ? rfInput.ToXml(ModuleType) : "";
 
             if (contenido == "" && contenido2 == "") return "";
             else
@@ -91,7 +90,7 @@ namespace CabeceraClases
         public string ToXmlAllCurrentValues()
         {
             string contenido = rfOutput.ToXmlAllCurrentValues(ModuleType);
-            string contenido2 = rfInput.ToXmlAllCurrentValues(ModuleType);
+            string contenido2 = rfInput != null ? rfInput.ToXmlAllCurrentValues(ModuleType) : "";
 
             if (contenido == "" && contenido2 == "") return "";
             else
