@@ -118,15 +118,18 @@ namespace CabeceraClases
         // VALORES ESPECÍFICOS F8000SDR/CPL/Troy.
         public string ToXml()
         {
-            // rfOutput, dvbTOutput, satInput, outputServices_s23 and fransatMux are dereferenced
-            // without a null test, so these five sections must all have parsed.
+            // rfOutput is dereferenced without a null test, so it must have parsed.
             string rfOutput_F8000 = rfOutput.ToXml(ModuleType);
-            string dvbTOutput_F8000 = dvbTOutput.ToXml();
-            string SatInput_F8000 = satInput.ToXml(ModuleType);
+            string dvbTOutput_F8000 = "";
+            if (dvbTOutput != null) dvbTOutput_F8000 = dvbTOutput.ToXml();
+            string SatInput_F8000 = "";
+            if (satInput != null) SatInput_F8000 = satInput.ToXml(ModuleType);
             string outputServices_21_F8000 = "";
             if (outputServices_21 != null) outputServices_21_F8000 = outputServices_21.ToXml(ModuleType);
-            string outputServices_S23_F8000 = outputServices_s23.ToXml(ModuleType);
-            string fransatMux_F8000 = fransatMux.ToXml(ModuleType);
+            string outputServices_S23_F8000 = "";
+            if (outputServices_s23 != null) outputServices_S23_F8000 = outputServices_s23.ToXml(ModuleType);
+            string fransatMux_F8000 = "";
+            if (fransatMux != null) fransatMux_F8000 = fransatMux.ToXml(ModuleType);
             string fransatLnb_F8000 = "";
             if (lnb != null) fransatLnb_F8000 = lnb.ToXml(ModuleType);
             // When no section has anything to report, return an empty string rather than an empty
@@ -156,12 +159,16 @@ namespace CabeceraClases
             // Same layout and empty-result rule as ToXml, but each section writes its current
             // values instead of only the changes.
             string rfOutput_F8000 = rfOutput.ToXmlAllCurrentValues(ModuleType);
-            string dvbTOutput_F8000 = dvbTOutput.ToXmlAllCurrentValues();
-            string satInput_F8000 = satInput.ToXmlAllCurrentValues(ModuleType);
+            string dvbTOutput_F8000 = "";
+            if (dvbTOutput != null) dvbTOutput_F8000 = dvbTOutput.ToXmlAllCurrentValues();
+            string satInput_F8000 = "";
+            if (satInput != null) satInput_F8000 = satInput.ToXmlAllCurrentValues(ModuleType);
             string outputServices_21_F8000 = "";
             if (outputServices_21 != null) outputServices_21_F8000 = outputServices_21.ToXmlAllCurrentValues(ModuleType);
-            string outputServices_S23_F8000 = outputServices_s23.ToXmlAllCurrentValues(ModuleType);
-            string fransatMux_F8000 = fransatMux.ToXmlAllCurrentValues(ModuleType);
+            string outputServices_S23_F8000 = "";
+            if (outputServices_s23 != null) outputServices_S23_F8000 = outputServices_s23.ToXmlAllCurrentValues(ModuleType);
+            string fransatMux_F8000 = "";
+            if (fransatMux != null) fransatMux_F8000 = fransatMux.ToXmlAllCurrentValues(ModuleType);
             string fransatLnb_F8000 = "";
             if (lnb != null) fransatLnb_F8000 = lnb.ToXmlAllCurrentValues(ModuleType);
             if (rfOutput_F8000 == "" && dvbTOutput_F8000 == "" && satInput_F8000 == "" && outputServices_21_F8000 == "" && outputServices_S23_F8000 == "" && fransatMux_F8000 == "" && fransatLnb_F8000 == "") return "";
@@ -232,14 +239,18 @@ namespace CabeceraClases
             // Byte form of ToXml. Unlike the string form, it also includes the CAM section when
             // present. Optional sections start as empty arrays, so the checks below treat missing
             // and empty the same way.
-            byte[] dvbTOutput_F8000 = dvbTOutput.ToXmlBytes();
-            byte[] satInput_F8000 = satInput.ToXmlBytes(ModuleType);
+            byte[] dvbTOutput_F8000 = new byte[0];
+            if (dvbTOutput != null) dvbTOutput_F8000 = dvbTOutput.ToXmlBytes();
+            byte[] satInput_F8000 = new byte[0];
+            if (satInput != null) satInput_F8000 = satInput.ToXmlBytes(ModuleType);
             byte[] outputServices_21_F8000 = new byte[0];
             if (outputServices_21 != null) outputServices_21_F8000 = outputServices_21.ToXmlBytes(ModuleType);
-            byte[] outputServices_S23_F8000 = outputServices_s23.ToXmlBytes(ModuleType);
+            byte[] outputServices_S23_F8000 = new byte[0];
+            if (outputServices_s23 != null) outputServices_S23_F8000 = outputServices_s23.ToXmlBytes(ModuleType);
             byte[] cam_F8000 = new byte[0];
             if (cam != null) cam_F8000 = cam.ToXmlBytes(ModuleType);
-            byte[] fransatMux_F8000 = fransatMux.ToXmlBytes(ModuleType);
+            byte[] fransatMux_F8000 = new byte[0];
+            if (fransatMux != null) fransatMux_F8000 = fransatMux.ToXmlBytes(ModuleType);
             byte[] fransatLnb_F8000 = new byte[0];
             if (lnb != null) fransatLnb_F8000 = lnb.ToXmlBytes(ModuleType);
             ByteBuffer xml = new ByteBuffer();
@@ -277,14 +288,18 @@ namespace CabeceraClases
             // CAM is serialized with ToXmlBytes here, not with a current-values call, so its
             // output follows the changed-values form.
             byte[] rfOutput_F8000 = rfOutput.ToXmlAllCurrentValuesBytes(ModuleType);
-            byte[] dvbTOutput_F8000 = dvbTOutput.ToXmlAllCurrentValuesBytes();
-            byte[] satInput_F8000 = satInput.ToXmlAllCurrentValuesBytes(ModuleType);
+            byte[] dvbTOutput_F8000 = new byte[0];
+            if (dvbTOutput != null) dvbTOutput_F8000 = dvbTOutput.ToXmlAllCurrentValuesBytes();
+            byte[] satInput_F8000 = new byte[0];
+            if (satInput != null) satInput_F8000 = satInput.ToXmlAllCurrentValuesBytes(ModuleType);
             byte[] outputServices_21_F8000 = new byte[0];
             if (outputServices_21 != null) outputServices_21_F8000 = outputServices_21.ToXmlAllCurrentValuesBytes(ModuleType);
-            byte[] outputServices_S23_F8000 = outputServices_s23.ToXmlAllCurrentValuesBytes(ModuleType);
+            byte[] outputServices_S23_F8000 = new byte[0];
+            if (outputServices_s23 != null) outputServices_S23_F8000 = outputServices_s23.ToXmlAllCurrentValuesBytes(ModuleType);
             byte[] cam_F8000 = new byte[0];
             if (cam != null) cam_F8000 = cam.ToXmlBytes(ModuleType);
-            byte[] fransatMux_F8000 = fransatMux.ToXmlAllCurrentValuesBytes(ModuleType);
+            byte[] fransatMux_F8000 = new byte[0];
+            if (fransatMux != null) fransatMux_F8000 = fransatMux.ToXmlAllCurrentValuesBytes(ModuleType);
             byte[] fransatLnb_F8000 = new byte[0];
             if (lnb != null) fransatLnb_F8000 = lnb.ToXmlAllCurrentValuesBytes(ModuleType);
             ByteBuffer xml = new ByteBuffer();
