@@ -32,9 +32,8 @@ namespace CabeceraClases
 
         private string ToXml()
         {
-            // LAN is used without a null check here, so a module parsed without a LAN section
-            // throws.
-            string lanXml = lan.ToXml();
+            // A module parsed without a LAN section yields no XML.
+            string lanXml = lan != null ? lan.ToXml() : "";
             if (lanXml == "") return "";
 
             string Xml = "<m>\r";
@@ -48,7 +47,7 @@ namespace CabeceraClases
 
         public string ToXmlAllCurrentValues()
         {
-            string lanXml = lan.ToXmlAllCurrentValues();
+            string lanXml = lan != null ? lan.ToXmlAllCurrentValues() : "";
 
             if (lanXml == "") return "";
 
@@ -67,7 +66,7 @@ namespace CabeceraClases
             Xml += modStatus.ToXmlComplete(ModuleType);
             Xml += modSettings.ToXmlComplete(ModuleType);
             if (uiStatus != null) Xml += uiStatus.ToXmlComplete(ModuleType);
-            // LAN is optional here, unlike in the changed and current-values messages.
+            // LAN is optional here, as in the changed and current-values messages.
             if (lan != null) Xml += lan.ToXmlComplete();
 
             Xml += "</m>\r";
