@@ -24,7 +24,7 @@ namespace CabeceraClases
 
         /// <summary>
         /// Amplifier tab comes first (1) and UI status second (2), though UI status is parsed
-        /// first. modSettings is never assigned here, yet both full serializers read it.
+        /// first. modSettings is never assigned here; both full serializers check it for null.
         /// </summary>
         public static Equipo_SHA_EqOL_8000 ParseEquipo(ModuleBase equipo)
         {
@@ -43,6 +43,7 @@ namespace CabeceraClases
         private string ToXml()
         {
             //Feed fields
+            if (amplifier == null) return "";
             string feed_amplifier = amplifier.ToXml();                  //amplifier
             //Si no tengo ningun cambio aplicable al mx2, me salgo
             if (feed_amplifier == "") return "";
@@ -57,6 +58,7 @@ namespace CabeceraClases
         public string ToXmlAllCurrentValues()
         {
             //CABECERA FIELDS
+            if (amplifier == null) return "";
             string feed_amplifier = amplifier.ToXmlAllCurrentValues();          //amplifier
 
             //Si no tengo ningun cambio aplicable al mx2, me salgo
@@ -73,12 +75,12 @@ namespace CabeceraClases
         //Convierte todas las secciones del sw pc a un xml, esté modificado o no
         public string ToXMLTodasLasSeccionesCompletas()
         {
-            // The common, status and settings sections are appended unconditionally. Amplifier and
+            // The common and status sections are appended unconditionally. Settings, amplifier and
             // UI status are appended only when parsed.
             string inicio = "<m>\r";
             inicio += cfg.ToXml();                                                      //m_Cfg_common
             inicio += modStatus.ToXmlComplete(ModuleType);                              //m_Sm4_Sdm_Status
-            inicio += modSettings.ToXmlComplete(ModuleType);                            //m_Sm5_Sdm_Settings
+            if (modSettings != null) inicio += modSettings.ToXmlComplete(ModuleType);   //m_Sm5_Sdm_Settings
             if (uiStatus != null) inicio += uiStatus.ToXmlComplete(ModuleType);         //m_Sm12_ui_status
             if (amplifier != null) inicio += this.amplifier.ToXmlComplete();            //m_Sm41_Sh_Eq_Ol_8000_Amplifier
             inicio += "</m>\r";
@@ -91,7 +93,7 @@ namespace CabeceraClases
             string inicio = "<m>\r";
             inicio += cfg.ToXml();                                                      //m_Cfg_common
             inicio += modStatus.ToXmlComplete(ModuleType);                              //m_Sm4_Sdm_Status
-            inicio += modSettings.ToXmlComplete(ModuleType);                            //m_Sm5_Sdm_Settings
+            if (modSettings != null) inicio += modSettings.ToXmlComplete(ModuleType);   //m_Sm5_Sdm_Settings
             inicio += "</m>\r";
             return inicio;
         }
