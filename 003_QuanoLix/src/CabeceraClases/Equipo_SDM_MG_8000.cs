@@ -92,13 +92,12 @@ namespace CabeceraClases
         private string ToXml()
         {
             //Feed fields
-            string feed_standard = standard.ToXml();            //Standard
-            // These members are dereferenced without null checks, so all five sections must have
-            // parsed.
+            string feed_standard = standard != null ? standard.ToXml() : "";            //Standard
+            // rfOutput is dereferenced without a null check, so it must have parsed.
             string feed_rfOutput = rfOutput.ToXml(ModuleType);          //RF OUTPUT FEED
-            string feed_videoAudio = videoAudio.ToXml(ModuleType);      //VIDEO AUDIO FEED
-            string feed_satInput = satInput.ToXml(ModuleType);          //SATELLITE INPUT
-            string feed_services = services.ToXml();            //SERVICES
+            string feed_videoAudio = videoAudio != null ? videoAudio.ToXml(ModuleType) : "";      //VIDEO AUDIO FEED
+            string feed_satInput = satInput != null ? satInput.ToXml(ModuleType) : "";          //SATELLITE INPUT
+            string feed_services = services != null ? services.ToXml() : "";            //SERVICES
             //Si no tengo ningun cambio aplicable al mx2, me salgo
             if (feed_standard == "" && feed_rfOutput == "" && feed_videoAudio == "" && feed_satInput == "" && feed_services == "") return "";
             // Each fragment is expected to carry its own terminators. The wrapper lines end with
@@ -118,12 +117,12 @@ namespace CabeceraClases
         public string ToXmlAllCurrentValues()
         {
             //CABECERA FIELDS
-            string feed_standard = standard.ToXmlAllCurrentValues();                //Standard
-            // Same null requirement as ToXml for every section.
+            string feed_standard = standard != null ? standard.ToXmlAllCurrentValues() : "";                //Standard
+            // Same null requirement as ToXml.
             string feed_rfOutput = rfOutput.ToXmlAllCurrentValues(ModuleType);      //RF OUTPUT FEED
-            string feed_videoAudio = videoAudio.ToXmlAllCurrentValues(ModuleType);  //VIDEO AUDIO FEED
-            string feed_satInput = satInput.ToXmlAllCurrentValues(ModuleType);      //SATELLITE INPUT
-            string feed_services = services.ToXmlAllCurrentValues();                //SERVICES
+            string feed_videoAudio = videoAudio != null ? videoAudio.ToXmlAllCurrentValues(ModuleType) : "";  //VIDEO AUDIO FEED
+            string feed_satInput = satInput != null ? satInput.ToXmlAllCurrentValues(ModuleType) : "";      //SATELLITE INPUT
+            string feed_services = services != null ? services.ToXmlAllCurrentValues() : "";                //SERVICES
             //Si no tengo ningun cambio aplicable al mx2, me salgo
             if (feed_standard == "" && feed_rfOutput == "" && feed_videoAudio == "" && feed_satInput == "" && feed_services == "") return "";
             string mx2Xml = "<m>\r";
