@@ -91,17 +91,20 @@ namespace CabeceraClases
 
         /// <summary>
         /// Returns an empty string, with no "&lt;m&gt;" wrapper, when no section produces output,
-        /// so the caller can see that nothing needs sending. The DVB-T output, satellite input and
-        /// section 23 are used without a null check and must have been parsed successfully.
+        /// so the caller can see that nothing needs sending. The RF output is used without a null
+        /// check and must have been parsed successfully.
         /// </summary>
         new public string ToXml()
         {
             string xml_rfo = rfOutput.ToXml(ModuleType);
-            string xml_dvbto = dvbTOutput.ToXml();
-            string xml_sati = satInput.ToXml(ModuleType);
+            string xml_dvbto = "";
+            if (dvbTOutput != null) xml_dvbto = dvbTOutput.ToXml();
+            string xml_sati = "";
+            if (satInput != null) xml_sati = satInput.ToXml(ModuleType);
             string xml_os21 = "";
             if (outputServices_21 != null) xml_os21 = outputServices_21.ToXml(ModuleType);
-            string xml_os23 = outputServices_s23.ToXml(ModuleType);
+            string xml_os23 = "";
+            if (outputServices_s23 != null) xml_os23 = outputServices_s23.ToXml(ModuleType);
             string xml_lnb = "";
             if (lnb != null) xml_lnb = lnb.ToXml(ModuleType);
             // The wrapper is added only if at least one section returned text.
@@ -127,11 +130,14 @@ namespace CabeceraClases
         new public string ToXmlAllCurrentValues()
         {
             string xml_rfo = rfOutput.ToXmlAllCurrentValues(ModuleType);
-            string xml_dvbto = dvbTOutput.ToXmlAllCurrentValues();
-            string xml_sati = satInput.ToXmlAllCurrentValues(ModuleType);
+            string xml_dvbto = "";
+            if (dvbTOutput != null) xml_dvbto = dvbTOutput.ToXmlAllCurrentValues();
+            string xml_sati = "";
+            if (satInput != null) xml_sati = satInput.ToXmlAllCurrentValues(ModuleType);
             string xml_os21 = "";
             if (outputServices_21 != null) xml_os21 = outputServices_21.ToXmlAllCurrentValues(ModuleType);
-            string xml_os23 = outputServices_s23.ToXmlAllCurrentValues(ModuleType);
+            string xml_os23 = "";
+            if (outputServices_s23 != null) xml_os23 = outputServices_s23.ToXmlAllCurrentValues(ModuleType);
             string xml_lnb = "";
             if (lnb != null) xml_lnb = lnb.ToXmlAllCurrentValues(ModuleType);
             if (xml_rfo == "" && xml_dvbto == "" && xml_sati == "" && xml_os21 == "" && xml_os23 == "" && xml_lnb == "") return "";
@@ -192,13 +198,16 @@ namespace CabeceraClases
         new public byte[] ToXmlBytes()
         {
             byte[] xml_rfo = rfOutput.ToXmlBytes(ModuleType);
-            byte[] xml_dvbto = dvbTOutput.ToXmlBytes();
-            byte[] xml_sati = satInput.ToXmlBytes(ModuleType);
+            byte[] xml_dvbto = new byte[0];
+            if (dvbTOutput != null) xml_dvbto = dvbTOutput.ToXmlBytes();
+            byte[] xml_sati = new byte[0];
+            if (satInput != null) xml_sati = satInput.ToXmlBytes(ModuleType);
             // Starting from an empty array means a null section 21 or LNB counts as having no
             // output.
             byte[] xml_os21 = new byte[0];
             if (outputServices_21 != null) xml_os21 = outputServices_21.ToXmlBytes(ModuleType);
-            byte[] xml_os23 = outputServices_s23.ToXmlBytes(ModuleType);
+            byte[] xml_os23 = new byte[0];
+            if (outputServices_s23 != null) xml_os23 = outputServices_s23.ToXmlBytes(ModuleType);
             byte[] xml_lnb = new byte[0];
             if (lnb != null) xml_lnb = lnb.ToXmlBytes(ModuleType);
             QuanoLix.Classes.ByteBuffer bytes = new QuanoLix.Classes.ByteBuffer();
@@ -230,11 +239,14 @@ namespace CabeceraClases
         new public byte[] ToXmlAllCurrentValuesBytes()
         {
             byte[] xml_rfo = rfOutput.ToXmlAllCurrentValuesBytes(ModuleType);
-            byte[] xml_dvbto = dvbTOutput.ToXmlAllCurrentValuesBytes();
-            byte[] xml_sati = satInput.ToXmlAllCurrentValuesBytes(ModuleType);
+            byte[] xml_dvbto = new byte[0];
+            if (dvbTOutput != null) xml_dvbto = dvbTOutput.ToXmlAllCurrentValuesBytes();
+            byte[] xml_sati = new byte[0];
+            if (satInput != null) xml_sati = satInput.ToXmlAllCurrentValuesBytes(ModuleType);
             byte[] xml_os21 = new byte[0];
             if (outputServices_21 != null) xml_os21 = outputServices_21.ToXmlAllCurrentValuesBytes(ModuleType);
-            byte[] xml_os23 = outputServices_s23.ToXmlAllCurrentValuesBytes(ModuleType);
+            byte[] xml_os23 = new byte[0];
+            if (outputServices_s23 != null) xml_os23 = outputServices_s23.ToXmlAllCurrentValuesBytes(ModuleType);
             byte[] xml_lnb = new byte[0];
             if (lnb != null) xml_lnb = lnb.ToXmlAllCurrentValuesBytes(ModuleType);
             QuanoLix.Classes.ByteBuffer bytes = new QuanoLix.Classes.ByteBuffer();
