@@ -144,14 +144,16 @@ namespace CabeceraClases
         /// <summary>Convierte la configuación a XML</summary>
         public String ToXml()
         {
-            // rfOutput, dvbTOutput, satInput and outputServices_s23 are used without a null check.
-            // They must have been parsed, or these calls throw.
+            // rfOutput is used without a null check. It must have been parsed, or this call throws.
             String ss11 = rfOutput.ToXml(ModuleType);
-            String ss16 = dvbTOutput.ToXml();
-            String ss19 = satInput.ToXml(ModuleType);
+            String ss16 = "";
+            if (dvbTOutput != null) ss16 = dvbTOutput.ToXml();
+            String ss19 = "";
+            if (satInput != null) ss19 = satInput.ToXml(ModuleType);
             String ss21 = "";
             if (outputServices_21 != null) ss21 = outputServices_21.ToXml(ModuleType);
-            String ss23 = outputServices_s23.ToXml(ModuleType);
+            String ss23 = "";
+            if (outputServices_s23 != null) ss23 = outputServices_s23.ToXml(ModuleType);
             String ss25 = "";
             if (cam != null) ss25 = cam.ToXml(ModuleType);
             String ss27 = "";
@@ -186,11 +188,14 @@ namespace CabeceraClases
             // Same layout and preconditions as ToXml, but each section writes all its current
             // values instead of only the changed ones.
             String ss11 = rfOutput.ToXmlAllCurrentValues(ModuleType);
-            String ss16 = dvbTOutput.ToXmlAllCurrentValues();
-            String ss19 = satInput.ToXmlAllCurrentValues(ModuleType);
+            String ss16 = "";
+            if (dvbTOutput != null) ss16 = dvbTOutput.ToXmlAllCurrentValues();
+            String ss19 = "";
+            if (satInput != null) ss19 = satInput.ToXmlAllCurrentValues(ModuleType);
             String ss21 = "";
             if (outputServices_21 != null) ss21 = outputServices_21.ToXmlAllCurrentValues(ModuleType);
-            String ss23 = outputServices_s23.ToXmlAllCurrentValues(ModuleType);
+            String ss23 = "";
+            if (outputServices_s23 != null) ss23 = outputServices_s23.ToXmlAllCurrentValues(ModuleType);
             String ss25 = "";
             if (cam != null) ss25 = cam.ToXml(ModuleType);
             String ss27 = "";
@@ -280,11 +285,14 @@ namespace CabeceraClases
             // nothing to send.
             byte[] ss14 = new byte[0];
             if (pidFiltering != null) ss14 = pidFiltering.ToXmlBytes(ModuleType);
-            byte[] ss16 = dvbTOutput.ToXmlBytes();
-            byte[] ss19 = satInput.ToXmlBytes(ModuleType);
+            byte[] ss16 = new byte[0];
+            if (dvbTOutput != null) ss16 = dvbTOutput.ToXmlBytes();
+            byte[] ss19 = new byte[0];
+            if (satInput != null) ss19 = satInput.ToXmlBytes(ModuleType);
             byte[] ss21 = new byte[0];
             if (outputServices_21 != null) ss21 = outputServices_21.ToXmlBytes(ModuleType);
-            byte[] ss23 = outputServices_s23.ToXmlBytes(ModuleType);
+            byte[] ss23 = new byte[0];
+            if (outputServices_s23 != null) ss23 = outputServices_s23.ToXmlBytes(ModuleType);
             byte[] ss25 = new byte[0];
             if (cam != null) ss25 = cam.ToXmlBytes(ModuleType);
             byte[] ss27 = new byte[0];
@@ -333,11 +341,14 @@ namespace CabeceraClases
             byte[] ss11 = rfOutput.ToXmlAllCurrentValuesBytes(ModuleType);
             byte[] ss14 = new byte[0];
             if (pidFiltering != null) ss14 = pidFiltering.ToXmlAllCurrentValuesBytes(ModuleType);
-            byte[] ss16 = dvbTOutput.ToXmlAllCurrentValuesBytes();
-            byte[] ss19 = satInput.ToXmlAllCurrentValuesBytes(ModuleType);
+            byte[] ss16 = new byte[0];
+            if (dvbTOutput != null) ss16 = dvbTOutput.ToXmlAllCurrentValuesBytes();
+            byte[] ss19 = new byte[0];
+            if (satInput != null) ss19 = satInput.ToXmlAllCurrentValuesBytes(ModuleType);
             byte[] ss21 = new byte[0];
             if (outputServices_21 != null) ss21 = outputServices_21.ToXmlAllCurrentValuesBytes(ModuleType);
-            byte[] ss23 = outputServices_s23.ToXmlAllCurrentValuesBytes(ModuleType);
+            byte[] ss23 = new byte[0];
+            if (outputServices_s23 != null) ss23 = outputServices_s23.ToXmlAllCurrentValuesBytes(ModuleType);
             byte[] ss25 = new byte[0];
             if (cam != null) ss25 = cam.ToXmlBytes(ModuleType);
             byte[] ss27 = new byte[0];
