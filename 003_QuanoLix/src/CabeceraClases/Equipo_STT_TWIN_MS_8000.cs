@@ -99,14 +99,16 @@ namespace CabeceraClases
         /// <summary>Convierte la configuación a XML</summary>
         public String ToXml()
         {
-            // rfOutput, dvbTOutput, satInput and outputServices_s23 are used without a null check,
-            // so they must have been parsed.
+            // rfOutput is used without a null check, so it must have been parsed.
             String ss11 = rfOutput.ToXml(ModuleType);
-            String ss16 = dvbTOutput.ToXml();
-            String ss19 = satInput.ToXml(ModuleType);
+            String ss16 = "";
+            if (dvbTOutput != null) ss16 = dvbTOutput.ToXml();
+            String ss19 = "";
+            if (satInput != null) ss19 = satInput.ToXml(ModuleType);
             String ss21 = "";
             if (outputServices_21 != null) ss21 = outputServices_21.ToXml(ModuleType);
-            String ss23 = outputServices_s23.ToXml(ModuleType);
+            String ss23 = "";
+            if (outputServices_s23 != null) ss23 = outputServices_s23.ToXml(ModuleType);
             String ss27 = "";
             if (lnb != null) ss27 = lnb.ToXml(ModuleType);
 
@@ -137,11 +139,14 @@ namespace CabeceraClases
             // All current values instead of only the changed ones. The preconditions and empty
             // result are the same as in ToXml.
             String ss11 = rfOutput.ToXmlAllCurrentValues(ModuleType);
-            String ss16 = dvbTOutput.ToXmlAllCurrentValues();
-            String ss19 = satInput.ToXmlAllCurrentValues(ModuleType);
+            String ss16 = "";
+            if (dvbTOutput != null) ss16 = dvbTOutput.ToXmlAllCurrentValues();
+            String ss19 = "";
+            if (satInput != null) ss19 = satInput.ToXmlAllCurrentValues(ModuleType);
             String ss21 = "";
             if (outputServices_21 != null) ss21 = outputServices_21.ToXmlAllCurrentValues(ModuleType);
-            String ss23 = outputServices_s23.ToXmlAllCurrentValues(ModuleType);
+            String ss23 = "";
+            if (outputServices_s23 != null) ss23 = outputServices_s23.ToXmlAllCurrentValues(ModuleType);
             String ss27 = "";
             if (lnb != null) ss27 = lnb.ToXmlAllCurrentValues(ModuleType);
 
@@ -221,11 +226,14 @@ namespace CabeceraClases
         {
             // Byte form of ToXml. A null or empty array counts as a section with nothing to send.
             byte[] ss11 = rfOutput.ToXmlBytes(ModuleType);
-            byte[] ss16 = dvbTOutput.ToXmlBytes();
-            byte[] ss19 = satInput.ToXmlBytes(ModuleType);
+            byte[] ss16 = new byte[0];
+            if (dvbTOutput != null) ss16 = dvbTOutput.ToXmlBytes();
+            byte[] ss19 = new byte[0];
+            if (satInput != null) ss19 = satInput.ToXmlBytes(ModuleType);
             byte[] ss21 = new byte[0];
             if (outputServices_21 != null) ss21 = outputServices_21.ToXmlBytes(ModuleType);
-            byte[] ss23 = outputServices_s23.ToXmlBytes(ModuleType);
+            byte[] ss23 = new byte[0];
+            if (outputServices_s23 != null) ss23 = outputServices_s23.ToXmlBytes(ModuleType);
             byte[] ss27 = new byte[0];
             if (lnb != null) ss27 = lnb.ToXmlBytes(ModuleType);
 
@@ -263,11 +271,14 @@ namespace CabeceraClases
 
             // Same rules as ToXmlBytes, but each section writes all its current values.
             byte[] ss11 = rfOutput.ToXmlAllCurrentValuesBytes(ModuleType);
-            byte[] ss16 = dvbTOutput.ToXmlAllCurrentValuesBytes();
-            byte[] ss19 = satInput.ToXmlAllCurrentValuesBytes(ModuleType);
+            byte[] ss16 = new byte[0];
+            if (dvbTOutput != null) ss16 = dvbTOutput.ToXmlAllCurrentValuesBytes();
+            byte[] ss19 = new byte[0];
+            if (satInput != null) ss19 = satInput.ToXmlAllCurrentValuesBytes(ModuleType);
             byte[] ss21 = new byte[0];
             if (outputServices_21 != null) ss21 = outputServices_21.ToXmlAllCurrentValuesBytes(ModuleType);
-            byte[] ss23 = outputServices_s23.ToXmlAllCurrentValuesBytes(ModuleType);
+            byte[] ss23 = new byte[0];
+            if (outputServices_s23 != null) ss23 = outputServices_s23.ToXmlAllCurrentValuesBytes(ModuleType);
             byte[] ss27 = new byte[0];
             if (lnb != null) ss27 = lnb.ToXmlAllCurrentValuesBytes(ModuleType);
 
