@@ -68,17 +68,17 @@ namespace CabeceraClases
         }
 
         /// <summary>
-        /// Exports only changed values. rfOutput, dvbCOutput, dvbTInput and outputServices_s23 are
-        /// used without null checks, so the module must provide them.
+        /// Exports only changed values. rfOutput is used without a null check, so the module must
+        /// provide it.
         /// </summary>
         public string ToXml()
         {
             string ret_S11 = rfOutput.ToXml(ModuleType);
-            string ret_S15 = dvbCOutput.ToXml();
-            string ret_S18 = dvbTInput.ToXml(ModuleType);
+            string ret_S15 = dvbCOutput != null ? dvbCOutput.ToXml() : "";
+            string ret_S18 = dvbTInput != null ? dvbTInput.ToXml(ModuleType) : "";
             string ret_S21 = "";
             if (outputServices_21 != null) ret_S21 = outputServices_21.ToXml(ModuleType);
-            string ret_S23 = outputServices_s23.ToXml(ModuleType);
+            string ret_S23 = outputServices_s23 != null ? outputServices_s23.ToXml(ModuleType) : "";
             // When no section has changes, an empty string is returned instead of an empty m
             // element.
             if (ret_S11 == "" && ret_S15 == "" && ret_S18 == "" && ret_S21 == "" && ret_S23 == "") return "";
@@ -99,11 +99,11 @@ namespace CabeceraClases
         public string ToXmlAllCurrentValues()
         {
             string ret_S11 = rfOutput.ToXmlAllCurrentValues(ModuleType);
-            string ret_S15 = dvbCOutput.ToXmlAllCurrentValues();
-            string ret_S18 = dvbTInput.ToXmlAllCurrentValues(ModuleType);
+            string ret_S15 = dvbCOutput != null ? dvbCOutput.ToXmlAllCurrentValues() : "";
+            string ret_S18 = dvbTInput != null ? dvbTInput.ToXmlAllCurrentValues(ModuleType) : "";
             string ret_S21 = "";
             if (outputServices_21 != null) ret_S21 = outputServices_21.ToXmlAllCurrentValues(ModuleType);
-            string ret_S23 = outputServices_s23.ToXmlAllCurrentValues(ModuleType);
+            string ret_S23 = outputServices_s23 != null ? outputServices_s23.ToXmlAllCurrentValues(ModuleType) : "";
             if (ret_S11 == "" && ret_S15 == "" && ret_S18 == "" && ret_S21 == "" && ret_S23 == "") return "";
 
             string ret = "<m>\r";
@@ -156,11 +156,11 @@ namespace CabeceraClases
         public byte[] ToXmlBytes()
         {
             byte[] ret_S11 = rfOutput.ToXmlBytes(ModuleType);
-            byte[] ret_S15 = dvbCOutput.ToXmlBytes();
-            byte[] ret_S18 = dvbTInput.ToXmlBytes(ModuleType);
+            byte[] ret_S15 = dvbCOutput != null ? dvbCOutput.ToXmlBytes() : new byte[0];
+            byte[] ret_S18 = dvbTInput != null ? dvbTInput.ToXmlBytes(ModuleType) : new byte[0];
             byte[] ret_S21 = new byte[0];
             if (outputServices_21 != null) ret_S21 = outputServices_21.ToXmlBytes(ModuleType);
-            byte[] ret_S23 = outputServices_s23.ToXmlBytes(ModuleType);
+            byte[] ret_S23 = outputServices_s23 != null ? outputServices_s23.ToXmlBytes(ModuleType) : new byte[0];
             QuanoLix.Classes.ByteBuffer ret = new QuanoLix.Classes.ByteBuffer();
 
             // The m wrapper is added only when some section produced bytes, so a module with no
@@ -184,11 +184,11 @@ namespace CabeceraClases
         public byte[] ToXmlAllCurrentValuesBytes()
         {
             byte[] ret_S11 = rfOutput.ToXmlAllCurrentValuesBytes(ModuleType);
-            byte[] ret_S15 = dvbCOutput.ToXmlAllCurrentValuesBytes();
-            byte[] ret_S18 = dvbTInput.ToXmlAllCurrentValuesBytes(ModuleType);
+            byte[] ret_S15 = dvbCOutput != null ? dvbCOutput.ToXmlAllCurrentValuesBytes() : new byte[0];
+            byte[] ret_S18 = dvbTInput != null ? dvbTInput.ToXmlAllCurrentValuesBytes(ModuleType) : new byte[0];
             byte[] ret_S21 = new byte[0];
             if (outputServices_21 != null) ret_S21 = outputServices_21.ToXmlAllCurrentValuesBytes(ModuleType);
-            byte[] ret_S23 = outputServices_s23.ToXmlAllCurrentValuesBytes(ModuleType);
+            byte[] ret_S23 = outputServices_s23 != null ? outputServices_s23.ToXmlAllCurrentValuesBytes(ModuleType) : new byte[0];
             QuanoLix.Classes.ByteBuffer ret = new QuanoLix.Classes.ByteBuffer();
 
             if (!(ret_S11 == null || ret_S11.Length == 0) || !(ret_S15 == null || ret_S15.Length == 0) || !(ret_S18 == null || ret_S18.Length == 0) || !(ret_S21 == null || ret_S21.Length == 0) || !(ret_S23 == null || ret_S23.Length == 0))
