@@ -92,13 +92,13 @@ namespace CabeceraClases
         /// </summary>
         private string ToXml()
         {
-            // Every section is dereferenced here without a null check, so all five must have been
-            // parsed for this call to succeed.
-            string standardString = standard.ToXml();
+            // rfOutput is dereferenced here without a null check, so it must have been parsed for
+            // this call to succeed.
+            string standardString = standard != null ? standard.ToXml() : "";
             string rfOutputString = rfOutput.ToXml(ModuleType);
-            string videoAudioString = videoAudio.ToXml(ModuleType);
-            string dvbTInputString = dvbTInput.ToXml(ModuleType);
-            string servicesString = services.ToXml();
+            string videoAudioString = videoAudio != null ? videoAudio.ToXml(ModuleType) : "";
+            string dvbTInputString = dvbTInput != null ? dvbTInput.ToXml(ModuleType) : "";
+            string servicesString = services != null ? services.ToXml() : "";
 
             // The empty-string test reads one comparison per section, so a section added to this
             // XML must also be added here.
@@ -123,11 +123,11 @@ namespace CabeceraClases
         /// </summary>
         public string ToXmlAllCurrentValues()
         {
-            string standardString = standard.ToXmlAllCurrentValues();
+            string standardString = standard != null ? standard.ToXmlAllCurrentValues() : "";
             string rfOutputString = rfOutput.ToXmlAllCurrentValues(ModuleType);
-            string videoAudioString = videoAudio.ToXmlAllCurrentValues(ModuleType);
-            string dvbTInputString = dvbTInput.ToXmlAllCurrentValues(ModuleType);
-            string servicesString = services.ToXmlAllCurrentValues();
+            string videoAudioString = videoAudio != null ? videoAudio.ToXmlAllCurrentValues(ModuleType) : "";
+            string dvbTInputString = dvbTInput != null ? dvbTInput.ToXmlAllCurrentValues(ModuleType) : "";
+            string servicesString = services != null ? services.ToXmlAllCurrentValues() : "";
 
             if (standardString == "" && rfOutputString == "" && videoAudioString == "" && dvbTInputString == "" && servicesString == "") return "";
 
