@@ -59,17 +59,16 @@ namespace CabeceraClases
         }
 
         /// <summary>
-        /// Private; reached through ToXmlBytes. standard, rfOutput, videoAudio, dvbTInput and
-        /// services are dereferenced directly, so all five must be non-null. Returns "" when none
-        /// has changes.
+        /// Private; reached through ToXmlBytes. rfOutput is dereferenced directly, so it must be
+        /// non-null. Returns "" when none has changes.
         /// </summary>
         private string ToXml()
         {
-            string ret_S10 = standard.ToXml();
+            string ret_S10 = standard != null ? standard.ToXml() : "";
             string ret_S11 = rfOutput.ToXml(ModuleType);
-            string ret_S12 = videoAudio.ToXml(ModuleType);
-            string ret_S18 = dvbTInput.ToXml(ModuleType);
-            string ret_S30 = services.ToXml();
+            string ret_S12 = videoAudio != null ? videoAudio.ToXml(ModuleType) : "";
+            string ret_S18 = dvbTInput != null ? dvbTInput.ToXml(ModuleType) : "";
+            string ret_S30 = services != null ? services.ToXml() : "";
             if (ret_S10 == "" && ret_S11 == "" && ret_S12 == "" && ret_S18 == "" && ret_S30 == "") return "";
 
             string ret = "<m>\r";
@@ -87,11 +86,11 @@ namespace CabeceraClases
         /// </summary>
         public string ToXmlAllCurrentValues()
         {
-            string ret_S10 = standard.ToXmlAllCurrentValues();
+            string ret_S10 = standard != null ? standard.ToXmlAllCurrentValues() : "";
             string ret_S11 = rfOutput.ToXmlAllCurrentValues(ModuleType);
-            string ret_S12 = videoAudio.ToXmlAllCurrentValues(ModuleType);
-            string ret_S18 = dvbTInput.ToXmlAllCurrentValues(ModuleType);
-            string ret_S30 = services.ToXmlAllCurrentValues();
+            string ret_S12 = videoAudio != null ? videoAudio.ToXmlAllCurrentValues(ModuleType) : "";
+            string ret_S18 = dvbTInput != null ? dvbTInput.ToXmlAllCurrentValues(ModuleType) : "";
+            string ret_S30 = services != null ? services.ToXmlAllCurrentValues() : "";
             if (ret_S10 == "" && ret_S11 == "" && ret_S12 == "" && ret_S18 == "" && ret_S30 == "") return "";
 
             string ret = "<m>\r";
