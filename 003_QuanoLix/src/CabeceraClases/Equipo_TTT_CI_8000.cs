@@ -97,21 +97,21 @@ namespace CabeceraClases
         }
 
         /// <summary>
-        /// XML of changed values. rfOutput, dvbTOutput, dvbTInput and outputServices_s23 are
-        /// dereferenced without a null check, so all of them must be parsed before this call.
+        /// XML of changed values. rfOutput is dereferenced without a null check, so it must be
+        /// parsed before this call.
         /// </summary>
         private string ToXml()
         {
             string rfOutputString = rfOutput.ToXml(ModuleType);
-            string dvbTOutputString = dvbTOutput.ToXml();
-            string dvbTInputString = dvbTInput.ToXml(ModuleType);
+            string dvbTOutputString = dvbTOutput != null ? dvbTOutput.ToXml() : "";
+            string dvbTInputString = dvbTInput != null ? dvbTInput.ToXml(ModuleType) : "";
             string outputServices21String = "";
 
             // The null guard keeps outputServices21String empty, so the all-empty test below still
             // holds when the section is missing.
             if (outputServices_21 != null) outputServices21String = outputServices_21.ToXml(ModuleType);
 
-            string outputServicesString_s23 = outputServices_s23.ToXml(ModuleType);
+            string outputServicesString_s23 = outputServices_s23 != null ? outputServices_s23.ToXml(ModuleType) : "";
 
             // Returns an empty string when every section is empty, so the caller gets nothing
             // rather than an empty <m> element.
@@ -134,13 +134,13 @@ namespace CabeceraClases
         public string ToXmlAllCurrentValues()
         {
             string rfOutputString = rfOutput.ToXmlAllCurrentValues(ModuleType);
-            string dvbTOutputString = dvbTOutput.ToXmlAllCurrentValues();
-            string dvbTInputString = dvbTInput.ToXmlAllCurrentValues(ModuleType);
+            string dvbTOutputString = dvbTOutput != null ? dvbTOutput.ToXmlAllCurrentValues() : "";
+            string dvbTInputString = dvbTInput != null ? dvbTInput.ToXmlAllCurrentValues(ModuleType) : "";
             string outputServices21String = "";
 
             if (outputServices_21 != null) outputServices21String = outputServices_21.ToXmlAllCurrentValues(ModuleType);
 
-            string outputServicesString_s23 = outputServices_s23.ToXmlAllCurrentValues(ModuleType);
+            string outputServicesString_s23 = outputServices_s23 != null ? outputServices_s23.ToXmlAllCurrentValues(ModuleType) : "";
 
             if (rfOutputString == "" && dvbTOutputString == "" && dvbTInputString == "" && outputServices21String == "" && outputServicesString_s23 == "") return "";
 
@@ -200,15 +200,15 @@ namespace CabeceraClases
         public byte[] ToXmlBytes()
         {
             byte[] rfOutputBytes = rfOutput.ToXmlBytes(ModuleType);
-            byte[] dvbTOutputBytes = dvbTOutput.ToXmlBytes();
-            byte[] dvbTInputBytes = dvbTInput.ToXmlBytes(ModuleType);
+            byte[] dvbTOutputBytes = dvbTOutput != null ? dvbTOutput.ToXmlBytes() : new byte[0];
+            byte[] dvbTInputBytes = dvbTInput != null ? dvbTInput.ToXmlBytes(ModuleType) : new byte[0];
             // Starts as a zero-length array so that a missing section 21 counts as empty in the
             // checks below.
             byte[] outputServices21Bytes = new byte[0];
 
             if (outputServices_21 != null) outputServices21Bytes = outputServices_21.ToXmlBytes(ModuleType);
 
-            byte[] outputServicesBytes = outputServices_s23.ToXmlBytes(ModuleType);
+            byte[] outputServicesBytes = outputServices_s23 != null ? outputServices_s23.ToXmlBytes(ModuleType) : new byte[0];
 
             ByteBuffer bb = new ByteBuffer();
 
@@ -240,11 +240,11 @@ namespace CabeceraClases
         public byte[] ToXmlAllCurrentValuesBytes()
         {
             byte[] rfOutputBytes = rfOutput.ToXmlAllCurrentValuesBytes(ModuleType);
-            byte[] dvbTOutputBytes = dvbTOutput.ToXmlAllCurrentValuesBytes();
-            byte[] dvbTInputBytes = dvbTInput.ToXmlAllCurrentValuesBytes(ModuleType);
+            byte[] dvbTOutputBytes = dvbTOutput != null ? dvbTOutput.ToXmlAllCurrentValuesBytes() : new byte[0];
+            byte[] dvbTInputBytes = dvbTInput != null ? dvbTInput.ToXmlAllCurrentValuesBytes(ModuleType) : new byte[0];
             byte[] outputServices21Bytes = new byte[0];
             if (outputServices_21 != null) outputServices21Bytes = outputServices_21.ToXmlAllCurrentValuesBytes(ModuleType);
-            byte[] outputServicesBytes = outputServices_s23.ToXmlAllCurrentValuesBytes(ModuleType);
+            byte[] outputServicesBytes = outputServices_s23 != null ? outputServices_s23.ToXmlAllCurrentValuesBytes(ModuleType) : new byte[0];
 
             ByteBuffer bb = new ByteBuffer();
 
