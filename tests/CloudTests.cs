@@ -62,6 +62,19 @@ namespace VisualizadorCabecera.Tests
                 programa.Driver.Click("cerrarSesiónToolStripMenuItem");
                 programa.Driver.WaitFor(m => Modulos(m) == 0 && ((ToolStripButton)Driver.Field(m, "tsbtConectar")).Enabled, 20000, "log out did not disconnect");
                 Assert.False(programa.Driver.Run(m => MenuUsuario(m).Visible));
+
+                // An installation chosen by a double click connects as well
+                programa.Driver.Click("tsbtConectar");
+                programa.Driver.OnForm("FormConectar", f => IniciarSesion(f, "demo"));
+                Driver.WaitUntil(() => programa.Driver.OnForm("FormConectar", f => Instalaciones(f).Length) == 1, 20000, "no installations listed again");
+                programa.Driver.OnForm("FormConectar", f =>
+                {
+                    DataGridView instalaciones = (DataGridView)Driver.Field(f, "dgvInstallations");
+                    instalaciones.Rows[0].Selected = true;
+                    Driver.Call(f, "dgvInstallations_CellContentDoubleClick", instalaciones, new DataGridViewCellEventArgs(1, 0));
+                    return true;
+                });
+                programa.Driver.WaitFor(m => Modulos(m) == 4, 30000, "the installation chosen by a double click was not connected");
             }
         }
 

@@ -225,6 +225,18 @@ namespace VisualizadorCabecera.Tests
                 Assert.Equal(100f, float.Parse(Valor(stub, null, 5, 2), System.Globalization.CultureInfo.InvariantCulture));
                 Assert.Equal("1", Valor(stub, "1.3", 3, 4));
                 Assert.Equal(6f, float.Parse(Valor(stub, "1.3", 3, 9), System.Globalization.CultureInfo.InvariantCulture));
+
+                // In English the decimal mark is a point: 100.5 and 6.5 reach the headend as typed
+                p.Driver.OnForm("FormNivelesSalidaEqOL", f =>
+                {
+                    System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("en-GB");
+                    ((TextBox)Driver.Field(f, "txtNivelSalida")).Text = "100.5";
+                    Tabla(f, "dgvNivelesSalida").Rows[0].Cells[7].Value = "6.5";
+                    return Pulsar(f, "btEnviar");
+                });
+                Func<float[]> niveles = () => new[] { Valor(stub, null, 5, 2), Valor(stub, "1.3", 3, 9) }.Select(v => float.Parse(v, System.Globalization.CultureInfo.InvariantCulture)).ToArray();
+                Driver.WaitUntil(() => niveles()[0] != 100f && niveles()[1] != 6f, 20000, "the EqOL levels were not programmed again");
+                Assert.Equal(new[] { 100.5f, 6.5f }, niveles());
             }
         }
 

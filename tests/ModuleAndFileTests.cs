@@ -270,6 +270,17 @@ namespace VisualizadorCabecera.Tests
                 p.Driver.ChooseFile(basica);
                 Esperar(() => File.Exists(basica) && new FileInfo(basica).Length > 0, "the basic installation was not saved");
 
+                // Imported (installation node), the basic file is programmed back: its modules carry only the RF output
+                p.Driver.Post(m => SeleccionarInstalacion(m));
+                p.Driver.WaitFor(m => Menu(m, "importarInstalaciónToolStripMenuItem"), 20000, "the installation node was not selected");
+                p.Driver.Click("importarInstalaciónToolStripMenuItem");
+                p.Driver.ChooseFile(basica);
+                Assert.Equal(Texto0("Principal_PreguntaImportarInstalacion"), p.Driver.OnForm("MessageBoxForm", f => Aceptar(f)));
+                Driver.WaitUntil(() => p.Driver.OnForm("FormProgramacionInstalacion", f => ((Button)Driver.Field(f, "btCerrar")).Enabled), 30000, "the basic installation was not programmed");
+                Assert.Contains(Texto("InfoSecuenciaProgramacionesFin"), p.Driver.OnForm("FormProgramacionInstalacion", f => ((TextBox)Driver.Field(f, "tbInfo")).Text));
+                p.Driver.OnForm("FormProgramacionInstalacion", f => { ((Button)Driver.Field(f, "btCerrar")).PerformClick(); return true; });
+                p.Driver.WaitFor(m => !Abierto("FormProgramacionInstalacion") && Driver.LinkFree, 20000, "the programming window did not close");
+
                 p.Driver.Click("guardarInstalaciónCompletaToolStripMenuItem");
                 p.Driver.ChooseFile(completa);
                 Driver.WaitUntil(() => p.Driver.OnForm("FormLecturaParametrosTodosLosEquipos", f => ((Button)Driver.Field(f, "btCerrar")).Enabled), 30000, "the modules were not all read");
@@ -278,6 +289,7 @@ namespace VisualizadorCabecera.Tests
                 Assert.Contains("ADDRESS: 2.2", File.ReadAllText(completa));
 
                 p.Driver.Click("tsbtDesconectar");
+                Assert.Equal(Texto0("Principal_InstalacionModificada"), p.Driver.OnForm("MessageBoxForm", f => Contestar(f, DialogResult.No)));
                 p.Driver.WaitFor(m => Arbol(m).Nodes.Count == 0 && Menu(m, "abrirInstalaciónToolStripMenuItem"), 30000, "Desconectar did not clear the tree and offer Abrir");
 
                 // Open the complete installation offline and browse a module
