@@ -103,7 +103,7 @@ namespace VisualizadorCabecera
                     // WParam 7 is DBT_DEVNODES_CHANGED, sent when a device is added or removed;
                     // other device-change notifications are ignored so the check runs only once
                     // per change.
-                    if ((m.WParam.ToInt32() == 7))
+                    if ((m.WParam.ToInt32() == DBT_DEVNODES_CHANGED))
                     {
                         bool mcuIsPresent = false;
                         Thread thread;
