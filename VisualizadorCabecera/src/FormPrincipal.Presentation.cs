@@ -210,7 +210,7 @@ namespace VisualizadorCabecera
                     if (seccion.Number == 21)
                     {
 
-                        Parameter l1 = null, t1 = null, l2 = null, t2 = null;
+                        Parameter listaNueva1 = null, listaAnterior1 = null, listaNueva2 = null, listaAnterior2 = null;
                         // The limits are parsed from the stored module before this frame's groups
                         // are merged. Any empty group therefore takes the LCN, HD and editable-ID
                         // ranges the module already had.
@@ -243,45 +243,45 @@ namespace VisualizadorCabecera
                                 seccionAnterior.AddOrUpdateParameter(param);
                             }
 
-                            t1 = seccionAnterior.GetParameter(4);
-                            l1 = seccion.GetParameter(4);
-                            t2 = seccionAnterior.GetParameter(16);
-                            l2 = seccion.GetParameter(16);
+                            listaAnterior1 = seccionAnterior.GetParameter(4);
+                            listaNueva1 = seccion.GetParameter(4);
+                            listaAnterior2 = seccionAnterior.GetParameter(16);
+                            listaNueva2 = seccion.GetParameter(16);
 
 
                             // These are fallbacks in case neither group arrived. A missing list is
                             // then replaced by an empty group built from the limits parsed at line
                             // 202.
-                            if (l1 == null)
-                                l1 = Parameter.GetEmptyParameterGroup(4, "1> List Services", s21.LcnMin, s21.LcnMax, s21.LcnInc, s21.HdMin, s21.HdMax, s21.HdInc, s21.IdEditableMin, s21.IdEditablMax, s21.IdEditablInc);
+                            if (listaNueva1 == null)
+                                listaNueva1 = Parameter.GetEmptyParameterGroup(4, "1> List Services", s21.LcnMin, s21.LcnMax, s21.LcnInc, s21.HdMin, s21.HdMax, s21.HdInc, s21.IdEditableMin, s21.IdEditablMax, s21.IdEditablInc);
 
-                            if (l2 == null)
-                                l2 = Parameter.GetEmptyParameterGroup(16, "2> List Services", s21.LcnMin, s21.LcnMax, s21.LcnInc, s21.HdMin, s21.HdMax, s21.HdInc, s21.IdEditableMin, s21.IdEditablMax, s21.IdEditablInc);
+                            if (listaNueva2 == null)
+                                listaNueva2 = Parameter.GetEmptyParameterGroup(16, "2> List Services", s21.LcnMin, s21.LcnMax, s21.LcnInc, s21.HdMin, s21.HdMax, s21.HdInc, s21.IdEditableMin, s21.IdEditablMax, s21.IdEditablInc);
 
                             // A list is merged only if the stored section already had that group,
                             // so no group is added that the module never reported.
-                            if (t1 != null)
-                                seccionAnterior.AddOrUpdateParameter(l1);
+                            if (listaAnterior1 != null)
+                                seccionAnterior.AddOrUpdateParameter(listaNueva1);
 
-                            if (t2 != null)
-                                seccionAnterior.AddOrUpdateParameter(l2);
+                            if (listaAnterior2 != null)
+                                seccionAnterior.AddOrUpdateParameter(listaNueva2);
                         }
                         else
                         {
-                            Parameter t3 =seccionAnterior.GetParameter(4);
+                            Parameter listaAnterior =seccionAnterior.GetParameter(4);
 
-                            Parameter l3 =seccion.GetParameter(4);
+                            Parameter listaNueva =seccion.GetParameter(4);
 
                             
                             // On single modules, the stored option table is reset before merging.
                             // This keeps options from the previous read from mixing with the new
                             // ones. A section without group 4 leaves the stored list empty, as the
                             // twin branch does.
-                            if (t3 != null)
+                            if (listaAnterior != null)
                             {
-                                t3.ParameterGroupOptions = new List<List<Parameter>>();
-                                if (l3 != null)
-                                    seccionAnterior.AddOrUpdateParameter(l3);
+                                listaAnterior.ParameterGroupOptions = new List<List<Parameter>>();
+                                if (listaNueva != null)
+                                    seccionAnterior.AddOrUpdateParameter(listaNueva);
                             }
                         }
 
