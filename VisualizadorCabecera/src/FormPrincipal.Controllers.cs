@@ -213,7 +213,6 @@ namespace VisualizadorCabecera
                                 (tipoEquipo == ModuleTypes.Virtual_headend && sC.PassThrough))
                             {
                                 ModuleBase m = ((ucTreeNode)this.ucTreeView1.SelectedNode).RealModuleBase;
-                                //MODCAB-187
                                 var equipoVirtual = CabeceraClases.EquipoVirtual.ObtenerEquipoVirtual(m);
                                 if (equipoVirtual is IS21)
                                 {
@@ -290,7 +289,6 @@ namespace VisualizadorCabecera
                                 (tipoEquipo == ModuleTypes.Virtual_headend && sC.PassThrough))
                             {
                                 ModuleBase m = ((ucTreeNode)this.ucTreeView1.SelectedNode).RealModuleBase;
-                                //MODCAB-187
                                 var equipoVirtual = CabeceraClases.EquipoVirtual.ObtenerEquipoVirtual(m);
                                 if (equipoVirtual is IS21)
                                 {
