@@ -301,24 +301,24 @@ namespace VisualizadorCabecera
             // Setting the text boxes below fires TextChanged and so cambioRealizado, which
             // compares against idDVBT and idDVBC. These fields are therefore loaded first. The
             // _MIN, _MAX and _INC values bound the validators and spin buttons.
-            idDVBT = (int)FormPrincipal.Headend.ConfiguracionCabecera.TablasNITDVBT.NitDvbtId;
-            idDVBT_MIN = (int)FormPrincipal.Headend.ConfiguracionCabecera.TablasNITDVBT.NitDvbtIdMin;
-            idDVBT_MAX = (int)FormPrincipal.Headend.ConfiguracionCabecera.TablasNITDVBT.NitDvbtIdMax;
-            idDVBT_INC = (int)FormPrincipal.Headend.ConfiguracionCabecera.TablasNITDVBT.NitDvbtIdInc;
+            idDVBT = FormPrincipal.Headend.ConfiguracionCabecera.TablasNITDVBT.NitDvbtId;
+            idDVBT_MIN = FormPrincipal.Headend.ConfiguracionCabecera.TablasNITDVBT.NitDvbtIdMin;
+            idDVBT_MAX = FormPrincipal.Headend.ConfiguracionCabecera.TablasNITDVBT.NitDvbtIdMax;
+            idDVBT_INC = FormPrincipal.Headend.ConfiguracionCabecera.TablasNITDVBT.NitDvbtIdInc;
 
-            idDVBC = (int)FormPrincipal.Headend.ConfiguracionCabecera.TablasNITDVBC.NitDvbcId;
-            idDVBC_MIN = (int)FormPrincipal.Headend.ConfiguracionCabecera.TablasNITDVBC.NitDvbcIdMin;
-            idDVBC_MAX = (int)FormPrincipal.Headend.ConfiguracionCabecera.TablasNITDVBC.NitDvbcIdMax;
-            idDVBC_INC = (int)FormPrincipal.Headend.ConfiguracionCabecera.TablasNITDVBC.NitDvbcIdInc;
-            vrNitDVBT = (int)FormPrincipal.Headend.ConfiguracionCabecera.TablasNITDVBT.NitDvbtVersion;
+            idDVBC = FormPrincipal.Headend.ConfiguracionCabecera.TablasNITDVBC.NitDvbcId;
+            idDVBC_MIN = FormPrincipal.Headend.ConfiguracionCabecera.TablasNITDVBC.NitDvbcIdMin;
+            idDVBC_MAX = FormPrincipal.Headend.ConfiguracionCabecera.TablasNITDVBC.NitDvbcIdMax;
+            idDVBC_INC = FormPrincipal.Headend.ConfiguracionCabecera.TablasNITDVBC.NitDvbcIdInc;
+            vrNitDVBT = FormPrincipal.Headend.ConfiguracionCabecera.TablasNITDVBT.NitDvbtVersion;
             vrNitDVBT_MIN = FormPrincipal.Headend.ConfiguracionCabecera.TablasNITDVBT.NitDvbtVersionMin;
             vrNitDVBT_MAX = FormPrincipal.Headend.ConfiguracionCabecera.TablasNITDVBT.NitDvbtVersionMax;
             vrNitDVBT_INC = FormPrincipal.Headend.ConfiguracionCabecera.TablasNITDVBT.NitDvbtVersionInc;
 
-            vrNitDVBC = (int)FormPrincipal.Headend.ConfiguracionCabecera.TablasNITDVBC.NitDvbcVersion;
-            vrNitDVBC_MIN = (int)FormPrincipal.Headend.ConfiguracionCabecera.TablasNITDVBC.NitDvbcVersionMin;
-            vrNitDVBC_MAX = (int)FormPrincipal.Headend.ConfiguracionCabecera.TablasNITDVBC.NitDvbcVersionMax;
-            vrNitDVBC_INC = (int)FormPrincipal.Headend.ConfiguracionCabecera.TablasNITDVBC.NitDvbcVersionInc;
+            vrNitDVBC = FormPrincipal.Headend.ConfiguracionCabecera.TablasNITDVBC.NitDvbcVersion;
+            vrNitDVBC_MIN = FormPrincipal.Headend.ConfiguracionCabecera.TablasNITDVBC.NitDvbcVersionMin;
+            vrNitDVBC_MAX = FormPrincipal.Headend.ConfiguracionCabecera.TablasNITDVBC.NitDvbcVersionMax;
+            vrNitDVBC_INC = FormPrincipal.Headend.ConfiguracionCabecera.TablasNITDVBC.NitDvbcVersionInc;
 
             txtIdRedDVBT.Text = idDVBT.ToString();
             txtNombreRedDVBT.Text = FormPrincipal.Headend.ConfiguracionCabecera.TablasNITDVBT.NitDvbtName;
@@ -881,10 +881,10 @@ namespace VisualizadorCabecera
         /// </summary>
         public void ActualizarVrNIT()
         {
-            idDVBT = (int)FormPrincipal.Headend.ConfiguracionCabecera.TablasNITDVBT.NitDvbtId;
-            idDVBC = (int)FormPrincipal.Headend.ConfiguracionCabecera.TablasNITDVBC.NitDvbcId;
-            vrNitDVBT = (int)FormPrincipal.Headend.ConfiguracionCabecera.TablasNITDVBT.NitDvbtVersion;
-            vrNitDVBC = (int)FormPrincipal.Headend.ConfiguracionCabecera.TablasNITDVBC.NitDvbcVersion;
+            idDVBT = FormPrincipal.Headend.ConfiguracionCabecera.TablasNITDVBT.NitDvbtId;
+            idDVBC = FormPrincipal.Headend.ConfiguracionCabecera.TablasNITDVBC.NitDvbcId;
+            vrNitDVBT = FormPrincipal.Headend.ConfiguracionCabecera.TablasNITDVBT.NitDvbtVersion;
+            vrNitDVBC = FormPrincipal.Headend.ConfiguracionCabecera.TablasNITDVBC.NitDvbcVersion;
 
             txtNombreRedDVBT.Text = FormPrincipal.Headend.ConfiguracionCabecera.TablasNITDVBT.NitDvbtName;
             txtNombreRedDVBC.Text = FormPrincipal.Headend.ConfiguracionCabecera.TablasNITDVBC.NitDvbcName;
