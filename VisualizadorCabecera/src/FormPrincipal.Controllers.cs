@@ -319,18 +319,18 @@ namespace VisualizadorCabecera
         /// Comprueba si el fichero de firmware, pasado por parámetro, tiene una cabecera correcta
         /// </summary>
         /// <param name="firmware">Firmware seleccionado</param>
-        /// <param name="tfw">Codigo de tipo de firmware</param>
-        /// <param name="v1">Codigo de la version principal</param>
-        /// <param name="v2">Codigo de la version secundaria</param>
+        /// <param name="tipoFW">Codigo de tipo de firmware</param>
+        /// <param name="versionPrincipal">Codigo de la version principal</param>
+        /// <param name="versionSecundaria">Codigo de la version secundaria</param>
         /// <returns></returns>
-        internal bool chequearCabecera(string firmware, out byte tfw, out byte v1, out int v2)
+        internal bool chequearCabecera(string firmware, out byte tipoFW, out byte versionPrincipal, out int versionSecundaria)
         {
             string name;
             string version = "";
 
-            tfw = 0;
-            v1 = 0;
-            v2 = 0;
+            tipoFW = 0;
+            versionPrincipal = 0;
+            versionSecundaria = 0;
 
             // Por ahora sólo hacemos la comprobación contra el formato de cabecera
             // No validamos que la información realmente corresponda con el firmware.
@@ -358,12 +358,12 @@ namespace VisualizadorCabecera
                 {
                     return false;
                 }
-                // Only FW1 to FW4 are accepted; tfw keeps the digit (1–4) and goes to the update
+                // Only FW1 to FW4 are accepted; tipoFW keeps the digit (1–4) and goes to the update
                 // as the firmware type.
-                if (name == "FW1") tfw = 1;
-                else if (name == "FW2") tfw = 2;
-                else if (name == "FW3") tfw = 3;
-                else if (name == "FW4") tfw = 4;
+                if (name == "FW1") tipoFW = 1;
+                else if (name == "FW2") tipoFW = 2;
+                else if (name == "FW3") tipoFW = 3;
+                else if (name == "FW4") tipoFW = 4;
                 else return false;
 
                 linea = sr.ReadLine();
@@ -371,11 +371,11 @@ namespace VisualizadorCabecera
                     return false;
                 try
                 {
-                    // "VERSION:3.12" gives v1 = 3 and v2 = 12. A major part outside 0–255 fails
+                    // "VERSION:3.12" gives versionPrincipal = 3 and versionSecundaria = 12. A major part outside 0–255 fails
                     // byte.TryParse, and a missing '.' throws inside the try and returns false.
                     version = linea.Split(new char[] { ':' })[1];
-                    if (!byte.TryParse(version.Split(new char[] { '.' })[0], out v1)) return false;
-                    if (!int.TryParse(version.Split(new char[] { '.' })[1], out v2)) return false;
+                    if (!byte.TryParse(version.Split(new char[] { '.' })[0], out versionPrincipal)) return false;
+                    if (!int.TryParse(version.Split(new char[] { '.' })[1], out versionSecundaria)) return false;
                 }
                 catch
                 {
