@@ -907,13 +907,13 @@ namespace VisualizadorCabecera
                     this.Cursor = Cursors.Arrow;
 
                     //Obtenemos el TreeNode seleccionado del TreeView de Equipo.
-                    ucTreeNode eq1 = (ucTreeNode)ucTreeView1.SelectedNode;
+                    ucTreeNode nodoSeleccionado = (ucTreeNode)ucTreeView1.SelectedNode;
 
-                    if (eq1.NodeType == TreeNodeTypes.Module
-                        && (eq1.RealModuleBase.Cfg.ModuleType == ModuleTypes.Sm8000 || eq1.RealModuleBase.Cfg.ModuleType == ModuleTypes.SmSt8000
-                            || eq1.RealModuleBase.Cfg.ModuleType == ModuleTypes.SmTwin8000 || eq1.RealModuleBase.Cfg.ModuleType == ModuleTypes.SmTwinSt8000
-                            || eq1.RealModuleBase.Cfg.ModuleType == ModuleTypes.SmTwinW8000 || eq1.RealModuleBase.Cfg.ModuleType == ModuleTypes.SmSg8000
-                            || eq1.RealModuleBase.Cfg.ModuleType == ModuleTypes.SmSgSt8000 || eq1.RealModuleBase.Cfg.ModuleType == ModuleTypes.SmSgW8000))
+                    if (nodoSeleccionado.NodeType == TreeNodeTypes.Module
+                        && (nodoSeleccionado.RealModuleBase.Cfg.ModuleType == ModuleTypes.Sm8000 || nodoSeleccionado.RealModuleBase.Cfg.ModuleType == ModuleTypes.SmSt8000
+                            || nodoSeleccionado.RealModuleBase.Cfg.ModuleType == ModuleTypes.SmTwin8000 || nodoSeleccionado.RealModuleBase.Cfg.ModuleType == ModuleTypes.SmTwinSt8000
+                            || nodoSeleccionado.RealModuleBase.Cfg.ModuleType == ModuleTypes.SmTwinW8000 || nodoSeleccionado.RealModuleBase.Cfg.ModuleType == ModuleTypes.SmSg8000
+                            || nodoSeleccionado.RealModuleBase.Cfg.ModuleType == ModuleTypes.SmSgSt8000 || nodoSeleccionado.RealModuleBase.Cfg.ModuleType == ModuleTypes.SmSgW8000))
                     {
                         // These flags tell the read handler the read comes from a standard update,
                         // so the view data is refreshed.
@@ -922,8 +922,8 @@ namespace VisualizadorCabecera
 
                         // Convert.ToByte throws OverflowException for frame or position values
                         // outside 0–255.
-                        byte bastidor = Convert.ToByte(eq1.RealModuleBase.Cfg.FrameNumber);
-                        byte posicion = Convert.ToByte(eq1.RealModuleBase.Cfg.PositionNumber);
+                        byte bastidor = Convert.ToByte(nodoSeleccionado.RealModuleBase.Cfg.FrameNumber);
+                        byte posicion = Convert.ToByte(nodoSeleccionado.RealModuleBase.Cfg.PositionNumber);
 
                         Sections sectionParameters = unchecked((Sections)(-1));
 
