@@ -394,11 +394,11 @@ namespace VisualizadorCabecera
             // whose Standard is neither "DVB-T" nor "DVB-C", gets no row.
             CabeceraClases.EquipoVirtual equipoVirtual;
 
-            String programa;
+            String nombreEquipo;
             String modulo;
-            String tipo1;
-            String tipo2;
-            bool tipo3;
+            String programa1;
+            String programa2;
+            bool nitGlobal;
 
             // Grids and baselines are cleared together so row i and list item i keep naming the
             // same module.
@@ -412,18 +412,18 @@ namespace VisualizadorCabecera
             foreach (ModuleBase module in listaEquipos)
             {
 
-                programa = null;
+                nombreEquipo = null;
                 modulo = null;
-                tipo1 = null;
-                tipo2 = null;
-                tipo3 = false;
+                programa1 = null;
+                programa2 = null;
+                nitGlobal = false;
                 int n = -1;
 
                 equipoVirtual = CabeceraClases.EquipoVirtual.ObtenerEquipoVirtual(module);
 
-                programa = equipoVirtual.cfg.Name;
-                if (programa == null)
-                    programa = "";
+                nombreEquipo = equipoVirtual.cfg.Name;
+                if (nombreEquipo == null)
+                    nombreEquipo = "";
 
                 // The address is "Frame.Position": frame 2, position 7 gives "2.7". This text is
                 // what the sort parses and what chequearDireccionesRepetidas compares.
@@ -432,17 +432,17 @@ namespace VisualizadorCabecera
                     modulo = "";
 
                 if (equipoVirtual.modSettings != null)
-                    tipo1 = equipoVirtual.modSettings.Program;
-                if (tipo1 == null)
-                    tipo1 = "";
+                    programa1 = equipoVirtual.modSettings.Program;
+                if (programa1 == null)
+                    programa1 = "";
 
                 if (equipoVirtual.modSettings != null)
-                    tipo2 = equipoVirtual.modSettings.Program2;
-                if (tipo2 == null)
-                    tipo2 = "";
+                    programa2 = equipoVirtual.modSettings.Program2;
+                if (programa2 == null)
+                    programa2 = "";
 
                 if (equipoVirtual.modSettings != null)
-                    tipo3 = equipoVirtual.modSettings.GlobalNit;
+                    nitGlobal = equipoVirtual.modSettings.GlobalNit;
 
                 if (equipoVirtual.modSettings != null)
                 {
@@ -452,9 +452,9 @@ namespace VisualizadorCabecera
                         case "DVB-T":
                             // Cells go in the order name, address, programme, flag, and the
                             // baselines take the same programme and flag.
-                            n = dataGridViewDVBT.Rows.Add(programa, modulo, tipo1, tipo3);
-                            dvbtprogram.Add(tipo1);
-                            dvbtcheck.Add(tipo3);
+                            n = dataGridViewDVBT.Rows.Add(nombreEquipo, modulo, programa1, nitGlobal);
+                            dvbtprogram.Add(programa1);
+                            dvbtcheck.Add(nitGlobal);
                             if (ModuleBase.IsTwinModule(equipoVirtual.cfg.Type))
                             {
                                 // This is a twin module. Both rows are light blue so the pair
@@ -465,29 +465,29 @@ namespace VisualizadorCabecera
                                 // checkbox.
                                 dataGridViewDVBT.Rows[n].DefaultCellStyle.BackColor = Color.LightBlue;
                                 dataGridViewDVBT.Rows[n].DefaultCellStyle.SelectionBackColor = Color.LightBlue;
-                                n = dataGridViewDVBT.Rows.Add(null, null, tipo2, false);
+                                n = dataGridViewDVBT.Rows.Add(null, null, programa2, false);
                                 dataGridViewDVBT.Rows[n].DefaultCellStyle.BackColor = Color.LightBlue;
                                 dataGridViewDVBT.Rows[n].DefaultCellStyle.SelectionBackColor = Color.LightBlue;
                                 dataGridViewDVBT.Rows[n].Cells[3].ReadOnly = true;
-                                dvbtprogram.Add(tipo2);
+                                dvbtprogram.Add(programa2);
                                 dvbtcheck.Add(false);
                             }
                             break;
 
                         //DVB-C
                         case "DVB-C":
-                            n = dataGridViewDVBC.Rows.Add(programa, modulo, tipo1, tipo3);
-                            dvbcprogram.Add(tipo1);
-                            dvbccheck.Add(tipo3);
+                            n = dataGridViewDVBC.Rows.Add(nombreEquipo, modulo, programa1, nitGlobal);
+                            dvbcprogram.Add(programa1);
+                            dvbccheck.Add(nitGlobal);
                             if (ModuleBase.IsTwinModule(equipoVirtual.cfg.Type))
                             {
                                 dataGridViewDVBC.Rows[n].DefaultCellStyle.BackColor = Color.LightBlue;
                                 dataGridViewDVBC.Rows[n].DefaultCellStyle.SelectionBackColor = Color.LightBlue;
-                                n = dataGridViewDVBC.Rows.Add(null, null, tipo2, false);
+                                n = dataGridViewDVBC.Rows.Add(null, null, programa2, false);
                                 dataGridViewDVBC.Rows[n].DefaultCellStyle.BackColor = Color.LightBlue;
                                 dataGridViewDVBC.Rows[n].DefaultCellStyle.SelectionBackColor = Color.LightBlue;
                                 dataGridViewDVBC.Rows[n].Cells[3].ReadOnly = true;
-                                dvbcprogram.Add(tipo2);
+                                dvbcprogram.Add(programa2);
                                 dvbccheck.Add(false);
 
                             }
