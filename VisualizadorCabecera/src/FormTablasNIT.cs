@@ -528,18 +528,18 @@ namespace VisualizadorCabecera
                         dataGridViewDVBT.Rows[j].Cells[1].Style.BackColor = Color.Red;
 
                         //twin programa1
-                        bool tipo3 = ModuleBase.IsTwinModule((string)dataGridViewDVBT.Rows[i].Cells[0].Value);
+                        bool esTwin = ModuleBase.IsTwinModule((string)dataGridViewDVBT.Rows[i].Cells[0].Value);
                         
-                        if (tipo3)
+                        if (esTwin)
                         {
                             dataGridViewDVBT.Rows[i + 1].ReadOnly = true;                            
                             i ++;
                         }
 
                         //twin programa2
-                        tipo3 = ModuleBase.IsTwinModule((string)dataGridViewDVBT.Rows[j].Cells[0].Value);
+                        esTwin = ModuleBase.IsTwinModule((string)dataGridViewDVBT.Rows[j].Cells[0].Value);
 
-                        if (tipo3)
+                        if (esTwin)
                         {
                             dataGridViewDVBT.Rows[j + 1].ReadOnly = true;
                             j ++;
@@ -567,18 +567,18 @@ namespace VisualizadorCabecera
                         dataGridViewDVBC.Rows[j].Cells[1].Style.BackColor = Color.Red;
 
                         //twin programa1
-                        bool tipo3 = ModuleBase.IsTwinModule((string)dataGridViewDVBC.Rows[i].Cells[0].Value);
+                        bool esTwin = ModuleBase.IsTwinModule((string)dataGridViewDVBC.Rows[i].Cells[0].Value);
 
-                        if (tipo3)
+                        if (esTwin)
                         {
                             dataGridViewDVBC.Rows[i + 1].ReadOnly = true;
                             i++;
                         }
 
                         //twin programa2
-                        tipo3 = ModuleBase.IsTwinModule((string)dataGridViewDVBC.Rows[j].Cells[0].Value);
+                        esTwin = ModuleBase.IsTwinModule((string)dataGridViewDVBC.Rows[j].Cells[0].Value);
 
-                        if (tipo3)
+                        if (esTwin)
                         {
                             dataGridViewDVBC.Rows[j + 1].ReadOnly = true;
                             j++;
