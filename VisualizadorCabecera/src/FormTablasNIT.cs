@@ -468,7 +468,7 @@ namespace VisualizadorCabecera
                                 n = dataGridViewDVBT.Rows.Add(null, null, programa2, false);
                                 dataGridViewDVBT.Rows[n].DefaultCellStyle.BackColor = Color.LightBlue;
                                 dataGridViewDVBT.Rows[n].DefaultCellStyle.SelectionBackColor = Color.LightBlue;
-                                dataGridViewDVBT.Rows[n].Cells[3].ReadOnly = true;
+                                dataGridViewDVBT.Rows[n].Cells[N_COLUMNA_AÑADIR_NIT].ReadOnly = true;
                                 dvbtprogram.Add(programa2);
                                 dvbtcheck.Add(false);
                             }
@@ -486,7 +486,7 @@ namespace VisualizadorCabecera
                                 n = dataGridViewDVBC.Rows.Add(null, null, programa2, false);
                                 dataGridViewDVBC.Rows[n].DefaultCellStyle.BackColor = Color.LightBlue;
                                 dataGridViewDVBC.Rows[n].DefaultCellStyle.SelectionBackColor = Color.LightBlue;
-                                dataGridViewDVBC.Rows[n].Cells[3].ReadOnly = true;
+                                dataGridViewDVBC.Rows[n].Cells[N_COLUMNA_AÑADIR_NIT].ReadOnly = true;
                                 dvbcprogram.Add(programa2);
                                 dvbccheck.Add(false);
 
@@ -514,21 +514,21 @@ namespace VisualizadorCabecera
             // is locked through its first row.
             for (int i = 0; i < dataGridViewDVBT.Rows.Count - 1; i++)
             {
-                string modAddressI = (string)dataGridViewDVBT.Rows[i].Cells[1].Value;
+                string modAddressI = (string)dataGridViewDVBT.Rows[i].Cells[N_COLUMNA_NUM].Value;
 
                 for (int j = i + 1; j < dataGridViewDVBT.Rows.Count; j++)
                 {
-                    string modAddressJ = (string)dataGridViewDVBT.Rows[j].Cells[1].Value;
+                    string modAddressJ = (string)dataGridViewDVBT.Rows[j].Cells[N_COLUMNA_NUM].Value;
 
                     if (modAddressI == modAddressJ && modAddressI != null && modAddressJ != null)
                     {
                         dataGridViewDVBT.Rows[i].ReadOnly = true;
-                        dataGridViewDVBT.Rows[i].Cells[1].Style.BackColor = Color.Red;
+                        dataGridViewDVBT.Rows[i].Cells[N_COLUMNA_NUM].Style.BackColor = Color.Red;
                         dataGridViewDVBT.Rows[j].ReadOnly = true;
-                        dataGridViewDVBT.Rows[j].Cells[1].Style.BackColor = Color.Red;
+                        dataGridViewDVBT.Rows[j].Cells[N_COLUMNA_NUM].Style.BackColor = Color.Red;
 
                         //twin programa1
-                        bool esTwin = ModuleBase.IsTwinModule((string)dataGridViewDVBT.Rows[i].Cells[0].Value);
+                        bool esTwin = ModuleBase.IsTwinModule((string)dataGridViewDVBT.Rows[i].Cells[N_COLUMNA_EQUIPO].Value);
                         
                         if (esTwin)
                         {
@@ -537,7 +537,7 @@ namespace VisualizadorCabecera
                         }
 
                         //twin programa2
-                        esTwin = ModuleBase.IsTwinModule((string)dataGridViewDVBT.Rows[j].Cells[0].Value);
+                        esTwin = ModuleBase.IsTwinModule((string)dataGridViewDVBT.Rows[j].Cells[N_COLUMNA_EQUIPO].Value);
 
                         if (esTwin)
                         {
@@ -553,21 +553,21 @@ namespace VisualizadorCabecera
             #region DVB-C
             for (int i = 0; i < dataGridViewDVBC.Rows.Count - 1; i++)
             {
-                string modAddressI = (string)dataGridViewDVBC.Rows[i].Cells[1].Value;
+                string modAddressI = (string)dataGridViewDVBC.Rows[i].Cells[N_COLUMNA_NUM].Value;
 
                 for (int j = i + 1; j < dataGridViewDVBC.Rows.Count; j++)
                 {
-                    string modAddressJ = (string)dataGridViewDVBC.Rows[j].Cells[1].Value;
+                    string modAddressJ = (string)dataGridViewDVBC.Rows[j].Cells[N_COLUMNA_NUM].Value;
 
                     if (modAddressI == modAddressJ && modAddressI != null && modAddressJ != null)
                     {
                         dataGridViewDVBC.Rows[i].ReadOnly = true;
-                        dataGridViewDVBC.Rows[i].Cells[1].Style.BackColor = Color.Red;
+                        dataGridViewDVBC.Rows[i].Cells[N_COLUMNA_NUM].Style.BackColor = Color.Red;
                         dataGridViewDVBC.Rows[j].ReadOnly = true;
-                        dataGridViewDVBC.Rows[j].Cells[1].Style.BackColor = Color.Red;
+                        dataGridViewDVBC.Rows[j].Cells[N_COLUMNA_NUM].Style.BackColor = Color.Red;
 
                         //twin programa1
-                        bool esTwin = ModuleBase.IsTwinModule((string)dataGridViewDVBC.Rows[i].Cells[0].Value);
+                        bool esTwin = ModuleBase.IsTwinModule((string)dataGridViewDVBC.Rows[i].Cells[N_COLUMNA_EQUIPO].Value);
 
                         if (esTwin)
                         {
@@ -576,7 +576,7 @@ namespace VisualizadorCabecera
                         }
 
                         //twin programa2
-                        esTwin = ModuleBase.IsTwinModule((string)dataGridViewDVBC.Rows[j].Cells[0].Value);
+                        esTwin = ModuleBase.IsTwinModule((string)dataGridViewDVBC.Rows[j].Cells[N_COLUMNA_EQUIPO].Value);
 
                         if (esTwin)
                         {
@@ -635,20 +635,20 @@ namespace VisualizadorCabecera
             {
                 for (int i = 0; i < dataGridViewDVBT.Rows.Count; i++)
                 {
-                    esTwin = ModuleBase.IsTwinModule((string)dataGridViewDVBT.Rows[i].Cells[0].Value);
+                    esTwin = ModuleBase.IsTwinModule((string)dataGridViewDVBT.Rows[i].Cells[N_COLUMNA_EQUIPO].Value);
 
                     if (esTwin)
                     {
                         // A twin's two rows become one module string. Row i+1 carries PROGRAM 2,
                         // and the address is read from row i because the second row's address cell
                         // is null.
-                        if ((((bool)dataGridViewDVBT.Rows[i].Cells[3].Value != dvbtcheck[i])) ||
-                            (((string)dataGridViewDVBT.Rows[i].Cells[2].Value != dvbtprogram[i])) ||
-                            ((string)dataGridViewDVBT.Rows[i + 1].Cells[2].Value != dvbtprogram[i + 1]))
+                        if ((((bool)dataGridViewDVBT.Rows[i].Cells[N_COLUMNA_AÑADIR_NIT].Value != dvbtcheck[i])) ||
+                            (((string)dataGridViewDVBT.Rows[i].Cells[N_COLUMNA_PROGRAMA].Value != dvbtprogram[i])) ||
+                            ((string)dataGridViewDVBT.Rows[i + 1].Cells[N_COLUMNA_PROGRAMA].Value != dvbtprogram[i + 1]))
                         {
                             programacion = programacionEquipoTwinDVBTToXml(i);
                             programaciones.Add(programacion);
-                            direcciones.Add((string)dataGridViewDVBT.Rows[i].Cells[1].Value);
+                            direcciones.Add((string)dataGridViewDVBT.Rows[i].Cells[N_COLUMNA_NUM].Value);
 
                         }
                         // Skips the twin's second row, which the string above already covers.
@@ -657,11 +657,11 @@ namespace VisualizadorCabecera
 
                     else
                     {                                            
-                        if ((bool)dataGridViewDVBT.Rows[i].Cells[3].Value != dvbtcheck[i] || (string)dataGridViewDVBT.Rows[i].Cells[2].Value != dvbtprogram[i])
+                        if ((bool)dataGridViewDVBT.Rows[i].Cells[N_COLUMNA_AÑADIR_NIT].Value != dvbtcheck[i] || (string)dataGridViewDVBT.Rows[i].Cells[N_COLUMNA_PROGRAMA].Value != dvbtprogram[i])
                         {
                             programacion = programacionEquipoDVBTToXml(i);
                             programaciones.Add(programacion);
-                            direcciones.Add((string)dataGridViewDVBT.Rows[i].Cells[1].Value);
+                            direcciones.Add((string)dataGridViewDVBT.Rows[i].Cells[N_COLUMNA_NUM].Value);
                         }
                     }
                 }
@@ -670,17 +670,17 @@ namespace VisualizadorCabecera
             {
                 for (int i = 0; i < dataGridViewDVBC.Rows.Count; i++)
                 {
-                    esTwin = ModuleBase.IsTwinModule((string)dataGridViewDVBC.Rows[i].Cells[0].Value);
+                    esTwin = ModuleBase.IsTwinModule((string)dataGridViewDVBC.Rows[i].Cells[N_COLUMNA_EQUIPO].Value);
 
                     if (esTwin)
                     {
-                        if ((((bool)dataGridViewDVBC.Rows[i].Cells[3].Value != dvbccheck[i])) ||
-                            (((string)dataGridViewDVBC.Rows[i].Cells[2].Value != dvbcprogram[i])) ||
-                            ((string)dataGridViewDVBC.Rows[i + 1].Cells[2].Value != dvbcprogram[i + 1]))
+                        if ((((bool)dataGridViewDVBC.Rows[i].Cells[N_COLUMNA_AÑADIR_NIT].Value != dvbccheck[i])) ||
+                            (((string)dataGridViewDVBC.Rows[i].Cells[N_COLUMNA_PROGRAMA].Value != dvbcprogram[i])) ||
+                            ((string)dataGridViewDVBC.Rows[i + 1].Cells[N_COLUMNA_PROGRAMA].Value != dvbcprogram[i + 1]))
                         {
                             programacion = programacionEquipoTwinDVBCToXml(i);
                             programaciones.Add(programacion);
-                            direcciones.Add((string)dataGridViewDVBC.Rows[i].Cells[1].Value);
+                            direcciones.Add((string)dataGridViewDVBC.Rows[i].Cells[N_COLUMNA_NUM].Value);
 
                         }
                         i += 1;
@@ -688,11 +688,11 @@ namespace VisualizadorCabecera
 
                     else
                     {
-                        if ((bool)dataGridViewDVBC.Rows[i].Cells[3].Value != dvbccheck[i] || (string)dataGridViewDVBC.Rows[i].Cells[2].Value != dvbcprogram[i])
+                        if ((bool)dataGridViewDVBC.Rows[i].Cells[N_COLUMNA_AÑADIR_NIT].Value != dvbccheck[i] || (string)dataGridViewDVBC.Rows[i].Cells[N_COLUMNA_PROGRAMA].Value != dvbcprogram[i])
                         {
                             programacion = programacionEquipoDVBCToXml(i);
                             programaciones.Add(programacion);
-                            direcciones.Add((string)dataGridViewDVBC.Rows[i].Cells[1].Value);
+                            direcciones.Add((string)dataGridViewDVBC.Rows[i].Cells[N_COLUMNA_NUM].Value);
                         }
                     }
                 }
@@ -831,10 +831,10 @@ namespace VisualizadorCabecera
         private bool chequearNITs()
         {
             foreach (DataGridViewRow row in dataGridViewDVBT.Rows)
-            if ((bool)row.Cells[3].Value) return true;
+            if ((bool)row.Cells[N_COLUMNA_AÑADIR_NIT].Value) return true;
 
             foreach (DataGridViewRow row in dataGridViewDVBC.Rows)
-                if ((bool)row.Cells[3].Value) return true;
+                if ((bool)row.Cells[N_COLUMNA_AÑADIR_NIT].Value) return true;
             return false;
             
         }
@@ -844,14 +844,14 @@ namespace VisualizadorCabecera
             // The cast needs a bool in every row's column 3, which RellenarDataGrids always
             // writes, false for twin second rows.
             foreach (DataGridViewRow row in dataGridViewDVBT.Rows)
-                if ((bool)row.Cells[3].Value) return true;
+                if ((bool)row.Cells[N_COLUMNA_AÑADIR_NIT].Value) return true;
             return false;
         }
 
         private bool chequearNITsDVBC()
         {
             foreach (DataGridViewRow row in dataGridViewDVBC.Rows)
-                if ((bool)row.Cells[3].Value) return true;
+                if ((bool)row.Cells[N_COLUMNA_AÑADIR_NIT].Value) return true;
             return false;
         }
 
@@ -1021,20 +1021,20 @@ namespace VisualizadorCabecera
 
             // The baseline is overwritten when the string is built, not when the headend answers.
             // After this call cambioRealizado and chequearCambiosDVBT treat the row as unchanged.
-            if ((bool)dataGridViewDVBT.Rows[i].Cells[3].Value != dvbtcheck[i])
+            if ((bool)dataGridViewDVBT.Rows[i].Cells[N_COLUMNA_AÑADIR_NIT].Value != dvbtcheck[i])
             {
                 modulesConfiguration += Parameter.ParameterBeginToXml(6, "GLOBAL NIT");
-                modulesConfiguration += Parameter.BooleanToXml((bool)dataGridViewDVBT.Rows[i].Cells[3].Value);
+                modulesConfiguration += Parameter.BooleanToXml((bool)dataGridViewDVBT.Rows[i].Cells[N_COLUMNA_AÑADIR_NIT].Value);
                 modulesConfiguration += Parameter.ParameterEndToXml();
-                dvbtcheck[i] = (bool)dataGridViewDVBT.Rows[i].Cells[3].Value;
+                dvbtcheck[i] = (bool)dataGridViewDVBT.Rows[i].Cells[N_COLUMNA_AÑADIR_NIT].Value;
 
             }
-            if ((string)dataGridViewDVBT.Rows[i].Cells[2].Value != dvbtprogram[i])
+            if ((string)dataGridViewDVBT.Rows[i].Cells[N_COLUMNA_PROGRAMA].Value != dvbtprogram[i])
             {
                 modulesConfiguration += Parameter.ParameterBeginToXml(7, "PROGRAM");
-                modulesConfiguration += Parameter.TextToXml((string)dataGridViewDVBT.Rows[i].Cells[2].Value);
+                modulesConfiguration += Parameter.TextToXml((string)dataGridViewDVBT.Rows[i].Cells[N_COLUMNA_PROGRAMA].Value);
                 modulesConfiguration += Parameter.ParameterEndToXml();
-                dvbtprogram[i] = (string)dataGridViewDVBT.Rows[i].Cells[2].Value;
+                dvbtprogram[i] = (string)dataGridViewDVBT.Rows[i].Cells[N_COLUMNA_PROGRAMA].Value;
 
             }
 
@@ -1056,20 +1056,20 @@ namespace VisualizadorCabecera
             //Params
             modulesConfiguration += "<s>" + "\r" + "3" + "\r" + "MODSETTINGS" + "\r";
 
-            if ((bool)dataGridViewDVBC.Rows[i].Cells[3].Value != dvbccheck[i])
+            if ((bool)dataGridViewDVBC.Rows[i].Cells[N_COLUMNA_AÑADIR_NIT].Value != dvbccheck[i])
             {
                 modulesConfiguration += Parameter.ParameterBeginToXml(6, "GLOBAL NIT");
-                modulesConfiguration += Parameter.BooleanToXml((bool)dataGridViewDVBC.Rows[i].Cells[3].Value);
+                modulesConfiguration += Parameter.BooleanToXml((bool)dataGridViewDVBC.Rows[i].Cells[N_COLUMNA_AÑADIR_NIT].Value);
                 modulesConfiguration += Parameter.ParameterEndToXml();
-                dvbccheck[i] = (bool)dataGridViewDVBC.Rows[i].Cells[3].Value;
+                dvbccheck[i] = (bool)dataGridViewDVBC.Rows[i].Cells[N_COLUMNA_AÑADIR_NIT].Value;
 
             }
-            if ((string)dataGridViewDVBC.Rows[i].Cells[2].Value != dvbcprogram[i])
+            if ((string)dataGridViewDVBC.Rows[i].Cells[N_COLUMNA_PROGRAMA].Value != dvbcprogram[i])
             {
                 modulesConfiguration += Parameter.ParameterBeginToXml(7, "PROGRAM");
-                modulesConfiguration += Parameter.TextToXml((string)dataGridViewDVBC.Rows[i].Cells[2].Value);
+                modulesConfiguration += Parameter.TextToXml((string)dataGridViewDVBC.Rows[i].Cells[N_COLUMNA_PROGRAMA].Value);
                 modulesConfiguration += Parameter.ParameterEndToXml();
-                dvbcprogram[i] = (string)dataGridViewDVBC.Rows[i].Cells[2].Value;
+                dvbcprogram[i] = (string)dataGridViewDVBC.Rows[i].Cells[N_COLUMNA_PROGRAMA].Value;
 
             }
 
@@ -1098,31 +1098,31 @@ namespace VisualizadorCabecera
             modulesConfiguration += "<s>" + "\r" + "3" + "\r" + "MODSETTINGS" + "\r";
 
 
-            if ((bool)dataGridViewDVBT.Rows[i].Cells[3].Value != dvbtcheck[i])
+            if ((bool)dataGridViewDVBT.Rows[i].Cells[N_COLUMNA_AÑADIR_NIT].Value != dvbtcheck[i])
             {
                 modulesConfiguration += Parameter.ParameterBeginToXml(6, "GLOBAL NIT");
-                modulesConfiguration += Parameter.BooleanToXml((bool)dataGridViewDVBT.Rows[i].Cells[3].Value);
+                modulesConfiguration += Parameter.BooleanToXml((bool)dataGridViewDVBT.Rows[i].Cells[N_COLUMNA_AÑADIR_NIT].Value);
                 modulesConfiguration += Parameter.ParameterEndToXml();
-                dvbtcheck[i] = (bool)dataGridViewDVBT.Rows[i].Cells[3].Value;
+                dvbtcheck[i] = (bool)dataGridViewDVBT.Rows[i].Cells[N_COLUMNA_AÑADIR_NIT].Value;
 
             }
 
             //programa 1
-            if ((string)dataGridViewDVBT.Rows[i].Cells[2].Value != dvbtprogram[i])
+            if ((string)dataGridViewDVBT.Rows[i].Cells[N_COLUMNA_PROGRAMA].Value != dvbtprogram[i])
             {
                 modulesConfiguration += Parameter.ParameterBeginToXml(7, "PROGRAM");
-                modulesConfiguration += Parameter.TextToXml((string)dataGridViewDVBT.Rows[i].Cells[2].Value);
+                modulesConfiguration += Parameter.TextToXml((string)dataGridViewDVBT.Rows[i].Cells[N_COLUMNA_PROGRAMA].Value);
                 modulesConfiguration += Parameter.ParameterEndToXml();
-                dvbtprogram[i] = (string)dataGridViewDVBT.Rows[i].Cells[2].Value;
+                dvbtprogram[i] = (string)dataGridViewDVBT.Rows[i].Cells[N_COLUMNA_PROGRAMA].Value;
             }
 
             //Programa 2
-            if ((string)dataGridViewDVBT.Rows[i + 1].Cells[2].Value != dvbtprogram[i + 1])
+            if ((string)dataGridViewDVBT.Rows[i + 1].Cells[N_COLUMNA_PROGRAMA].Value != dvbtprogram[i + 1])
             {
                 modulesConfiguration += Parameter.ParameterBeginToXml(8, "PROGRAM 2");
-                modulesConfiguration += Parameter.TextToXml((string)dataGridViewDVBT.Rows[i + 1].Cells[2].Value);
+                modulesConfiguration += Parameter.TextToXml((string)dataGridViewDVBT.Rows[i + 1].Cells[N_COLUMNA_PROGRAMA].Value);
                 modulesConfiguration += Parameter.ParameterEndToXml();
-                dvbtprogram[i + 1] = (string)dataGridViewDVBT.Rows[i + 1].Cells[2].Value;
+                dvbtprogram[i + 1] = (string)dataGridViewDVBT.Rows[i + 1].Cells[N_COLUMNA_PROGRAMA].Value;
             }
 
             modulesConfiguration += "</s>" + "\r";
@@ -1142,30 +1142,30 @@ namespace VisualizadorCabecera
             //Params
             modulesConfiguration += "<s>" + "\r" + "3" + "\r" + "MODSETTINGS" + "\r";
 
-            if ((bool)dataGridViewDVBC.Rows[i].Cells[3].Value != dvbccheck[i])
+            if ((bool)dataGridViewDVBC.Rows[i].Cells[N_COLUMNA_AÑADIR_NIT].Value != dvbccheck[i])
             {
                 modulesConfiguration += Parameter.ParameterBeginToXml(6, "GLOBAL NIT");
-                modulesConfiguration += Parameter.BooleanToXml((bool)dataGridViewDVBC.Rows[i].Cells[3].Value);
+                modulesConfiguration += Parameter.BooleanToXml((bool)dataGridViewDVBC.Rows[i].Cells[N_COLUMNA_AÑADIR_NIT].Value);
                 modulesConfiguration += Parameter.ParameterEndToXml();
-                dvbccheck[i] = (bool)dataGridViewDVBC.Rows[i].Cells[3].Value;
+                dvbccheck[i] = (bool)dataGridViewDVBC.Rows[i].Cells[N_COLUMNA_AÑADIR_NIT].Value;
             }
 
             //programa 1
-            if ((string)dataGridViewDVBC.Rows[i].Cells[2].Value != dvbcprogram[i])
+            if ((string)dataGridViewDVBC.Rows[i].Cells[N_COLUMNA_PROGRAMA].Value != dvbcprogram[i])
             {
                 modulesConfiguration += Parameter.ParameterBeginToXml(7, "PROGRAM");
-                modulesConfiguration += Parameter.TextToXml((string)dataGridViewDVBC.Rows[i].Cells[2].Value);
+                modulesConfiguration += Parameter.TextToXml((string)dataGridViewDVBC.Rows[i].Cells[N_COLUMNA_PROGRAMA].Value);
                 modulesConfiguration += Parameter.ParameterEndToXml();
-                dvbcprogram[i] = (string)dataGridViewDVBC.Rows[i].Cells[2].Value;
+                dvbcprogram[i] = (string)dataGridViewDVBC.Rows[i].Cells[N_COLUMNA_PROGRAMA].Value;
             }
 
             //Programa 2
-            if ((string)dataGridViewDVBC.Rows[i + 1].Cells[2].Value != dvbcprogram[i + 1])
+            if ((string)dataGridViewDVBC.Rows[i + 1].Cells[N_COLUMNA_PROGRAMA].Value != dvbcprogram[i + 1])
             {
                 modulesConfiguration += Parameter.ParameterBeginToXml(8, "PROGRAM 2");
-                modulesConfiguration += Parameter.TextToXml((string)dataGridViewDVBC.Rows[i + 1].Cells[2].Value);
+                modulesConfiguration += Parameter.TextToXml((string)dataGridViewDVBC.Rows[i + 1].Cells[N_COLUMNA_PROGRAMA].Value);
                 modulesConfiguration += Parameter.ParameterEndToXml();
-                dvbcprogram[i + 1] = (string)dataGridViewDVBC.Rows[i + 1].Cells[2].Value;
+                dvbcprogram[i + 1] = (string)dataGridViewDVBC.Rows[i + 1].Cells[N_COLUMNA_PROGRAMA].Value;
             }
 
             modulesConfiguration += "</s>" + "\r";
@@ -1203,10 +1203,10 @@ namespace VisualizadorCabecera
             // only when online. The value is flipped in code here, and btEnviar is recomputed at
             // once.
             if (e.RowIndex > -1 &&
-                grid.Rows[e.RowIndex].Cells[0].Value != null&&
-                e.ColumnIndex == 3 && !trabajandoSinConexion)
+                grid.Rows[e.RowIndex].Cells[N_COLUMNA_EQUIPO].Value != null&&
+                e.ColumnIndex == N_COLUMNA_AÑADIR_NIT && !trabajandoSinConexion)
             {
-                grid.Rows[e.RowIndex].Cells[3].Value = !(bool)grid.Rows[e.RowIndex].Cells[3].Value;
+                grid.Rows[e.RowIndex].Cells[N_COLUMNA_AÑADIR_NIT].Value = !(bool)grid.Rows[e.RowIndex].Cells[N_COLUMNA_AÑADIR_NIT].Value;
                 btEnviar.Enabled = cambioRealizado();
             }
         }
@@ -1227,8 +1227,8 @@ namespace VisualizadorCabecera
                 // Rows are compared with their baselines, and header fields with idDVBT, idDVBC
                 // and the headend configuration. The first difference returns true. The loops rely
                 // on the baseline counts matching the row counts.
-                if ((dvbtprogram[i] != (string)dataGridViewDVBT.Rows[i].Cells[2].Value)
-                    || (!dvbtcheck[i].Equals((bool)dataGridViewDVBT.Rows[i].Cells[3].Value)))
+                if ((dvbtprogram[i] != (string)dataGridViewDVBT.Rows[i].Cells[N_COLUMNA_PROGRAMA].Value)
+                    || (!dvbtcheck[i].Equals((bool)dataGridViewDVBT.Rows[i].Cells[N_COLUMNA_AÑADIR_NIT].Value)))
                     return true;
             }
 
@@ -1249,8 +1249,8 @@ namespace VisualizadorCabecera
             //Vemos si ha habido algún cambio en los módulos
             for (int i = 0; i < dataGridViewDVBC.Rows.Count; i++)
             {
-                if ((dvbcprogram[i] != (string)dataGridViewDVBC.Rows[i].Cells[2].Value)
-                    || (!dvbccheck[i].Equals((bool)dataGridViewDVBC.Rows[i].Cells[3].Value)))
+                if ((dvbcprogram[i] != (string)dataGridViewDVBC.Rows[i].Cells[N_COLUMNA_PROGRAMA].Value)
+                    || (!dvbccheck[i].Equals((bool)dataGridViewDVBC.Rows[i].Cells[N_COLUMNA_AÑADIR_NIT].Value)))
                     return true;
             }
 
@@ -2201,7 +2201,7 @@ namespace VisualizadorCabecera
             // cambioRealizado sees the edit before the cell is committed. Column 2 is the only
             // editable text column; columns 0 and 1 are read-only.
             int index = dataGridViewDVBT.SelectedCells[0].RowIndex;
-            dataGridViewDVBT.Rows[index].Cells[2].Value = ((TextBox)sender).Text;
+            dataGridViewDVBT.Rows[index].Cells[N_COLUMNA_PROGRAMA].Value = ((TextBox)sender).Text;
             btEnviar.Enabled = cambioRealizado();
         }
 
@@ -2214,7 +2214,7 @@ namespace VisualizadorCabecera
         {
             // Reads Rows[0], so it needs at least one row; FormTablasNIT_Load removes the page of
             // an empty grid.
-            dataGridViewDVBT.CurrentCell = dataGridViewDVBT.Rows[0].Cells[0];
+            dataGridViewDVBT.CurrentCell = dataGridViewDVBT.Rows[0].Cells[N_COLUMNA_EQUIPO];
         }
 
         /// <summary>
@@ -2253,7 +2253,7 @@ namespace VisualizadorCabecera
         private void textboxdvbc_TextChanged(object sender, EventArgs e)
         {
             int index = dataGridViewDVBC.SelectedCells[0].RowIndex;
-            dataGridViewDVBC.Rows[index].Cells[2].Value = ((TextBox)sender).Text;
+            dataGridViewDVBC.Rows[index].Cells[N_COLUMNA_PROGRAMA].Value = ((TextBox)sender).Text;
             btEnviar.Enabled = cambioRealizado();
         }
 
@@ -2264,7 +2264,7 @@ namespace VisualizadorCabecera
         /// <param name="e"></param>
         private void dataGridViewDVBC_Enter(object sender, EventArgs e)
         {
-            dataGridViewDVBC.CurrentCell = dataGridViewDVBC.Rows[0].Cells[0];
+            dataGridViewDVBC.CurrentCell = dataGridViewDVBC.Rows[0].Cells[N_COLUMNA_EQUIPO];
         }
 
         /// <summary>
@@ -2354,7 +2354,7 @@ namespace VisualizadorCabecera
                 //Vemos si ha habido algún cambio en los módulos
                 for (int i = 0; i < dataGridViewDVBT.Rows.Count; i++)
                 {
-                    if (dvbtcheck[i] != (bool)dataGridViewDVBT.Rows[i].Cells[3].Value || dvbtprogram[i] != (string)dataGridViewDVBT.Rows[i].Cells[2].Value)
+                    if (dvbtcheck[i] != (bool)dataGridViewDVBT.Rows[i].Cells[N_COLUMNA_AÑADIR_NIT].Value || dvbtprogram[i] != (string)dataGridViewDVBT.Rows[i].Cells[N_COLUMNA_PROGRAMA].Value)
                     {
                         restaurar = true;
                         break;
@@ -2380,7 +2380,7 @@ namespace VisualizadorCabecera
                 //Vemos si ha habido algún cambio en los módulos
                 for (int i = 0; i < dataGridViewDVBC.Rows.Count; i++)
                 {
-                    if (dvbccheck[i] != (bool)dataGridViewDVBC.Rows[i].Cells[3].Value || dvbcprogram[i] != (string)dataGridViewDVBC.Rows[i].Cells[2].Value)
+                    if (dvbccheck[i] != (bool)dataGridViewDVBC.Rows[i].Cells[N_COLUMNA_AÑADIR_NIT].Value || dvbcprogram[i] != (string)dataGridViewDVBC.Rows[i].Cells[N_COLUMNA_PROGRAMA].Value)
                     {
                         restaurar = true;
                         break;
@@ -2402,8 +2402,8 @@ namespace VisualizadorCabecera
             tbVrNITDVBT.Text = vrNitDVBT.ToString();
             for (int i = 0; i < dataGridViewDVBT.Rows.Count; i++)
             {
-                dataGridViewDVBT.Rows[i].Cells[3].Value = dvbtcheck[i];
-                dataGridViewDVBT.Rows[i].Cells[2].Value = dvbtprogram[i];
+                dataGridViewDVBT.Rows[i].Cells[N_COLUMNA_AÑADIR_NIT].Value = dvbtcheck[i];
+                dataGridViewDVBT.Rows[i].Cells[N_COLUMNA_PROGRAMA].Value = dvbtprogram[i];
             }
         }
 
@@ -2418,8 +2418,8 @@ namespace VisualizadorCabecera
 
             for (int i = 0; i < dataGridViewDVBC.Rows.Count; i++)
             {
-                dataGridViewDVBC.Rows[i].Cells[3].Value = dvbccheck[i];
-                dataGridViewDVBC.Rows[i].Cells[2].Value = dvbcprogram[i];
+                dataGridViewDVBC.Rows[i].Cells[N_COLUMNA_AÑADIR_NIT].Value = dvbccheck[i];
+                dataGridViewDVBC.Rows[i].Cells[N_COLUMNA_PROGRAMA].Value = dvbcprogram[i];
             }
         }
 
@@ -2428,9 +2428,9 @@ namespace VisualizadorCabecera
             // A twin's second row, with null in column 0, gets only its background in column 3, so
             // no checkbox is drawn. e.Handled stops the default painting.
             if (e.RowIndex == -1) return;
-            if (e.ColumnIndex == 3)
+            if (e.ColumnIndex == N_COLUMNA_AÑADIR_NIT)
             {
-                if (dataGridViewDVBT.Rows[e.RowIndex].Cells[0].Value == null)
+                if (dataGridViewDVBT.Rows[e.RowIndex].Cells[N_COLUMNA_EQUIPO].Value == null)
                 {
                     e.PaintBackground(e.CellBounds, true);
                     e.Handled = true;
@@ -2441,9 +2441,9 @@ namespace VisualizadorCabecera
         private void dataGridViewDVBC_CellPainting(object sender, DataGridViewCellPaintingEventArgs e)
         {
             if (e.RowIndex == -1) return;
-            if (e.ColumnIndex == 3)
+            if (e.ColumnIndex == N_COLUMNA_AÑADIR_NIT)
             {
-                if (dataGridViewDVBC.Rows[e.RowIndex].Cells[0].Value == null)
+                if (dataGridViewDVBC.Rows[e.RowIndex].Cells[N_COLUMNA_EQUIPO].Value == null)
                 {
                     e.PaintBackground(e.CellBounds, true);
                     e.Handled = true;
