@@ -80,11 +80,7 @@ namespace CabeceraUserControls.Utils
         {
             get
             {
-                // The local is tested, but the return reads the field again, which by then holds
-                // the new bitmap. Every getter below follows this pattern.
-                var variable = lightBlueBall;
-
-                if (variable == null)
+                if (lightBlueBall == null)
                 {
                     // A manifest name is the default namespace plus folder and file name joined by
                     // dots, and the match is case-sensitive. Renaming the file or folder changes
@@ -103,9 +99,7 @@ namespace CabeceraUserControls.Utils
         {
             get
             {
-                var variable = lightGreenBall;
-
-                if (variable == null)
+                if (lightGreenBall == null)
                 {
                     lightGreenBall = new Bitmap(Assembly.GetExecutingAssembly().GetManifestResourceStream("CabeceraUserControls.Recursos.ball.lightgreen.png"));
                 }
@@ -118,9 +112,7 @@ namespace CabeceraUserControls.Utils
         {
             get
             {
-                var variable = blackBall;
-
-                if (variable == null)
+                if (blackBall == null)
                 {
                     blackBall = new Bitmap(Assembly.GetExecutingAssembly().GetManifestResourceStream("CabeceraUserControls.Recursos.ball.black.png"));
                 }
@@ -133,9 +125,7 @@ namespace CabeceraUserControls.Utils
         {
             get
             {
-                var variable = greyBall;
-
-                if (variable == null)
+                if (greyBall == null)
                 {
                     greyBall = new Bitmap(Assembly.GetExecutingAssembly().GetManifestResourceStream("CabeceraUserControls.Recursos.ball.grey.png"));
                 }
@@ -148,9 +138,7 @@ namespace CabeceraUserControls.Utils
         {
             get
             {
-                var variable = greenBall;
-
-                if (variable == null)
+                if (greenBall == null)
                 {
                     greenBall = new Bitmap(Assembly.GetExecutingAssembly().GetManifestResourceStream("CabeceraUserControls.Recursos.ball.green.png"));
                 }
@@ -163,9 +151,7 @@ namespace CabeceraUserControls.Utils
         {
             get
             {
-                var variable = amberBall;
-
-                if (variable == null)
+                if (amberBall == null)
                 {
                     amberBall = new Bitmap(Assembly.GetExecutingAssembly().GetManifestResourceStream("CabeceraUserControls.Recursos.ball.amber.png"));
                 }
@@ -178,9 +164,7 @@ namespace CabeceraUserControls.Utils
         {
             get
             {
-                var variable = redBall;
-
-                if (variable == null)
+                if (redBall == null)
                 {
 
                     redBall = new Bitmap(Assembly.GetExecutingAssembly().GetManifestResourceStream("CabeceraUserControls.Recursos.ball.red.png"));
@@ -194,9 +178,7 @@ namespace CabeceraUserControls.Utils
         {
             get
             {
-                var variable = server;
-
-                if (variable == null)
+                if (server == null)
                 {
                     server = new Bitmap(Assembly.GetExecutingAssembly().GetManifestResourceStream("CabeceraUserControls.Recursos.server.png"));
                 }
@@ -209,9 +191,7 @@ namespace CabeceraUserControls.Utils
         {
             get
             {
-                var variable = frame;
-
-                if (variable == null)
+                if (frame == null)
                 {
                     frame = new Bitmap(Assembly.GetExecutingAssembly().GetManifestResourceStream("CabeceraUserControls.Recursos.frame.png"));
                 }
@@ -224,9 +204,7 @@ namespace CabeceraUserControls.Utils
         {
             get
             {
-                var variable = redCross;
-
-                if (variable == null)
+                if (redCross == null)
                 {
                     redCross = new Bitmap(Assembly.GetExecutingAssembly().GetManifestResourceStream("CabeceraUserControls.Recursos.cross.red.png"));
                 }
@@ -239,9 +217,7 @@ namespace CabeceraUserControls.Utils
         {
             get
             {
-                var variable = blackSmallBall;
-
-                if (variable == null)
+                if (blackSmallBall == null)
                 {
                     blackSmallBall = new Bitmap(Assembly.GetExecutingAssembly().GetManifestResourceStream("CabeceraUserControls.Recursos.ball.small.black.png"));
                 }
@@ -254,9 +230,7 @@ namespace CabeceraUserControls.Utils
         {
             get
             {
-                var variable = greenSmallBall;
-
-                if (variable == null)
+                if (greenSmallBall == null)
                 {
                     greenSmallBall = new Bitmap(Assembly.GetExecutingAssembly().GetManifestResourceStream("CabeceraUserControls.Recursos.ball.small.green.png"));
                 }
@@ -269,9 +243,7 @@ namespace CabeceraUserControls.Utils
         {
             get
             {
-                var variable = amberSmallBall;
-
-                if (variable == null)
+                if (amberSmallBall == null)
                 {
                     amberSmallBall = new Bitmap(Assembly.GetExecutingAssembly().GetManifestResourceStream("CabeceraUserControls.Recursos.ball.small.amber.png"));
                 }
@@ -284,9 +256,7 @@ namespace CabeceraUserControls.Utils
         {
             get
             {
-                var variable = redSmallBall;
-
-                if (variable == null)
+                if (redSmallBall == null)
                 {
                     redSmallBall = new Bitmap(Assembly.GetExecutingAssembly().GetManifestResourceStream("CabeceraUserControls.Recursos.ball.small.red.png"));
                 }
@@ -299,9 +269,7 @@ namespace CabeceraUserControls.Utils
         {
             get
             {
-                var variable = lockImage;
-
-                if (variable == null)
+                if (lockImage == null)
                 {
                     lockImage = new Bitmap(Assembly.GetExecutingAssembly().GetManifestResourceStream("CabeceraUserControls.Recursos.candado.png"));
                 }
@@ -314,9 +282,7 @@ namespace CabeceraUserControls.Utils
         {
             get
             {
-                var variable = empty;
-
-                if (variable == null)
+                if (empty == null)
                 {
                     empty = new Bitmap(Assembly.GetExecutingAssembly().GetManifestResourceStream("CabeceraUserControls.Recursos.vacio.png"));
                 }
@@ -329,9 +295,7 @@ namespace CabeceraUserControls.Utils
         {
             get
             {
-                var variable = unknownModule;
-
-                if (variable == null)
+                if (unknownModule == null)
                 {
                     // Reads Labels.new.png; no embedded file is named after this property.
                     unknownModule = new Bitmap(Assembly.GetExecutingAssembly().GetManifestResourceStream("CabeceraUserControls.Recursos.Labels.new.png"));
@@ -348,9 +312,7 @@ namespace CabeceraUserControls.Utils
         {
             get
             {
-                var variable = acm8000;
-
-                if (variable == null)
+                if (acm8000 == null)
                 {
                     acm8000 = new Bitmap(Assembly.GetExecutingAssembly().GetManifestResourceStream("CabeceraUserControls.Recursos.Labels.acm.png"));
                 }
@@ -366,9 +328,7 @@ namespace CabeceraUserControls.Utils
         {
             get
             {
-                var variable = cif8000;
-
-                if (variable == null)
+                if (cif8000 == null)
                 {
                     // The BMP labels are cif, cift, sdtnit, sdm, sha and tdm. Bitmap decodes BMP
                     // and PNG alike, so only the name here has to match the embedded file.
@@ -386,9 +346,7 @@ namespace CabeceraUserControls.Utils
         {
             get
             {
-                var variable = cifTwin8000;
-
-                if (variable == null)
+                if (cifTwin8000 == null)
                 {
                     cifTwin8000 = new Bitmap(Assembly.GetExecutingAssembly().GetManifestResourceStream("CabeceraUserControls.Recursos.Labels.cift.bmp"));
                 }
@@ -404,9 +362,7 @@ namespace CabeceraUserControls.Utils
         {
             get
             {
-                var variable = dmt8000;
-
-                if (variable == null)
+                if (dmt8000 == null)
                 {
                     dmt8000 = new Bitmap(Assembly.GetExecutingAssembly().GetManifestResourceStream("CabeceraUserControls.Recursos.Labels.dmt.png"));
                 }
@@ -422,9 +378,7 @@ namespace CabeceraUserControls.Utils
         {
             get
             {
-                var variable = ecu8000;
-
-                if (variable == null)
+                if (ecu8000 == null)
                 {
                     ecu8000 = new Bitmap(Assembly.GetExecutingAssembly().GetManifestResourceStream("CabeceraUserControls.Recursos.Labels.ecu.png"));
                 }
@@ -440,9 +394,7 @@ namespace CabeceraUserControls.Utils
         {
             get
             {
-                var variable = fransat8000;
-
-                if (variable == null)
+                if (fransat8000 == null)
                 {
                     fransat8000 = new Bitmap(Assembly.GetExecutingAssembly().GetManifestResourceStream("CabeceraUserControls.Recursos.Labels.fransat.png"));
                 }
@@ -458,9 +410,7 @@ namespace CabeceraUserControls.Utils
         {
             get
             {
-                var variable = fransatD8000;
-
-                if (variable == null)
+                if (fransatD8000 == null)
                 {
                     fransatD8000 = new Bitmap(Assembly.GetExecutingAssembly().GetManifestResourceStream("CabeceraUserControls.Recursos.Labels.fransat-d.png"));
                 }
@@ -476,9 +426,7 @@ namespace CabeceraUserControls.Utils
         {
             get
             {
-                var variable = lpuEth8000;
-
-                if (variable == null)
+                if (lpuEth8000 == null)
                 {
                     lpuEth8000 = new Bitmap(Assembly.GetExecutingAssembly().GetManifestResourceStream("CabeceraUserControls.Recursos.Labels.lpu-eth.png"));
                 }
@@ -494,9 +442,7 @@ namespace CabeceraUserControls.Utils
         {
             get
             {
-                var variable = mcu8000;
-
-                if (variable == null)
+                if (mcu8000 == null)
                 {
                     mcu8000 = new Bitmap(Assembly.GetExecutingAssembly().GetManifestResourceStream("CabeceraUserControls.Recursos.Labels.mcu.png"));
                 }
@@ -512,9 +458,7 @@ namespace CabeceraUserControls.Utils
         {
             get
             {
-                var variable = mcuEth8000;
-
-                if (variable == null)
+                if (mcuEth8000 == null)
                 {
                     mcuEth8000 = new Bitmap(Assembly.GetExecutingAssembly().GetManifestResourceStream("CabeceraUserControls.Recursos.Labels.mcu-eth.png"));
                 }
@@ -527,9 +471,7 @@ namespace CabeceraUserControls.Utils
         {
             get
             {
-                var variable = sacEqOl8000;
-
-                if (variable == null)
+                if (sacEqOl8000 == null)
                 {
                     // SacEqOl8000 reads Labels.sac.png and ShaEqOl8000 reads Labels.sha.bmp.
                     // "EqOl" appears only in the member names.
@@ -547,9 +489,7 @@ namespace CabeceraUserControls.Utils
         {
             get
             {
-                var variable = sct8000;
-
-                if (variable == null)
+                if (sct8000 == null)
                 {
                     sct8000 = new Bitmap(Assembly.GetExecutingAssembly().GetManifestResourceStream("CabeceraUserControls.Recursos.Labels.sct.png"));
                 }
@@ -565,9 +505,7 @@ namespace CabeceraUserControls.Utils
         {
             get
             {
-                var variable = sctCi8000;
-
-                if (variable == null)
+                if (sctCi8000 == null)
                 {
                     sctCi8000 = new Bitmap(Assembly.GetExecutingAssembly().GetManifestResourceStream("CabeceraUserControls.Recursos.Labels.sct-ci.png"));
                 }
@@ -583,9 +521,7 @@ namespace CabeceraUserControls.Utils
         {
             get
             {
-                var variable = sctNit8000;
-
-                if (variable == null)
+                if (sctNit8000 == null)
                 {
                     // The embedded file is sdtnit.bmp, not sct-nit. This string must match it
                     // exactly, case included.
@@ -603,9 +539,7 @@ namespace CabeceraUserControls.Utils
         {
             get
             {
-                var variable = sctTwin8000;
-
-                if (variable == null)
+                if (sctTwin8000 == null)
                 {
                     sctTwin8000 = new Bitmap(Assembly.GetExecutingAssembly().GetManifestResourceStream("CabeceraUserControls.Recursos.Labels.sct-twin.png"));
                 }
@@ -621,9 +555,7 @@ namespace CabeceraUserControls.Utils
         {
             get
             {
-                var variable = sctTwinCi8000;
-
-                if (variable == null)
+                if (sctTwinCi8000 == null)
                 {
                     sctTwinCi8000 = new Bitmap(Assembly.GetExecutingAssembly().GetManifestResourceStream("CabeceraUserControls.Recursos.Labels.sct-twin-ci.png"));
                 }
@@ -639,9 +571,7 @@ namespace CabeceraUserControls.Utils
         {
             get
             {
-                var variable = sdm8000;
-
-                if (variable == null)
+                if (sdm8000 == null)
                 {
                     sdm8000 = new Bitmap(Assembly.GetExecutingAssembly().GetManifestResourceStream("CabeceraUserControls.Recursos.Labels.sdm.bmp"));
                 }
@@ -657,9 +587,7 @@ namespace CabeceraUserControls.Utils
         {
             get
             {
-                var variable = shaEqOl8000;
-
-                if (variable == null)
+                if (shaEqOl8000 == null)
                 {
                     shaEqOl8000 = new Bitmap(Assembly.GetExecutingAssembly().GetManifestResourceStream("CabeceraUserControls.Recursos.Labels.sha.bmp"));
                 }
@@ -675,9 +603,7 @@ namespace CabeceraUserControls.Utils
         {
             get
             {
-                var variable = sm8000;
-
-                if (variable == null)
+                if (sm8000 == null)
                 {
                     sm8000 = new Bitmap(Assembly.GetExecutingAssembly().GetManifestResourceStream("CabeceraUserControls.Recursos.Labels.sm.png"));
                 }
@@ -693,9 +619,7 @@ namespace CabeceraUserControls.Utils
         {
             get
             {
-                var variable = smSt8000;
-
-                if (variable == null)
+                if (smSt8000 == null)
                 {
                     smSt8000 = new Bitmap(Assembly.GetExecutingAssembly().GetManifestResourceStream("CabeceraUserControls.Recursos.Labels.sm-st.png"));
                 }
@@ -711,9 +635,7 @@ namespace CabeceraUserControls.Utils
         {
             get
             {
-                var variable = smTwin8000;
-
-                if (variable == null)
+                if (smTwin8000 == null)
                 {
                     smTwin8000 = new Bitmap(Assembly.GetExecutingAssembly().GetManifestResourceStream("CabeceraUserControls.Recursos.Labels.sm-twin.png"));
                 }
@@ -729,9 +651,7 @@ namespace CabeceraUserControls.Utils
         {
             get
             {
-                var variable = smTwinSt8000;
-
-                if (variable == null)
+                if (smTwinSt8000 == null)
                 {
                     smTwinSt8000 = new Bitmap(Assembly.GetExecutingAssembly().GetManifestResourceStream("CabeceraUserControls.Recursos.Labels.sm-twin-st.png"));
                 }
@@ -747,9 +667,7 @@ namespace CabeceraUserControls.Utils
         {
             get
             {
-                var variable = smTwinW8000;
-
-                if (variable == null)
+                if (smTwinW8000 == null)
                 {
                     smTwinW8000 = new Bitmap(Assembly.GetExecutingAssembly().GetManifestResourceStream("CabeceraUserControls.Recursos.Labels.sm-twin-w.png"));
                 }
@@ -765,9 +683,7 @@ namespace CabeceraUserControls.Utils
         {
             get
             {
-                var variable = sps8000;
-
-                if (variable == null)
+                if (sps8000 == null)
                 {
                     sps8000 = new Bitmap(Assembly.GetExecutingAssembly().GetManifestResourceStream("CabeceraUserControls.Recursos.Labels.sps.png"));
                 }
@@ -783,9 +699,7 @@ namespace CabeceraUserControls.Utils
         {
             get
             {
-                var variable = stt8000;
-
-                if (variable == null)
+                if (stt8000 == null)
                 {
                     stt8000 = new Bitmap(Assembly.GetExecutingAssembly().GetManifestResourceStream("CabeceraUserControls.Recursos.Labels.stt.png"));
                 }
@@ -801,9 +715,7 @@ namespace CabeceraUserControls.Utils
         {
             get
             {
-                var variable = sttCi8000;
-
-                if (variable == null)
+                if (sttCi8000 == null)
                 {
                     sttCi8000 = new Bitmap(Assembly.GetExecutingAssembly().GetManifestResourceStream("CabeceraUserControls.Recursos.Labels.stt-ci.png"));
                 }
@@ -819,9 +731,7 @@ namespace CabeceraUserControls.Utils
         {
             get
             {
-                var variable = sttTwin8000;
-
-                if (variable == null)
+                if (sttTwin8000 == null)
                 {
                     sttTwin8000 = new Bitmap(Assembly.GetExecutingAssembly().GetManifestResourceStream("CabeceraUserControls.Recursos.Labels.stt-twin.png"));
                 }
@@ -837,9 +747,7 @@ namespace CabeceraUserControls.Utils
         {
             get
             {
-                var variable = sttTwinCi8000;
-
-                if (variable == null)
+                if (sttTwinCi8000 == null)
                 {
                     sttTwinCi8000 = new Bitmap(Assembly.GetExecutingAssembly().GetManifestResourceStream("CabeceraUserControls.Recursos.Labels.stt-twin-ci.png"));
                 }
@@ -855,9 +763,7 @@ namespace CabeceraUserControls.Utils
         {
             get
             {
-                var variable = sttTwinMs8000;
-
-                if (variable == null)
+                if (sttTwinMs8000 == null)
                 {
                     sttTwinMs8000 = new Bitmap(Assembly.GetExecutingAssembly().GetManifestResourceStream("CabeceraUserControls.Recursos.Labels.stt-twin-ms.png"));
                 }
@@ -873,9 +779,7 @@ namespace CabeceraUserControls.Utils
         {
             get
             {
-                var variable = tct8000;
-
-                if (variable == null)
+                if (tct8000 == null)
                 {
                     tct8000 = new Bitmap(Assembly.GetExecutingAssembly().GetManifestResourceStream("CabeceraUserControls.Recursos.Labels.tct.png"));
                 }
@@ -891,9 +795,7 @@ namespace CabeceraUserControls.Utils
         {
             get
             {
-                var variable = tctCi8000;
-
-                if (variable == null)
+                if (tctCi8000 == null)
                 {
                     tctCi8000 = new Bitmap(Assembly.GetExecutingAssembly().GetManifestResourceStream("CabeceraUserControls.Recursos.Labels.tct-ci.png"));
                 }
@@ -909,9 +811,7 @@ namespace CabeceraUserControls.Utils
         {
             get
             {
-                var variable = tdm8000;
-
-                if (variable == null)
+                if (tdm8000 == null)
                 {
                     tdm8000 = new Bitmap(Assembly.GetExecutingAssembly().GetManifestResourceStream("CabeceraUserControls.Recursos.Labels.tdm.bmp"));
                 }
@@ -927,9 +827,7 @@ namespace CabeceraUserControls.Utils
         {
             get
             {
-                var variable = ttt8000;
-
-                if (variable == null)
+                if (ttt8000 == null)
                 {
                     ttt8000 = new Bitmap(Assembly.GetExecutingAssembly().GetManifestResourceStream("CabeceraUserControls.Recursos.Labels.ttt.png"));
                 }
@@ -945,9 +843,7 @@ namespace CabeceraUserControls.Utils
         {
             get
             {
-                var variable = tttCi8000;
-
-                if (variable == null)
+                if (tttCi8000 == null)
                 {
                     tttCi8000 = new Bitmap(Assembly.GetExecutingAssembly().GetManifestResourceStream("CabeceraUserControls.Recursos.Labels.ttt-ci.png"));
                 }
@@ -963,9 +859,7 @@ namespace CabeceraUserControls.Utils
         {
             get
             {
-                var variable = tttTwin8000;
-
-                if (variable == null)
+                if (tttTwin8000 == null)
                 {
                     tttTwin8000 = new Bitmap(Assembly.GetExecutingAssembly().GetManifestResourceStream("CabeceraUserControls.Recursos.Labels.ttt-twin.png"));
                 }
@@ -981,9 +875,7 @@ namespace CabeceraUserControls.Utils
         {
             get
             {
-                var variable = tttTwinCi8000;
-
-                if (variable == null)
+                if (tttTwinCi8000 == null)
                 {
                     tttTwinCi8000 = new Bitmap(Assembly.GetExecutingAssembly().GetManifestResourceStream("CabeceraUserControls.Recursos.Labels.ttt-twin-ci.png"));
                 }
