@@ -24,9 +24,7 @@ namespace CabeceraUserControls
             {
                 try
                 {
-                    ModuleBase mb = moduleBase;
-
-                    QuanoLix.Sections.S02ModStatus s02 = QuanoLix.Sections.S02ModStatus.Parse(mb);
+                    QuanoLix.Sections.S02ModStatus s02 = QuanoLix.Sections.S02ModStatus.Parse(moduleBase);
                     if (s02 != null)
                     {
                         stringAlarmLabel.Text = Utils.AlarmStrings.GetAlarmStringMessage(s02.AlarmCode);
@@ -38,29 +36,29 @@ namespace CabeceraUserControls
                     {
                         case ModuleTypes.Acm8000:
                             Equipo_ACM_8000 equipoAcm8000 = (Equipo_ACM_8000) EquipoVirtual;
-                            foreach (QuanoLix.SectionBase section in mb.Sections)
+                            foreach (QuanoLix.SectionBase section in moduleBase.Sections)
                                 switch (section.Number)
                                 {
                                     case 9:
-                                        QuanoLix.Sections.S09UiStatus s09_A = QuanoLix.Sections.S09UiStatus.Parse(mb);
+                                        QuanoLix.Sections.S09UiStatus s09_A = QuanoLix.Sections.S09UiStatus.Parse(moduleBase);
                                         UiStatusControl.UpdateValues(s09_A);
                                         equipoAcm8000.uiStatus.UpdateValues(equipoAcm8000.cfg.Type, s09_A);
                                         break;
 
                                     case 11:
-                                        QuanoLix.Sections.S11RfOutput s11_A = QuanoLix.Sections.S11RfOutput.Parse(mb);
+                                        QuanoLix.Sections.S11RfOutput s11_A = QuanoLix.Sections.S11RfOutput.Parse(moduleBase);
                                         equipoAcm8000.rfOutput.UpdateValues(equipoAcm8000.cfg.Type, s11_A);
                                         RfOutputControl.UpdateValues(s11_A);
                                         break;
 
                                     case 15:
-                                        QuanoLix.Sections.S15DvbcOutput s15_A = QuanoLix.Sections.S15DvbcOutput.Parse(mb);
+                                        QuanoLix.Sections.S15DvbcOutput s15_A = QuanoLix.Sections.S15DvbcOutput.Parse(moduleBase);
                                         DvbcOutputControl.UpdateValues(s15_A);
                                         equipoAcm8000.dvbCOutput.UpdateValues(s15_A);
                                         break;
 
                                     case 21:
-                                        QuanoLix.Sections.S21OutputServices s21_A = QuanoLix.Sections.S21OutputServices.Parse(mb);
+                                        QuanoLix.Sections.S21OutputServices s21_A = QuanoLix.Sections.S21OutputServices.Parse(moduleBase);
                                         if (s21_A != null)
                                         {
                                             OutputServicesSingleControl.UpdateValues(s21_A);
@@ -68,8 +66,8 @@ namespace CabeceraUserControls
                                         }
                                         break;
                                     case 23:
-                                        QuanoLix.Sections.S23PsiEdit s23_A = QuanoLix.Sections.S23PsiEdit.Parse(mb);
-                                        bool autonitAnalog = mb.GetSection(3).GetParameter(6).BooleanValue;
+                                        QuanoLix.Sections.S23PsiEdit s23_A = QuanoLix.Sections.S23PsiEdit.Parse(moduleBase);
+                                        bool autonitAnalog = moduleBase.GetSection(3).GetParameter(6).BooleanValue;
                                         s23_A.SetNitModeOptions(moduleType, autonitAnalog);
                                         PsiEditControl.UpdateValues(s23_A, autonitAnalog);
                                         equipoAcm8000.outputServices_s23.UpdateValues(equipoAcm8000.cfg.Type, s23_A);
@@ -81,24 +79,24 @@ namespace CabeceraUserControls
 
                         case ModuleTypes.Cif8000:
                             Equipo_CIF_8000 equipocif8000 = (Equipo_CIF_8000)EquipoVirtual;
-                            foreach (QuanoLix.SectionBase section in mb.Sections)
+                            foreach (QuanoLix.SectionBase section in moduleBase.Sections)
                                 switch (section.Number)
                                 {
                                     case 9:
-                                        QuanoLix.Sections.S09UiStatus s09_CIF = QuanoLix.Sections.S09UiStatus.Parse(mb);
+                                        QuanoLix.Sections.S09UiStatus s09_CIF = QuanoLix.Sections.S09UiStatus.Parse(moduleBase);
                                         UiStatusControl.UpdateValues(s09_CIF);
                                         equipocif8000.uiStatus.Temperature = s09_CIF.Temperature;
                                         equipocif8000.uiStatus.DeviceCode = s09_CIF.DeviceCode;
                                         break;
 
                                     case 11:
-                                        QuanoLix.Sections.S11RfOutput s11_CIF = QuanoLix.Sections.S11RfOutput.Parse(mb);
+                                        QuanoLix.Sections.S11RfOutput s11_CIF = QuanoLix.Sections.S11RfOutput.Parse(moduleBase);
                                         equipocif8000.rfOutput.UpdateValues(equipocif8000.cfg.Type, s11_CIF);
                                         RfOutputControl.UpdateValues(s11_CIF);
                                         break;
 
                                     case 17:
-                                        QuanoLix.Sections.S17RfInput s17_CIF = QuanoLix.Sections.S17RfInput.Parse(mb);
+                                        QuanoLix.Sections.S17RfInput s17_CIF = QuanoLix.Sections.S17RfInput.Parse(moduleBase);
                                         RfInputControl.UpdateValues(s17_CIF);
                                         equipocif8000.rfInput.InFreqMhz = s17_CIF.InFreqMhz;
                                         equipocif8000.rfInput.InputLevelDbuv = s17_CIF.InputLevelDbuv;
@@ -112,7 +110,7 @@ namespace CabeceraUserControls
 
                         case ModuleTypes.Unknown:
                             Equipo_Desconocido equipoDesconocido = (Equipo_Desconocido)EquipoVirtual;
-                            foreach (QuanoLix.SectionBase section in mb.Sections)
+                            foreach (QuanoLix.SectionBase section in moduleBase.Sections)
                             {
                                 int numData = 0;
                                 foreach (QuanoLix.Parameter parameter in section.Parameters)
@@ -169,29 +167,29 @@ namespace CabeceraUserControls
 
                         case ModuleTypes.Dmt8000:
                             Equipo_DMT_8000 equipoDmt8000 = (Equipo_DMT_8000) EquipoVirtual;
-                            foreach (QuanoLix.SectionBase section in mb.Sections)
+                            foreach (QuanoLix.SectionBase section in moduleBase.Sections)
                                 switch (section.Number)
                                 {
                                     case 9:
-                                        QuanoLix.Sections.S09UiStatus s09_D = QuanoLix.Sections.S09UiStatus.Parse(mb);
+                                        QuanoLix.Sections.S09UiStatus s09_D = QuanoLix.Sections.S09UiStatus.Parse(moduleBase);
                                         UiStatusControl.UpdateValues(s09_D);
                                         equipoDmt8000.uiStatus.UpdateValues(equipoDmt8000.cfg.Type, s09_D);
                                         break;
 
                                     case 11:
-                                        QuanoLix.Sections.S11RfOutput s11_D = QuanoLix.Sections.S11RfOutput.Parse(mb);
+                                        QuanoLix.Sections.S11RfOutput s11_D = QuanoLix.Sections.S11RfOutput.Parse(moduleBase);
                                         equipoDmt8000.rfOutput.UpdateValues(equipoDmt8000.cfg.Type, s11_D);
                                         RfOutputControl.UpdateValues(s11_D);
                                         break;
 
                                     case 16:
-                                        QuanoLix.Sections.S16DvbtOutput s16_D = QuanoLix.Sections.S16DvbtOutput.Parse(mb);
+                                        QuanoLix.Sections.S16DvbtOutput s16_D = QuanoLix.Sections.S16DvbtOutput.Parse(moduleBase);
                                         DvbtOutputControl.UpdateValues(s16_D);
                                         equipoDmt8000.dvbTOutput.UpdateValues(s16_D);
                                         break;
 
                                     case 21:
-                                        QuanoLix.Sections.S21OutputServices s21_D = QuanoLix.Sections.S21OutputServices.Parse(mb);
+                                        QuanoLix.Sections.S21OutputServices s21_D = QuanoLix.Sections.S21OutputServices.Parse(moduleBase);
                                         if (s21_D != null)
                                         {
                                             OutputServicesSingleControl.UpdateValues(s21_D);
@@ -200,8 +198,8 @@ namespace CabeceraUserControls
                                         break;
 
                                     case 23:
-                                        QuanoLix.Sections.S23PsiEdit s23_D = QuanoLix.Sections.S23PsiEdit.Parse(mb);
-                                        bool autonitDvbt = mb.GetSection(3).GetParameter(6).BooleanValue;
+                                        QuanoLix.Sections.S23PsiEdit s23_D = QuanoLix.Sections.S23PsiEdit.Parse(moduleBase);
+                                        bool autonitDvbt = moduleBase.GetSection(3).GetParameter(6).BooleanValue;
                                         s23_D.SetNitModeOptions(moduleType, autonitDvbt);
                                         PsiEditControl.UpdateValues(s23_D, autonitDvbt);
                                         equipoDmt8000.outputServices_s23.UpdateValues(equipoDmt8000.cfg.Type, s23_D);
@@ -213,11 +211,11 @@ namespace CabeceraUserControls
 
                         case ModuleTypes.Ecu8000:
                             Equipo_ECU_8000 equipoEcu8000 = (Equipo_ECU_8000) EquipoVirtual;
-                            foreach (QuanoLix.SectionBase section in mb.Sections)
+                            foreach (QuanoLix.SectionBase section in moduleBase.Sections)
                                 switch (section.Number)
                                 {
                                     case 9:
-                                        QuanoLix.Sections.S09UiStatus s09_E = QuanoLix.Sections.S09UiStatus.Parse(mb);
+                                        QuanoLix.Sections.S09UiStatus s09_E = QuanoLix.Sections.S09UiStatus.Parse(moduleBase);
                                         UiStatusControl.UpdateValues(s09_E);
                                         equipoEcu8000.uiStatus.Temperature = s09_E.Temperature;
                                         equipoEcu8000.uiStatus.DeviceCode = s09_E.DeviceCode;
@@ -229,35 +227,35 @@ namespace CabeceraUserControls
 
                         case ModuleTypes.Fransat8000:
                             Equipo_FRANSAT_8000 equipoFransat8000 = (Equipo_FRANSAT_8000) EquipoVirtual;
-                            foreach (QuanoLix.SectionBase section in mb.Sections)
+                            foreach (QuanoLix.SectionBase section in moduleBase.Sections)
                                 switch (section.Number)
                                 {
                                     case 9:
-                                        QuanoLix.Sections.S09UiStatus s09_F = QuanoLix.Sections.S09UiStatus.Parse(mb);
+                                        QuanoLix.Sections.S09UiStatus s09_F = QuanoLix.Sections.S09UiStatus.Parse(moduleBase);
                                         UiStatusControl.UpdateValues(s09_F);
                                         equipoFransat8000.uiStatus.UpdateValues(equipoFransat8000.cfg.Type, s09_F);
                                         break;
 
                                     case 11:
-                                        QuanoLix.Sections.S11RfOutput s11_F = QuanoLix.Sections.S11RfOutput.Parse(mb);
+                                        QuanoLix.Sections.S11RfOutput s11_F = QuanoLix.Sections.S11RfOutput.Parse(moduleBase);
                                         equipoFransat8000.rfOutput.UpdateValues(equipoFransat8000.cfg.Type, s11_F);
                                         RfOutputControl.UpdateValues(s11_F);
                                         break;
 
                                     case 16:
-                                        QuanoLix.Sections.S16DvbtOutput s16_F = QuanoLix.Sections.S16DvbtOutput.Parse(mb);
+                                        QuanoLix.Sections.S16DvbtOutput s16_F = QuanoLix.Sections.S16DvbtOutput.Parse(moduleBase);
                                         DvbtOutputControl.UpdateValues(s16_F);
                                         equipoFransat8000.dvbTOutput.UpdateValues(s16_F);
                                         break;
 
                                     case 19:
-                                        QuanoLix.Sections.S19SatInput s19_F = QuanoLix.Sections.S19SatInput.Parse(mb);
+                                        QuanoLix.Sections.S19SatInput s19_F = QuanoLix.Sections.S19SatInput.Parse(moduleBase);
                                         SatInputControl.UpdateValues(s19_F);
                                         equipoFransat8000.satInput.UpdateValues(equipoFransat8000.cfg.Type, s19_F);
                                         break;
 
                                     case 21:
-                                        QuanoLix.Sections.S21OutputServices s21_F = QuanoLix.Sections.S21OutputServices.Parse(mb);
+                                        QuanoLix.Sections.S21OutputServices s21_F = QuanoLix.Sections.S21OutputServices.Parse(moduleBase);
                                         if (s21_F != null)
                                         {
                                             OutputServicesSingleControl.UpdateValues(s21_F);
@@ -266,21 +264,21 @@ namespace CabeceraUserControls
                                         break;
 
                                     case 23:
-                                        QuanoLix.Sections.S23PsiEdit s23_F = QuanoLix.Sections.S23PsiEdit.Parse(mb);
-                                        bool autonit = mb.GetSection(3).GetParameter(6).BooleanValue;
+                                        QuanoLix.Sections.S23PsiEdit s23_F = QuanoLix.Sections.S23PsiEdit.Parse(moduleBase);
+                                        bool autonit = moduleBase.GetSection(3).GetParameter(6).BooleanValue;
                                         s23_F.SetNitModeOptions(moduleType, autonit);
                                         PsiEditControl.UpdateValues(s23_F, autonit);
                                         equipoFransat8000.outputServices_s23.UpdateValues(equipoFransat8000.cfg.Type, s23_F);
                                         break;
 
                                     case 25:
-                                        QuanoLix.Sections.S25Cam s25_F = QuanoLix.Sections.S25Cam.Parse(mb);
+                                        QuanoLix.Sections.S25Cam s25_F = QuanoLix.Sections.S25Cam.Parse(moduleBase);
                                         CamControl.UpdateValues(s25_F);
                                         equipoFransat8000.cam.UpdateValues(equipoFransat8000.cfg.Type, s25_F);
                                         break;
 
                                     case 26:
-                                        QuanoLix.Sections.S26FransatMux s26_F = QuanoLix.Sections.S26FransatMux.Parse(mb);
+                                        QuanoLix.Sections.S26FransatMux s26_F = QuanoLix.Sections.S26FransatMux.Parse(moduleBase);
                                         FransatMuxControl.UpdateValues(s26_F);
                                         equipoFransat8000.fransatMux.UpdateValues(s26_F);
                                         if (tabControl.SelectedTab.Controls[0] as ucFransatMux != null)
@@ -288,7 +286,7 @@ namespace CabeceraUserControls
                                         break;
 
                                     case 27:
-                                        QuanoLix.Sections.S27Lnb s27_F = QuanoLix.Sections.S27Lnb.Parse(mb);
+                                        QuanoLix.Sections.S27Lnb s27_F = QuanoLix.Sections.S27Lnb.Parse(moduleBase);
                                         LnbControl.UpdateValues(s27_F);
                                         equipoFransat8000.lnb.UpdateValues(equipoFransat8000.cfg.Type, s27_F);
                                         break;
@@ -300,35 +298,35 @@ namespace CabeceraUserControls
                         case ModuleTypes.FransatD8000:
                             Equipo_FRANSAT_D_8000 equipoFransatD8000 = (Equipo_FRANSAT_D_8000)EquipoVirtual;
                             ucSATInput satInputD8000 = SatInputControl;
-                            foreach (QuanoLix.SectionBase section in mb.Sections)
+                            foreach (QuanoLix.SectionBase section in moduleBase.Sections)
                                 switch (section.Number)
                                 {
                                     case 9:
-                                        QuanoLix.Sections.S09UiStatus s09_F = QuanoLix.Sections.S09UiStatus.Parse(mb);
+                                        QuanoLix.Sections.S09UiStatus s09_F = QuanoLix.Sections.S09UiStatus.Parse(moduleBase);
                                         UiStatusControl.UpdateValues(s09_F);
                                         equipoFransatD8000.uiStatus.UpdateValues(equipoFransatD8000.cfg.Type, s09_F);
                                         break;
 
                                     case 11:
-                                        QuanoLix.Sections.S11RfOutput s11_F = QuanoLix.Sections.S11RfOutput.Parse(mb);
+                                        QuanoLix.Sections.S11RfOutput s11_F = QuanoLix.Sections.S11RfOutput.Parse(moduleBase);
                                         equipoFransatD8000.rfOutput.UpdateValues(equipoFransatD8000.cfg.Type, s11_F);
                                         RfOutputControl.UpdateValues(s11_F);
                                         break;
 
                                     case 16:
-                                        QuanoLix.Sections.S16DvbtOutput s16_F = QuanoLix.Sections.S16DvbtOutput.Parse(mb);
+                                        QuanoLix.Sections.S16DvbtOutput s16_F = QuanoLix.Sections.S16DvbtOutput.Parse(moduleBase);
                                         DvbtOutputControl.UpdateValues(s16_F);
                                         equipoFransatD8000.dvbTOutput.UpdateValues(s16_F);
                                         break;
 
                                     case 19:
-                                        QuanoLix.Sections.S19SatInput s19_F = QuanoLix.Sections.S19SatInput.Parse(mb);
+                                        QuanoLix.Sections.S19SatInput s19_F = QuanoLix.Sections.S19SatInput.Parse(moduleBase);
                                         satInputD8000.UpdateValues(s19_F);
                                         equipoFransatD8000.satInput.UpdateValues(equipoFransatD8000.cfg.Type, s19_F);
                                         break;
 
                                     case 21:
-                                        QuanoLix.Sections.S21OutputServices s21_F = QuanoLix.Sections.S21OutputServices.Parse(mb);
+                                        QuanoLix.Sections.S21OutputServices s21_F = QuanoLix.Sections.S21OutputServices.Parse(moduleBase);
                                         if (s21_F != null)
                                         {
                                             OutputServicesTwinControl.UpdateValues(s21_F);
@@ -337,21 +335,21 @@ namespace CabeceraUserControls
                                         break;
 
                                     case 23:
-                                        QuanoLix.Sections.S23PsiEdit s23_F = QuanoLix.Sections.S23PsiEdit.Parse(mb);
-                                        bool autonit = mb.GetSection(3).GetParameter(6).BooleanValue;
+                                        QuanoLix.Sections.S23PsiEdit s23_F = QuanoLix.Sections.S23PsiEdit.Parse(moduleBase);
+                                        bool autonit = moduleBase.GetSection(3).GetParameter(6).BooleanValue;
                                         s23_F.SetNitModeOptions(moduleType, autonit);
                                         PsiEditControl.UpdateValues(s23_F, autonit);
                                         equipoFransatD8000.outputServices_s23.UpdateValues(equipoFransatD8000.cfg.Type, s23_F);
                                         break;
 
                                     case 25:
-                                        QuanoLix.Sections.S25Cam s25_F = QuanoLix.Sections.S25Cam.Parse(mb);
+                                        QuanoLix.Sections.S25Cam s25_F = QuanoLix.Sections.S25Cam.Parse(moduleBase);
                                         CamControl.UpdateValues(s25_F);
                                         equipoFransatD8000.cam.UpdateValues(equipoFransatD8000.cfg.Type, s25_F);
                                         break;
 
                                     case 26:
-                                        QuanoLix.Sections.S26FransatMux s26_F = QuanoLix.Sections.S26FransatMux.Parse(mb);
+                                        QuanoLix.Sections.S26FransatMux s26_F = QuanoLix.Sections.S26FransatMux.Parse(moduleBase);
                                         FransatMuxControl.UpdateValues(s26_F);
                                         equipoFransatD8000.fransatMux.UpdateValues(s26_F);
                                         if (tabControl.SelectedTab.Controls[0] as ucFransatMux != null)
@@ -359,7 +357,7 @@ namespace CabeceraUserControls
                                         break;
 
                                     case 27:
-                                        QuanoLix.Sections.S27Lnb s27_F = QuanoLix.Sections.S27Lnb.Parse(mb);
+                                        QuanoLix.Sections.S27Lnb s27_F = QuanoLix.Sections.S27Lnb.Parse(moduleBase);
                                         LnbControl.UpdateValues(s27_F);
                                         equipoFransatD8000.lnb.UpdateValues(equipoFransatD8000.cfg.Type, s27_F);
                                         break;
@@ -385,18 +383,18 @@ namespace CabeceraUserControls
 
                         case ModuleTypes.LpuEth8000:
                             Equipo_LPU_ETH_8000 equipoLpuEth8000 = (Equipo_LPU_ETH_8000)EquipoVirtual;
-                            foreach (QuanoLix.SectionBase section in mb.Sections)
+                            foreach (QuanoLix.SectionBase section in moduleBase.Sections)
                                 switch (section.Number)
                                 {
                                     case 9:
-                                        QuanoLix.Sections.S09UiStatus s09_Leth = QuanoLix.Sections.S09UiStatus.Parse(mb);
+                                        QuanoLix.Sections.S09UiStatus s09_Leth = QuanoLix.Sections.S09UiStatus.Parse(moduleBase);
                                         UiStatusControl.UpdateValues(s09_Leth);
                                         equipoLpuEth8000.uiStatus.Temperature = s09_Leth.Temperature;
                                         equipoLpuEth8000.uiStatus.DeviceCode = s09_Leth.DeviceCode;
                                         break;
 
                                     case 29:
-                                        QuanoLix.Sections.S29Lan s29_Leth = QuanoLix.Sections.S29Lan.Parse(mb);
+                                        QuanoLix.Sections.S29Lan s29_Leth = QuanoLix.Sections.S29Lan.Parse(moduleBase);
                                         LanControl.UpdateValues(s29_Leth);
                                         equipoLpuEth8000.lan.Mac = s29_Leth.Mac;
                                         equipoLpuEth8000.lan.IpAddress = s29_Leth.IpAddress;
@@ -410,11 +408,11 @@ namespace CabeceraUserControls
 
                         case ModuleTypes.Mcu8000:
                             Equipo_MCU_8000 equipoMcu8000 = (Equipo_MCU_8000)EquipoVirtual;
-                            foreach (QuanoLix.SectionBase section in mb.Sections)
+                            foreach (QuanoLix.SectionBase section in moduleBase.Sections)
                                 switch (section.Number)
                                 {
                                     case 9:
-                                        QuanoLix.Sections.S09UiStatus s09_Lth = QuanoLix.Sections.S09UiStatus.Parse(mb);
+                                        QuanoLix.Sections.S09UiStatus s09_Lth = QuanoLix.Sections.S09UiStatus.Parse(moduleBase);
                                         UiStatusControl.UpdateValues(s09_Lth);
                                         equipoMcu8000.uiStatus.Temperature = s09_Lth.Temperature;
                                         equipoMcu8000.uiStatus.DeviceCode = s09_Lth.DeviceCode;
@@ -426,18 +424,18 @@ namespace CabeceraUserControls
 
                         case ModuleTypes.McuEth8000:
                             Equipo_MCU_ETH_8000 equipoMcuEth8000 = (Equipo_MCU_ETH_8000)EquipoVirtual;
-                            foreach (QuanoLix.SectionBase section in mb.Sections)
+                            foreach (QuanoLix.SectionBase section in moduleBase.Sections)
                                 switch (section.Number)
                                 {
                                     case 9:
-                                        QuanoLix.Sections.S09UiStatus s09_Lth = QuanoLix.Sections.S09UiStatus.Parse(mb);
+                                        QuanoLix.Sections.S09UiStatus s09_Lth = QuanoLix.Sections.S09UiStatus.Parse(moduleBase);
                                         UiStatusControl.UpdateValues(s09_Lth);
                                         equipoMcuEth8000.uiStatus.Temperature = s09_Lth.Temperature;
                                         equipoMcuEth8000.uiStatus.DeviceCode = s09_Lth.DeviceCode;
                                         break;
 
                                     case 29:
-                                        QuanoLix.Sections.S29Lan s29_Leth = QuanoLix.Sections.S29Lan.Parse(mb);
+                                        QuanoLix.Sections.S29Lan s29_Leth = QuanoLix.Sections.S29Lan.Parse(moduleBase);
                                         LanControl.UpdateValues(s29_Leth);
                                         equipoMcuEth8000.lan.Mac = s29_Leth.Mac;
                                         equipoMcuEth8000.lan.IpAddress = s29_Leth.IpAddress;
@@ -451,17 +449,17 @@ namespace CabeceraUserControls
 
                         case ModuleTypes.SacEqOl8000:
                             Equipo_SAC_EqOL_8000 equipoSac_Eqol8000 = (Equipo_SAC_EqOL_8000)EquipoVirtual;
-                            foreach (QuanoLix.SectionBase section in mb.Sections)
+                            foreach (QuanoLix.SectionBase section in moduleBase.Sections)
                                 switch (section.Number)
                                 {
                                     case 9:
-                                        QuanoLix.Sections.S09UiStatus s09_Seqol = QuanoLix.Sections.S09UiStatus.Parse(mb);
+                                        QuanoLix.Sections.S09UiStatus s09_Seqol = QuanoLix.Sections.S09UiStatus.Parse(moduleBase);
                                         UiStatusControl.UpdateValues(s09_Seqol);
                                         equipoSac_Eqol8000.uiStatus.Temperature = s09_Seqol.Temperature;
                                         equipoSac_Eqol8000.uiStatus.DeviceCode = s09_Seqol.DeviceCode;
                                         break;
                                     case 24:
-                                        QuanoLix.Sections.S24Amplifier s24_Seqol = QuanoLix.Sections.S24Amplifier.Parse(mb);
+                                        QuanoLix.Sections.S24Amplifier s24_Seqol = QuanoLix.Sections.S24Amplifier.Parse(moduleBase);
                                         AmplifierControl.UpdateValues(s24_Seqol);
                                         equipoSac_Eqol8000.amplifier.UpdateValues(s24_Seqol);
                                         break;
@@ -472,35 +470,35 @@ namespace CabeceraUserControls
 
                         case ModuleTypes.Sct8000:
                             Equipo_SCT_8000 equipoScT8000 = (Equipo_SCT_8000) EquipoVirtual;
-                            foreach (QuanoLix.SectionBase section in mb.Sections)
+                            foreach (QuanoLix.SectionBase section in moduleBase.Sections)
                                 switch (section.Number)
                                 {
                                     case 9:
-                                        QuanoLix.Sections.S09UiStatus s09_SCT = QuanoLix.Sections.S09UiStatus.Parse(mb);
+                                        QuanoLix.Sections.S09UiStatus s09_SCT = QuanoLix.Sections.S09UiStatus.Parse(moduleBase);
                                         UiStatusControl.UpdateValues(s09_SCT);
                                         equipoScT8000.uiStatus.UpdateValues(equipoScT8000.cfg.Type, s09_SCT);
                                         break;
 
                                     case 11:
-                                        QuanoLix.Sections.S11RfOutput s11_SCT = QuanoLix.Sections.S11RfOutput.Parse(mb);
+                                        QuanoLix.Sections.S11RfOutput s11_SCT = QuanoLix.Sections.S11RfOutput.Parse(moduleBase);
                                         equipoScT8000.rfOutput.UpdateValues(equipoScT8000.cfg.Type, s11_SCT);
                                         RfOutputControl.UpdateValues(s11_SCT);
                                         break;
 
                                     case 15:
-                                        QuanoLix.Sections.S15DvbcOutput s15_SCT = QuanoLix.Sections.S15DvbcOutput.Parse(mb);
+                                        QuanoLix.Sections.S15DvbcOutput s15_SCT = QuanoLix.Sections.S15DvbcOutput.Parse(moduleBase);
                                         DvbcOutputControl.UpdateValues(s15_SCT);
                                         equipoScT8000.dvbCOutput.UpdateValues(s15_SCT);
                                         break;
 
                                     case 19:
-                                        QuanoLix.Sections.S19SatInput s19_SCT = QuanoLix.Sections.S19SatInput.Parse(mb);
+                                        QuanoLix.Sections.S19SatInput s19_SCT = QuanoLix.Sections.S19SatInput.Parse(moduleBase);
                                         SatInputControl.UpdateValues(s19_SCT);
                                         equipoScT8000.satInput.UpdateValues(equipoScT8000.cfg.Type, s19_SCT);
                                         break;
 
                                     case 21:
-                                        QuanoLix.Sections.S21OutputServices s21_SCT = QuanoLix.Sections.S21OutputServices.Parse(mb);
+                                        QuanoLix.Sections.S21OutputServices s21_SCT = QuanoLix.Sections.S21OutputServices.Parse(moduleBase);
                                         if (s21_SCT != null)
                                         {
                                             OutputServicesSingleControl.UpdateValues(s21_SCT);
@@ -509,15 +507,15 @@ namespace CabeceraUserControls
                                         break;
 
                                     case 23:
-                                        QuanoLix.Sections.S23PsiEdit s23_SCT = QuanoLix.Sections.S23PsiEdit.Parse(mb);
-                                        bool autonitAnalog = mb.GetSection(3).GetParameter(6).BooleanValue;
+                                        QuanoLix.Sections.S23PsiEdit s23_SCT = QuanoLix.Sections.S23PsiEdit.Parse(moduleBase);
+                                        bool autonitAnalog = moduleBase.GetSection(3).GetParameter(6).BooleanValue;
                                         s23_SCT.SetNitModeOptions(moduleType, autonitAnalog);
                                         PsiEditControl.UpdateValues(s23_SCT, autonitAnalog);
                                         equipoScT8000.outputServices_s23.UpdateValues(equipoScT8000.cfg.Type, s23_SCT);
                                         break;
 
                                     case 27:
-                                        QuanoLix.Sections.S27Lnb s27_SCT = QuanoLix.Sections.S27Lnb.Parse(mb);
+                                        QuanoLix.Sections.S27Lnb s27_SCT = QuanoLix.Sections.S27Lnb.Parse(moduleBase);
                                         LnbControl.UpdateValues(s27_SCT);
                                         equipoScT8000.lnb.UpdateValues(equipoScT8000.cfg.Type, s27_SCT);
                                         break;
@@ -528,35 +526,35 @@ namespace CabeceraUserControls
 
                         case ModuleTypes.SctCi8000:
                             Equipo_SCT_CI_8000 equipoScTCi8000 = (Equipo_SCT_CI_8000)EquipoVirtual;
-                            foreach (QuanoLix.SectionBase section in mb.Sections)
+                            foreach (QuanoLix.SectionBase section in moduleBase.Sections)
                                 switch (section.Number)
                                 {
                                     case 9:
-                                        QuanoLix.Sections.S09UiStatus s09_ScTci = QuanoLix.Sections.S09UiStatus.Parse(mb);
+                                        QuanoLix.Sections.S09UiStatus s09_ScTci = QuanoLix.Sections.S09UiStatus.Parse(moduleBase);
                                         UiStatusControl.UpdateValues(s09_ScTci);
                                         equipoScTCi8000.uiStatus.UpdateValues(equipoScTCi8000.cfg.Type, s09_ScTci);
                                         break;
 
                                     case 11:
-                                        QuanoLix.Sections.S11RfOutput s11_ScTci = QuanoLix.Sections.S11RfOutput.Parse(mb);
+                                        QuanoLix.Sections.S11RfOutput s11_ScTci = QuanoLix.Sections.S11RfOutput.Parse(moduleBase);
                                         equipoScTCi8000.rfOutput.UpdateValues(equipoScTCi8000.cfg.Type, s11_ScTci);
                                         RfOutputControl.UpdateValues(s11_ScTci);
                                         break;
 
                                     case 15:
-                                        QuanoLix.Sections.S15DvbcOutput s15_ScTci = QuanoLix.Sections.S15DvbcOutput.Parse(mb);
+                                        QuanoLix.Sections.S15DvbcOutput s15_ScTci = QuanoLix.Sections.S15DvbcOutput.Parse(moduleBase);
                                         DvbcOutputControl.UpdateValues(s15_ScTci);
                                         equipoScTCi8000.dvbCOutput.UpdateValues(s15_ScTci);
                                         break;
 
                                     case 19:
-                                        QuanoLix.Sections.S19SatInput s19_ScTci = QuanoLix.Sections.S19SatInput.Parse(mb);
+                                        QuanoLix.Sections.S19SatInput s19_ScTci = QuanoLix.Sections.S19SatInput.Parse(moduleBase);
                                         SatInputControl.UpdateValues(s19_ScTci);
                                         equipoScTCi8000.satInput.UpdateValues(equipoScTCi8000.cfg.Type, s19_ScTci);
                                         break;
 
                                     case 21:
-                                        QuanoLix.Sections.S21OutputServices s21_ScTci = QuanoLix.Sections.S21OutputServices.Parse(mb);
+                                        QuanoLix.Sections.S21OutputServices s21_ScTci = QuanoLix.Sections.S21OutputServices.Parse(moduleBase);
                                         if (s21_ScTci != null)
                                         {
                                             OutputServicesSingleControl.UpdateValues(s21_ScTci);
@@ -565,21 +563,21 @@ namespace CabeceraUserControls
                                         break;
 
                                     case 23:
-                                        QuanoLix.Sections.S23PsiEdit s23_ScTci = QuanoLix.Sections.S23PsiEdit.Parse(mb);
-                                        bool autonitAnalog = mb.GetSection(3).GetParameter(6).BooleanValue;
+                                        QuanoLix.Sections.S23PsiEdit s23_ScTci = QuanoLix.Sections.S23PsiEdit.Parse(moduleBase);
+                                        bool autonitAnalog = moduleBase.GetSection(3).GetParameter(6).BooleanValue;
                                         s23_ScTci.SetNitModeOptions(moduleType, autonitAnalog);
                                         PsiEditControl.UpdateValues(s23_ScTci, autonitAnalog);
                                         equipoScTCi8000.outputServices_s23.UpdateValues(equipoScTCi8000.cfg.Type, s23_ScTci);
                                         break;
 
                                     case 25:
-                                        QuanoLix.Sections.S25Cam s25_A = QuanoLix.Sections.S25Cam.Parse(mb);
+                                        QuanoLix.Sections.S25Cam s25_A = QuanoLix.Sections.S25Cam.Parse(moduleBase);
                                         CamControl.UpdateValues(s25_A);
                                         equipoScTCi8000.cam.UpdateValues(equipoScTCi8000.cfg.Type, s25_A);
                                         break;
 
                                     case 27:
-                                        QuanoLix.Sections.S27Lnb s27_SCT = QuanoLix.Sections.S27Lnb.Parse(mb);
+                                        QuanoLix.Sections.S27Lnb s27_SCT = QuanoLix.Sections.S27Lnb.Parse(moduleBase);
                                         LnbControl.UpdateValues(s27_SCT);
                                         equipoScTCi8000.lnb.UpdateValues(equipoScTCi8000.cfg.Type, s27_SCT);
                                         break;
@@ -591,35 +589,35 @@ namespace CabeceraUserControls
                         case ModuleTypes.SctTwin8000:
                             Equipo_SCT_TWIN_8000 equipoScTTwin8000 = (Equipo_SCT_TWIN_8000) EquipoVirtual;
                             ucSATInput satInputScTTwin8000 = SatInputControl;
-                            foreach (QuanoLix.SectionBase section in mb.Sections)
+                            foreach (QuanoLix.SectionBase section in moduleBase.Sections)
                                 switch (section.Number)
                                 {
                                     case 9:
-                                        QuanoLix.Sections.S09UiStatus s09_TwinSC = QuanoLix.Sections.S09UiStatus.Parse(mb);
+                                        QuanoLix.Sections.S09UiStatus s09_TwinSC = QuanoLix.Sections.S09UiStatus.Parse(moduleBase);
                                         UiStatusControl.UpdateValues(s09_TwinSC);
                                         equipoScTTwin8000.uiStatus.UpdateValues(equipoScTTwin8000.cfg.Type, s09_TwinSC);
                                         break;
 
                                     case 11:
-                                        QuanoLix.Sections.S11RfOutput s11_TwinSC = QuanoLix.Sections.S11RfOutput.Parse(mb);
+                                        QuanoLix.Sections.S11RfOutput s11_TwinSC = QuanoLix.Sections.S11RfOutput.Parse(moduleBase);
                                         equipoScTTwin8000.rfOutput.UpdateValues(equipoScTTwin8000.cfg.Type, s11_TwinSC);
                                         RfOutputControl.UpdateValues(s11_TwinSC);
                                         break;
 
                                     case 15:
-                                        QuanoLix.Sections.S15DvbcOutput s15_TwinSC = QuanoLix.Sections.S15DvbcOutput.Parse(mb);
+                                        QuanoLix.Sections.S15DvbcOutput s15_TwinSC = QuanoLix.Sections.S15DvbcOutput.Parse(moduleBase);
                                         DvbcOutputControl.UpdateValues(s15_TwinSC);
                                         equipoScTTwin8000.dvbCOutput.UpdateValues(s15_TwinSC);
                                         break;
 
                                     case 19:
-                                        QuanoLix.Sections.S19SatInput s19_TwinSC = QuanoLix.Sections.S19SatInput.Parse(mb);
+                                        QuanoLix.Sections.S19SatInput s19_TwinSC = QuanoLix.Sections.S19SatInput.Parse(moduleBase);
                                         satInputScTTwin8000.UpdateValues(s19_TwinSC);
                                         equipoScTTwin8000.satInput.UpdateValues(equipoScTTwin8000.cfg.Type, s19_TwinSC);
                                         break;
 
                                     case 21:
-                                        QuanoLix.Sections.S21OutputServices s21_TwinSC = QuanoLix.Sections.S21OutputServices.Parse(mb);
+                                        QuanoLix.Sections.S21OutputServices s21_TwinSC = QuanoLix.Sections.S21OutputServices.Parse(moduleBase);
                                         if (s21_TwinSC != null)
                                         {
                                             OutputServicesTwinControl.UpdateValues(s21_TwinSC);
@@ -628,15 +626,15 @@ namespace CabeceraUserControls
                                         break;
 
                                     case 23:
-                                        QuanoLix.Sections.S23PsiEdit s23_TwinSC = QuanoLix.Sections.S23PsiEdit.Parse(mb);
-                                        bool autonit = mb.GetSection(3).GetParameter(6).BooleanValue;
+                                        QuanoLix.Sections.S23PsiEdit s23_TwinSC = QuanoLix.Sections.S23PsiEdit.Parse(moduleBase);
+                                        bool autonit = moduleBase.GetSection(3).GetParameter(6).BooleanValue;
                                         s23_TwinSC.SetNitModeOptions(moduleType, autonit);
                                         PsiEditControl.UpdateValues(s23_TwinSC, autonit);
                                         equipoScTTwin8000.outputServices_s23.UpdateValues(equipoScTTwin8000.cfg.Type, s23_TwinSC);
                                         break;
 
                                     case 27:
-                                        QuanoLix.Sections.S27Lnb s27_TwinSC = QuanoLix.Sections.S27Lnb.Parse(mb);
+                                        QuanoLix.Sections.S27Lnb s27_TwinSC = QuanoLix.Sections.S27Lnb.Parse(moduleBase);
                                         LnbControl.UpdateValues(s27_TwinSC);
                                         equipoScTTwin8000.lnb.UpdateValues(equipoScTTwin8000.cfg.Type, s27_TwinSC);
                                         break;
@@ -663,35 +661,35 @@ namespace CabeceraUserControls
                         case ModuleTypes.SctTwinCi8000:
                             Equipo_SCT_TWIN_CI_8000 equipoScTTwinCi8000 = (Equipo_SCT_TWIN_CI_8000)EquipoVirtual;
                             ucSATInput satInputScTTwinCi8000 = SatInputControl;
-                            foreach (QuanoLix.SectionBase section in mb.Sections)
+                            foreach (QuanoLix.SectionBase section in moduleBase.Sections)
                                 switch (section.Number)
                                 {
                                     case 9:
-                                        QuanoLix.Sections.S09UiStatus s09_SScTci = QuanoLix.Sections.S09UiStatus.Parse(mb);
+                                        QuanoLix.Sections.S09UiStatus s09_SScTci = QuanoLix.Sections.S09UiStatus.Parse(moduleBase);
                                         UiStatusControl.UpdateValues(s09_SScTci);
                                         equipoScTTwinCi8000.uiStatus.UpdateValues(equipoScTTwinCi8000.cfg.Type, s09_SScTci);
                                         break;
 
                                     case 11:
-                                        QuanoLix.Sections.S11RfOutput s11_SScTci = QuanoLix.Sections.S11RfOutput.Parse(mb);
+                                        QuanoLix.Sections.S11RfOutput s11_SScTci = QuanoLix.Sections.S11RfOutput.Parse(moduleBase);
                                         equipoScTTwinCi8000.rfOutput.UpdateValues(equipoScTTwinCi8000.cfg.Type, s11_SScTci);
                                         RfOutputControl.UpdateValues(s11_SScTci);
                                         break;
 
                                     case 15:
-                                        QuanoLix.Sections.S15DvbcOutput s15_SScTci = QuanoLix.Sections.S15DvbcOutput.Parse(mb);
+                                        QuanoLix.Sections.S15DvbcOutput s15_SScTci = QuanoLix.Sections.S15DvbcOutput.Parse(moduleBase);
                                         DvbcOutputControl.UpdateValues(s15_SScTci);
                                         equipoScTTwinCi8000.dvbCOutput.UpdateValues(s15_SScTci);
                                         break;
 
                                     case 19:
-                                        QuanoLix.Sections.S19SatInput s19_SScTci = QuanoLix.Sections.S19SatInput.Parse(mb);
+                                        QuanoLix.Sections.S19SatInput s19_SScTci = QuanoLix.Sections.S19SatInput.Parse(moduleBase);
                                         satInputScTTwinCi8000.UpdateValues(s19_SScTci);
                                         equipoScTTwinCi8000.satInput.UpdateValues(equipoScTTwinCi8000.cfg.Type, s19_SScTci);
                                         break;
 
                                     case 21:
-                                        QuanoLix.Sections.S21OutputServices s21_SScTci = QuanoLix.Sections.S21OutputServices.Parse(mb);
+                                        QuanoLix.Sections.S21OutputServices s21_SScTci = QuanoLix.Sections.S21OutputServices.Parse(moduleBase);
                                         if (s21_SScTci != null)
                                         {
                                             OutputServicesTwinControl.UpdateValues(s21_SScTci);
@@ -700,21 +698,21 @@ namespace CabeceraUserControls
                                         break;
 
                                     case 23:
-                                        QuanoLix.Sections.S23PsiEdit s23_SScTci = QuanoLix.Sections.S23PsiEdit.Parse(mb);
-                                        bool autonit = mb.GetSection(3).GetParameter(6).BooleanValue;
+                                        QuanoLix.Sections.S23PsiEdit s23_SScTci = QuanoLix.Sections.S23PsiEdit.Parse(moduleBase);
+                                        bool autonit = moduleBase.GetSection(3).GetParameter(6).BooleanValue;
                                         s23_SScTci.SetNitModeOptions(moduleType, autonit);
                                         PsiEditControl.UpdateValues(s23_SScTci, autonit);
                                         equipoScTTwinCi8000.outputServices_s23.UpdateValues(equipoScTTwinCi8000.cfg.Type, s23_SScTci);
                                         break;
 
                                     case 25:
-                                        QuanoLix.Sections.S25Cam s25_A = QuanoLix.Sections.S25Cam.Parse(mb);
+                                        QuanoLix.Sections.S25Cam s25_A = QuanoLix.Sections.S25Cam.Parse(moduleBase);
                                         CamControl.UpdateValues(s25_A);
                                         equipoScTTwinCi8000.cam.UpdateValues(equipoScTTwinCi8000.cfg.Type, s25_A);
                                         break;
 
                                     case 27:
-                                        QuanoLix.Sections.S27Lnb s27_SScTci = QuanoLix.Sections.S27Lnb.Parse(mb);
+                                        QuanoLix.Sections.S27Lnb s27_SScTci = QuanoLix.Sections.S27Lnb.Parse(moduleBase);
                                         LnbControl.UpdateValues(s27_SScTci);
                                         equipoScTTwinCi8000.lnb.UpdateValues(equipoScTTwinCi8000.cfg.Type, s27_SScTci);
                                         break;
@@ -740,17 +738,17 @@ namespace CabeceraUserControls
 
                         case ModuleTypes.ShaEqOl8000:
                             Equipo_SHA_EqOL_8000 equipoSha_Eqol8000 = (Equipo_SHA_EqOL_8000)EquipoVirtual;
-                            foreach (QuanoLix.SectionBase section in mb.Sections)
+                            foreach (QuanoLix.SectionBase section in moduleBase.Sections)
                                 switch (section.Number)
                                 {
                                     case 9:
-                                        QuanoLix.Sections.S09UiStatus s09_Sheqol = QuanoLix.Sections.S09UiStatus.Parse(mb);
+                                        QuanoLix.Sections.S09UiStatus s09_Sheqol = QuanoLix.Sections.S09UiStatus.Parse(moduleBase);
                                         UiStatusControl.UpdateValues(s09_Sheqol);
                                         equipoSha_Eqol8000.uiStatus.Temperature = s09_Sheqol.Temperature;
                                         equipoSha_Eqol8000.uiStatus.DeviceCode = s09_Sheqol.DeviceCode;
                                         break;
                                     case 24:
-                                        QuanoLix.Sections.S24Amplifier s24_Sheqol = QuanoLix.Sections.S24Amplifier.Parse(mb);
+                                        QuanoLix.Sections.S24Amplifier s24_Sheqol = QuanoLix.Sections.S24Amplifier.Parse(moduleBase);
                                         AmplifierControl.UpdateValues(s24_Sheqol);
                                         equipoSha_Eqol8000.amplifier.UpdateValues(s24_Sheqol);
                                         break;
@@ -761,30 +759,30 @@ namespace CabeceraUserControls
 
                         case ModuleTypes.Sm8000:
                             Equipo_SM_8000 equipoSM8000 = (Equipo_SM_8000)EquipoVirtual;
-                            foreach (QuanoLix.SectionBase section in mb.Sections)
+                            foreach (QuanoLix.SectionBase section in moduleBase.Sections)
                                 switch (section.Number)
                                 {
                                     case 9:
-                                        QuanoLix.Sections.S09UiStatus s09_SM = QuanoLix.Sections.S09UiStatus.Parse(mb);
+                                        QuanoLix.Sections.S09UiStatus s09_SM = QuanoLix.Sections.S09UiStatus.Parse(moduleBase);
                                         UiStatusControl.UpdateValues(s09_SM);
                                         equipoSM8000.uiStatus.Temperature = s09_SM.Temperature;
                                         equipoSM8000.uiStatus.DeviceCode = s09_SM.DeviceCode;
                                         break;
 
                                     case 10:
-                                        QuanoLix.Sections.S10Standard s10_SM = QuanoLix.Sections.S10Standard.Parse(mb);
+                                        QuanoLix.Sections.S10Standard s10_SM = QuanoLix.Sections.S10Standard.Parse(moduleBase);
                                         StandardControl.UpdateValues(s10_SM);
                                         equipoSM8000.standard.UpdateValues(s10_SM);
                                         break;
 
                                     case 11:
-                                        QuanoLix.Sections.S11RfOutput s11_SM = QuanoLix.Sections.S11RfOutput.Parse(mb);
+                                        QuanoLix.Sections.S11RfOutput s11_SM = QuanoLix.Sections.S11RfOutput.Parse(moduleBase);
                                         equipoSM8000.rfOutput.UpdateValues(equipoSM8000.cfg.Type, s11_SM);
                                         RfOutputControl.UpdateValues(s11_SM);
                                         break;
 
                                     case 12:
-                                        QuanoLix.Sections.S12VideoAudio s12_SM = QuanoLix.Sections.S12VideoAudio.Parse(mb);
+                                        QuanoLix.Sections.S12VideoAudio s12_SM = QuanoLix.Sections.S12VideoAudio.Parse(moduleBase);
                                         VideoAudioControl.UpdateValues(s12_SM);
                                         equipoSM8000.videoAudio.UpdateValues(equipoSM8000.cfg.Type, s12_SM);
                                         break;
@@ -795,30 +793,30 @@ namespace CabeceraUserControls
 
                         case ModuleTypes.SmSg8000:
                         Equipo_SM_SG_8000 equipoSM_SG8000 = (Equipo_SM_SG_8000)EquipoVirtual;
-                        foreach (QuanoLix.SectionBase section in mb.Sections)
+                        foreach (QuanoLix.SectionBase section in moduleBase.Sections)
                             switch (section.Number)
                             {
                                 case 9:
-                                    QuanoLix.Sections.S09UiStatus s09_SM_SG = QuanoLix.Sections.S09UiStatus.Parse(mb);
+                                    QuanoLix.Sections.S09UiStatus s09_SM_SG = QuanoLix.Sections.S09UiStatus.Parse(moduleBase);
                                     UiStatusControl.UpdateValues(s09_SM_SG);
                                     equipoSM_SG8000.uiStatus.Temperature = s09_SM_SG.Temperature;
                                     equipoSM_SG8000.uiStatus.DeviceCode = s09_SM_SG.DeviceCode;
                                     break;
 
                                 case 10:
-                                    QuanoLix.Sections.S10Standard s10_SM_SG = QuanoLix.Sections.S10Standard.Parse(mb);
+                                    QuanoLix.Sections.S10Standard s10_SM_SG = QuanoLix.Sections.S10Standard.Parse(moduleBase);
                                     StandardControl.UpdateValues(s10_SM_SG);
                                     equipoSM_SG8000.standard.UpdateValues(s10_SM_SG);
                                     break;
 
                                 case 11:
-                                    QuanoLix.Sections.S11RfOutput s11_SM_SG = QuanoLix.Sections.S11RfOutput.Parse(mb);
+                                    QuanoLix.Sections.S11RfOutput s11_SM_SG = QuanoLix.Sections.S11RfOutput.Parse(moduleBase);
                                     equipoSM_SG8000.rfOutput.UpdateValues(equipoSM_SG8000.cfg.Type, s11_SM_SG);
                                     RfOutputControl.UpdateValues(s11_SM_SG);
                                     break;
 
                                 case 12:
-                                    QuanoLix.Sections.S12VideoAudio s12_SM_SG = QuanoLix.Sections.S12VideoAudio.Parse(mb);
+                                    QuanoLix.Sections.S12VideoAudio s12_SM_SG = QuanoLix.Sections.S12VideoAudio.Parse(moduleBase);
                                     VideoAudioControl.UpdateValues(s12_SM_SG);
                                     equipoSM_SG8000.videoAudio.UpdateValues(equipoSM_SG8000.cfg.Type, s12_SM_SG);
                                     break;
@@ -829,30 +827,30 @@ namespace CabeceraUserControls
 
                         case ModuleTypes.SmSgSt8000:
                             Equipo_SM_SG_ST_8000 equipoSM_SGst8000 = (Equipo_SM_SG_ST_8000)EquipoVirtual;
-                            foreach (QuanoLix.SectionBase section in mb.Sections)
+                            foreach (QuanoLix.SectionBase section in moduleBase.Sections)
                                 switch (section.Number)
                                 {
                                     case 9:
-                                        QuanoLix.Sections.S09UiStatus s09_SmSgSt = QuanoLix.Sections.S09UiStatus.Parse(mb);
+                                        QuanoLix.Sections.S09UiStatus s09_SmSgSt = QuanoLix.Sections.S09UiStatus.Parse(moduleBase);
                                         UiStatusControl.UpdateValues(s09_SmSgSt);
                                         equipoSM_SGst8000.uiStatus.Temperature = s09_SmSgSt.Temperature;
                                         equipoSM_SGst8000.uiStatus.DeviceCode = s09_SmSgSt.DeviceCode;
                                         break;
 
                                     case 10:
-                                        QuanoLix.Sections.S10Standard s10_SmSgSt = QuanoLix.Sections.S10Standard.Parse(mb);
+                                        QuanoLix.Sections.S10Standard s10_SmSgSt = QuanoLix.Sections.S10Standard.Parse(moduleBase);
                                         StandardControl.UpdateValues(s10_SmSgSt);
                                         equipoSM_SGst8000.standard.UpdateValues(s10_SmSgSt);
                                         break;
 
                                     case 11:
-                                        QuanoLix.Sections.S11RfOutput s11_SmSgSt = QuanoLix.Sections.S11RfOutput.Parse(mb);
+                                        QuanoLix.Sections.S11RfOutput s11_SmSgSt = QuanoLix.Sections.S11RfOutput.Parse(moduleBase);
                                         equipoSM_SGst8000.rfOutput.UpdateValues(equipoSM_SGst8000.cfg.Type, s11_SmSgSt);
                                         RfOutputControl.UpdateValues(s11_SmSgSt);
                                         break;
 
                                     case 12:
-                                        QuanoLix.Sections.S12VideoAudio s12_SmSgSt = QuanoLix.Sections.S12VideoAudio.Parse(mb);
+                                        QuanoLix.Sections.S12VideoAudio s12_SmSgSt = QuanoLix.Sections.S12VideoAudio.Parse(moduleBase);
                                         VideoAudioControl.UpdateValues(s12_SmSgSt);
                                         equipoSM_SGst8000.videoAudio.UpdateValues(equipoSM_SGst8000.cfg.Type, s12_SmSgSt);
                                         break;
@@ -863,30 +861,30 @@ namespace CabeceraUserControls
 
                         case ModuleTypes.SmSgW8000:
                             Equipo_SM_SG_W_8000 equipoSM_SG_W8000 = (Equipo_SM_SG_W_8000)EquipoVirtual;
-                            foreach (QuanoLix.SectionBase section in mb.Sections)
+                            foreach (QuanoLix.SectionBase section in moduleBase.Sections)
                                 switch (section.Number)
                                 {
                                     case 9:
-                                        QuanoLix.Sections.S09UiStatus s09_SmSgW = QuanoLix.Sections.S09UiStatus.Parse(mb);
+                                        QuanoLix.Sections.S09UiStatus s09_SmSgW = QuanoLix.Sections.S09UiStatus.Parse(moduleBase);
                                         UiStatusControl.UpdateValues(s09_SmSgW);
                                         equipoSM_SG_W8000.uiStatus.Temperature = s09_SmSgW.Temperature;
                                         equipoSM_SG_W8000.uiStatus.DeviceCode = s09_SmSgW.DeviceCode;
                                         break;
 
                                     case 10:
-                                        QuanoLix.Sections.S10Standard s10_SmSgW = QuanoLix.Sections.S10Standard.Parse(mb);
+                                        QuanoLix.Sections.S10Standard s10_SmSgW = QuanoLix.Sections.S10Standard.Parse(moduleBase);
                                         StandardControl.UpdateValues(s10_SmSgW);
                                         equipoSM_SG_W8000.standard.UpdateValues(s10_SmSgW);
                                         break;
 
                                     case 11:
-                                        QuanoLix.Sections.S11RfOutput s11_SmSgW = QuanoLix.Sections.S11RfOutput.Parse(mb);
+                                        QuanoLix.Sections.S11RfOutput s11_SmSgW = QuanoLix.Sections.S11RfOutput.Parse(moduleBase);
                                         equipoSM_SG_W8000.rfOutput.UpdateValues(equipoSM_SG_W8000.cfg.Type, s11_SmSgW);
                                         RfOutputControl.UpdateValues(s11_SmSgW);
                                         break;
 
                                     case 12:
-                                        QuanoLix.Sections.S12VideoAudio s12_SmSgW = QuanoLix.Sections.S12VideoAudio.Parse(mb);
+                                        QuanoLix.Sections.S12VideoAudio s12_SmSgW = QuanoLix.Sections.S12VideoAudio.Parse(moduleBase);
                                         VideoAudioControl.UpdateValues(s12_SmSgW);
                                         equipoSM_SG_W8000.videoAudio.UpdateValues(equipoSM_SG_W8000.cfg.Type, s12_SmSgW);
                                         break;
@@ -897,30 +895,30 @@ namespace CabeceraUserControls
 
                         case ModuleTypes.SmSt8000:
                             Equipo_SM_ST_8000 equipoSM_ST8000 = (Equipo_SM_ST_8000)EquipoVirtual;
-                            foreach (QuanoLix.SectionBase section in mb.Sections)
+                            foreach (QuanoLix.SectionBase section in moduleBase.Sections)
                                 switch (section.Number)
                                 {
                                     case 9:
-                                        QuanoLix.Sections.S09UiStatus s09_SmSt = QuanoLix.Sections.S09UiStatus.Parse(mb);
+                                        QuanoLix.Sections.S09UiStatus s09_SmSt = QuanoLix.Sections.S09UiStatus.Parse(moduleBase);
                                         UiStatusControl.UpdateValues(s09_SmSt);
                                         equipoSM_ST8000.uiStatus.Temperature = s09_SmSt.Temperature;
                                         equipoSM_ST8000.uiStatus.DeviceCode = s09_SmSt.DeviceCode;
                                         break;
 
                                     case 10:
-                                        QuanoLix.Sections.S10Standard s10_SmSt = QuanoLix.Sections.S10Standard.Parse(mb);
+                                        QuanoLix.Sections.S10Standard s10_SmSt = QuanoLix.Sections.S10Standard.Parse(moduleBase);
                                         StandardControl.UpdateValues(s10_SmSt);
                                         equipoSM_ST8000.standard.UpdateValues(s10_SmSt);
                                         break;
 
                                     case 11:
-                                        QuanoLix.Sections.S11RfOutput s11_SmSt = QuanoLix.Sections.S11RfOutput.Parse(mb);
+                                        QuanoLix.Sections.S11RfOutput s11_SmSt = QuanoLix.Sections.S11RfOutput.Parse(moduleBase);
                                         equipoSM_ST8000.rfOutput.UpdateValues(equipoSM_ST8000.cfg.Type, s11_SmSt);
                                         RfOutputControl.UpdateValues(s11_SmSt);
                                         break;
 
                                     case 12:
-                                        QuanoLix.Sections.S12VideoAudio s12_SmSt = QuanoLix.Sections.S12VideoAudio.Parse(mb);
+                                        QuanoLix.Sections.S12VideoAudio s12_SmSt = QuanoLix.Sections.S12VideoAudio.Parse(moduleBase);
                                         VideoAudioControl.UpdateValues(s12_SmSt);
                                         equipoSM_ST8000.videoAudio.UpdateValues(equipoSM_ST8000.cfg.Type, s12_SmSt);
                                         break;
@@ -931,30 +929,30 @@ namespace CabeceraUserControls
 
                         case ModuleTypes.SmTwin8000:
                             Equipo_SM_TWIN_8000 equipoSM_TWIN8000 = (Equipo_SM_TWIN_8000)EquipoVirtual;
-                            foreach (QuanoLix.SectionBase section in mb.Sections)
+                            foreach (QuanoLix.SectionBase section in moduleBase.Sections)
                                 switch (section.Number)
                                 {
                                     case 9:
-                                        QuanoLix.Sections.S09UiStatus s09_SmTwin = QuanoLix.Sections.S09UiStatus.Parse(mb);
+                                        QuanoLix.Sections.S09UiStatus s09_SmTwin = QuanoLix.Sections.S09UiStatus.Parse(moduleBase);
                                         UiStatusControl.UpdateValues(s09_SmTwin);
                                         equipoSM_TWIN8000.uiStatus.Temperature = s09_SmTwin.Temperature;
                                         equipoSM_TWIN8000.uiStatus.DeviceCode = s09_SmTwin.DeviceCode;
                                         break;
 
                                     case 10:
-                                        QuanoLix.Sections.S10Standard s10_SmTwin = QuanoLix.Sections.S10Standard.Parse(mb);
+                                        QuanoLix.Sections.S10Standard s10_SmTwin = QuanoLix.Sections.S10Standard.Parse(moduleBase);
                                         StandardControl.UpdateValues(s10_SmTwin);
                                         equipoSM_TWIN8000.standard.UpdateValues(s10_SmTwin);
                                         break;
 
                                     case 11:
-                                        QuanoLix.Sections.S11RfOutput s11_SmTwin = QuanoLix.Sections.S11RfOutput.Parse(mb);
+                                        QuanoLix.Sections.S11RfOutput s11_SmTwin = QuanoLix.Sections.S11RfOutput.Parse(moduleBase);
                                         equipoSM_TWIN8000.rfOutput.UpdateValues(equipoSM_TWIN8000.cfg.Type, s11_SmTwin);
                                         RfOutputControl.UpdateValues(s11_SmTwin);
                                         break;
 
                                     case 12:
-                                        QuanoLix.Sections.S12VideoAudio s12_SmTwin = QuanoLix.Sections.S12VideoAudio.Parse(mb);
+                                        QuanoLix.Sections.S12VideoAudio s12_SmTwin = QuanoLix.Sections.S12VideoAudio.Parse(moduleBase);
                                         VideoAudioControl.UpdateValues(s12_SmTwin);
                                         equipoSM_TWIN8000.videoAudio.UpdateValues(equipoSM_TWIN8000.cfg.Type, s12_SmTwin);
                                         break;
@@ -965,30 +963,30 @@ namespace CabeceraUserControls
 
                         case ModuleTypes.SmTwinSt8000:
                             Equipo_SM_TWIN_ST_8000 equipoSM_TWINst8000 = (Equipo_SM_TWIN_ST_8000)EquipoVirtual;
-                            foreach (QuanoLix.SectionBase section in mb.Sections)
+                            foreach (QuanoLix.SectionBase section in moduleBase.Sections)
                                 switch (section.Number)
                                 {
                                     case 9:
-                                        QuanoLix.Sections.S09UiStatus s09_SmTwinst = QuanoLix.Sections.S09UiStatus.Parse(mb);
+                                        QuanoLix.Sections.S09UiStatus s09_SmTwinst = QuanoLix.Sections.S09UiStatus.Parse(moduleBase);
                                         UiStatusControl.UpdateValues(s09_SmTwinst);
                                         equipoSM_TWINst8000.uiStatus.Temperature = s09_SmTwinst.Temperature;
                                         equipoSM_TWINst8000.uiStatus.DeviceCode = s09_SmTwinst.DeviceCode;
                                         break;
 
                                     case 10:
-                                        QuanoLix.Sections.S10Standard s10_SmTwinst = QuanoLix.Sections.S10Standard.Parse(mb);
+                                        QuanoLix.Sections.S10Standard s10_SmTwinst = QuanoLix.Sections.S10Standard.Parse(moduleBase);
                                         StandardControl.UpdateValues(s10_SmTwinst);
                                         equipoSM_TWINst8000.standard.UpdateValues(s10_SmTwinst);
                                         break;
 
                                     case 11:
-                                        QuanoLix.Sections.S11RfOutput s11_SmTwinst = QuanoLix.Sections.S11RfOutput.Parse(mb);
+                                        QuanoLix.Sections.S11RfOutput s11_SmTwinst = QuanoLix.Sections.S11RfOutput.Parse(moduleBase);
                                         equipoSM_TWINst8000.rfOutput.UpdateValues(equipoSM_TWINst8000.cfg.Type, s11_SmTwinst);
                                         RfOutputControl.UpdateValues(s11_SmTwinst);
                                         break;
 
                                     case 12:
-                                        QuanoLix.Sections.S12VideoAudio s12_SmTwinst = QuanoLix.Sections.S12VideoAudio.Parse(mb);
+                                        QuanoLix.Sections.S12VideoAudio s12_SmTwinst = QuanoLix.Sections.S12VideoAudio.Parse(moduleBase);
                                         VideoAudioControl.UpdateValues(s12_SmTwinst);
                                         equipoSM_TWINst8000.videoAudio.UpdateValues(equipoSM_TWINst8000.cfg.Type, s12_SmTwinst);
                                         break;
@@ -999,30 +997,30 @@ namespace CabeceraUserControls
 
                         case ModuleTypes.SmTwinW8000:
                             Equipo_SM_TWIN_W_8000 equipoSM_TWINw8000 = (Equipo_SM_TWIN_W_8000)EquipoVirtual;
-                            foreach (QuanoLix.SectionBase section in mb.Sections)
+                            foreach (QuanoLix.SectionBase section in moduleBase.Sections)
                                 switch (section.Number)
                                 {
                                     case 9:
-                                        QuanoLix.Sections.S09UiStatus s09_SmTwinSGw = QuanoLix.Sections.S09UiStatus.Parse(mb);
+                                        QuanoLix.Sections.S09UiStatus s09_SmTwinSGw = QuanoLix.Sections.S09UiStatus.Parse(moduleBase);
                                         UiStatusControl.UpdateValues(s09_SmTwinSGw);
                                         equipoSM_TWINw8000.uiStatus.Temperature = s09_SmTwinSGw.Temperature;
                                         equipoSM_TWINw8000.uiStatus.DeviceCode = s09_SmTwinSGw.DeviceCode;
                                         break;
 
                                     case 10:
-                                        QuanoLix.Sections.S10Standard s10_SmTwinSGw = QuanoLix.Sections.S10Standard.Parse(mb);
+                                        QuanoLix.Sections.S10Standard s10_SmTwinSGw = QuanoLix.Sections.S10Standard.Parse(moduleBase);
                                         StandardControl.UpdateValues(s10_SmTwinSGw);
                                         equipoSM_TWINw8000.standard.UpdateValues(s10_SmTwinSGw);
                                         break;
 
                                     case 11:
-                                        QuanoLix.Sections.S11RfOutput s11_SmTwinSGw = QuanoLix.Sections.S11RfOutput.Parse(mb);
+                                        QuanoLix.Sections.S11RfOutput s11_SmTwinSGw = QuanoLix.Sections.S11RfOutput.Parse(moduleBase);
                                         equipoSM_TWINw8000.rfOutput.UpdateValues(equipoSM_TWINw8000.cfg.Type, s11_SmTwinSGw);
                                         RfOutputControl.UpdateValues(s11_SmTwinSGw);
                                         break;
 
                                     case 12:
-                                        QuanoLix.Sections.S12VideoAudio s12_SmTwinSGw = QuanoLix.Sections.S12VideoAudio.Parse(mb);
+                                        QuanoLix.Sections.S12VideoAudio s12_SmTwinSGw = QuanoLix.Sections.S12VideoAudio.Parse(moduleBase);
                                         VideoAudioControl.UpdateValues(s12_SmTwinSGw);
                                         equipoSM_TWINw8000.videoAudio.UpdateValues(equipoSM_TWINw8000.cfg.Type, s12_SmTwinSGw);
                                         break;
@@ -1033,35 +1031,35 @@ namespace CabeceraUserControls
 
                         case ModuleTypes.Stt8000:
                             Equipo_STT_8000 equipoStt8000 = (Equipo_STT_8000) EquipoVirtual;
-                            foreach (QuanoLix.SectionBase section in mb.Sections)
+                            foreach (QuanoLix.SectionBase section in moduleBase.Sections)
                                 switch (section.Number)
                                 {
                                     case 9:
-                                        QuanoLix.Sections.S09UiStatus s09_STT = QuanoLix.Sections.S09UiStatus.Parse(mb);
+                                        QuanoLix.Sections.S09UiStatus s09_STT = QuanoLix.Sections.S09UiStatus.Parse(moduleBase);
                                         UiStatusControl.UpdateValues(s09_STT);
                                         equipoStt8000.uiStatus.UpdateValues(equipoStt8000.cfg.Type, s09_STT);
                                         break;
 
                                     case 11:
-                                        QuanoLix.Sections.S11RfOutput s11_STT = QuanoLix.Sections.S11RfOutput.Parse(mb);
+                                        QuanoLix.Sections.S11RfOutput s11_STT = QuanoLix.Sections.S11RfOutput.Parse(moduleBase);
                                         equipoStt8000.rfOutput.UpdateValues(equipoStt8000.cfg.Type, s11_STT);
                                         RfOutputControl.UpdateValues(s11_STT);
                                         break;
 
                                     case 16:
-                                        QuanoLix.Sections.S16DvbtOutput s16_STT = QuanoLix.Sections.S16DvbtOutput.Parse(mb);
+                                        QuanoLix.Sections.S16DvbtOutput s16_STT = QuanoLix.Sections.S16DvbtOutput.Parse(moduleBase);
                                         DvbtOutputControl.UpdateValues(s16_STT);
                                         equipoStt8000.dvbTOutput.UpdateValues(s16_STT);
                                         break;
 
                                     case 19:
-                                        QuanoLix.Sections.S19SatInput s19_STT = QuanoLix.Sections.S19SatInput.Parse(mb);
+                                        QuanoLix.Sections.S19SatInput s19_STT = QuanoLix.Sections.S19SatInput.Parse(moduleBase);
                                         SatInputControl.UpdateValues(s19_STT);
                                         equipoStt8000.satInput.UpdateValues(equipoStt8000.cfg.Type, s19_STT);
                                         break;
 
                                     case 21:
-                                        QuanoLix.Sections.S21OutputServices s21_STT = QuanoLix.Sections.S21OutputServices.Parse(mb);
+                                        QuanoLix.Sections.S21OutputServices s21_STT = QuanoLix.Sections.S21OutputServices.Parse(moduleBase);
                                         if (s21_STT != null)
                                         {
                                             OutputServicesSingleControl.UpdateValues(s21_STT);
@@ -1070,15 +1068,15 @@ namespace CabeceraUserControls
                                         break;
 
                                     case 23:
-                                        QuanoLix.Sections.S23PsiEdit s23_STT = QuanoLix.Sections.S23PsiEdit.Parse(mb);
-                                        bool autonit = mb.GetSection(3).GetParameter(6).BooleanValue;
+                                        QuanoLix.Sections.S23PsiEdit s23_STT = QuanoLix.Sections.S23PsiEdit.Parse(moduleBase);
+                                        bool autonit = moduleBase.GetSection(3).GetParameter(6).BooleanValue;
                                         s23_STT.SetNitModeOptions(moduleType, autonit);
                                         PsiEditControl.UpdateValues(s23_STT, autonit);
                                         equipoStt8000.outputServices_s23.UpdateValues(equipoStt8000.cfg.Type, s23_STT);
                                         break;
 
                                     case 27:
-                                        QuanoLix.Sections.S27Lnb s27_STT = QuanoLix.Sections.S27Lnb.Parse(mb);
+                                        QuanoLix.Sections.S27Lnb s27_STT = QuanoLix.Sections.S27Lnb.Parse(moduleBase);
                                         LnbControl.UpdateValues(s27_STT);
                                         equipoStt8000.lnb.UpdateValues(equipoStt8000.cfg.Type, s27_STT);
                                         break;
@@ -1089,35 +1087,35 @@ namespace CabeceraUserControls
 
                         case ModuleTypes.SttCi8000:
                             Equipo_STT_CI_8000 equipoSttCi8000 = (Equipo_STT_CI_8000)EquipoVirtual;
-                            foreach (QuanoLix.SectionBase section in mb.Sections)
+                            foreach (QuanoLix.SectionBase section in moduleBase.Sections)
                                 switch (section.Number)
                                 {
                                     case 9:
-                                        QuanoLix.Sections.S09UiStatus s09_SttCi = QuanoLix.Sections.S09UiStatus.Parse(mb);
+                                        QuanoLix.Sections.S09UiStatus s09_SttCi = QuanoLix.Sections.S09UiStatus.Parse(moduleBase);
                                         UiStatusControl.UpdateValues(s09_SttCi);
                                         equipoSttCi8000.uiStatus.UpdateValues(equipoSttCi8000.cfg.Type, s09_SttCi);
                                         break;
 
                                     case 11:
-                                        QuanoLix.Sections.S11RfOutput s11_SttCi = QuanoLix.Sections.S11RfOutput.Parse(mb);
+                                        QuanoLix.Sections.S11RfOutput s11_SttCi = QuanoLix.Sections.S11RfOutput.Parse(moduleBase);
                                         equipoSttCi8000.rfOutput.UpdateValues(equipoSttCi8000.cfg.Type, s11_SttCi);
                                         RfOutputControl.UpdateValues(s11_SttCi);
                                         break;
 
                                     case 16:
-                                        QuanoLix.Sections.S16DvbtOutput s16_SttCi = QuanoLix.Sections.S16DvbtOutput.Parse(mb);
+                                        QuanoLix.Sections.S16DvbtOutput s16_SttCi = QuanoLix.Sections.S16DvbtOutput.Parse(moduleBase);
                                         DvbtOutputControl.UpdateValues(s16_SttCi);
                                         equipoSttCi8000.dvbTOutput.UpdateValues(s16_SttCi);
                                         break;
 
                                     case 19:
-                                        QuanoLix.Sections.S19SatInput s19_SttCi = QuanoLix.Sections.S19SatInput.Parse(mb);
+                                        QuanoLix.Sections.S19SatInput s19_SttCi = QuanoLix.Sections.S19SatInput.Parse(moduleBase);
                                         SatInputControl.UpdateValues(s19_SttCi);
                                         equipoSttCi8000.satInput.UpdateValues(equipoSttCi8000.cfg.Type, s19_SttCi);
                                         break;
 
                                     case 21:
-                                        QuanoLix.Sections.S21OutputServices s21_SttCi = QuanoLix.Sections.S21OutputServices.Parse(mb);
+                                        QuanoLix.Sections.S21OutputServices s21_SttCi = QuanoLix.Sections.S21OutputServices.Parse(moduleBase);
                                         if (s21_SttCi != null)
                                         {
                                             OutputServicesSingleControl.UpdateValues(s21_SttCi);
@@ -1126,21 +1124,21 @@ namespace CabeceraUserControls
                                         break;
 
                                     case 23:
-                                        QuanoLix.Sections.S23PsiEdit s23_SttCi = QuanoLix.Sections.S23PsiEdit.Parse(mb);
-                                        bool autonit = mb.GetSection(3).GetParameter(6).BooleanValue;
+                                        QuanoLix.Sections.S23PsiEdit s23_SttCi = QuanoLix.Sections.S23PsiEdit.Parse(moduleBase);
+                                        bool autonit = moduleBase.GetSection(3).GetParameter(6).BooleanValue;
                                         s23_SttCi.SetNitModeOptions(moduleType, autonit);
                                         PsiEditControl.UpdateValues(s23_SttCi, autonit);
                                         equipoSttCi8000.outputServices_s23.UpdateValues(equipoSttCi8000.cfg.Type, s23_SttCi);
                                         break;
 
                                     case 25:
-                                        QuanoLix.Sections.S25Cam s25_SttCi = QuanoLix.Sections.S25Cam.Parse(mb);
+                                        QuanoLix.Sections.S25Cam s25_SttCi = QuanoLix.Sections.S25Cam.Parse(moduleBase);
                                         CamControl.UpdateValues(s25_SttCi);
                                         equipoSttCi8000.cam.UpdateValues(equipoSttCi8000.cfg.Type, s25_SttCi);
                                         break;
 
                                     case 27:
-                                        QuanoLix.Sections.S27Lnb s27_SttCi = QuanoLix.Sections.S27Lnb.Parse(mb);
+                                        QuanoLix.Sections.S27Lnb s27_SttCi = QuanoLix.Sections.S27Lnb.Parse(moduleBase);
                                         LnbControl.UpdateValues(s27_SttCi);
                                         equipoSttCi8000.lnb.UpdateValues(equipoSttCi8000.cfg.Type, s27_SttCi);
                                         break;
@@ -1152,35 +1150,35 @@ namespace CabeceraUserControls
                         case ModuleTypes.SttTwin8000:
                             Equipo_STT_TWIN_8000 equipoSttTwin8000 = (Equipo_STT_TWIN_8000) EquipoVirtual;
                             ucSATInput satInputSttTwin8000 = SatInputControl;
-                            foreach (QuanoLix.SectionBase section in mb.Sections)
+                            foreach (QuanoLix.SectionBase section in moduleBase.Sections)
                                 switch (section.Number)
                                 {
                                     case 9:
-                                        QuanoLix.Sections.S09UiStatus s09_TwinST = QuanoLix.Sections.S09UiStatus.Parse(mb);
+                                        QuanoLix.Sections.S09UiStatus s09_TwinST = QuanoLix.Sections.S09UiStatus.Parse(moduleBase);
                                         UiStatusControl.UpdateValues(s09_TwinST);
                                         equipoSttTwin8000.uiStatus.UpdateValues(equipoSttTwin8000.cfg.Type, s09_TwinST);
                                         break;
 
                                     case 11:
-                                        QuanoLix.Sections.S11RfOutput s11_TwinST = QuanoLix.Sections.S11RfOutput.Parse(mb);
+                                        QuanoLix.Sections.S11RfOutput s11_TwinST = QuanoLix.Sections.S11RfOutput.Parse(moduleBase);
                                         equipoSttTwin8000.rfOutput.UpdateValues(equipoSttTwin8000.cfg.Type, s11_TwinST);
                                         RfOutputControl.UpdateValues(s11_TwinST);
                                         break;
 
                                     case 16:
-                                        QuanoLix.Sections.S16DvbtOutput s16_TwinST = QuanoLix.Sections.S16DvbtOutput.Parse(mb);
+                                        QuanoLix.Sections.S16DvbtOutput s16_TwinST = QuanoLix.Sections.S16DvbtOutput.Parse(moduleBase);
                                         DvbtOutputControl.UpdateValues(s16_TwinST);
                                         equipoSttTwin8000.dvbTOutput.UpdateValues(s16_TwinST);
                                         break;
 
                                     case 19:
-                                        QuanoLix.Sections.S19SatInput s19_TwinST = QuanoLix.Sections.S19SatInput.Parse(mb);
+                                        QuanoLix.Sections.S19SatInput s19_TwinST = QuanoLix.Sections.S19SatInput.Parse(moduleBase);
                                         satInputSttTwin8000.UpdateValues(s19_TwinST);
                                         equipoSttTwin8000.satInput.UpdateValues(equipoSttTwin8000.cfg.Type,s19_TwinST);
                                         break;
 
                                     case 21:
-                                        QuanoLix.Sections.S21OutputServices s21_TwinST = QuanoLix.Sections.S21OutputServices.Parse(mb);
+                                        QuanoLix.Sections.S21OutputServices s21_TwinST = QuanoLix.Sections.S21OutputServices.Parse(moduleBase);
                                         if (s21_TwinST != null)
                                         {
                                             OutputServicesTwinControl.UpdateValues(s21_TwinST);
@@ -1189,15 +1187,15 @@ namespace CabeceraUserControls
                                         break;
 
                                     case 23:
-                                        QuanoLix.Sections.S23PsiEdit s23_TwinST = QuanoLix.Sections.S23PsiEdit.Parse(mb);
-                                        bool autonit = mb.GetSection(3).GetParameter(6).BooleanValue;
+                                        QuanoLix.Sections.S23PsiEdit s23_TwinST = QuanoLix.Sections.S23PsiEdit.Parse(moduleBase);
+                                        bool autonit = moduleBase.GetSection(3).GetParameter(6).BooleanValue;
                                         s23_TwinST.SetNitModeOptions(moduleType, autonit);
                                         PsiEditControl.UpdateValues(s23_TwinST, autonit);
                                         equipoSttTwin8000.outputServices_s23.UpdateValues(equipoSttTwin8000.cfg.Type, s23_TwinST);
                                         break;
 
                                     case 27:
-                                        QuanoLix.Sections.S27Lnb s27_TwinST = QuanoLix.Sections.S27Lnb.Parse(mb);
+                                        QuanoLix.Sections.S27Lnb s27_TwinST = QuanoLix.Sections.S27Lnb.Parse(moduleBase);
                                         LnbControl.UpdateValues(s27_TwinST);
                                         equipoSttTwin8000.lnb.UpdateValues(equipoSttTwin8000.cfg.Type, s27_TwinST);
                                         break;
@@ -1224,41 +1222,41 @@ namespace CabeceraUserControls
                         case ModuleTypes.SttTwinCi8000:
                             Equipo_STT_TWIN_CI_8000 equipoSttTwinCi8000 = (Equipo_STT_TWIN_CI_8000)EquipoVirtual;
                             ucSATInput satInputSttTwinCi8000 = SatInputControl;
-                            foreach (QuanoLix.SectionBase section in mb.Sections)
+                            foreach (QuanoLix.SectionBase section in moduleBase.Sections)
                                 switch (section.Number)
                                 {
                                     case 9:
-                                        QuanoLix.Sections.S09UiStatus s09_SttTwinCi = QuanoLix.Sections.S09UiStatus.Parse(mb);
+                                        QuanoLix.Sections.S09UiStatus s09_SttTwinCi = QuanoLix.Sections.S09UiStatus.Parse(moduleBase);
                                         UiStatusControl.UpdateValues(s09_SttTwinCi);
                                         equipoSttTwinCi8000.uiStatus.UpdateValues(equipoSttTwinCi8000.cfg.Type, s09_SttTwinCi);
                                         break;
 
                                     case 11:
-                                        QuanoLix.Sections.S11RfOutput s11_SttTwinCi = QuanoLix.Sections.S11RfOutput.Parse(mb);
+                                        QuanoLix.Sections.S11RfOutput s11_SttTwinCi = QuanoLix.Sections.S11RfOutput.Parse(moduleBase);
                                         equipoSttTwinCi8000.rfOutput.UpdateValues(equipoSttTwinCi8000.cfg.Type, s11_SttTwinCi);
                                         RfOutputControl.UpdateValues(s11_SttTwinCi);
                                         break;
 
                                     case 14:
-                                        QuanoLix.Sections.S14PidFiltering s14_SttTwinCi = QuanoLix.Sections.S14PidFiltering.Parse(mb);
+                                        QuanoLix.Sections.S14PidFiltering s14_SttTwinCi = QuanoLix.Sections.S14PidFiltering.Parse(moduleBase);
                                         PidFilteringControl.UpdateValues(s14_SttTwinCi);
                                         equipoSttTwinCi8000.pidFiltering.UpdateValues(s14_SttTwinCi);
                                         break;
 
                                     case 16:
-                                        QuanoLix.Sections.S16DvbtOutput s16_SttTwinCi = QuanoLix.Sections.S16DvbtOutput.Parse(mb);
+                                        QuanoLix.Sections.S16DvbtOutput s16_SttTwinCi = QuanoLix.Sections.S16DvbtOutput.Parse(moduleBase);
                                         DvbtOutputControl.UpdateValues(s16_SttTwinCi);
                                         equipoSttTwinCi8000.dvbTOutput.UpdateValues(s16_SttTwinCi);
                                         break;
 
                                     case 19:
-                                        QuanoLix.Sections.S19SatInput s19_SttTwinCi = QuanoLix.Sections.S19SatInput.Parse(mb);
+                                        QuanoLix.Sections.S19SatInput s19_SttTwinCi = QuanoLix.Sections.S19SatInput.Parse(moduleBase);
                                         satInputSttTwinCi8000.UpdateValues(s19_SttTwinCi);
                                         equipoSttTwinCi8000.satInput.UpdateValues(equipoSttTwinCi8000.cfg.Type, s19_SttTwinCi);
                                         break;
 
                                     case 21:
-                                        QuanoLix.Sections.S21OutputServices s21_SttTwinCi = QuanoLix.Sections.S21OutputServices.Parse(mb);
+                                        QuanoLix.Sections.S21OutputServices s21_SttTwinCi = QuanoLix.Sections.S21OutputServices.Parse(moduleBase);
                                         if (s21_SttTwinCi != null)
                                         {
                                             OutputServicesTwinControl.UpdateValues(s21_SttTwinCi);
@@ -1267,21 +1265,21 @@ namespace CabeceraUserControls
                                         break;
 
                                     case 23:
-                                        QuanoLix.Sections.S23PsiEdit s23_SttTwinCi = QuanoLix.Sections.S23PsiEdit.Parse(mb);
-                                        bool autonit = mb.GetSection(3).GetParameter(6).BooleanValue;
+                                        QuanoLix.Sections.S23PsiEdit s23_SttTwinCi = QuanoLix.Sections.S23PsiEdit.Parse(moduleBase);
+                                        bool autonit = moduleBase.GetSection(3).GetParameter(6).BooleanValue;
                                         s23_SttTwinCi.SetNitModeOptions(moduleType, autonit);
                                         PsiEditControl.UpdateValues(s23_SttTwinCi, autonit);
                                         equipoSttTwinCi8000.outputServices_s23.UpdateValues(equipoSttTwinCi8000.cfg.Type, s23_SttTwinCi);
                                         break;
 
                                     case 25:
-                                        QuanoLix.Sections.S25Cam s25_SttTwinCi = QuanoLix.Sections.S25Cam.Parse(mb);
+                                        QuanoLix.Sections.S25Cam s25_SttTwinCi = QuanoLix.Sections.S25Cam.Parse(moduleBase);
                                         CamControl.UpdateValues(s25_SttTwinCi);
                                         equipoSttTwinCi8000.cam.UpdateValues(equipoSttTwinCi8000.cfg.Type, s25_SttTwinCi);
                                         break;
 
                                     case 27:
-                                        QuanoLix.Sections.S27Lnb s27_SttTwinCi = QuanoLix.Sections.S27Lnb.Parse(mb);
+                                        QuanoLix.Sections.S27Lnb s27_SttTwinCi = QuanoLix.Sections.S27Lnb.Parse(moduleBase);
                                         LnbControl.UpdateValues(s27_SttTwinCi);
                                         equipoSttTwinCi8000.lnb.UpdateValues(equipoSttTwinCi8000.cfg.Type, s27_SttTwinCi);
                                         break;
@@ -1308,35 +1306,35 @@ namespace CabeceraUserControls
                         case ModuleTypes.SttTwinMs8000:
                             Equipo_STT_TWIN_MS_8000 equipoSttTwinMs8000 = (Equipo_STT_TWIN_MS_8000)EquipoVirtual;
                             ucSATInput satInputSttMsCi8000 = SatInputControl;
-                            foreach (QuanoLix.SectionBase section in mb.Sections)
+                            foreach (QuanoLix.SectionBase section in moduleBase.Sections)
                                 switch (section.Number)
                                 {
                                     case 9:
-                                        QuanoLix.Sections.S09UiStatus s09_SttTwinSGst = QuanoLix.Sections.S09UiStatus.Parse(mb);
+                                        QuanoLix.Sections.S09UiStatus s09_SttTwinSGst = QuanoLix.Sections.S09UiStatus.Parse(moduleBase);
                                         UiStatusControl.UpdateValues(s09_SttTwinSGst);
                                         equipoSttTwinMs8000.uiStatus.UpdateValues(equipoSttTwinMs8000.cfg.Type, s09_SttTwinSGst);
                                         break;
 
                                     case 11:
-                                        QuanoLix.Sections.S11RfOutput s11_SttTwinSGst = QuanoLix.Sections.S11RfOutput.Parse(mb);
+                                        QuanoLix.Sections.S11RfOutput s11_SttTwinSGst = QuanoLix.Sections.S11RfOutput.Parse(moduleBase);
                                         equipoSttTwinMs8000.rfOutput.UpdateValues(equipoSttTwinMs8000.cfg.Type, s11_SttTwinSGst);
                                         RfOutputControl.UpdateValues(s11_SttTwinSGst);
                                         break;
 
                                     case 16:
-                                        QuanoLix.Sections.S16DvbtOutput s16_SttTwinSGst = QuanoLix.Sections.S16DvbtOutput.Parse(mb);
+                                        QuanoLix.Sections.S16DvbtOutput s16_SttTwinSGst = QuanoLix.Sections.S16DvbtOutput.Parse(moduleBase);
                                         DvbtOutputControl.UpdateValues(s16_SttTwinSGst);
                                         equipoSttTwinMs8000.dvbTOutput.UpdateValues(s16_SttTwinSGst);
                                         break;
 
                                     case 19:
-                                        QuanoLix.Sections.S19SatInput s19_SttTwinSGst = QuanoLix.Sections.S19SatInput.Parse(mb);
+                                        QuanoLix.Sections.S19SatInput s19_SttTwinSGst = QuanoLix.Sections.S19SatInput.Parse(moduleBase);
                                         satInputSttMsCi8000.UpdateValues(s19_SttTwinSGst);
                                         equipoSttTwinMs8000.satInput.UpdateValues(equipoSttTwinMs8000.cfg.Type, s19_SttTwinSGst);
                                         break;
 
                                     case 21:
-                                        QuanoLix.Sections.S21OutputServices s21_SttTwinSGst = QuanoLix.Sections.S21OutputServices.Parse(mb);
+                                        QuanoLix.Sections.S21OutputServices s21_SttTwinSGst = QuanoLix.Sections.S21OutputServices.Parse(moduleBase);
                                         if (s21_SttTwinSGst != null)
                                         {
                                             OutputServicesTwinControl.UpdateValues(s21_SttTwinSGst);
@@ -1345,15 +1343,15 @@ namespace CabeceraUserControls
                                         break;
 
                                     case 23:
-                                        QuanoLix.Sections.S23PsiEdit s23_SttTwinSGst = QuanoLix.Sections.S23PsiEdit.Parse(mb);
-                                        bool autonit = mb.GetSection(3).GetParameter(6).BooleanValue;
+                                        QuanoLix.Sections.S23PsiEdit s23_SttTwinSGst = QuanoLix.Sections.S23PsiEdit.Parse(moduleBase);
+                                        bool autonit = moduleBase.GetSection(3).GetParameter(6).BooleanValue;
                                         s23_SttTwinSGst.SetNitModeOptions(moduleType, autonit);
                                         PsiEditControl.UpdateValues(s23_SttTwinSGst, autonit);
                                         equipoSttTwinMs8000.outputServices_s23.UpdateValues(equipoSttTwinMs8000.cfg.Type, s23_SttTwinSGst);
                                         break;
 
                                     case 27:
-                                        QuanoLix.Sections.S27Lnb s27_SttTwinSGst = QuanoLix.Sections.S27Lnb.Parse(mb);
+                                        QuanoLix.Sections.S27Lnb s27_SttTwinSGst = QuanoLix.Sections.S27Lnb.Parse(moduleBase);
                                         LnbControl.UpdateValues(s27_SttTwinSGst);
                                         equipoSttTwinMs8000.lnb.UpdateValues(equipoSttTwinMs8000.cfg.Type, s27_SttTwinSGst);
                                         break;
@@ -1378,35 +1376,35 @@ namespace CabeceraUserControls
 
                         case ModuleTypes.Tct8000:
                             Equipo_TCT_8000 equipoTct8000 = (Equipo_TCT_8000)EquipoVirtual;
-                            foreach (QuanoLix.SectionBase section in mb.Sections)
+                            foreach (QuanoLix.SectionBase section in moduleBase.Sections)
                                 switch (section.Number)
                                 {
                                     case 9:
-                                        QuanoLix.Sections.S09UiStatus s09_TCT = QuanoLix.Sections.S09UiStatus.Parse(mb);
+                                        QuanoLix.Sections.S09UiStatus s09_TCT = QuanoLix.Sections.S09UiStatus.Parse(moduleBase);
                                         UiStatusControl.UpdateValues(s09_TCT);
                                         equipoTct8000.uiStatus.UpdateValues(equipoTct8000.cfg.Type, s09_TCT);
                                         break;
 
                                     case 11:
-                                        QuanoLix.Sections.S11RfOutput s11_TCT = QuanoLix.Sections.S11RfOutput.Parse(mb);
+                                        QuanoLix.Sections.S11RfOutput s11_TCT = QuanoLix.Sections.S11RfOutput.Parse(moduleBase);
                                         equipoTct8000.rfOutput.UpdateValues(equipoTct8000.cfg.Type, s11_TCT);
                                         RfOutputControl.UpdateValues(s11_TCT);
                                         break;
 
                                     case 15:
-                                        QuanoLix.Sections.S15DvbcOutput s15_TCT = QuanoLix.Sections.S15DvbcOutput.Parse(mb);
+                                        QuanoLix.Sections.S15DvbcOutput s15_TCT = QuanoLix.Sections.S15DvbcOutput.Parse(moduleBase);
                                         DvbcOutputControl.UpdateValues(s15_TCT);
                                         equipoTct8000.dvbCOutput.UpdateValues(s15_TCT);
                                         break;
 
                                     case 18:
-                                        QuanoLix.Sections.S18DvbtInput s18_TCT = QuanoLix.Sections.S18DvbtInput.Parse(mb);
+                                        QuanoLix.Sections.S18DvbtInput s18_TCT = QuanoLix.Sections.S18DvbtInput.Parse(moduleBase);
                                         DvbtInputControl.UpdateValues(s18_TCT);
                                         equipoTct8000.dvbTInput.UpdateValues(equipoTct8000.cfg.Type, s18_TCT);
                                         break;
 
                                     case 21:
-                                        QuanoLix.Sections.S21OutputServices s21_TCT = QuanoLix.Sections.S21OutputServices.Parse(mb);
+                                        QuanoLix.Sections.S21OutputServices s21_TCT = QuanoLix.Sections.S21OutputServices.Parse(moduleBase);
                                         if (s21_TCT != null)
                                         {
                                             OutputServicesSingleControl.UpdateValues(s21_TCT);
@@ -1415,8 +1413,8 @@ namespace CabeceraUserControls
                                         break;
 
                                     case 23:
-                                        QuanoLix.Sections.S23PsiEdit s23_TCT = QuanoLix.Sections.S23PsiEdit.Parse(mb);
-                                        bool autonit = mb.GetSection(3).GetParameter(6).BooleanValue;
+                                        QuanoLix.Sections.S23PsiEdit s23_TCT = QuanoLix.Sections.S23PsiEdit.Parse(moduleBase);
+                                        bool autonit = moduleBase.GetSection(3).GetParameter(6).BooleanValue;
                                         s23_TCT.SetNitModeOptions(moduleType, autonit);
                                         PsiEditControl.UpdateValues(s23_TCT, autonit);
                                         equipoTct8000.outputServices_s23.UpdateValues(equipoTct8000.cfg.Type, s23_TCT);
@@ -1428,35 +1426,35 @@ namespace CabeceraUserControls
 
                         case ModuleTypes.TctCi8000:
                             Equipo_TCT_CI_8000 equipoTctCi8000 = (Equipo_TCT_CI_8000)EquipoVirtual;
-                            foreach (QuanoLix.SectionBase section in mb.Sections)
+                            foreach (QuanoLix.SectionBase section in moduleBase.Sections)
                                 switch (section.Number)
                                 {
                                     case 9:
-                                        QuanoLix.Sections.S09UiStatus s09_TctCi = QuanoLix.Sections.S09UiStatus.Parse(mb);
+                                        QuanoLix.Sections.S09UiStatus s09_TctCi = QuanoLix.Sections.S09UiStatus.Parse(moduleBase);
                                         UiStatusControl.UpdateValues(s09_TctCi);
                                         equipoTctCi8000.uiStatus.UpdateValues(equipoTctCi8000.cfg.Type, s09_TctCi);
                                         break;
 
                                     case 11:
-                                        QuanoLix.Sections.S11RfOutput s11_TctCi = QuanoLix.Sections.S11RfOutput.Parse(mb);
+                                        QuanoLix.Sections.S11RfOutput s11_TctCi = QuanoLix.Sections.S11RfOutput.Parse(moduleBase);
                                         equipoTctCi8000.rfOutput.UpdateValues(equipoTctCi8000.cfg.Type, s11_TctCi);
                                         RfOutputControl.UpdateValues(s11_TctCi);
                                         break;
 
                                     case 15:
-                                        QuanoLix.Sections.S15DvbcOutput s15_TctCi = QuanoLix.Sections.S15DvbcOutput.Parse(mb);
+                                        QuanoLix.Sections.S15DvbcOutput s15_TctCi = QuanoLix.Sections.S15DvbcOutput.Parse(moduleBase);
                                         DvbcOutputControl.UpdateValues(s15_TctCi);
                                         equipoTctCi8000.dvbCOutput.UpdateValues(s15_TctCi);
                                         break;
 
                                     case 18:
-                                        QuanoLix.Sections.S18DvbtInput s18_TctCi = QuanoLix.Sections.S18DvbtInput.Parse(mb);
+                                        QuanoLix.Sections.S18DvbtInput s18_TctCi = QuanoLix.Sections.S18DvbtInput.Parse(moduleBase);
                                         DvbtInputControl.UpdateValues(s18_TctCi);
                                         equipoTctCi8000.dvbTInput.UpdateValues(equipoTctCi8000.cfg.Type, s18_TctCi);
                                         break;
 
                                     case 21:
-                                        QuanoLix.Sections.S21OutputServices s21_TctCi = QuanoLix.Sections.S21OutputServices.Parse(mb);
+                                        QuanoLix.Sections.S21OutputServices s21_TctCi = QuanoLix.Sections.S21OutputServices.Parse(moduleBase);
                                         if (s21_TctCi != null)
                                         {
                                             OutputServicesSingleControl.UpdateValues(s21_TctCi);
@@ -1465,15 +1463,15 @@ namespace CabeceraUserControls
                                         break;
 
                                     case 23:
-                                        QuanoLix.Sections.S23PsiEdit s23_TctCi = QuanoLix.Sections.S23PsiEdit.Parse(mb);
-                                        bool autonit = mb.GetSection(3).GetParameter(6).BooleanValue;
+                                        QuanoLix.Sections.S23PsiEdit s23_TctCi = QuanoLix.Sections.S23PsiEdit.Parse(moduleBase);
+                                        bool autonit = moduleBase.GetSection(3).GetParameter(6).BooleanValue;
                                         s23_TctCi.SetNitModeOptions(moduleType, autonit);
                                         PsiEditControl.UpdateValues(s23_TctCi, autonit);
                                         equipoTctCi8000.outputServices_s23.UpdateValues(equipoTctCi8000.cfg.Type, s23_TctCi);
                                         break;
 
                                     case 25:
-                                        QuanoLix.Sections.S25Cam s25_TctCi = QuanoLix.Sections.S25Cam.Parse(mb);
+                                        QuanoLix.Sections.S25Cam s25_TctCi = QuanoLix.Sections.S25Cam.Parse(moduleBase);
                                         CamControl.UpdateValues(s25_TctCi);
                                         equipoTctCi8000.cam.UpdateValues(equipoTctCi8000.cfg.Type, s25_TctCi);
                                         break;
@@ -1484,35 +1482,35 @@ namespace CabeceraUserControls
 
                         case ModuleTypes.Ttt8000:
                             Equipo_TTT_8000 equipoTtt8000 = (Equipo_TTT_8000)EquipoVirtual;
-                            foreach (QuanoLix.SectionBase section in mb.Sections)
+                            foreach (QuanoLix.SectionBase section in moduleBase.Sections)
                                 switch (section.Number)
                                 {
                                     case 9:
-                                        QuanoLix.Sections.S09UiStatus s09_TTT = QuanoLix.Sections.S09UiStatus.Parse(mb);
+                                        QuanoLix.Sections.S09UiStatus s09_TTT = QuanoLix.Sections.S09UiStatus.Parse(moduleBase);
                                         UiStatusControl.UpdateValues(s09_TTT);
                                         equipoTtt8000.uiStatus.UpdateValues(equipoTtt8000.cfg.Type, s09_TTT);
                                         break;
 
                                     case 11:
-                                        QuanoLix.Sections.S11RfOutput s11_TTT = QuanoLix.Sections.S11RfOutput.Parse(mb);
+                                        QuanoLix.Sections.S11RfOutput s11_TTT = QuanoLix.Sections.S11RfOutput.Parse(moduleBase);
                                         equipoTtt8000.rfOutput.UpdateValues(equipoTtt8000.cfg.Type, s11_TTT);
                                         RfOutputControl.UpdateValues(s11_TTT);
                                         break;
 
                                     case 16:
-                                        QuanoLix.Sections.S16DvbtOutput s16_TTT = QuanoLix.Sections.S16DvbtOutput.Parse(mb);
+                                        QuanoLix.Sections.S16DvbtOutput s16_TTT = QuanoLix.Sections.S16DvbtOutput.Parse(moduleBase);
                                         DvbtOutputControl.UpdateValues(s16_TTT);
                                         equipoTtt8000.dvbTOutput.UpdateValues(s16_TTT);
                                         break;
 
                                     case 18:
-                                        QuanoLix.Sections.S18DvbtInput s18_TTT = QuanoLix.Sections.S18DvbtInput.Parse(mb);
+                                        QuanoLix.Sections.S18DvbtInput s18_TTT = QuanoLix.Sections.S18DvbtInput.Parse(moduleBase);
                                         DvbtInputControl.UpdateValues(s18_TTT);
                                         equipoTtt8000.dvbTInput.UpdateValues(equipoTtt8000.cfg.Type, s18_TTT);
                                         break;
 
                                     case 21:
-                                        QuanoLix.Sections.S21OutputServices s21_TTT = QuanoLix.Sections.S21OutputServices.Parse(mb);
+                                        QuanoLix.Sections.S21OutputServices s21_TTT = QuanoLix.Sections.S21OutputServices.Parse(moduleBase);
                                         if (s21_TTT != null)
                                         {
                                             OutputServicesSingleControl.UpdateValues(s21_TTT);
@@ -1521,8 +1519,8 @@ namespace CabeceraUserControls
                                         break;
 
                                     case 23:
-                                        QuanoLix.Sections.S23PsiEdit s23_TTT = QuanoLix.Sections.S23PsiEdit.Parse(mb);
-                                        bool autonit = mb.GetSection(3).GetParameter(6).BooleanValue;
+                                        QuanoLix.Sections.S23PsiEdit s23_TTT = QuanoLix.Sections.S23PsiEdit.Parse(moduleBase);
+                                        bool autonit = moduleBase.GetSection(3).GetParameter(6).BooleanValue;
                                         s23_TTT.SetNitModeOptions(moduleType, autonit);
                                         PsiEditControl.UpdateValues(s23_TTT, autonit);
                                         equipoTtt8000.outputServices_s23.UpdateValues(equipoTtt8000.cfg.Type, s23_TTT);
@@ -1534,35 +1532,35 @@ namespace CabeceraUserControls
 
                         case ModuleTypes.TttCi8000:
                             Equipo_TTT_CI_8000 equipoTttCi8000 = (Equipo_TTT_CI_8000)EquipoVirtual;
-                            foreach (QuanoLix.SectionBase section in mb.Sections)
+                            foreach (QuanoLix.SectionBase section in moduleBase.Sections)
                                 switch (section.Number)
                                 {
                                     case 9:
-                                        QuanoLix.Sections.S09UiStatus s09_TttCi = QuanoLix.Sections.S09UiStatus.Parse(mb);
+                                        QuanoLix.Sections.S09UiStatus s09_TttCi = QuanoLix.Sections.S09UiStatus.Parse(moduleBase);
                                         UiStatusControl.UpdateValues(s09_TttCi);
                                         equipoTttCi8000.uiStatus.UpdateValues(equipoTttCi8000.cfg.Type, s09_TttCi);
                                         break;
 
                                     case 11:
-                                        QuanoLix.Sections.S11RfOutput s11_TttCi = QuanoLix.Sections.S11RfOutput.Parse(mb);
+                                        QuanoLix.Sections.S11RfOutput s11_TttCi = QuanoLix.Sections.S11RfOutput.Parse(moduleBase);
                                         equipoTttCi8000.rfOutput.UpdateValues(equipoTttCi8000.cfg.Type, s11_TttCi);
                                         RfOutputControl.UpdateValues(s11_TttCi);
                                         break;
 
                                     case 16:
-                                        QuanoLix.Sections.S16DvbtOutput s16_TttCi = QuanoLix.Sections.S16DvbtOutput.Parse(mb);
+                                        QuanoLix.Sections.S16DvbtOutput s16_TttCi = QuanoLix.Sections.S16DvbtOutput.Parse(moduleBase);
                                         DvbtOutputControl.UpdateValues(s16_TttCi);
                                         equipoTttCi8000.dvbTOutput.UpdateValues(s16_TttCi);
                                         break;
 
                                     case 18:
-                                        QuanoLix.Sections.S18DvbtInput s18_TttCi = QuanoLix.Sections.S18DvbtInput.Parse(mb);
+                                        QuanoLix.Sections.S18DvbtInput s18_TttCi = QuanoLix.Sections.S18DvbtInput.Parse(moduleBase);
                                         DvbtInputControl.UpdateValues(s18_TttCi);
                                         equipoTttCi8000.dvbTInput.UpdateValues(equipoTttCi8000.cfg.Type, s18_TttCi);
                                         break;
 
                                     case 21:
-                                        QuanoLix.Sections.S21OutputServices s21_TttCi = QuanoLix.Sections.S21OutputServices.Parse(mb);
+                                        QuanoLix.Sections.S21OutputServices s21_TttCi = QuanoLix.Sections.S21OutputServices.Parse(moduleBase);
                                         if (s21_TttCi != null)
                                         {
                                             OutputServicesSingleControl.UpdateValues(s21_TttCi);
@@ -1571,15 +1569,15 @@ namespace CabeceraUserControls
                                         break;
 
                                     case 23:
-                                        QuanoLix.Sections.S23PsiEdit s23_TttCi = QuanoLix.Sections.S23PsiEdit.Parse(mb);
-                                        bool autonit = mb.GetSection(3).GetParameter(6).BooleanValue;
+                                        QuanoLix.Sections.S23PsiEdit s23_TttCi = QuanoLix.Sections.S23PsiEdit.Parse(moduleBase);
+                                        bool autonit = moduleBase.GetSection(3).GetParameter(6).BooleanValue;
                                         s23_TttCi.SetNitModeOptions(moduleType, autonit);
                                         PsiEditControl.UpdateValues(s23_TttCi, autonit);
                                         equipoTttCi8000.outputServices_s23.UpdateValues(equipoTttCi8000.cfg.Type, s23_TttCi);
                                         break;
 
                                     case 25:
-                                        QuanoLix.Sections.S25Cam s25_TttCi = QuanoLix.Sections.S25Cam.Parse(mb);
+                                        QuanoLix.Sections.S25Cam s25_TttCi = QuanoLix.Sections.S25Cam.Parse(moduleBase);
                                         CamControl.UpdateValues(s25_TttCi);
                                         equipoTttCi8000.cam.UpdateValues(equipoTttCi8000.cfg.Type, s25_TttCi);
                                         break;
@@ -1590,29 +1588,29 @@ namespace CabeceraUserControls
 
                         case ModuleTypes.TttTwin8000:
                             Equipo_TTT_TWIN_8000 equipoTttTwin8000 = (Equipo_TTT_TWIN_8000)EquipoVirtual;
-                            foreach (QuanoLix.SectionBase section in mb.Sections)
+                            foreach (QuanoLix.SectionBase section in moduleBase.Sections)
                                 switch (section.Number)
                                 {
                                     case 9:
-                                        QuanoLix.Sections.S09UiStatus s09_TttTwin = QuanoLix.Sections.S09UiStatus.Parse(mb);
+                                        QuanoLix.Sections.S09UiStatus s09_TttTwin = QuanoLix.Sections.S09UiStatus.Parse(moduleBase);
                                         UiStatusControl.UpdateValues(s09_TttTwin);
                                         equipoTttTwin8000.uiStatus.UpdateValues(equipoTttTwin8000.cfg.Type, s09_TttTwin);
                                         break;
 
                                     case 11:
-                                        QuanoLix.Sections.S11RfOutput s11_TttTwin = QuanoLix.Sections.S11RfOutput.Parse(mb);
+                                        QuanoLix.Sections.S11RfOutput s11_TttTwin = QuanoLix.Sections.S11RfOutput.Parse(moduleBase);
                                         equipoTttTwin8000.rfOutput.UpdateValues(equipoTttTwin8000.cfg.Type, s11_TttTwin);
                                         RfOutputControl.UpdateValues(s11_TttTwin);
                                         break;
 
                                     case 16:
-                                        QuanoLix.Sections.S16DvbtOutput s16_TttTwin = QuanoLix.Sections.S16DvbtOutput.Parse(mb);
+                                        QuanoLix.Sections.S16DvbtOutput s16_TttTwin = QuanoLix.Sections.S16DvbtOutput.Parse(moduleBase);
                                         DvbtOutputControl.UpdateValues(s16_TttTwin);
                                         equipoTttTwin8000.dvbTOutput.UpdateValues(s16_TttTwin);
                                         break;
 
                                     case 18:
-                                        QuanoLix.Sections.S18DvbtInput s18_TttTwin = QuanoLix.Sections.S18DvbtInput.Parse(mb);
+                                        QuanoLix.Sections.S18DvbtInput s18_TttTwin = QuanoLix.Sections.S18DvbtInput.Parse(moduleBase);
                                         DvbtInputControl.UpdateValues(s18_TttTwin);
                                         equipoTttTwin8000.dvbTInput.InFreqMhz = s18_TttTwin.InFreqMhz;
                                         equipoTttTwin8000.dvbTInput.Ber = s18_TttTwin.Ber;
@@ -1645,7 +1643,7 @@ namespace CabeceraUserControls
                                         break;
 
                                     case 21:
-                                        QuanoLix.Sections.S21OutputServices s21_TttTwin = QuanoLix.Sections.S21OutputServices.Parse(mb);
+                                        QuanoLix.Sections.S21OutputServices s21_TttTwin = QuanoLix.Sections.S21OutputServices.Parse(moduleBase);
                                         if (s21_TttTwin != null)
                                         {
                                             OutputServicesTwinControl.UpdateValues(s21_TttTwin);
@@ -1654,8 +1652,8 @@ namespace CabeceraUserControls
                                         break;
 
                                     case 23:
-                                        QuanoLix.Sections.S23PsiEdit s23_TttTwin = QuanoLix.Sections.S23PsiEdit.Parse(mb);
-                                        bool autonit = mb.GetSection(3).GetParameter(6).BooleanValue;
+                                        QuanoLix.Sections.S23PsiEdit s23_TttTwin = QuanoLix.Sections.S23PsiEdit.Parse(moduleBase);
+                                        bool autonit = moduleBase.GetSection(3).GetParameter(6).BooleanValue;
                                         s23_TttTwin.SetNitModeOptions(moduleType, autonit);
                                         PsiEditControl.UpdateValues(s23_TttTwin, autonit);
                                         equipoTttTwin8000.outputServices_s23.UpdateValues(equipoTttTwin8000.cfg.Type, s23_TttTwin);
@@ -1667,35 +1665,35 @@ namespace CabeceraUserControls
 
                         case ModuleTypes.TttTwinCi8000:
                             Equipo_TTT_TWIN_CI_8000 equipoTttTwinCi8000 = (Equipo_TTT_TWIN_CI_8000)EquipoVirtual;
-                            foreach (QuanoLix.SectionBase section in mb.Sections)
+                            foreach (QuanoLix.SectionBase section in moduleBase.Sections)
                                 switch (section.Number)
                                 {
                                     case 9:
-                                        QuanoLix.Sections.S09UiStatus s09_TttTwinCi = QuanoLix.Sections.S09UiStatus.Parse(mb);
+                                        QuanoLix.Sections.S09UiStatus s09_TttTwinCi = QuanoLix.Sections.S09UiStatus.Parse(moduleBase);
                                         UiStatusControl.UpdateValues(s09_TttTwinCi);
                                         equipoTttTwinCi8000.uiStatus.UpdateValues(equipoTttTwinCi8000.cfg.Type, s09_TttTwinCi);
                                         break;
 
                                     case 11:
-                                        QuanoLix.Sections.S11RfOutput s11_TttTwinCi = QuanoLix.Sections.S11RfOutput.Parse(mb);
+                                        QuanoLix.Sections.S11RfOutput s11_TttTwinCi = QuanoLix.Sections.S11RfOutput.Parse(moduleBase);
                                         equipoTttTwinCi8000.rfOutput.UpdateValues(equipoTttTwinCi8000.cfg.Type, s11_TttTwinCi);
                                         RfOutputControl.UpdateValues(s11_TttTwinCi);
                                         break;
 
                                     case 16:
-                                        QuanoLix.Sections.S16DvbtOutput s16_TttTwinCi = QuanoLix.Sections.S16DvbtOutput.Parse(mb);
+                                        QuanoLix.Sections.S16DvbtOutput s16_TttTwinCi = QuanoLix.Sections.S16DvbtOutput.Parse(moduleBase);
                                         DvbtOutputControl.UpdateValues(s16_TttTwinCi);
                                         equipoTttTwinCi8000.dvbTOutput.UpdateValues(s16_TttTwinCi);
                                         break;
 
                                     case 18:
-                                        QuanoLix.Sections.S18DvbtInput s18_TttTwinCi = QuanoLix.Sections.S18DvbtInput.Parse(mb);
+                                        QuanoLix.Sections.S18DvbtInput s18_TttTwinCi = QuanoLix.Sections.S18DvbtInput.Parse(moduleBase);
                                         DvbtInputControl.UpdateValues(s18_TttTwinCi);
                                         equipoTttTwinCi8000.dvbTInput.UpdateValues(equipoTttTwinCi8000.cfg.Type, s18_TttTwinCi);
                                         break;
 
                                     case 21:
-                                        QuanoLix.Sections.S21OutputServices s21_TttTwinCi = QuanoLix.Sections.S21OutputServices.Parse(mb);
+                                        QuanoLix.Sections.S21OutputServices s21_TttTwinCi = QuanoLix.Sections.S21OutputServices.Parse(moduleBase);
                                         if (s21_TttTwinCi != null)
                                         {
                                             OutputServicesTwinControl.UpdateValues(s21_TttTwinCi);
@@ -1704,21 +1702,21 @@ namespace CabeceraUserControls
                                         break;
 
                                     case 14:
-                                        QuanoLix.Sections.S14PidFiltering s14_TttTwinCi = QuanoLix.Sections.S14PidFiltering.Parse(mb);
+                                        QuanoLix.Sections.S14PidFiltering s14_TttTwinCi = QuanoLix.Sections.S14PidFiltering.Parse(moduleBase);
                                         PidFilteringControl.UpdateValues(s14_TttTwinCi);
                                         equipoTttTwinCi8000.pidFiltering.UpdateValues(s14_TttTwinCi);
                                         break;
 
                                     case 23:
-                                        QuanoLix.Sections.S23PsiEdit s23_TttTwinCi = QuanoLix.Sections.S23PsiEdit.Parse(mb);
-                                        bool autonit = mb.GetSection(3).GetParameter(6).BooleanValue;
+                                        QuanoLix.Sections.S23PsiEdit s23_TttTwinCi = QuanoLix.Sections.S23PsiEdit.Parse(moduleBase);
+                                        bool autonit = moduleBase.GetSection(3).GetParameter(6).BooleanValue;
                                         s23_TttTwinCi.SetNitModeOptions(moduleType, autonit);
                                         PsiEditControl.UpdateValues(s23_TttTwinCi, autonit);
                                         equipoTttTwinCi8000.outputServices_s23.UpdateValues(equipoTttTwinCi8000.cfg.Type, s23_TttTwinCi);
                                         break;
 
                                     case 25:
-                                        QuanoLix.Sections.S25Cam s25_TttTwinCi = QuanoLix.Sections.S25Cam.Parse(mb);
+                                        QuanoLix.Sections.S25Cam s25_TttTwinCi = QuanoLix.Sections.S25Cam.Parse(moduleBase);
                                         CamControl.UpdateValues(s25_TttTwinCi);
                                         equipoTttTwinCi8000.cam.UpdateValues(equipoTttTwinCi8000.cfg.Type, s25_TttTwinCi);
                                         break;
