@@ -478,9 +478,9 @@ namespace CabeceraUserControls
                     equipoSDM8000.standard.SetProgramValues(StandardControl.GetProgramValues());
                     equipoSDM8000.rfOutput.SetProgramValues(equipoSDM8000.cfg.Type, RfOutputControl.GetProgramValues());
                     equipoSDM8000.satInput.SetProgramValues(equipoSDM8000.cfg.Type, SatInputControl.GetProgramValues());
-                    // ServiceControl must be a ucService for these module types, or this cast
-                    // throws.
-                    ucService ucSDM = ((ucService)ServiceControl);
+                    // ServiceControl is null when no tab page holds a ucService, and then the
+                    // reads below throw.
+                    ucService ucSDM = ServiceControl;
                     // Both service fields are copied before serialization so the XML carries the
                     // current selection.
                     equipoSDM8000.services.SERVICE_SELECTED_OPCIONES = ucSDM.Service_Selected_Opciones;
@@ -493,7 +493,7 @@ namespace CabeceraUserControls
                     equipoSDMCI8000.standard.SetProgramValues(StandardControl.GetProgramValues());
                     equipoSDMCI8000.rfOutput.SetProgramValues(equipoSDMCI8000.cfg.Type, RfOutputControl.GetProgramValues());
                     equipoSDMCI8000.satInput.SetProgramValues(equipoSDMCI8000.cfg.Type, SatInputControl.GetProgramValues());
-                    ucService ucSDMCI = ((ucService)ServiceControl);
+                    ucService ucSDMCI = ServiceControl;
                     equipoSDMCI8000.services.SERVICE_SELECTED_OPCIONES = ucSDMCI.Service_Selected_Opciones;
                     equipoSDMCI8000.services.SERVICE_SELECTED = ucSDMCI.ServiceSelected;
                     DVBsectionCommand = equipoSDMCI8000.ToXmlBytes();
@@ -504,7 +504,7 @@ namespace CabeceraUserControls
                     equipoSDMMG8000.standard.SetProgramValues(StandardControl.GetProgramValues());
                     equipoSDMMG8000.rfOutput.SetProgramValues(equipoSDMMG8000.cfg.Type, RfOutputControl.GetProgramValues());
                     equipoSDMMG8000.satInput.SetProgramValues(equipoSDMMG8000.cfg.Type, SatInputControl.GetProgramValues());
-                    ucService ucSDMMG = ((ucService)ServiceControl);
+                    ucService ucSDMMG = ServiceControl;
                     equipoSDMMG8000.services.SERVICE_SELECTED_OPCIONES = ucSDMMG.Service_Selected_Opciones;
                     equipoSDMMG8000.services.SERVICE_SELECTED = ucSDMMG.ServiceSelected;
                     DVBsectionCommand = equipoSDMMG8000.ToXmlBytes();
@@ -803,7 +803,7 @@ namespace CabeceraUserControls
                     Equipo_TDM_8000 equipoTDM8000 = (Equipo_TDM_8000)EquipoVirtual;
                     equipoTDM8000.standard.SetProgramValues(StandardControl.GetProgramValues());
                     equipoTDM8000.rfOutput.SetProgramValues(equipoTDM8000.cfg.Type, RfOutputControl.GetProgramValues());
-                    ucService ucTDM = ((ucService)ServiceControl);
+                    ucService ucTDM = ServiceControl;
                     equipoTDM8000.services.SERVICE_SELECTED_OPCIONES = ucTDM.Service_Selected_Opciones;
                     equipoTDM8000.services.SERVICE_SELECTED = ucTDM.ServiceSelected;
                     DVBsectionCommand = equipoTDM8000.ToXmlBytes();
@@ -813,7 +813,7 @@ namespace CabeceraUserControls
                     Equipo_TDM_CI_8000 equipoTDMCI8000 = (Equipo_TDM_CI_8000)EquipoVirtual;
                     equipoTDMCI8000.standard.SetProgramValues(StandardControl.GetProgramValues());
                     equipoTDMCI8000.rfOutput.SetProgramValues(equipoTDMCI8000.cfg.Type, RfOutputControl.GetProgramValues());
-                    ucService ucTDMCI = ((ucService)ServiceControl);
+                    ucService ucTDMCI = ServiceControl;
                     equipoTDMCI8000.services.SERVICE_SELECTED_OPCIONES = ucTDMCI.Service_Selected_Opciones;
                     equipoTDMCI8000.services.SERVICE_SELECTED = ucTDMCI.ServiceSelected;
                     DVBsectionCommand = equipoTDMCI8000.ToXmlBytes();
