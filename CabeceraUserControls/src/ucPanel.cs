@@ -97,14 +97,14 @@ namespace CabeceraUserControls
             for (int i = 0; i < auxInstallationControl.Controls.Count; i++)
             {
                 var auxFrameControl = (ucFrame) auxInstallationControl.Controls[i];
-                auxFrameControl.Size = new System.Drawing.Size(442, 320);
+                auxFrameControl.Size = new System.Drawing.Size(ShowingInstallation.FrameControlWidth, 320);
                 // Frames are stacked 320 px apart, so the third frame (i = 2) starts at y = 640.
                 auxFrameControl.Location = new Point(0, 320* i);
 
                 // Modules are laid out right to left with a 5 px gap. For example, a 63 px
                 // VariableInput goes to x = 430 - 68 = 362, and a following 42 px module goes to
                 // 362 - 47 = 315.
-                int offset = 430;
+                int offset = ShowingInstallation.FrameRightXLocation;
 
                 for (int j = 0; j < auxFrameControl.Controls.Count; j++)
                 {
@@ -113,19 +113,19 @@ namespace CabeceraUserControls
                     if (auxModuleControl.ModuleType == ModuleTypes.VariableInput)
                         frameWidth = 63;
                     else
-                        frameWidth = 42;
+                        frameWidth = ShowingInstallation.ModuleWidth;
                     auxModuleControl.IsClickable = true;
-                    auxModuleControl.ControlSize = new System.Drawing.Size(frameWidth, 320);
-                    offset = offset - frameWidth - 5;
+                    auxModuleControl.ControlSize = new System.Drawing.Size(frameWidth, ShowingInstallation.ModuleHeight);
+                    offset = offset - frameWidth - ShowingInstallation.DistanceBetweenModules;
                     auxModuleControl.Location = new Point(offset, 0);
 
                 }
             }
             // Height grows with the number of frames. With AutoScroll on, two frames (640 px)
             // already exceed the 625 px panel and scroll.
-            auxInstallationControl.Size = new System.Drawing.Size(437, 320*auxInstallationControl.Controls.Count);
+            auxInstallationControl.Size = new System.Drawing.Size(ShowingInstallation.InstallationControlWidth, 320*auxInstallationControl.Controls.Count);
 
-            Size = new System.Drawing.Size(595, InstallationControlHeight);
+            Size = new System.Drawing.Size(ShowingInstallation.PanelControlWidth, InstallationControlHeight);
 
             AutoScroll = true;
 
@@ -160,7 +160,7 @@ namespace CabeceraUserControls
             // 580 is both the frame width and the right edge for placement. For example, a 91 px
             // module goes to x = 580 - 96 = 484, and a 61 px module next to it goes to 484 - 66 =
             // 418.
-            int offset = 580;
+            int offset = ShowingFrame.FrameRightXLocation;
 
             auxFrameControl.Size = new System.Drawing.Size(offset, 457);
             auxFrameControl.Location = new Point(0, 0);
@@ -177,19 +177,19 @@ namespace CabeceraUserControls
                 }
                 else
                 {
-                    width = 61;
+                    width = ShowingFrame.ModuleWidth;
                     auxModuleControl.IsClickable = true;
 
                 }
-                offset = offset - width - 5;
-                auxModuleControl.ControlSize = new System.Drawing.Size(width , 457);
+                offset = offset - width - ShowingFrame.DistanceBetweenModules;
+                auxModuleControl.ControlSize = new System.Drawing.Size(width , ShowingFrame.ModuleHeight);
                 auxModuleControl.Location = new Point(offset, 0);
             }
             // FrameControl now refers to the frame on screen, so UpdateLed in ShowingFrame reaches
             // the visible module images.
             FrameControl = auxFrameControl;
             AutoScroll = false;
-            Size = new System.Drawing.Size(575, InstallationControlHeight);
+            Size = new System.Drawing.Size(ShowingFrame.PanelControlWidth, InstallationControlHeight);
             Refresh();
             this.Controls.Add(auxFrameControl);
 
@@ -234,14 +234,14 @@ namespace CabeceraUserControls
                 auxModuleControl = (ucImagenEquipo) ((ucImagenEquipo) FrameControl.Controls[0]).Clone();
 
             // The module image takes the full panel height.
-            auxModuleControl.ControlSize = new System.Drawing.Size(93, InstallationControlHeight);
+            auxModuleControl.ControlSize = new System.Drawing.Size(ShowingModule.ModuleWidth, InstallationControlHeight);
             auxModuleControl.Location = new Point(0, 0);
 
             // ModuleControl now refers to the module on screen, so UpdateLed in ShowingModule
             // updates what the user sees.
             ModuleControl = auxModuleControl;
             AutoScroll = false;
-            Size = new System.Drawing.Size(595, InstallationControlHeight);
+            Size = new System.Drawing.Size(ShowingModule.PanelControlWidth, InstallationControlHeight);
 
             this.Controls.Add(auxModuleControl);
         }
