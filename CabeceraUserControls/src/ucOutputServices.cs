@@ -661,7 +661,7 @@ namespace CabeceraUserControls
             var newService = new S21OutputServices.ProgramStruct();
 
 			// Se coge el nombre del servicio a partir del número de servicio
-            newService.ServiceName = GetServiceName(row.Cells[ColumnPositionId].Value.ToString(), (int)row.Cells[0].Value);
+            newService.ServiceName = GetServiceName(row.Cells[ColumnPositionId].Value.ToString(), (int)row.Cells[ColumnPositionInput].Value);
 
             Bitmap caBitmap;
 
@@ -692,7 +692,7 @@ namespace CabeceraUserControls
                 // Rows built for modules without the edited-name column leave that cell null.
                 var serviceNameEd = row.Cells[ColumnPositionServiceNameEd].Value == null ? 
 					string.Empty : row.Cells[ColumnPositionServiceNameEd].Value.ToString();
-                newService.ServiceNameEd = GetServiceNameEd(row.Cells[ColumnPositionId].Value.ToString(), serviceNameEd, (int)row.Cells[0].Value);
+                newService.ServiceNameEd = GetServiceNameEd(row.Cells[ColumnPositionId].Value.ToString(), serviceNameEd, (int)row.Cells[ColumnPositionInput].Value);
             }
             else
             {

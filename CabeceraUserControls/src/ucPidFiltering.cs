@@ -319,18 +319,18 @@ namespace CabeceraUserControls
 
             // Casts assume the cells hold what GetRowObjectsFromPid wrote. A null Filter cell
             // would throw on unboxing.
-            pid.Pid = (string)row.Cells[0].Value;
-            pid.StreamType = (string)row.Cells[1].Value;
-            pid.Language = (string)row.Cells[2].Value;
+            pid.Pid = (string)row.Cells[ColumnPositionOfPid].Value;
+            pid.StreamType = (string)row.Cells[ColumnPositionOfStreamType].Value;
+            pid.Language = (string)row.Cells[ColumnPositionOfLanguage].Value;
 
-            Bitmap encryptedImage = (Bitmap)row.Cells[3].Value;
+            Bitmap encryptedImage = (Bitmap)row.Cells[ColumnPositionOfEncrypted].Value;
 
             if (ImageHelper.ImagesAreEquals(encryptedImage, lockBitmap))
                 pid.Encrypted = true;
             else
                 pid.Encrypted = false;
 
-            pid.Filter = (bool)row.Cells[4].Value;
+            pid.Filter = (bool)row.Cells[ColumnPositionOfFilter].Value;
 
             return pid;
         }
