@@ -309,8 +309,7 @@ namespace CabeceraUserControls
                 encryptedImage = this.emptyBitmap;
 
             // Element order must match the column constants.
-            object[] values = new object[] { pid.Pid, pid.StreamType, pid.Language, encryptedImage, pid.Filter };
-            return values;
+            return new object[] { pid.Pid, pid.StreamType, pid.Language, encryptedImage, pid.Filter };
         }
 
         private S14PidFiltering.PidStruct GetPidFromRow(DataGridViewRow row)
