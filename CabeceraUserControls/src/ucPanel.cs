@@ -326,23 +326,23 @@ namespace CabeceraUserControls
             // from. This requires LoadPanel to have run, since after ShowEmptyPanel
             // InstallationControl is null.
             ucFrame auxFrameControl = null;
-            bool enco;
+            bool encontrado;
 
             var auxModuleControl =
                 null as ucImagenEquipo;
-            enco = false;
+            encontrado = false;
             //Buscar la instancia del frame en InstallationControl
             foreach (Control control in InstallationControl.Controls)
             {
                 auxFrameControl = (ucFrame)control;
                 if (auxFrameControl.FrameNumber == address.Frame)
                 {
-                    enco = true;
+                    encontrado = true;
                     break;
                 }
             }
             // With no matching frame, the displayed control is not searched either.
-            if (!enco)
+            if (!encontrado)
                 return;
 
             auxModuleControl = null;
@@ -365,18 +365,18 @@ namespace CabeceraUserControls
                 ucInstalacion installationControlAux = (ucInstalacion) this.Controls[0];
 
                 auxFrameControl = null;
-                enco = false;
+                encontrado = false;
                 //Buscar la instancia del frame en el control mostrado
                 foreach (Control control in installationControlAux.Controls)
                 {
                     auxFrameControl = (ucFrame) control;
                     if (auxFrameControl.FrameNumber == address.Frame)
                     {
-                        enco = true;
+                        encontrado = true;
                         break;
                     }
                 }
-                if (!enco)
+                if (!encontrado)
                     return;
 
                 auxModuleControl = null;
