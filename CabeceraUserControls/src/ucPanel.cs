@@ -89,7 +89,7 @@ namespace CabeceraUserControls
                 if (previous != FrameControl && previous != ModuleControl) previous.Dispose();
             State = PanelStates.ShowingInstallation;
 
-            int frameWidth;
+            int moduleWidth;
 
             //Clonación del control para no modificar el original
             var auxInstallationControl = (ucInstalacion) this.InstallationControl.Clone();
@@ -111,12 +111,12 @@ namespace CabeceraUserControls
                     var auxModuleControl = (ucImagenEquipo)auxFrameControl.Controls[j];
 
                     if (auxModuleControl.ModuleType == ModuleTypes.VariableInput)
-                        frameWidth = 63;
+                        moduleWidth = 63;
                     else
-                        frameWidth = ShowingInstallation.ModuleWidth;
+                        moduleWidth = ShowingInstallation.ModuleWidth;
                     auxModuleControl.IsClickable = true;
-                    auxModuleControl.ControlSize = new System.Drawing.Size(frameWidth, ShowingInstallation.ModuleHeight);
-                    offset = offset - frameWidth - ShowingInstallation.DistanceBetweenModules;
+                    auxModuleControl.ControlSize = new System.Drawing.Size(moduleWidth, ShowingInstallation.ModuleHeight);
+                    offset = offset - moduleWidth - ShowingInstallation.DistanceBetweenModules;
                     auxModuleControl.Location = new Point(offset, 0);
 
                 }
