@@ -51,7 +51,7 @@ namespace CabeceraUserControls
                 System.Resources.ResourceManager resourceMan =
                                   new System.Resources.ResourceManager("CabeceraUserControls.CabeceraUserControls",
                                   System.Reflection.Assembly.GetExecutingAssembly());
-                string moduleString = resourceMan.GetString("Nodo_Bastidor", ci);
+                string frameLabel = resourceMan.GetString("Nodo_Bastidor", ci);
                 string secondField;
 
                 // Only the first root node is treated as the installation, and every child is cast
@@ -60,7 +60,7 @@ namespace CabeceraUserControls
                 foreach (ucTreeNode moduleRackNode in installationNode.Nodes)
                 {
                     secondField = moduleRackNode.Text.Split(' ')[1];
-                    moduleRackNode.Text = moduleString + " " + secondField;
+                    moduleRackNode.Text = frameLabel + " " + secondField;
                 }
             }
         }
@@ -104,18 +104,18 @@ namespace CabeceraUserControls
         }
 
         /// <summary>
-        /// Adds frame i with its modules and colours nodes whose slot is shared.
+        /// Adds the frame numbered frameNumber with its modules and colours nodes whose slot is shared.
         /// </summary>
-        private void LoadFramesOnInstallationNode(int i, List<ModuleBase> moduleList, ucTreeNode installationNode, ContextMenuStrip contextMenu)
+        private void LoadFramesOnInstallationNode(int frameNumber, List<ModuleBase> moduleList, ucTreeNode installationNode, ContextMenuStrip contextMenu)
         {
             List<ModuleBase> modules = new List<ModuleBase>();
             List<int> AllModulesPositions = new List<int>();
             List<int> ModulesPositionsConflict = new List<int>();
 
-            // Search modules of frame "i" into modulelist
+            // Search modules of frame "frameNumber" into modulelist
             foreach (ModuleBase module in moduleList)
             {
-                if (module.Cfg.FrameNumber == i)
+                if (module.Cfg.FrameNumber == frameNumber)
                 {
                     // The first module in a slot only goes into AllModulesPositions; the second
                     // and later ones put the slot into the conflict list. Every module in that
@@ -134,24 +134,24 @@ namespace CabeceraUserControls
             System.Resources.ResourceManager resourceMan =
                               new System.Resources.ResourceManager("CabeceraUserControls.CabeceraUserControls",
                               System.Reflection.Assembly.GetExecutingAssembly());
-            string moduleString = resourceMan.GetString("Nodo_Bastidor", ci);
+            string frameLabel = resourceMan.GetString("Nodo_Bastidor", ci);
 
             // The trailing space separates the label from the frame number that the node
             // constructor appends.
-            ucTreeNode frameNode = new ucTreeNode(TreeNodeTypes.Frame, moduleString + " ", i, FrameImageIndex);
+            ucTreeNode frameNode = new ucTreeNode(TreeNodeTypes.Frame, frameLabel + " ", frameNumber, FrameImageIndex);
             installationNode.Nodes.Add(frameNode);
             // Loads Modules on Frame node
             foreach (ModuleBase module in modules)
                 LoadModulesOnFrameNode(module, frameNode, contextMenu);
 
             // Change the character color to red
-            foreach (ucTreeNode x in frameNode.Nodes)
+            foreach (ucTreeNode moduleNode in frameNode.Nodes)
             {
                 // A slot conflict takes precedence over the MTP11 colour.
-                if (ModulesPositionsConflict.Contains(x.RealModuleBase.Cfg.PositionNumber))
-                    x.ForeColor = System.Drawing.Color.Red;
-                else if (x.RealModuleBase.Cfg.ModuleType == ModuleTypes.MTP11)
-                    x.ForeColor = System.Drawing.Color.DarkRed;
+                if (ModulesPositionsConflict.Contains(moduleNode.RealModuleBase.Cfg.PositionNumber))
+                    moduleNode.ForeColor = System.Drawing.Color.Red;
+                else if (moduleNode.RealModuleBase.Cfg.ModuleType == ModuleTypes.MTP11)
+                    moduleNode.ForeColor = System.Drawing.Color.DarkRed;
             }
             
         }
