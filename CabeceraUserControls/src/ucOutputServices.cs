@@ -1420,11 +1420,11 @@ namespace CabeceraUserControls
                         var rowToCompare = servicesDataGrid.Rows[j];
                         if ((bool)rowToCompare.Cells[ColumnPositionActive1].Value || (bool)rowToCompare.Cells[ColumnPositionActive2].Value)
                         {
-                            var wwwCell = currentRow.Cells[ColumnPositionId].Value.ToString();
-                            var wwwCellToCompare = rowToCompare.Cells[ColumnPositionId].Value.ToString();
+                            var idToCompare = currentRow.Cells[ColumnPositionId].Value.ToString();
+                            var idToCompare2 = rowToCompare.Cells[ColumnPositionId].Value.ToString();
                             // Rows with the same ID are skipped, so the same service on both
                             // inputs may share an HD number.
-                            if (wwwCell != wwwCellToCompare)
+                            if (idToCompare != idToCompare2)
                             {
                                 var hdToCompare = Int32.Parse(currentRow.Cells[ColumnPositionHd].Value.ToString());
                                 var hdToCompare2 = Int32.Parse(rowToCompare.Cells[ColumnPositionHd].Value.ToString());
