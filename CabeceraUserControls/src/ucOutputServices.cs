@@ -661,7 +661,7 @@ namespace CabeceraUserControls
             var newService = new S21OutputServices.ProgramStruct();
 
 			// Se coge el nombre del servicio a partir del número de servicio
-            newService.ServiceName = GetServiceName(row.Cells[ColumnPositionId].Value.ToString(), (int)row.Cells[0].Value);
+            newService.ServiceName = GetServiceName(row.Cells[ColumnPositionId].Value.ToString(), (int)row.Cells[ColumnPositionInput].Value);
 
             Bitmap caBitmap;
 
@@ -692,7 +692,7 @@ namespace CabeceraUserControls
                 // Rows built for modules without the edited-name column leave that cell null.
                 var serviceNameEd = row.Cells[ColumnPositionServiceNameEd].Value == null ? 
 					string.Empty : row.Cells[ColumnPositionServiceNameEd].Value.ToString();
-                newService.ServiceNameEd = GetServiceNameEd(row.Cells[ColumnPositionId].Value.ToString(), serviceNameEd, (int)row.Cells[0].Value);
+                newService.ServiceNameEd = GetServiceNameEd(row.Cells[ColumnPositionId].Value.ToString(), serviceNameEd, (int)row.Cells[ColumnPositionInput].Value);
             }
             else
             {
@@ -1420,11 +1420,11 @@ namespace CabeceraUserControls
                         var rowToCompare = servicesDataGrid.Rows[j];
                         if ((bool)rowToCompare.Cells[ColumnPositionActive1].Value || (bool)rowToCompare.Cells[ColumnPositionActive2].Value)
                         {
-                            var wwwCell = currentRow.Cells[ColumnPositionId].Value.ToString();
-                            var wwwCellToCompare = rowToCompare.Cells[ColumnPositionId].Value.ToString();
+                            var idToCompare = currentRow.Cells[ColumnPositionId].Value.ToString();
+                            var idToCompare2 = rowToCompare.Cells[ColumnPositionId].Value.ToString();
                             // Rows with the same ID are skipped, so the same service on both
                             // inputs may share an HD number.
-                            if (wwwCell != wwwCellToCompare)
+                            if (idToCompare != idToCompare2)
                             {
                                 var hdToCompare = Int32.Parse(currentRow.Cells[ColumnPositionHd].Value.ToString());
                                 var hdToCompare2 = Int32.Parse(rowToCompare.Cells[ColumnPositionHd].Value.ToString());

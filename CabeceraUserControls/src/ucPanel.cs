@@ -89,7 +89,7 @@ namespace CabeceraUserControls
                 if (previous != FrameControl && previous != ModuleControl) previous.Dispose();
             State = PanelStates.ShowingInstallation;
 
-            int frameWidth;
+            int moduleWidth;
 
             //Clonación del control para no modificar el original
             var auxInstallationControl = (ucInstalacion) this.InstallationControl.Clone();
@@ -97,35 +97,35 @@ namespace CabeceraUserControls
             for (int i = 0; i < auxInstallationControl.Controls.Count; i++)
             {
                 var auxFrameControl = (ucFrame) auxInstallationControl.Controls[i];
-                auxFrameControl.Size = new System.Drawing.Size(442, 320);
+                auxFrameControl.Size = new System.Drawing.Size(ShowingInstallation.FrameControlWidth, 320);
                 // Frames are stacked 320 px apart, so the third frame (i = 2) starts at y = 640.
                 auxFrameControl.Location = new Point(0, 320* i);
 
                 // Modules are laid out right to left with a 5 px gap. For example, a 63 px
                 // VariableInput goes to x = 430 - 68 = 362, and a following 42 px module goes to
                 // 362 - 47 = 315.
-                int offset = 430;
+                int offset = ShowingInstallation.FrameRightXLocation;
 
                 for (int j = 0; j < auxFrameControl.Controls.Count; j++)
                 {
                     var auxModuleControl = (ucImagenEquipo)auxFrameControl.Controls[j];
 
                     if (auxModuleControl.ModuleType == ModuleTypes.VariableInput)
-                        frameWidth = 63;
+                        moduleWidth = 63;
                     else
-                        frameWidth = 42;
+                        moduleWidth = ShowingInstallation.ModuleWidth;
                     auxModuleControl.IsClickable = true;
-                    auxModuleControl.ControlSize = new System.Drawing.Size(frameWidth, 320);
-                    offset = offset - frameWidth - 5;
+                    auxModuleControl.ControlSize = new System.Drawing.Size(moduleWidth, ShowingInstallation.ModuleHeight);
+                    offset = offset - moduleWidth - ShowingInstallation.DistanceBetweenModules;
                     auxModuleControl.Location = new Point(offset, 0);
 
                 }
             }
             // Height grows with the number of frames. With AutoScroll on, two frames (640 px)
             // already exceed the 625 px panel and scroll.
-            auxInstallationControl.Size = new System.Drawing.Size(437, 320*auxInstallationControl.Controls.Count);
+            auxInstallationControl.Size = new System.Drawing.Size(ShowingInstallation.InstallationControlWidth, 320*auxInstallationControl.Controls.Count);
 
-            Size = new System.Drawing.Size(595, InstallationControlHeight);
+            Size = new System.Drawing.Size(ShowingInstallation.PanelControlWidth, InstallationControlHeight);
 
             AutoScroll = true;
 
@@ -160,7 +160,7 @@ namespace CabeceraUserControls
             // 580 is both the frame width and the right edge for placement. For example, a 91 px
             // module goes to x = 580 - 96 = 484, and a 61 px module next to it goes to 484 - 66 =
             // 418.
-            int offset = 580;
+            int offset = ShowingFrame.FrameRightXLocation;
 
             auxFrameControl.Size = new System.Drawing.Size(offset, 457);
             auxFrameControl.Location = new Point(0, 0);
@@ -177,19 +177,19 @@ namespace CabeceraUserControls
                 }
                 else
                 {
-                    width = 61;
+                    width = ShowingFrame.ModuleWidth;
                     auxModuleControl.IsClickable = true;
 
                 }
-                offset = offset - width - 5;
-                auxModuleControl.ControlSize = new System.Drawing.Size(width , 457);
+                offset = offset - width - ShowingFrame.DistanceBetweenModules;
+                auxModuleControl.ControlSize = new System.Drawing.Size(width , ShowingFrame.ModuleHeight);
                 auxModuleControl.Location = new Point(offset, 0);
             }
             // FrameControl now refers to the frame on screen, so UpdateLed in ShowingFrame reaches
             // the visible module images.
             FrameControl = auxFrameControl;
             AutoScroll = false;
-            Size = new System.Drawing.Size(575, InstallationControlHeight);
+            Size = new System.Drawing.Size(ShowingFrame.PanelControlWidth, InstallationControlHeight);
             Refresh();
             this.Controls.Add(auxFrameControl);
 
@@ -234,14 +234,14 @@ namespace CabeceraUserControls
                 auxModuleControl = (ucImagenEquipo) ((ucImagenEquipo) FrameControl.Controls[0]).Clone();
 
             // The module image takes the full panel height.
-            auxModuleControl.ControlSize = new System.Drawing.Size(93, InstallationControlHeight);
+            auxModuleControl.ControlSize = new System.Drawing.Size(ShowingModule.ModuleWidth, InstallationControlHeight);
             auxModuleControl.Location = new Point(0, 0);
 
             // ModuleControl now refers to the module on screen, so UpdateLed in ShowingModule
             // updates what the user sees.
             ModuleControl = auxModuleControl;
             AutoScroll = false;
-            Size = new System.Drawing.Size(595, InstallationControlHeight);
+            Size = new System.Drawing.Size(ShowingModule.PanelControlWidth, InstallationControlHeight);
 
             this.Controls.Add(auxModuleControl);
         }
@@ -326,23 +326,23 @@ namespace CabeceraUserControls
             // from. This requires LoadPanel to have run, since after ShowEmptyPanel
             // InstallationControl is null.
             ucFrame auxFrameControl = null;
-            bool enco;
+            bool encontrado;
 
             var auxModuleControl =
                 null as ucImagenEquipo;
-            enco = false;
+            encontrado = false;
             //Buscar la instancia del frame en InstallationControl
             foreach (Control control in InstallationControl.Controls)
             {
                 auxFrameControl = (ucFrame)control;
                 if (auxFrameControl.FrameNumber == address.Frame)
                 {
-                    enco = true;
+                    encontrado = true;
                     break;
                 }
             }
             // With no matching frame, the displayed control is not searched either.
-            if (!enco)
+            if (!encontrado)
                 return;
 
             auxModuleControl = null;
@@ -365,18 +365,18 @@ namespace CabeceraUserControls
                 ucInstalacion installationControlAux = (ucInstalacion) this.Controls[0];
 
                 auxFrameControl = null;
-                enco = false;
+                encontrado = false;
                 //Buscar la instancia del frame en el control mostrado
                 foreach (Control control in installationControlAux.Controls)
                 {
                     auxFrameControl = (ucFrame) control;
                     if (auxFrameControl.FrameNumber == address.Frame)
                     {
-                        enco = true;
+                        encontrado = true;
                         break;
                     }
                 }
-                if (!enco)
+                if (!encontrado)
                     return;
 
                 auxModuleControl = null;
