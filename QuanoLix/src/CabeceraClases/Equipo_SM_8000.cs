@@ -32,24 +32,24 @@ namespace CabeceraClases
         /// </summary>
         public static Equipo_SM_8000 ParseEquipo(ModuleBase equipo)
         {
-            var d = new Equipo_SM_8000(equipo);
+            var objThis = new Equipo_SM_8000(equipo);
 
-            d.modSettings = S03ModSettings.Parse(equipo);
+            objThis.modSettings = S03ModSettings.Parse(equipo);
 
-            d.standard = S10Standard.Parse(equipo);
-            if (d.standard != null) d.standard.OrdenVisualizacionPestaña = 1;
+            objThis.standard = S10Standard.Parse(equipo);
+            if (objThis.standard != null) objThis.standard.OrdenVisualizacionPestaña = 1;
 
             //S11_RFOutput sección dentro de la misma ModuleBase que se le pasa pero tiene info sólo del módulo seleccionado
-            d.rfOutput = S11RfOutput.Parse(equipo);
-            if (d.rfOutput != null) d.rfOutput.OrdenVisualizacionPestaña = 2;
+            objThis.rfOutput = S11RfOutput.Parse(equipo);
+            if (objThis.rfOutput != null) objThis.rfOutput.OrdenVisualizacionPestaña = 2;
 
-            d.videoAudio = S12VideoAudio.Parse(equipo);
-            if (d.videoAudio != null) d.videoAudio.OrdenVisualizacionPestaña = 3;
+            objThis.videoAudio = S12VideoAudio.Parse(equipo);
+            if (objThis.videoAudio != null) objThis.videoAudio.OrdenVisualizacionPestaña = 3;
 
-            d.uiStatus = S09UiStatus.Parse(equipo);
-            if (d.uiStatus != null) d.uiStatus.OrdenVisualizacionPestaña = 4;
+            objThis.uiStatus = S09UiStatus.Parse(equipo);
+            if (objThis.uiStatus != null) objThis.uiStatus.OrdenVisualizacionPestaña = 4;
                                 
-            return d;
+            return objThis;
         }
 
         /// <summary>
@@ -58,23 +58,23 @@ namespace CabeceraClases
         /// </summary>
         public static Equipo_SM_8000 ParseEquipo(ModuleBase equipo, ModuleBase equipoCabecera)
         {
-            var d = new Equipo_SM_8000(equipo);
+            var objThis = new Equipo_SM_8000(equipo);
 
-            d.modSettings = S03ModSettings.Parse(equipo);
+            objThis.modSettings = S03ModSettings.Parse(equipo);
 
-            d.standard = S10Standard.Parse(equipo);
-            if (d.standard != null) d.standard.OrdenVisualizacionPestaña = 1;
+            objThis.standard = S10Standard.Parse(equipo);
+            if (objThis.standard != null) objThis.standard.OrdenVisualizacionPestaña = 1;
 
-            d.rfOutput = S11RfOutput.Parse(equipo, equipoCabecera);
-            if (d.rfOutput != null) d.rfOutput.OrdenVisualizacionPestaña = 2;
+            objThis.rfOutput = S11RfOutput.Parse(equipo, equipoCabecera);
+            if (objThis.rfOutput != null) objThis.rfOutput.OrdenVisualizacionPestaña = 2;
 
-            d.videoAudio = S12VideoAudio.Parse(equipo);
-            if (d.videoAudio != null) d.videoAudio.OrdenVisualizacionPestaña=3;
+            objThis.videoAudio = S12VideoAudio.Parse(equipo);
+            if (objThis.videoAudio != null) objThis.videoAudio.OrdenVisualizacionPestaña=3;
 
-            d.uiStatus = S09UiStatus.Parse(equipo);
-            if (d.uiStatus != null) d.uiStatus.OrdenVisualizacionPestaña = 4;
+            objThis.uiStatus = S09UiStatus.Parse(equipo);
+            if (objThis.uiStatus != null) objThis.uiStatus.OrdenVisualizacionPestaña = 4;
                      
-            return d;
+            return objThis;
         }
 
 
@@ -84,19 +84,19 @@ namespace CabeceraClases
         {
             // Only changed values are written. RF output must be non-null here; standard and
             // video/audio are skipped when they were not parsed.
-            var s = standard != null ? standard.ToXml() : "";
-            var r = rfOutput.ToXml(ModuleType);
-            var v = videoAudio != null ? videoAudio.ToXml(ModuleType) : "";
+            var strStandard = standard != null ? standard.ToXml() : "";
+            var strRfOutput = rfOutput.ToXml(ModuleType);
+            var strVideoAudio = videoAudio != null ? videoAudio.ToXml(ModuleType) : "";
 
             // If no section has changes, the result is empty with no <m> wrapper, so nothing is
             // sent.
-            if (s == "" && r == "" && v == "") return "";
+            if (strStandard == "" && strRfOutput == "" && strVideoAudio == "") return "";
 
             var buffer = "<m>\r";
 
-            buffer += s;
-            buffer += r;
-            buffer += v;
+            buffer += strStandard;
+            buffer += strRfOutput;
+            buffer += strVideoAudio;
                
             buffer += "</m>\r";
             return buffer;
@@ -105,17 +105,17 @@ namespace CabeceraClases
 
         public string ToXmlAllCurrentValues()
         {
-            var s = standard != null ? standard.ToXmlAllCurrentValues() : "";
-            var r = rfOutput.ToXmlAllCurrentValues(ModuleType);
-            var v = videoAudio != null ? videoAudio.ToXmlAllCurrentValues(ModuleType) : "";
+            var strStandard = standard != null ? standard.ToXmlAllCurrentValues() : "";
+            var strRfOutput = rfOutput.ToXmlAllCurrentValues(ModuleType);
+            var strVideoAudio = videoAudio != null ? videoAudio.ToXmlAllCurrentValues(ModuleType) : "";
 
-            if (s == "" && r == "" && v == "") return "";
+            if (strStandard == "" && strRfOutput == "" && strVideoAudio == "") return "";
 
             var buffer = "<m>\r";
 
-            buffer += s;
-            buffer += r;
-            buffer += v;
+            buffer += strStandard;
+            buffer += strRfOutput;
+            buffer += strVideoAudio;
 
             buffer += "</m>\r";
             return buffer;

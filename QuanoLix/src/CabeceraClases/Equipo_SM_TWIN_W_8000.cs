@@ -30,23 +30,23 @@ namespace CabeceraClases
         /// </summary>
         public static Equipo_SM_TWIN_W_8000 ParseEquipo(ModuleBase equipo)
         {
-            var d = new Equipo_SM_TWIN_W_8000(equipo);
+            var objThis = new Equipo_SM_TWIN_W_8000(equipo);
                      
-            d.modSettings = S03ModSettings.Parse(equipo);
+            objThis.modSettings = S03ModSettings.Parse(equipo);
 
-            d.standard = S10Standard.Parse(equipo);
-            if (d.standard != null) d.standard.OrdenVisualizacionPestaña=1;
+            objThis.standard = S10Standard.Parse(equipo);
+            if (objThis.standard != null) objThis.standard.OrdenVisualizacionPestaña=1;
              
-            d.rfOutput = S11RfOutput.Parse(equipo);
-            if (d.rfOutput != null) d.rfOutput.OrdenVisualizacionPestaña=2;
+            objThis.rfOutput = S11RfOutput.Parse(equipo);
+            if (objThis.rfOutput != null) objThis.rfOutput.OrdenVisualizacionPestaña=2;
 
-            d.videoAudio = S12VideoAudio.Parse(equipo);
-            if (d.videoAudio != null) d.videoAudio.OrdenVisualizacionPestaña=3;
+            objThis.videoAudio = S12VideoAudio.Parse(equipo);
+            if (objThis.videoAudio != null) objThis.videoAudio.OrdenVisualizacionPestaña=3;
 
-            d.uiStatus = S09UiStatus.Parse(equipo);
-            if (d.uiStatus != null) d.uiStatus.OrdenVisualizacionPestaña = 4;
+            objThis.uiStatus = S09UiStatus.Parse(equipo);
+            if (objThis.uiStatus != null) objThis.uiStatus.OrdenVisualizacionPestaña = 4;
                           
-            return d;
+            return objThis;
         }
         
 
@@ -55,23 +55,23 @@ namespace CabeceraClases
         /// </summary>
         public static Equipo_SM_TWIN_W_8000 ParseEquipo(ModuleBase equipo, ModuleBase equipoCabecera)
         {
-            var d = new Equipo_SM_TWIN_W_8000(equipo);
+            var objThis = new Equipo_SM_TWIN_W_8000(equipo);
 
-            d.modSettings = S03ModSettings.Parse(equipo);
+            objThis.modSettings = S03ModSettings.Parse(equipo);
 
-            d.standard = S10Standard.Parse(equipo);
-            if (d.standard != null) d.standard.OrdenVisualizacionPestaña = 1;
+            objThis.standard = S10Standard.Parse(equipo);
+            if (objThis.standard != null) objThis.standard.OrdenVisualizacionPestaña = 1;
 
-            d.rfOutput = S11RfOutput.Parse(equipo,equipoCabecera);
-            if (d.rfOutput != null) d.rfOutput.OrdenVisualizacionPestaña = 2;
+            objThis.rfOutput = S11RfOutput.Parse(equipo,equipoCabecera);
+            if (objThis.rfOutput != null) objThis.rfOutput.OrdenVisualizacionPestaña = 2;
 
-            d.videoAudio = S12VideoAudio.Parse(equipo);
-            if (d.videoAudio != null) d.videoAudio.OrdenVisualizacionPestaña = 3;
+            objThis.videoAudio = S12VideoAudio.Parse(equipo);
+            if (objThis.videoAudio != null) objThis.videoAudio.OrdenVisualizacionPestaña = 3;
 
-            d.uiStatus = S09UiStatus.Parse(equipo);
-            if (d.uiStatus != null) d.uiStatus.OrdenVisualizacionPestaña = 4;
+            objThis.uiStatus = S09UiStatus.Parse(equipo);
+            if (objThis.uiStatus != null) objThis.uiStatus.OrdenVisualizacionPestaña = 4;
 
-            return d;
+            return objThis;
         }
 
 
@@ -81,19 +81,19 @@ namespace CabeceraClases
         {
             // RF output must have parsed; standard and video/audio sections that did not parse
             // contribute an empty string.
-            var s = standard != null ? standard.ToXml() : "";
-            var r = rfOutput.ToXml(ModuleType);
-            var v = videoAudio != null ? videoAudio.ToXml(ModuleType) : "";
+            var strStandard = standard != null ? standard.ToXml() : "";
+            var strRfOutput = rfOutput.ToXml(ModuleType);
+            var strVideoAudio = videoAudio != null ? videoAudio.ToXml(ModuleType) : "";
 
             // When nothing has changed, an empty string is returned instead of an empty <m></m>
             // element.
-            if (s == "" && r == "" && v == "") return "";
+            if (strStandard == "" && strRfOutput == "" && strVideoAudio == "") return "";
 
             var buffer = "<m>\r";
 
-            buffer += s;
-            buffer += r;
-            buffer += v;
+            buffer += strStandard;
+            buffer += strRfOutput;
+            buffer += strVideoAudio;
 
             buffer += "</m>\r";
             return buffer;
@@ -101,17 +101,17 @@ namespace CabeceraClases
 
         public string ToXmlAllCurrentValues()
         {
-            var s = standard != null ? standard.ToXmlAllCurrentValues() : "";
-            var r = rfOutput.ToXmlAllCurrentValues(ModuleType);
-            var v = videoAudio != null ? videoAudio.ToXmlAllCurrentValues(ModuleType) : "";
+            var strStandard = standard != null ? standard.ToXmlAllCurrentValues() : "";
+            var strRfOutput = rfOutput.ToXmlAllCurrentValues(ModuleType);
+            var strVideoAudio = videoAudio != null ? videoAudio.ToXmlAllCurrentValues(ModuleType) : "";
 
-            if (s == "" && r == "" && v == "") return "";
+            if (strStandard == "" && strRfOutput == "" && strVideoAudio == "") return "";
 
             var buffer = "<m>\r";
 
-            buffer += s;
-            buffer += r;
-            buffer += v;
+            buffer += strStandard;
+            buffer += strRfOutput;
+            buffer += strVideoAudio;
 
             buffer += "</m>\r";
             return buffer;
