@@ -33,57 +33,57 @@ namespace CabeceraClases
 
         public static Equipo_STT_CI_8000 ParseEquipo(QuanoLix.ModuleBase equipo)
         {
-            Equipo_STT_CI_8000 d = new Equipo_STT_CI_8000(equipo);
+            Equipo_STT_CI_8000 equipoVirt = new Equipo_STT_CI_8000(equipo);
 
-            d.modSettings = S03ModSettings.Parse(equipo);
+            equipoVirt.modSettings = S03ModSettings.Parse(equipo);
 
             //S10_Standard NO HAY SECCION
 
-            d.rfOutput = S11RfOutput.Parse(equipo);   //S11_RFOutput sección dentro de la misma ModuleBase que se le pasa pero tiene info sólo del módulo seleccionado
-            if(d.rfOutput!=null)
-                d.rfOutput.OrdenVisualizacionPestaña=1;
+            equipoVirt.rfOutput = S11RfOutput.Parse(equipo);   //S11_RFOutput sección dentro de la misma ModuleBase que se le pasa pero tiene info sólo del módulo seleccionado
+            if(equipoVirt.rfOutput!=null)
+                equipoVirt.rfOutput.OrdenVisualizacionPestaña=1;
 
-            d.dvbTOutput = S16DvbtOutput.Parse(equipo);
-            if (d.dvbTOutput != null)
-                d.dvbTOutput.OrdenVisualizacionPestaña=2;
+            equipoVirt.dvbTOutput = S16DvbtOutput.Parse(equipo);
+            if (equipoVirt.dvbTOutput != null)
+                equipoVirt.dvbTOutput.OrdenVisualizacionPestaña=2;
 
             // Example: with an LNB present, the tabs are LNB 3, sat input 4, services 5, PSI 6,
             // CAM 7 and UI 8. Without an LNB, each of these shifts down by one, so sat input
             // becomes 3.
             int orden = 3;
-            d.lnb = S27Lnb.Parse(equipo);
-            if (d.lnb != null)
+            equipoVirt.lnb = S27Lnb.Parse(equipo);
+            if (equipoVirt.lnb != null)
             {
-                d.lnb.OrdenVisualizacionPestaña = 3;
+                equipoVirt.lnb.OrdenVisualizacionPestaña = 3;
                 orden++;
             }
 
-            d.satInput = S19SatInput.Parse(equipo);
-            if (d.satInput != null)
-                d.satInput.OrdenVisualizacionPestaña=orden;
+            equipoVirt.satInput = S19SatInput.Parse(equipo);
+            if (equipoVirt.satInput != null)
+                equipoVirt.satInput.OrdenVisualizacionPestaña=orden;
 
-            d.outputServices_21 = S21OutputServices.Parse(equipo);
+            equipoVirt.outputServices_21 = S21OutputServices.Parse(equipo);
             // Output services is never null after parsing. An empty section is created so that it
             // still gets a tab and GetOutputServices never returns null.
-            if (d.outputServices_21 == null) d.outputServices_21 = new S21OutputServices();
-            d.outputServices_21.OrdenVisualizacionPestaña =orden+1;
+            if (equipoVirt.outputServices_21 == null) equipoVirt.outputServices_21 = new S21OutputServices();
+            equipoVirt.outputServices_21.OrdenVisualizacionPestaña =orden+1;
 
-            d.outputServices_s23 = S23PsiEdit.Parse(equipo);
-            if (d.outputServices_s23 != null)
-                d.outputServices_s23.OrdenVisualizacionPestaña=orden+2;
+            equipoVirt.outputServices_s23 = S23PsiEdit.Parse(equipo);
+            if (equipoVirt.outputServices_s23 != null)
+                equipoVirt.outputServices_s23.OrdenVisualizacionPestaña=orden+2;
 
-            d.cam = S25Cam.Parse(equipo);
-            if (d.cam != null)
-                d.cam.OrdenVisualizacionPestaña=orden+3;
+            equipoVirt.cam = S25Cam.Parse(equipo);
+            if (equipoVirt.cam != null)
+                equipoVirt.cam.OrdenVisualizacionPestaña=orden+3;
 
             // The extended section gets no tab order and is not written by any XML method here.
-            d.extended = S08Extended.Parse(equipo);
+            equipoVirt.extended = S08Extended.Parse(equipo);
 
-            d.uiStatus = S09UiStatus.Parse(equipo);
-            if (d.uiStatus != null) 
-                d.uiStatus.OrdenVisualizacionPestaña = orden+4;
+            equipoVirt.uiStatus = S09UiStatus.Parse(equipo);
+            if (equipoVirt.uiStatus != null) 
+                equipoVirt.uiStatus.OrdenVisualizacionPestaña = orden+4;
 
-            return d;
+            return equipoVirt;
         }
 
 
@@ -93,53 +93,53 @@ namespace CabeceraClases
         /// </summary>
         public static Equipo_STT_CI_8000 ParseEquipo(QuanoLix.ModuleBase equipo,QuanoLix.ModuleBase equipoCabecera)
         {
-            Equipo_STT_CI_8000 d = new Equipo_STT_CI_8000(equipo);
+            Equipo_STT_CI_8000 equipoVirt = new Equipo_STT_CI_8000(equipo);
 
-            d.modSettings = S03ModSettings.Parse(equipo);
+            equipoVirt.modSettings = S03ModSettings.Parse(equipo);
 
             //S10_Standard NO HAY SECCION
 
-            d.rfOutput = S11RfOutput.Parse(equipo, equipoCabecera);   //S11_RFOutput sección dentro de la misma ModuleBase que se le pasa pero tiene info sólo del módulo seleccionado
-            if (d.rfOutput != null)
-                d.rfOutput.OrdenVisualizacionPestaña = 1;
+            equipoVirt.rfOutput = S11RfOutput.Parse(equipo, equipoCabecera);   //S11_RFOutput sección dentro de la misma ModuleBase que se le pasa pero tiene info sólo del módulo seleccionado
+            if (equipoVirt.rfOutput != null)
+                equipoVirt.rfOutput.OrdenVisualizacionPestaña = 1;
 
-            d.dvbTOutput = S16DvbtOutput.Parse(equipo);
-            if (d.dvbTOutput != null)
-                d.dvbTOutput.OrdenVisualizacionPestaña = 2;
+            equipoVirt.dvbTOutput = S16DvbtOutput.Parse(equipo);
+            if (equipoVirt.dvbTOutput != null)
+                equipoVirt.dvbTOutput.OrdenVisualizacionPestaña = 2;
 
             int orden = 3;
-            d.lnb = S27Lnb.Parse(equipo);
-            if (d.lnb != null)
+            equipoVirt.lnb = S27Lnb.Parse(equipo);
+            if (equipoVirt.lnb != null)
             {
-                d.lnb.OrdenVisualizacionPestaña = 3;
+                equipoVirt.lnb.OrdenVisualizacionPestaña = 3;
                 orden++;
             }
 
-            d.satInput = S19SatInput.Parse(equipo);
-            if (d.satInput != null)
-                d.satInput.OrdenVisualizacionPestaña = orden;
+            equipoVirt.satInput = S19SatInput.Parse(equipo);
+            if (equipoVirt.satInput != null)
+                equipoVirt.satInput.OrdenVisualizacionPestaña = orden;
 
-            d.outputServices_21 = S21OutputServices.Parse(equipo);
+            equipoVirt.outputServices_21 = S21OutputServices.Parse(equipo);
             // An empty section is substituted when parsing fails, which keeps tab numbering and
             // later calls non-null.
-            if (d.outputServices_21 == null) d.outputServices_21 = new S21OutputServices();
-            d.outputServices_21.OrdenVisualizacionPestaña = orden + 1;
+            if (equipoVirt.outputServices_21 == null) equipoVirt.outputServices_21 = new S21OutputServices();
+            equipoVirt.outputServices_21.OrdenVisualizacionPestaña = orden + 1;
 
-            d.outputServices_s23 = S23PsiEdit.Parse(equipo);
-            if (d.outputServices_s23 != null)
-                d.outputServices_s23.OrdenVisualizacionPestaña = orden + 2;
+            equipoVirt.outputServices_s23 = S23PsiEdit.Parse(equipo);
+            if (equipoVirt.outputServices_s23 != null)
+                equipoVirt.outputServices_s23.OrdenVisualizacionPestaña = orden + 2;
 
-            d.cam = S25Cam.Parse(equipo);
-            if (d.cam != null)
-                d.cam.OrdenVisualizacionPestaña = orden + 3;
+            equipoVirt.cam = S25Cam.Parse(equipo);
+            if (equipoVirt.cam != null)
+                equipoVirt.cam.OrdenVisualizacionPestaña = orden + 3;
 
-            d.extended = S08Extended.Parse(equipo);
+            equipoVirt.extended = S08Extended.Parse(equipo);
 
-            d.uiStatus = S09UiStatus.Parse(equipo);
-            if (d.uiStatus != null)
-                d.uiStatus.OrdenVisualizacionPestaña = orden + 4;
+            equipoVirt.uiStatus = S09UiStatus.Parse(equipo);
+            if (equipoVirt.uiStatus != null)
+                equipoVirt.uiStatus.OrdenVisualizacionPestaña = orden + 4;
 
-            return d;
+            return equipoVirt;
         }
 
 
@@ -155,26 +155,26 @@ namespace CabeceraClases
         {
             // rfOutput is dereferenced with no null check and must have parsed. The other
             // sections are guarded.
-            var o = rfOutput.ToXml(ModuleType);
-            var sc = dvbTOutput != null ? dvbTOutput.ToXml() : "";
-            var si = satInput != null ? satInput.ToXml(ModuleType) : "";
-            var os = "";
-            if(outputServices_21!=null) os = outputServices_21.ToXml(ModuleType);
-            var ps = outputServices_s23 != null ? outputServices_s23.ToXml(ModuleType) : "";
-            var lb = "";
-            if (lnb != null) lb = lnb.ToXml(ModuleType);
+            var xml_rfo = rfOutput.ToXml(ModuleType);
+            var xml_dvbto = dvbTOutput != null ? dvbTOutput.ToXml() : "";
+            var xml_sati = satInput != null ? satInput.ToXml(ModuleType) : "";
+            var xml_os21 = "";
+            if(outputServices_21!=null) xml_os21 = outputServices_21.ToXml(ModuleType);
+            var xml_os23 = outputServices_s23 != null ? outputServices_s23.ToXml(ModuleType) : "";
+            var xml_lnb = "";
+            if (lnb != null) xml_lnb = lnb.ToXml(ModuleType);
 
             // If every section has no changes, nothing is returned, not even the <m> wrapper.
-            if (o == "" && sc == "" && si == "" && os == "" && ps == "" && lb == "") return "";
+            if (xml_rfo == "" && xml_dvbto == "" && xml_sati == "" && xml_os21 == "" && xml_os23 == "" && xml_lnb == "") return "";
 
             var buffer = "<m>\r";
 
-            buffer += o;
-            buffer += sc;
-            buffer += si;
-            buffer += os;
-            buffer += ps;
-            buffer += lb;
+            buffer += xml_rfo;
+            buffer += xml_dvbto;
+            buffer += xml_sati;
+            buffer += xml_os21;
+            buffer += xml_os23;
+            buffer += xml_lnb;
 
             buffer += "</m>\r";
             return buffer;
@@ -182,25 +182,25 @@ namespace CabeceraClases
 
         public string ToXmlAllCurrentValues()
         {
-            var o = rfOutput.ToXmlAllCurrentValues(ModuleType);
-            var sc = dvbTOutput != null ? dvbTOutput.ToXmlAllCurrentValues() : "";
-            var si = satInput != null ? satInput.ToXmlAllCurrentValues(ModuleType) : "";
-            var os = "";
-            if (outputServices_21 != null) os = outputServices_21.ToXmlAllCurrentValues( ModuleType);
-            var ps = outputServices_s23 != null ? outputServices_s23.ToXmlAllCurrentValues( ModuleType) : "";
-            var lb = "";
-            if (lnb != null) lb = lnb.ToXmlAllCurrentValues(ModuleType);
+            var xml_rfo = rfOutput.ToXmlAllCurrentValues(ModuleType);
+            var xml_dvbto = dvbTOutput != null ? dvbTOutput.ToXmlAllCurrentValues() : "";
+            var xml_sati = satInput != null ? satInput.ToXmlAllCurrentValues(ModuleType) : "";
+            var xml_os21 = "";
+            if (outputServices_21 != null) xml_os21 = outputServices_21.ToXmlAllCurrentValues( ModuleType);
+            var xml_os23 = outputServices_s23 != null ? outputServices_s23.ToXmlAllCurrentValues( ModuleType) : "";
+            var xml_lnb = "";
+            if (lnb != null) xml_lnb = lnb.ToXmlAllCurrentValues(ModuleType);
 
-            if (o == "" && sc == "" && si == "" && os == "" && ps == "" && lb == "") return "";
+            if (xml_rfo == "" && xml_dvbto == "" && xml_sati == "" && xml_os21 == "" && xml_os23 == "" && xml_lnb == "") return "";
 
             var buffer = "<m>\r";
 
-            buffer += o;
-            buffer += sc;
-            buffer += si;
-            buffer += os;
-            buffer += ps;
-            buffer += lb;
+            buffer += xml_rfo;
+            buffer += xml_dvbto;
+            buffer += xml_sati;
+            buffer += xml_os21;
+            buffer += xml_os23;
+            buffer += xml_lnb;
 
             buffer += "</m>\r";
             return buffer;
@@ -277,34 +277,34 @@ namespace CabeceraClases
         {
             // This is the byte form of ToXml with the same section order. A section returning null
             // or zero bytes is skipped.
-            var or = rfOutput.ToXmlBytes(ModuleType);
-            var sc = dvbTOutput != null ? dvbTOutput.ToXmlBytes() : new byte[0];
-            var si = satInput != null ? satInput.ToXmlBytes(ModuleType) : new byte[0];
-            var os = new byte[0];
-            if (outputServices_21 != null) os = outputServices_21.ToXmlBytes(ModuleType);
-            var ps = outputServices_s23 != null ? outputServices_s23.ToXmlBytes(ModuleType) : new byte[0];
-            var lb = new byte[0];
-            if (lnb != null) lb = lnb.ToXmlBytes(ModuleType);
+            var xml_rfo = rfOutput.ToXmlBytes(ModuleType);
+            var xml_dvbto = dvbTOutput != null ? dvbTOutput.ToXmlBytes() : new byte[0];
+            var xml_sati = satInput != null ? satInput.ToXmlBytes(ModuleType) : new byte[0];
+            var xml_os21 = new byte[0];
+            if (outputServices_21 != null) xml_os21 = outputServices_21.ToXmlBytes(ModuleType);
+            var xml_os23 = outputServices_s23 != null ? outputServices_s23.ToXmlBytes(ModuleType) : new byte[0];
+            var xml_lnb = new byte[0];
+            if (lnb != null) xml_lnb = lnb.ToXmlBytes(ModuleType);
 
             ByteBuffer buffer = new ByteBuffer();
 
             // Wrapper tags are added only when at least one section produced bytes. Otherwise the
             // buffer stays empty.
-            if ((or != null && or.Length > 0)
-                || (sc != null && sc.Length > 0) 
-                || (si != null && si.Length > 0) 
-                || (os != null && os.Length > 0)
-                || (ps != null && ps.Length > 0) 
-                || (lb != null && lb.Length > 0))
+            if ((xml_rfo != null && xml_rfo.Length > 0)
+                || (xml_dvbto != null && xml_dvbto.Length > 0) 
+                || (xml_sati != null && xml_sati.Length > 0) 
+                || (xml_os21 != null && xml_os21.Length > 0)
+                || (xml_os23 != null && xml_os23.Length > 0) 
+                || (xml_lnb != null && xml_lnb.Length > 0))
             {
                 buffer.Append("<m>\r");
 
-                if (or != null && or.Length > 0) buffer.Append(or);
-                if (sc != null && sc.Length > 0) buffer.Append(sc);
-                if (si != null && si.Length > 0) buffer.Append(si);
-                if (os != null && os.Length > 0) buffer.Append(os);
-                if (ps != null && ps.Length > 0) buffer.Append(ps);
-                if (lb != null && lb.Length > 0) buffer.Append(lb);
+                if (xml_rfo != null && xml_rfo.Length > 0) buffer.Append(xml_rfo);
+                if (xml_dvbto != null && xml_dvbto.Length > 0) buffer.Append(xml_dvbto);
+                if (xml_sati != null && xml_sati.Length > 0) buffer.Append(xml_sati);
+                if (xml_os21 != null && xml_os21.Length > 0) buffer.Append(xml_os21);
+                if (xml_os23 != null && xml_os23.Length > 0) buffer.Append(xml_os23);
+                if (xml_lnb != null && xml_lnb.Length > 0) buffer.Append(xml_lnb);
 
                 buffer.Append("</m>\r");
             }
@@ -316,32 +316,32 @@ namespace CabeceraClases
         {
             // The same null and empty rules as ToXmlBytes apply, but every current value is
             // written instead of only changed ones.
-            var or = rfOutput.ToXmlAllCurrentValuesBytes(ModuleType);
-            var sc = dvbTOutput != null ? dvbTOutput.ToXmlAllCurrentValuesBytes() : new byte[0];
-            var si = satInput != null ? satInput.ToXmlAllCurrentValuesBytes(ModuleType) : new byte[0];
-            var os = new byte[0];
-            if (outputServices_21 != null) os = outputServices_21.ToXmlAllCurrentValuesBytes(ModuleType);
-            var ps = outputServices_s23 != null ? outputServices_s23.ToXmlAllCurrentValuesBytes(ModuleType) : new byte[0];
-            var lb = new byte[0];
-            if (lnb != null) lb = lnb.ToXmlAllCurrentValuesBytes(ModuleType);
+            var xml_rfo = rfOutput.ToXmlAllCurrentValuesBytes(ModuleType);
+            var xml_dvbto = dvbTOutput != null ? dvbTOutput.ToXmlAllCurrentValuesBytes() : new byte[0];
+            var xml_sati = satInput != null ? satInput.ToXmlAllCurrentValuesBytes(ModuleType) : new byte[0];
+            var xml_os21 = new byte[0];
+            if (outputServices_21 != null) xml_os21 = outputServices_21.ToXmlAllCurrentValuesBytes(ModuleType);
+            var xml_os23 = outputServices_s23 != null ? outputServices_s23.ToXmlAllCurrentValuesBytes(ModuleType) : new byte[0];
+            var xml_lnb = new byte[0];
+            if (lnb != null) xml_lnb = lnb.ToXmlAllCurrentValuesBytes(ModuleType);
 
             ByteBuffer buffer = new ByteBuffer();
 
-            if ((or != null && or.Length > 0)
-                || (sc != null && sc.Length > 0)
-                || (si != null && si.Length > 0)
-                || (os != null && os.Length > 0)
-                || (ps != null && ps.Length > 0)
-                || (lb != null && lb.Length > 0))
+            if ((xml_rfo != null && xml_rfo.Length > 0)
+                || (xml_dvbto != null && xml_dvbto.Length > 0)
+                || (xml_sati != null && xml_sati.Length > 0)
+                || (xml_os21 != null && xml_os21.Length > 0)
+                || (xml_os23 != null && xml_os23.Length > 0)
+                || (xml_lnb != null && xml_lnb.Length > 0))
             {
                 buffer.Append("<m>\r");
 
-                if (or != null && or.Length > 0) buffer.Append(or);
-                if (sc != null && sc.Length > 0) buffer.Append(sc);
-                if (si != null && si.Length > 0) buffer.Append(si);
-                if (os != null && os.Length > 0) buffer.Append(os);
-                if (ps != null && ps.Length > 0) buffer.Append(ps);
-                if (lb != null && lb.Length > 0) buffer.Append(lb);
+                if (xml_rfo != null && xml_rfo.Length > 0) buffer.Append(xml_rfo);
+                if (xml_dvbto != null && xml_dvbto.Length > 0) buffer.Append(xml_dvbto);
+                if (xml_sati != null && xml_sati.Length > 0) buffer.Append(xml_sati);
+                if (xml_os21 != null && xml_os21.Length > 0) buffer.Append(xml_os21);
+                if (xml_os23 != null && xml_os23.Length > 0) buffer.Append(xml_os23);
+                if (xml_lnb != null && xml_lnb.Length > 0) buffer.Append(xml_lnb);
 
                 buffer.Append("</m>\r");
             }
