@@ -250,8 +250,7 @@ namespace VisualizadorCabecera
 
 
                             // These are fallbacks in case neither group arrived. A missing list is
-                            // then replaced by an empty group built from the limits parsed at line
-                            // 202.
+                            // then replaced by an empty group built from the limits parsed above.
                             if (listaNueva1 == null)
                                 listaNueva1 = Parameter.GetEmptyParameterGroup(4, "1> List Services", s21.LcnMin, s21.LcnMax, s21.LcnInc, s21.HdMin, s21.HdMax, s21.HdInc, s21.IdEditableMin, s21.IdEditablMax, s21.IdEditablInc);
 
