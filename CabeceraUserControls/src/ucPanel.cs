@@ -79,14 +79,22 @@ namespace CabeceraUserControls
 
         }
         /// <summary>
-        /// Método que muestra la instalación completa.
+        /// Removes the view on screen and disposes it, except FrameControl and ModuleControl, which
+        /// UpdateLed and the ShowModule fallback still use.
         /// </summary>
-        public void ShowInstallation()
+        private void ClearShownView()
         {
             var previousControls = Controls.Cast<Control>().ToList();
             Controls.Clear();
             foreach (var previous in previousControls)
                 if (previous != FrameControl && previous != ModuleControl) previous.Dispose();
+        }
+        /// <summary>
+        /// Método que muestra la instalación completa.
+        /// </summary>
+        public void ShowInstallation()
+        {
+            ClearShownView();
             State = PanelStates.ShowingInstallation;
 
             int moduleWidth;
@@ -142,10 +150,7 @@ namespace CabeceraUserControls
             // The first frame is the fallback, so an unknown frameNumber shows frame 0 rather than
             // nothing.
             var auxFrameControl = (ucFrame)((ucFrame)InstallationControl.Controls[0]).Clone();
-            var previousControls = Controls.Cast<Control>().ToList();
-            this.Controls.Clear();
-            foreach (var previous in previousControls)
-                if (previous != FrameControl && previous != ModuleControl) previous.Dispose();
+            ClearShownView();
             State = PanelStates.ShowingFrame;
 
             //Se busca el frame
@@ -206,10 +211,7 @@ namespace CabeceraUserControls
             ucImagenEquipo auxModuleControl = null;
             ucFrame frameControl = (ucFrame) ((ucFrame) InstallationControl.Controls[0]).Clone();
 
-            var previousControls = Controls.Cast<Control>().ToList();
-            this.Controls.Clear();
-            foreach (var previous in previousControls)
-                if (previous != FrameControl && previous != ModuleControl) previous.Dispose();
+            ClearShownView();
             State = PanelStates.ShowingModule;
 
             //Se busca el frame.
