@@ -281,6 +281,14 @@ namespace VisualizadorCabecera.Tests
                 p.Driver.OnForm("FormProgramacionInstalacion", f => { ((Button)Driver.Field(f, "btCerrar")).PerformClick(); return true; });
                 p.Driver.WaitFor(m => !Abierto("FormProgramacionInstalacion") && Driver.LinkFree, 20000, "the programming window did not close");
 
+                // A file that can't be read (held by another program) is reported, not thrown
+                using (new FileStream(basica, FileMode.Open, FileAccess.Read, FileShare.None))
+                {
+                    p.Driver.Click("importarInstalaciónToolStripMenuItem");
+                    p.Driver.ChooseFile(basica);
+                    Assert.Equal(Texto0("Principal_FicheroIncorrecto"), p.Driver.OnForm("MessageBoxForm", f => Aceptar(f)));
+                }
+
                 p.Driver.Click("guardarInstalaciónCompletaToolStripMenuItem");
                 p.Driver.ChooseFile(completa);
                 Driver.WaitUntil(() => p.Driver.OnForm("FormLecturaParametrosTodosLosEquipos", f => ((Button)Driver.Field(f, "btCerrar")).Enabled), 30000, "the modules were not all read");
@@ -352,6 +360,9 @@ namespace VisualizadorCabecera.Tests
                 p.Driver.WaitFor(m => Equipo(m).EquipoVirtual?.cfg.Position == 1 && Driver.LinkFree, 20000, "MCU was not shown");
                 p.Driver.Click("guardarMóduloToolStripMenuItem1");
                 Assert.Equal(Texto0("Principal_NodoMCUECU"), p.Driver.OnForm("MessageBoxForm", f => Aceptar(f)));
+                // Copied and pasted, the MCU gives no bytes: the TTT's, copied before, are not sent to it
+                p.Driver.Click("copiarModuloToolStripMenuItem");
+                p.Driver.Click("pegarModuloToolStripMenuItem");
 
                 p.Driver.Run(m => Seleccionar(m, "1.5"));
                 p.Driver.WaitFor(m => Mostrando(m, 1, 5), 20000, "SM was not shown again");
@@ -366,6 +377,7 @@ namespace VisualizadorCabecera.Tests
                 Assert.Equal(Texto0("Principal_PreguntaImportarModulo"), p.Driver.OnForm("MessageBoxForm", f => Aceptar(f)));
                 Esperar(() => Hechos(stub, "2.4", "PROGRAMACION") == 2, "the imported module was not programmed");
                 p.Driver.WaitFor(m => Estado(m) == Texto("Principal_Info_ProgramacionFinal"), 20000, "the import did not finish");
+                Assert.Equal(0, Hechos(stub, "1.1", "PROGRAMACION"));
 
                 // A module file that is not one
                 p.Driver.Click("importarMóduloToolStripMenuItem");

@@ -8,6 +8,7 @@ using System.Threading.Tasks;
 using CabeceraClases;
 using QuanoLix;
 using QuanoLix.Classes;
+using QuanoLix.Sections;
 using Xunit;
 
 namespace VisualizadorCabecera.Tests
@@ -66,6 +67,20 @@ namespace VisualizadorCabecera.Tests
             Assert.Equal(ModuleTypes.Unknown, modulo.Cfg.ModuleType);
             Assert.Equal(4, modulo.Cfg.PositionNumber);
             Assert.IsType<Equipo_Desconocido>(EquipoVirtual.ObtenerEquipoVirtual(modulo));
+        }
+
+        [Fact]
+        public void TheSecondInputFrequencyOfATwinModuleIsSentAndSavedAsTheParameterItIsReadFrom()
+        {
+            string texto = "<s>\r0\rCFG\rADDRESS: 1.4\rFRAME: 1\rPOSICION: 4\rUCF KEYS: NO\rCIF-TWIN 8000\rHW 1.0\rFW 1.0\r</s>\r"
+                + "<s>\r17\rRF INPUT\r<p>\r7\rIN FREQ2(MHz)\rIO\r<f>\r474.000\r45.000\r862.000\r0.250\r</f>\r</p>\r</s>\r</m>\r";
+            S17RfInput entrada = S17RfInput.Parse(ModuleBase.Parse(new ByteStreamReader(new MemoryStream(Encoding.UTF8.GetBytes(texto))), true));
+            Assert.Equal(474f, entrada.InFreqMhz2);
+
+            entrada.SetProgramValues(ModuleTypes.CifTwin8000, new S17RfInput { InFreqMhz2 = 482f });
+            Assert.Contains("<p>\r7\rIN FREQ2(MHz)\r<f>\r482.000\r", entrada.ToXml(ModuleTypes.CifTwin8000));
+            string guardado = texto.Substring(0, texto.IndexOf("<s>\r17")) + entrada.ToXmlComplete(ModuleTypes.CifTwin8000) + "</m>\r";
+            Assert.Equal(482f, S17RfInput.Parse(ModuleBase.Parse(new ByteStreamReader(new MemoryStream(Encoding.UTF8.GetBytes(guardado))), true)).InFreqMhz2);
         }
 
         [Fact]

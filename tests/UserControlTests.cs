@@ -116,6 +116,23 @@ namespace VisualizadorCabecera.Tests
             return pregunta != null;
         }
 
+        /// <summary>Types a value in the network ID box of the PSI tab, which keeps the focus.</summary>
+        private static bool EscribirNetworkId(FormPrincipal m, string valor)
+        {
+            Control psi = Pestaña(m, "ucPSIEdit");
+            ((TabControl)Driver.Field(Equipo(m), "tabControl")).SelectedTab = (TabPage)psi.Parent;
+            TextBox caja = (TextBox)Driver.Field(psi, "networkIdTextBox");
+            caja.Text = valor;
+            return caja.Focus();
+        }
+
+        /// <summary>The left button pressed on the PSI tab's network ID + button, as its window receives it.</summary>
+        private static void PulsarNetworkIdMas(FormPrincipal m)
+        {
+            Control boton = (Control)Driver.Field(Pestaña(m, "ucPSIEdit"), "networkIdPlusButton");
+            Driver.Call(boton, "WndProc", Message.Create(boton.Handle, 0x0201, (IntPtr)1, (IntPtr)((5 << 16) | 5)));
+        }
+
         private static string[] Mensajes(FormPrincipal m) => Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "MessageBoxForm").Select(f => f.Text).ToArray();
 
         /// <summary>The stand-in's modules, parsed from its data file as the program parses a presentation.</summary>
@@ -287,6 +304,20 @@ namespace VisualizadorCabecera.Tests
                     Leer(p, c[0]);
                     Assert.Equal(c[0] + " " + c[3], c[0] + " " + c[3].Split('=')[0] + "=" + p.Driver.Run((m, r) => Valor(m, r), c[1].Split('.')[0] + "." + c[3].Split('=')[0]));
                 }
+
+                // A step button pressed with a value out of range in its box: the limits message takes the release, and no step follows it
+                lock (stub)
+                {
+                    HeadendStub.Bloque ttt = stub.Modulos.First(x => x.Direccion == "1.3");
+                    ttt.Secciones.RemoveAll(x => x.Numero == 23);
+                    ttt.Secciones.AddRange(HeadendStub.Bloque.Leer("<m>\n<s>\n23\nPSI EDIT\n<p>\n3\nNetwork ID\nIO\n<i>\n10\n1\n100\n1\n</i>\n</p>\n</s>\n</m>\n")[0].Secciones);
+                }
+                Leer(p, "1.3");
+                p.Driver.Run(m => EscribirNetworkId(m, "500"));
+                p.Driver.Post(m => PulsarNetworkIdMas(m));
+                p.Driver.OnForm("MessageBoxForm", f => f.DialogResult = DialogResult.OK);
+                System.Threading.Thread.Sleep(1500);
+                Assert.Equal("10", p.Driver.Run((m, r) => Valor(m, r), "ucPSIEdit.NetworkId"));
                 Assert.Empty(p.Driver.Run(m => Mensajes(m)));
             }
         }

@@ -254,6 +254,9 @@ namespace CabeceraUserControls
 
         private void OutLevelDbuvPlusButtonMouseDown(object sender, MouseEventArgs e)
         {
+            // A press whose release was taken by the message of the text box's Leave check has
+            // ended already: a thread started now would never get its MouseUp.
+            if (Control.MouseButtons == MouseButtons.None) return;
             // A quick click is handled by Click alone, because the thread sleeps 300 ms before its
             // first step.
             addOutLevelDbuvThread = new Thread(new ThreadStart(AddOutLevelDbuvThreadMethod));
@@ -311,6 +314,7 @@ namespace CabeceraUserControls
 
         private void OutLevelDbuvMinusButtonMouseDown(object sender, MouseEventArgs e)
         {
+            if (Control.MouseButtons == MouseButtons.None) return;
             subtractOutLevelDbuvThread = new Thread(new ThreadStart(SubtractOutLevelDbuvThreadMethod));
             subtractOutLevelDbuvThread.Priority = ThreadPriority.Lowest;
             subtractOutLevelDbuvThread.Start();

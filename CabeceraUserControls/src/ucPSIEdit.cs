@@ -1576,6 +1576,9 @@ namespace CabeceraUserControls
         /// </summary>
         private void NetworkIdPlusButtonMouseDown(object sender, MouseEventArgs e)
         {
+            // A press whose release was taken by the message of the text box's Leave check has
+            // ended already: a thread started now would never get its MouseUp.
+            if (Control.MouseButtons == MouseButtons.None) return;
             this.addNetworkIdThread = new Thread(this.AddNetworkIdThreadMethod);
             this.addNetworkIdThread.Priority = ThreadPriority.Lowest;
             this.addNetworkIdThread.Start();
@@ -1636,6 +1639,7 @@ namespace CabeceraUserControls
 
         private void NetworkIdMinusButtonMouseDown(object sender, MouseEventArgs e)
         {
+            if (Control.MouseButtons == MouseButtons.None) return;
             this.subtractNetworkIdThread = new Thread(this.SubtractNetworkIdThreadMethod);
             this.subtractNetworkIdThread.Priority = ThreadPriority.Lowest;
             this.subtractNetworkIdThread.Start();
@@ -1770,6 +1774,7 @@ namespace CabeceraUserControls
 
         private void TsIdPlusButtonMouseDown(object sender, MouseEventArgs e)
         {
+            if (Control.MouseButtons == MouseButtons.None) return;
             this.addTsIdThread = new Thread(this.AddTsIdThreadMethod);
             this.addTsIdThread.Priority = ThreadPriority.Lowest;
             this.addTsIdThread.Start();
@@ -1824,6 +1829,7 @@ namespace CabeceraUserControls
 
         private void TsIdMinusButtonMouseDown(object sender, MouseEventArgs e)
         {
+            if (Control.MouseButtons == MouseButtons.None) return;
             this.subtractTsIdThread = new Thread(this.SubtractTsIdThreadMethod);
             this.subtractTsIdThread.Priority = ThreadPriority.Lowest;
             this.subtractTsIdThread.Start();
@@ -1957,6 +1963,7 @@ namespace CabeceraUserControls
 
         private void TsId2PlusButtonMouseDown(object sender, MouseEventArgs e)
         {
+            if (Control.MouseButtons == MouseButtons.None) return;
             this.addTsId2Thread = new Thread(this.AddTsId2ThreadMethod);
             this.addTsId2Thread.Priority = ThreadPriority.Lowest;
             this.addTsId2Thread.Start();
@@ -2013,6 +2020,7 @@ namespace CabeceraUserControls
 
         private void btTSID2Menos_MouseDown(object sender, MouseEventArgs e)
         {
+            if (Control.MouseButtons == MouseButtons.None) return;
             this.subtractTsId2Thread = new Thread(this.SubtractTsId2ThreadMethod);
             this.subtractTsId2Thread.Priority = ThreadPriority.Lowest;
             this.subtractTsId2Thread.Start();
@@ -2146,6 +2154,7 @@ namespace CabeceraUserControls
 
         private void OrigNetworkIdPlusButtonMouseDown(object sender, MouseEventArgs e)
         {
+            if (Control.MouseButtons == MouseButtons.None) return;
             this.addOrigNetworkIdThread = new Thread(this.AddOrigNetworkIdThreadMethod);
             this.addOrigNetworkIdThread.Priority = ThreadPriority.Lowest;
             this.addOrigNetworkIdThread.Start();
@@ -2199,6 +2208,7 @@ namespace CabeceraUserControls
 
         private void OrigNetworkIdMinusButtonMouseDown(object sender, MouseEventArgs e)
         {
+            if (Control.MouseButtons == MouseButtons.None) return;
             this.subtractOrigNetworkIdThread = new Thread(this.SubtractOrigNetworkIdThreadMethod);
             this.subtractOrigNetworkIdThread.Priority = ThreadPriority.Lowest;
             this.subtractOrigNetworkIdThread.Start();
@@ -2332,6 +2342,7 @@ namespace CabeceraUserControls
 
         private void VrNitPlusButtonMouseDown(object sender, MouseEventArgs e)
         {
+            if (Control.MouseButtons == MouseButtons.None) return;
             this.addVrNitThread = new Thread(this.AddVrNitThreadMethod);
             this.addVrNitThread.Priority = ThreadPriority.Lowest;
             this.addVrNitThread.Start();
@@ -2385,6 +2396,7 @@ namespace CabeceraUserControls
 
         private void VrNitMinusButtonMouseDown(object sender, MouseEventArgs e)
         {
+            if (Control.MouseButtons == MouseButtons.None) return;
             this.subtractVrNitThread = new Thread(this.SubtractVrNitThreadMethod);
             this.subtractVrNitThread.Priority = ThreadPriority.Lowest;
             this.subtractVrNitThread.Start();
@@ -2518,6 +2530,7 @@ namespace CabeceraUserControls
 
         private void VrSdtPlusButtonMouseDown(object sender, MouseEventArgs e)
         {
+            if (Control.MouseButtons == MouseButtons.None) return;
             this.addVrSdtThread = new Thread(this.AddVrSdtThreadMethod);
             this.addVrSdtThread.Priority = ThreadPriority.Lowest;
             this.addVrSdtThread.Start();
@@ -2571,6 +2584,7 @@ namespace CabeceraUserControls
 
         private void VrSdtMinusButtonMouseDown(object sender, MouseEventArgs e)
         {
+            if (Control.MouseButtons == MouseButtons.None) return;
             this.subtractVrSdtThread = new Thread(this.SubtractVrSdtThreadMethod);
             this.subtractVrSdtThread.Priority = ThreadPriority.Lowest;
             this.subtractVrSdtThread.Start();
@@ -2704,6 +2718,7 @@ namespace CabeceraUserControls
 
         private void LcnModeIntPlusButtonMouseDown(object sender, MouseEventArgs e)
         {
+            if (Control.MouseButtons == MouseButtons.None) return;
             this.addLcnModeIntThread = new Thread(this.AddLcnModeIntThreadMethod);
             this.addLcnModeIntThread.Priority = ThreadPriority.Lowest;
             this.addLcnModeIntThread.Start();
@@ -2757,6 +2772,7 @@ namespace CabeceraUserControls
 
         private void LcnModeIntMinusButtonMouseDown(object sender, MouseEventArgs e)
         {
+            if (Control.MouseButtons == MouseButtons.None) return;
             this.subtractLcnModeIntThread = new Thread(this.SubtractLcnModeIntThreadMethod);
             this.subtractLcnModeIntThread.Priority = ThreadPriority.Lowest;
             this.subtractLcnModeIntThread.Start();

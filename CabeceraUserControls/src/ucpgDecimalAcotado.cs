@@ -333,6 +333,9 @@ namespace CabeceraUserControls
         /// </summary>
         private void PlusButtonMouseDown(object sender, MouseEventArgs e)
         {
+            // A press whose release was taken by the message of the text box's Leave check has
+            // ended already: a thread started now would never get its MouseUp.
+            if (Control.MouseButtons == MouseButtons.None) return;
             // A short press gives exactly one step. MouseUp aborts this thread before its first
             // 300 ms sleep ends, and the single step comes from Click, which fires after MouseUp.
             addValueThread = new Thread(AddValueThreadMethod);
@@ -473,6 +476,7 @@ namespace CabeceraUserControls
         /// </summary>
         private void MinusButtonMouseDown(object sender, MouseEventArgs e)
         {
+            if (Control.MouseButtons == MouseButtons.None) return;
             subtractValueThread = new Thread(SubtractValueThreadMethod);
             subtractValueThread.Priority = ThreadPriority.Lowest;
             subtractValueThread.Start();

@@ -172,6 +172,9 @@ namespace CabeceraUserControls
         /// </summary>
         private void PlusButtonMouseDown(object sender, MouseEventArgs e)
         {
+            // A press whose release was taken by the message of the text box's Leave check has
+            // ended already: a thread started now would never get its MouseUp.
+            if (Control.MouseButtons == MouseButtons.None) return;
             addValueThread = new Thread(AddValueThreadMethod);
             addValueThread.Priority = ThreadPriority.Lowest;
             
@@ -235,6 +238,7 @@ namespace CabeceraUserControls
         }
         private void MinusButtonMouseDown(object sender, MouseEventArgs e)
         {
+            if (Control.MouseButtons == MouseButtons.None) return;
             subtractValueThread = new Thread(SubtractValueThreadMethod);
             subtractValueThread.Priority = ThreadPriority.Lowest;
 

@@ -138,9 +138,8 @@ namespace VisualizadorCabecera
                 ((ucTreeNode)ucTreeView1.SelectedNode).Module;
             copiedModuleType = provider.cfg.Type;
             hardwareEquipoCopiado = provider.cfg.HwVersion;
-            // ECU, TSC and MCU modules, and providers without IToXmlBytes, keep the type and
-            // hardware of this copy but leave the bytes from the previous copy or import. A later
-            // paste may therefore send bytes from a different module.
+            // ECU, TSC and MCU modules, and providers without IToXmlBytes, give no bytes, so the
+            // bytes of an earlier copy or import are dropped and a later paste sends nothing.
             if ((provider.cfg.Type != ModuleTypes.Ecu8000) &&
                 (provider.cfg.Type != ModuleTypes.TSC) &&
                 (provider.cfg.Type != ModuleTypes.Mcu8000) &&
@@ -148,8 +147,10 @@ namespace VisualizadorCabecera
                 (provider is IToXmlBytes))
                 equipoCopiadoBytes =
                     (provider as IToXmlBytes).ToXmlAllCurrentValuesBytes();
-            // Paste is enabled even when no bytes were captured above, so equipoCopiadoBytes may
-            // be stale or null when pasting.
+            else
+                equipoCopiadoBytes = null;
+            // Paste is enabled even when no bytes were captured above; OnProgramParam sends
+            // nothing for null bytes.
             pegarModuloToolStripMenuItem.Enabled = true;
         }
 
@@ -709,31 +710,31 @@ namespace VisualizadorCabecera
             DialogResult dr = openFileDialog.ShowDialog();
             if (dr == DialogResult.OK)
             {
-                var bytes = new QuanoLix.Classes.ByteBuffer();
-                using (var file = new QuanoLix.Classes.ByteStreamReader(
-                    new System.IO.FileStream(openFileDialog.FileName,
-                                             System.IO.FileMode.Open)))
-                {
-                    // The file is rebuilt line by line with "\r" after each line. This gives the
-                    // same line-based layout that the reader in obtenerListaEquipoCopiados
-                    // expects.
-                    while (!file.EndOfStream)
-                    {
-                        bytes.Append(file.ReadBytesLine());
-                        bytes.Append("\r");
-                    }
-
-                    // Assigned before asking the user, so a cancelled import still leaves this
-                    // installation loaded for a later paste.
-                    instalacionCopiadaBytes = bytes.Bytes;
-                }
-
-                openFileDialog.Dispose();
-
-                // Only the paste is guarded. Errors while reading the file above escape this
-                // handler.
+                // Errors while reading the file and while pasting it are both reported as an
+                // incorrect file.
                 try
                 {
+                    var bytes = new QuanoLix.Classes.ByteBuffer();
+                    using (var file = new QuanoLix.Classes.ByteStreamReader(
+                        new System.IO.FileStream(openFileDialog.FileName,
+                                                 System.IO.FileMode.Open)))
+                    {
+                        // The file is rebuilt line by line with "\r" after each line. This gives the
+                        // same line-based layout that the reader in obtenerListaEquipoCopiados
+                        // expects.
+                        while (!file.EndOfStream)
+                        {
+                            bytes.Append(file.ReadBytesLine());
+                            bytes.Append("\r");
+                        }
+
+                        // Assigned before asking the user, so a cancelled import still leaves this
+                        // installation loaded for a later paste.
+                        instalacionCopiadaBytes = bytes.Bytes;
+                    }
+
+                    openFileDialog.Dispose();
+
                     if (MessageBoxHelper.Show("Principal_PreguntaImportarInstalacion",
                                               "General_Atencion",
                                               MessageBoxButtons.OKCancel,

@@ -1437,6 +1437,9 @@ namespace VisualizadorCabecera
         /// <param name="e"></param>
         private void btIdDVBCMas_MouseDown(object sender, MouseEventArgs e)
         {
+            // A press whose release was taken by the message of the text box's Leave check has
+            // ended already: a thread started now would never get its MouseUp.
+            if (Control.MouseButtons == MouseButtons.None) return;
             // A press shorter than 300 ms ends before the thread's first step, leaving only the
             // normal Click's single step.
             tSumarIdDVBC = new Thread(sumarIdDVBCThread);
@@ -1485,6 +1488,7 @@ namespace VisualizadorCabecera
         /// <param name="e"></param>
         private void btIdDVBCMenos_MouseDown(object sender, MouseEventArgs e)
         {
+            if (Control.MouseButtons == MouseButtons.None) return;
             tRestarIdDVBC = new Thread(restarIdDVBCThread);
             tRestarIdDVBC.Priority = ThreadPriority.Lowest;
             tRestarIdDVBC.Start();
@@ -1655,6 +1659,7 @@ namespace VisualizadorCabecera
         /// <param name="e"></param>
         private void btIdDVBTMas_MouseDown(object sender, MouseEventArgs e)
         {
+            if (Control.MouseButtons == MouseButtons.None) return;
             tSumarIdDVBT = new Thread(sumarIdDVBTThread);
             tSumarIdDVBT.Priority = ThreadPriority.Lowest;
             tSumarIdDVBT.Start();
@@ -1697,6 +1702,7 @@ namespace VisualizadorCabecera
         /// <param name="e"></param>
         private void btIdDVBTMenos_MouseDown(object sender, MouseEventArgs e)
         {
+            if (Control.MouseButtons == MouseButtons.None) return;
             tRestarIdDVBT = new Thread(restarIdDVBTThread);
             tRestarIdDVBT.Priority = ThreadPriority.Lowest;
             tRestarIdDVBT.Start();
@@ -1871,6 +1877,7 @@ namespace VisualizadorCabecera
         /// <param name="e"></param>
         private void btVrNITDVBTMas_MouseDown(object sender, MouseEventArgs e)
         {
+            if (Control.MouseButtons == MouseButtons.None) return;
             tSumarVrNitDVBT = new Thread(sumarVrNITDVBTThread);
             tSumarVrNitDVBT.Priority = ThreadPriority.Lowest;
             tSumarVrNitDVBT.Start();
@@ -1913,6 +1920,7 @@ namespace VisualizadorCabecera
         /// <param name="e"></param>
         private void btVrNITDVBTMenos_MouseDown(object sender, MouseEventArgs e)
         {
+            if (Control.MouseButtons == MouseButtons.None) return;
             tRestarVrNitDVBT = new Thread(restarVrNITDVBTThread);
             tRestarVrNitDVBT.Priority = ThreadPriority.Lowest;
             tRestarVrNitDVBT.Start();
@@ -2084,6 +2092,7 @@ namespace VisualizadorCabecera
         /// <param name="e"></param>
         private void btVrNITDVBCMas_MouseDown(object sender, MouseEventArgs e)
         {
+            if (Control.MouseButtons == MouseButtons.None) return;
             tSumarVrNitDVBC = new Thread(sumarVrNITDVBCThread);
             tSumarVrNitDVBC.Priority = ThreadPriority.Lowest;
             tSumarVrNitDVBC.Start();
@@ -2126,6 +2135,7 @@ namespace VisualizadorCabecera
         /// <param name="e"></param>
         private void btVrNITDVBCMenos_MouseDown(object sender, MouseEventArgs e)
         {
+            if (Control.MouseButtons == MouseButtons.None) return;
             tRestarVrNitDVBC = new Thread(restarVrNITDVBCThread);
             tRestarVrNitDVBC.Priority = ThreadPriority.Lowest;
             tRestarVrNitDVBC.Start();

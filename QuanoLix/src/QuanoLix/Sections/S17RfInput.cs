@@ -298,7 +298,7 @@ namespace QuanoLix.Sections
                 }
                 if (InFreqMhz2 != InFreqMhz2Copy)
                 {
-                    fullExtensionXml += Parameter.ParameterBeginToXml(4, "IN FREQ2(MHz)");
+                    fullExtensionXml += Parameter.ParameterBeginToXml(7, "IN FREQ2(MHz)");
                     fullExtensionXml += Parameter.DecimalToXml(InFreqMhz2);
                     fullExtensionXml += Parameter.ParameterEndToXml();
                     InFreqMhz2Copy = InFreqMhz2;
@@ -331,7 +331,7 @@ namespace QuanoLix.Sections
                 fullExtensionXml += Parameter.ParameterBeginToXml(3, "IN FREQ1(MHz)");
                 fullExtensionXml += Parameter.DecimalToXml(InFreqMhz1);
                 fullExtensionXml += Parameter.ParameterEndToXml();
-                fullExtensionXml += Parameter.ParameterBeginToXml(4, "IN FREQ2(MHz)");
+                fullExtensionXml += Parameter.ParameterBeginToXml(7, "IN FREQ2(MHz)");
                 fullExtensionXml += Parameter.DecimalToXml(InFreqMhz2);
                 fullExtensionXml += Parameter.ParameterEndToXml();
             }
@@ -362,7 +362,7 @@ namespace QuanoLix.Sections
                 fullExtensionXml += Parameter.ParameterBeginToXml(3, "IN FREQ1(MHz)", ParameterTypes.IO);
                 fullExtensionXml += Parameter.DecimalToXml(InFreqMhz1, InFreqMhz1Min, InFreqMhz1Max, InFreqMhz1Inc);
                 fullExtensionXml += Parameter.ParameterEndToXml();
-                fullExtensionXml += Parameter.ParameterBeginToXml(4, "IN FREQ2(MHz)", ParameterTypes.IO);
+                fullExtensionXml += Parameter.ParameterBeginToXml(7, "IN FREQ2(MHz)", ParameterTypes.IO);
                 fullExtensionXml += Parameter.DecimalToXml(InFreqMhz2, InFreqMhz2Min, InFreqMhz2Max, InFreqMhz2Inc);
                 fullExtensionXml += Parameter.ParameterEndToXml();
             }
