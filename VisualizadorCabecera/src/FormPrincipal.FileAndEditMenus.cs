@@ -719,8 +719,8 @@ namespace VisualizadorCabecera
                         new System.IO.FileStream(openFileDialog.FileName,
                                                  System.IO.FileMode.Open)))
                     {
-                        // The file is rebuilt line by line with "\r" after each line. This gives the
-                        // same line-based layout that the reader in obtenerListaEquipoCopiados
+                        // The file is rebuilt line by line with "\r" after each line. This gives
+                        // the same line-based layout that the reader in obtenerListaEquipoCopiados
                         // expects.
                         while (!file.EndOfStream)
                         {
